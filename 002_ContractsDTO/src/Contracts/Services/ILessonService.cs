@@ -1,0 +1,18 @@
+namespace Contracts.Services
+{
+    /// <summary>
+    /// Checks run before lessons, hours or study plans are changed or removed.
+    /// </summary>
+    public interface ILessonService
+    {
+        bool LessonHasMarks(long lessonId);
+
+        bool SubjectHoursHasMarks(long subjectHoursId);
+
+        bool SubjectHoursHasLessons(long subjectHoursId);
+
+        bool StudyPlanHasLessons(long studyPlanId);
+
+        bool StudyPlanHasMarks(long studyPlanId);
+    }
+}

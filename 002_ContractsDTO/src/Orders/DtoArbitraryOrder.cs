@@ -1,0 +1,36 @@
+using System;
+
+namespace Contracts.DTO.Orders
+{
+	/// <summary>
+	/// Описывает подготовленый произвольный приказ по ОУ.
+	/// </summary>
+	[Serializable]
+	public class DtoArbitraryOrder : DtoBaseOrder, IDtoArbitraryOrder
+	{
+
+        /// <summary>
+        /// Префикс с номером приказа, например, Приказ №38-уд от 10.09.2013.
+        /// </summary>
+        public string Prefix
+        {
+            get;
+            set;
+        }
+
+		/// <summary>
+		/// Заголовок приказа.
+		/// </summary>
+		public string Title { get; set; }
+
+		/// <summary>
+		/// RTF-текст приказа.
+		/// </summary>
+		public string RtfText { get; set; }
+
+		/// <summary>
+		/// Обычный текст приказа.
+		/// </summary>
+		public string Text { get; set; }
+	}
+}

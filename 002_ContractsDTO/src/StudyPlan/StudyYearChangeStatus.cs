@@ -1,0 +1,11 @@
+namespace Contracts.DTO.StudyPlan
+{
+    public enum StudyYearChangeStatus
+    {
+        /// <summary>
+        /// CanChange is zero and is the default.
+        /// </summary>
+        CanChange = 0,
+        CantChange = 1
+    }
+}

@@ -1,0 +1,133 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.WorkerCard;
+using Contracts.Services;
+using Spring.Validation;
+using Spring.WinForms.Events;
+using VelneLin;
+using System;
+
+namespace GUI.Core.Views.Worker.Education
+{
+	/// <summary>
+	/// Grid presenter for part-time study rows. The dictionary service and validator must be set
+	/// before the grid asks for choices or validates a row.
+	/// </summary>
+	public class PartTimeStudyingViewPresenter : BaseGridViewPresenter<DtoPartTimeStudying>
+	{
+		private IDictionaryService dictionaryService;
+
+		public IDictionaryService DictionaryService
+		{
+			set { dictionaryService = value; }
+		}
+
+		private IValidator partTimeStudyingValidator;
+
+		public IValidator PartTimeStudyingValidator
+		{
+			set { partTimeStudyingValidator = value; }
+		}
+
+		public PartTimeStudyingViewPresenter()
+		{
+			// Speciality is built separately so its width can be set before it goes into the
+			// style.
+			FieldDefinition speciality = new FieldDefinition("Speciality", "Специальность", false, CellStyle.PopupGeneric, specializationSourceDelegate, ComboBoxStyle.DropDown);
+			speciality.Width = 300;
+			Style = new ClassDisplayStyle(
+				new FieldDefinition("StudyingIn", "Место учебы", false, CellStyle.PopupGeneric, PostGraduateEducationSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("CollegeName", "Учебное заведение", false, CellStyle.PopupGeneric, studiedInSourceDelegate, ComboBoxStyle.DropDown),
+				speciality,
+				"Course:caption=Курс;r=false",
+				"EnteringYear:caption=Год поступления в УЗ;r=false",
+				new FieldDefinition("EducationBefore", "Образование до поступления в УЗ", false, CellStyle.PopupEnum, educationTypeSourceDelegate, "Key", "Text")
+				);
+			// Index 2 is the CollegeName column, counting from zero in the order given above;
+			// reordering the columns moves this width to another column.
+			Style[2].Width = 220;
+		}
+
+		private IEnumerable educationTypeSourceDelegate()
+		{
+			return dictionaryService.GetEnum<EducationType, EducationTypeEx>();
+		}
+
+		private IEnumerable specializationSourceDelegate()
+		{
+			return dictionaryService.GetStrings<Specialization>();
+		}
+
+		private IEnumerable studiedInSourceDelegate()
+		{
+			return dictionaryService.GetStrings<EducatedIn>();
+		}
+
+		private IEnumerable PostGraduateEducationSourceDelegate()
+		{
+			return dictionaryService.GetStrings<PostGraduateEducationType>();
+		}
+
+		public override IBaseGridView<DtoPartTimeStudying> View
+		{
+			set
+			{
+				base.View = value;
+				if(view != null)
+				{
+					view.AddRecordToolStripItem.Image = IconService.GetBitmap("BookAddIcon");
+					view.AddRecordToolStripItem.ToolTipText = "Добавление данных об обучении без отрыва от производства";
+					view.RemoveRecordToolStripItem.Image = IconService.GetBitmap("BookRemoveIcon");
+					view.RemoveRecordToolStripItem.ToolTipText = "Удаление данных об обучении без отрыва от производства";
+					view.NeedItemValidation += OnNeedValidation;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Each edit is validated on its own error collection and marks the card dirty whatever the
+		/// result.
+		/// </summary>
+		private void OnNeedValidation(object sender, EventArgs<DtoPartTimeStudying> e)
+		{
+			ValidationErrors errors = new ValidationErrors();
+			partTimeStudyingValidator.Validate(e.Data, errors);
+			view.SetGridErrors(e.Data, errors);
+			IsDirty = true;
+		}
+
+		protected override bool DoValidation(ValidationErrors errors)
+		{
+			// All rows are checked so that every invalid row gets its markers. A null list counts
+			// as valid.
+			var invalid = false;
+			if(view.DataList != null)
+			{
+				foreach(DtoPartTimeStudying partTimeStudying in view.DataList)
+				{
+					var isValidRecord = partTimeStudyingValidator.Validate(partTimeStudying, errors);
+					if(!invalid && !isValidRecord)
+						invalid = true;
+					// The errors collection is shared, so each row is shown the errors gathered so
+					// far.
+					view.SetGridErrors(partTimeStudying, errors);
+				}
+			}
+			return !invalid;
+		}
+
+		protected override void ViewRemoveRecordClick(object sender, EventArgs<ICollection<DtoPartTimeStudying>> e)
+		{
+			view.RemoveObjects(e.Data);
+			IsDirty = true;
+		}
+
+		protected override void ViewAddRecordClick(object sender, System.EventArgs e)
+		{
+			view.AddObject(new DtoPartTimeStudying());
+			IsDirty = true;
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using System.Collections;
+using System.ComponentModel;
+using System;
+
+namespace VelneLin
+{
+    /// <summary>
+    /// Comparer that works by property
+    /// </summary>
+    class ComparerByProperty : IComparer
+    {
+        readonly PropertyDescriptor propertyDescriptor;
+        readonly ListSortDirection direction;
+
+        public ComparerByProperty(PropertyDescriptor propertyDescriptor, ListSortDirection direction)
+        {
+            this.propertyDescriptor = propertyDescriptor;
+            this.direction = direction;
+        }
+
+        #region IComparer members
+        /// <summary>
+        /// Nulls become 0 and both values are compared as culture-sensitive strings, so "10" sorts
+        /// before "9". Descending only negates the result.
+        /// </summary>
+        public int Compare(object x, object y)
+        {
+            object objectX = propertyDescriptor.GetValue(x);
+            object objectY = propertyDescriptor.GetValue(y);
+            if (objectX == null)
+            {
+                objectX = 0;
+            }
+            if (objectY == null)
+            {
+                objectY = 0;
+            }
+
+            int order = objectX.ToString().CompareTo(objectY.ToString());
+            
+            if (direction == ListSortDirection.Descending)
+                order = -order;
+            return order;
+        }
+        #endregion
+    }
+}
