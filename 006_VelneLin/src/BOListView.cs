@@ -358,7 +358,7 @@ const int HDN_FILTERBTNCLICK = HDN_FIRST - 13;
 /// Every row is recoloured, either with color or with the default, so earlier colouring is
 /// overwritten.
 /// </summary>
-public void SetColorForObjects(ISet set, CellColor color)
+public void SetColorForObjects(ISet<object> set, CellColor color)
 {
     foreach (BOListViewItem item in items)
     {

@@ -9,6 +9,7 @@ namespace VelneLin
 	{
 		Date = 0,
 		Time = 1,
-		DateTime = 2
+		DateTime = 2,
+		Custom = 3
 	}
 }

@@ -12,7 +12,7 @@ namespace VelneLin
     /// Стиль описывает отображение одного поля в таблице
     /// Описание поля,  определяющее его отображение в компоненте
     /// </summary>
-    public class FieldDisplayStyle
+    public partial class FieldDisplayStyle
     {
         #region Event for changed visual style of column
         public event EventHandler StyleChanged;

@@ -1,14 +1,10 @@
 using System;
 
 namespace VelneLin {
-    public enum DateTimeFormat { Date, DateTime, Time, Custom };
-
     public enum BoolCheckFormat { DefaultBool, TrueFalse, YesNo, CheckBox, Custom };
 
-    public class FieldDisplayStyle {
+    public partial class FieldDisplayStyle {
         public FieldDisplayStyle() { }
-
-        public DateTimeFormat DateFormat { get; set; }
 
         public BoolCheckFormat BoolFormat { get; set; }
 
@@ -29,23 +25,6 @@ namespace VelneLin {
 
         public bool IsYesNo { get { return BoolFormat == BoolCheckFormat.YesNo; } }
 
-        public bool IsCheckBox {
-            get { return BoolFormat == BoolCheckFormat.CheckBox; }
-        }
-
-        public bool IsCustomBool {
-            get { return BoolFormat == BoolCheckFormat.Custom; }
-        }
-
-        public String FalseValue {
-            get;
-            set;
-        }
-
-        public String TrueValue {
-            get;
-            set;
-        }
         #endregion
     }
 }

@@ -35,7 +35,8 @@ namespace VelneLin.BODataGridView
             IBODataSource source = DataGridView.DataSource as IBODataSource;
             FieldDisplayStyle fieldStyle = source.DisplayStyle[ColumnIndex];
             BOBrushes brushes = fieldStyle.GetBrushes(source[rowIndex]);
-            cellStyle.BackColor = brushes.BackBrush.Color;
+            if (brushes != null)
+                cellStyle.BackColor = brushes.BackBrush.Color;
             // вычисление цвета заливки.
             Brush progressFillBrush;
             // Selected rows draw the bar with the back brush, so it stays visible against the

@@ -1,0 +1,319 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace VelneLin.BODataGridView
+{
+    /// <summary>
+    /// Grid bound to an IBODataSource. One column per entry of the source's display style, named
+    /// after the field, of the kind its CellStyle asks for; cells take the colours of the style's
+    /// colorer. With CheckBoxes a check column is shown first, whose marks belong to the objects,
+    /// so they survive sorting.
+    /// </summary>
+    public class BODataGridView : DataGridView
+    {
+        private readonly HashSet<object> checkedObjects = new HashSet<object>();
+        private DataGridViewCheckBoxColumn checkColumn;
+        private bool checkBoxes;
+
+        public BODataGridView()
+        {
+            AutoGenerateColumns = false;
+        }
+
+        public event ButtonStateChanged CheckStateChanged;
+
+        public bool SelectRowOnClick { get; set; }
+
+        /// <summary>
+        /// Shows a check column before the fields. Its values are kept here, so the grid runs in
+        /// virtual mode.
+        /// </summary>
+        public bool CheckBoxes
+        {
+            get { return checkBoxes; }
+            set
+            {
+                checkBoxes = value;
+                if (value)
+                    VirtualMode = true;
+                if (DataSource != null)
+                    Bind(DataSource);
+            }
+        }
+
+        /// <summary>
+        /// Assigning a source builds the columns from its display style; null unbinds and removes
+        /// them. Check marks are cleared.
+        /// </summary>
+        public new IBODataSource DataSource
+        {
+            get { return base.DataSource as IBODataSource; }
+            set
+            {
+                IBODataSource old = DataSource;
+                if (old != null)
+                {
+                    old.FullDisplayStyleChanged -= OnFullDisplayStyleChanged;
+                    old.PartialDisplayStyleChanged -= OnPartialDisplayStyleChanged;
+                }
+                checkedObjects.Clear();
+                if (value == null)
+                {
+                    base.DataSource = null;
+                    Columns.Clear();
+                    checkColumn = null;
+                    return;
+                }
+                Bind(value);
+                value.FullDisplayStyleChanged += OnFullDisplayStyleChanged;
+                value.PartialDisplayStyleChanged += OnPartialDisplayStyleChanged;
+            }
+        }
+
+        private void Bind(IBODataSource source)
+        {
+            base.DataSource = null;
+            Columns.Clear();
+            checkColumn = null;
+            foreach (FieldDisplayStyle field in source.DisplayStyle)
+            {
+                Columns.Add(CreateColumn(field, source.ObjectType));
+            }
+            if (checkBoxes)
+            {
+                checkColumn = new DataGridViewCheckBoxColumn { Name = "BODataGridViewCheck", HeaderText = "", Width = 24 };
+                Columns.Add(checkColumn);
+                // Kept last in Columns, so column i is still display style entry i.
+                checkColumn.DisplayIndex = 0;
+            }
+            base.DataSource = source;
+        }
+
+        private static DataGridViewColumn CreateColumn(FieldDisplayStyle field, Type objectType)
+        {
+            DataGridViewColumn column;
+            switch (field.CellStyle)
+            {
+                case CellStyle.Dictionary:
+                case CellStyle.DictionaryItems:
+                    ComboBoxColumn comboBoxColumn = new ComboBoxColumn(field.DropDownStyle);
+                    if (field.DisplayMember != null)
+                        comboBoxColumn.DisplayMember = field.DisplayMember;
+                    if (field.ValueMember != null)
+                        comboBoxColumn.ValueMember = field.ValueMember;
+                    comboBoxColumn.DataSource = field.GetDictionaryValues(objectType);
+                    column = comboBoxColumn;
+                    break;
+                case CellStyle.CheckBox:
+                    column = new DataGridViewCheckBoxColumn();
+                    break;
+                case CellStyle.Progress:
+                    column = new DataGridViewProgressColumn();
+                    break;
+                case CellStyle.Calendar:
+                    column = new DataGridViewColumn(new CalendarCell());
+                    break;
+                default:
+                    DataGridViewTextBoxColumn textBoxColumn = new DataGridViewTextBoxColumn();
+                    if (field.MaxInputLength > 0)
+                        textBoxColumn.MaxInputLength = field.MaxInputLength;
+                    column = textBoxColumn;
+                    break;
+            }
+            column.Name = field.Name;
+            column.DataPropertyName = field.Name;
+            ApplyField(column, field);
+            column.ToolTipText = field.HeaderToolTip ?? string.Empty;
+            return column;
+        }
+
+        private static void ApplyField(DataGridViewColumn column, FieldDisplayStyle field)
+        {
+            column.HeaderText = field.Caption;
+            column.ReadOnly = field.ReadOnly;
+            int width = field.Width;
+            if (width > 0)
+                column.Width = width;
+        }
+
+        private void OnFullDisplayStyleChanged(object sender, EventArgs e)
+        {
+            Bind(DataSource);
+        }
+
+        private void OnPartialDisplayStyleChanged(object sender, EventArgs e)
+        {
+            foreach (FieldDisplayStyle field in DataSource.DisplayStyle)
+            {
+                DataGridViewColumn column = Columns[field.Name];
+                if (column != null)
+                    ApplyField(column, field);
+            }
+            Invalidate();
+        }
+
+        private bool IsDataRow(int rowIndex)
+        {
+            return DataSource != null && rowIndex >= 0 && rowIndex < DataSource.Count;
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            if (IsDataRow(e.RowIndex) && Columns[e.ColumnIndex] != checkColumn)
+            {
+                FieldDisplayStyle field = DataSource.DisplayStyle[Columns[e.ColumnIndex].Name];
+                BOBrushes brushes = field.GetBrushes(DataSource[e.RowIndex]);
+                if (brushes != null)
+                {
+                    if (brushes.BackBrush != null)
+                        e.CellStyle.BackColor = brushes.BackBrush.Color;
+                    if (brushes.ForeBrush != null)
+                        e.CellStyle.ForeColor = brushes.ForeBrush.Color;
+                }
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            if (SelectRowOnClick && e.RowIndex >= 0)
+                Rows[e.RowIndex].Selected = true;
+            base.OnCellClick(e);
+        }
+
+        #region Check boxes
+
+        protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
+        {
+            if (checkColumn != null && e.ColumnIndex == checkColumn.Index && IsDataRow(e.RowIndex))
+                e.Value = checkedObjects.Contains(DataSource[e.RowIndex]);
+            base.OnCellValueNeeded(e);
+        }
+
+        protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e)
+        {
+            if (checkColumn != null && e.ColumnIndex == checkColumn.Index && IsDataRow(e.RowIndex))
+                SetCheckState(DataSource[e.RowIndex], true.Equals(e.Value) ? ButtonState.Checked : ButtonState.Normal);
+            base.OnCellValuePushed(e);
+        }
+
+        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        {
+            // A click on a check box is committed at once, so CheckStateChanged follows the click.
+            if (checkColumn != null && IsCurrentCellDirty && CurrentCell.OwningColumn == checkColumn)
+                CommitEdit(DataGridViewDataErrorContexts.Commit);
+            base.OnCurrentCellDirtyStateChanged(e);
+        }
+
+        private void SetCheckState(object obj, ButtonState state)
+        {
+            if (state == ButtonState.Checked)
+                checkedObjects.Add(obj);
+            else
+                checkedObjects.Remove(obj);
+            if (CheckStateChanged != null)
+                CheckStateChanged(this, new ButtonStateEventArgs(obj, state));
+        }
+
+        /// <summary>
+        /// Checks (ButtonState.Checked) or unchecks (any other state) each object, raising
+        /// CheckStateChanged for each.
+        /// </summary>
+        public void SetCheckState(IEnumerable objects, ButtonState state)
+        {
+            foreach (object obj in objects)
+            {
+                SetCheckState(obj, state == ButtonState.Checked ? ButtonState.Checked : ButtonState.Normal);
+            }
+            Invalidate();
+        }
+
+        public IList<T> GetCheckedObjects<T>()
+        {
+            return GetObjects<T>(true);
+        }
+
+        public IList<T> GetUncheckedObjects<T>()
+        {
+            return GetObjects<T>(false);
+        }
+
+        /// <summary>
+        /// In grid order.
+        /// </summary>
+        private IList<T> GetObjects<T>(bool isChecked)
+        {
+            List<T> result = new List<T>();
+            if (DataSource != null)
+            {
+                foreach (object obj in DataSource)
+                {
+                    if (checkedObjects.Contains(obj) == isChecked)
+                        result.Add((T) obj);
+                }
+            }
+            return result;
+        }
+
+        #endregion
+
+        #region Selection
+
+        /// <summary>
+        /// The objects of every row that has a selected cell, in grid order.
+        /// </summary>
+        public IList SelectedItems()
+        {
+            SortedSet<int> rows = new SortedSet<int>();
+            foreach (DataGridViewCell cell in SelectedCells)
+            {
+                rows.Add(cell.RowIndex);
+            }
+            ArrayList result = new ArrayList();
+            foreach (int row in rows)
+            {
+                if (IsDataRow(row))
+                    result.Add(DataSource[row]);
+            }
+            return result;
+        }
+
+        public IList<T> SelectedItems<T>()
+        {
+            List<T> result = new List<T>();
+            foreach (object obj in SelectedItems())
+            {
+                result.Add((T) obj);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The first selected object, or default(T) when nothing is selected.
+        /// </summary>
+        public T SelectedItem<T>()
+        {
+            IList<T> items = SelectedItems<T>();
+            return items.Count > 0 ? items[0] : default(T);
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Sizes the columns by mode, then widens the last shown column to the grid's right edge.
+        /// </summary>
+        public void AutoResizeColumnsLastColumnFill(DataGridViewAutoSizeColumnsMode mode)
+        {
+            AutoResizeColumns(mode);
+            DataGridViewColumn last = Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            if (last == null)
+                return;
+            int used = Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + (RowHeadersVisible ? RowHeadersWidth : 0);
+            int free = ClientSize.Width - used - 2;
+            if (free > 0)
+                last.Width += free;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+
+namespace VelneLin.NullableControls.Windows
+{
+    /// <summary>
+    /// Numeric box whose Value may be null: an empty value shows no text, and clearing the text
+    /// empties the value.
+    /// </summary>
+    public class NullableNumericUpDown : NumericUpDown
+    {
+        private bool isNull;
+
+        public new decimal? Value
+        {
+            get { return isNull ? (decimal?) null : base.Value; }
+            set
+            {
+                bool wasNull = isNull;
+                isNull = value == null;
+                if (value != null && base.Value != value.Value)
+                    base.Value = value.Value; // raises ValueChanged itself
+                else if (wasNull != isNull)
+                    OnValueChanged(EventArgs.Empty);
+                UpdateEditText();
+            }
+        }
+
+        protected override void UpdateEditText()
+        {
+            if (isNull)
+                Text = string.Empty;
+            else
+                base.UpdateEditText();
+        }
+
+        protected override void ValidateEditText()
+        {
+            if (string.IsNullOrEmpty(Text))
+            {
+                Value = null;
+                return;
+            }
+            isNull = false;
+            base.ValidateEditText();
+        }
+
+        public override void UpButton()
+        {
+            Value = base.Value;
+            base.UpButton();
+        }
+
+        public override void DownButton()
+        {
+            Value = base.Value;
+            base.DownButton();
+        }
+    }
+}
