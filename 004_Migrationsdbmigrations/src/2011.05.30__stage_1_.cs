@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using LibMigration;
 using Migrator;
 
 namespace Migrations.db.migrations

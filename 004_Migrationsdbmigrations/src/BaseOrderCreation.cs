@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Migrator;
-using Migrator.Extensions;
 
 namespace Migrations.db.migrations
 {

@@ -1,5 +1,4 @@
 using Migrator;
-using Migrations.db.helpers.IXMENEX.Helpers;
 
 namespace Migrations.db.migrations
 {
