@@ -199,12 +199,12 @@ namespace VelneLin.BODataGridView
             base.OnCellValuePushed(e);
         }
 
-        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
+            base.OnCellContentClick(e);
             // A click on a check box is committed at once, so CheckStateChanged follows the click.
-            if (checkColumn != null && IsCurrentCellDirty && CurrentCell.OwningColumn == checkColumn)
+            if (checkColumn != null && e.ColumnIndex == checkColumn.Index)
                 CommitEdit(DataGridViewDataErrorContexts.Commit);
-            base.OnCurrentCellDirtyStateChanged(e);
         }
 
         private void SetCheckState(object obj, ButtonState state)
