@@ -79,7 +79,7 @@ namespace Migrations.db.migrations
 
             // The two branches do the same thing with each database's own substring syntax; both
             // cut to 10 characters to fit the column.
-            if (Migrations.Helpers.IsOracleMigration(Database))
+            if (Helpers.IsOracleMigration(Database))
             {
                 Database.ExecuteNonQuery("update mark_type set short_text = substr(description, 1, 10) where short_text is null");
             }
