@@ -3,8 +3,6 @@ using Contracts.Exceptions;
 using GUI.Core.Services;
 using GUI.Core.Views;
 using GUI.Core.Views.EgeStatistic;
-using GUI.Core.Views.Lesson.ExternLesson;
-using GUI.Core.Views.LogOnEvent;
 using Spring.WinForms.Commands;
 
 namespace GUI.Core.Commands

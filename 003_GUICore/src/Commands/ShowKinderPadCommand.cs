@@ -1,5 +1,3 @@
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
 using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;
@@ -7,8 +5,6 @@ using Contracts.DTO.Dictionaries;
 using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views.SchoolClass.Lesson;
-using GUI.Core.Views.StudentPad;
-using GUI.Core.Views.StudyPlanPad;
 using Spring.Context;
 using Spring.Context.Support;
 using Spring.WinForms;

@@ -1,5 +1,3 @@
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
 using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;

@@ -1,12 +1,9 @@
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
 using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Documents;
 using GUI.Core.Services;
-using GUI.Core.Views.OuVacancy;
 using Spring.Context;
 using Spring.Context.Support;
 using Spring.WinForms;

@@ -1,6 +1,3 @@
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
-using Client.Filters.ViewFilters.FilterSets.Worker;
 using Client.Services;
 using Contracts;
 using Contracts.Attributes;
@@ -13,8 +10,6 @@ using Contracts.Services;
 using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views;
-using GUI.Core.Views.ProverimComStat;
-using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.Context;
 using Spring.Context.Support;

@@ -1,5 +1,3 @@
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
 using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;
@@ -7,9 +5,6 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Filters;
 using GUI.Core.Documents;
 using GUI.Core.Services;
-using GUI.Core.Views.Kladr;
-using GUI.Core.Views.PlacementType;
-using GUI.Core.Views.StudentPad;
 using Spring.Context;
 using Spring.Context.Support;
 using Spring.WinForms;

@@ -1,7 +1,6 @@
 using Contracts.DTO.Filters;
 using Contracts.Services;
 using GUI.Core.Services;
-using CYMEREX.Controls;
 using Spring.WinForms.Commands;
 
 namespace GUI.Core.Commands

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Client.Filters.FilterManager;
-using Client.Filters.ViewFilters;
 using Client.Services;
 using Contracts;
 using Contracts.DTO;

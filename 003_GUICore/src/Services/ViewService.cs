@@ -20,7 +20,6 @@ using Spring.WinForms;
 using Spring.WinForms.Events;
 using Spring.WinForms.Workspaces;
 using GUI.Core.Documents;
-using GUI.Core.Interfaces;
 using GUI.Core.QueryDesigner.Pad;
 using GUI.Core.Services.RefreshFilters;
 using GUI.Core.Views.Orders;

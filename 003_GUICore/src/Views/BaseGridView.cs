@@ -15,7 +15,6 @@ using Spring.WinForms.Events;
 using VelneLin;
 using VelneLin.BODataGridView;
 using VelneLin.Generic;
-using EventArgs = Spring.WinForms.Events.EventArgs;
 
 namespace GUI.Core.Views
 {

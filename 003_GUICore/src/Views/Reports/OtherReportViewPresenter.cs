@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Client.Common;
 using Contracts.DataContracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
@@ -12,7 +11,6 @@ using Contracts.Exceptions;
 using Contracts.RootInterface;
 using Contracts.Services;
 using GUI.Core.Services;
-using GUI.Core.UserControls.Schools;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Client;
-using Client.RemoteHost;
 
 using Contracts;
 using Contracts.DTO;

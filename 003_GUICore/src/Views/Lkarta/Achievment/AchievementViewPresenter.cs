@@ -6,7 +6,6 @@ using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.Exceptions;
 using GUI.Core.Services;
-using GUI.Core.Utils;
 using Spring.WinForms.Events;
 using VelneLin;
 using VelneLin.BODataGridView;

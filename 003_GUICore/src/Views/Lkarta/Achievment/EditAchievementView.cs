@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Contracts.DTO.Abiturient;
 using Contracts.DTO.Dictionaries;
-using GUI.Core.Specifications;
-using GUI.Core.Validations;
 using GUI.Core.Documents;
 using VelneLin.NullableControls.Windows;
 

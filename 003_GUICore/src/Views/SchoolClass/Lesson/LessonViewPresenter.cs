@@ -1,5 +1,4 @@
 using Client;
-using Client.Common;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 using Contracts;

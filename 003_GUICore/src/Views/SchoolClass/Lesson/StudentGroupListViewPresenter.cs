@@ -1,5 +1,4 @@
 using Client;
-using Client.Common;
 using Contracts;
 using Contracts.DTO.SchoolClass;
 using VelneLin;

@@ -1,7 +1,7 @@
-using GUI.Contracts.DTO.Dictionaries;
+using Contracts.DTO.Dictionaries;
 using Spring.Validation;
-using GUI.Contracts.Services;
-using GUI.Contracts.DTO.StudyPlan;
+using Contracts.Services;
+using Contracts.DTO.StudyPlan;
 
 namespace GUI.Core.Views.StudyPlan.StudyPlanPad
 {

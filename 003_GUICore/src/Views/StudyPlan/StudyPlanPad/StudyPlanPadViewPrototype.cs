@@ -1,5 +1,5 @@
-using GUI.Contracts.DTO.Dictionaries;
-using GUI.Contracts.DTO.StudyPlan;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudyPlan;
 using Spring.Validation;
 
 namespace GUI.Core.Views.StudyPlan.StudyPlanPad

@@ -6,7 +6,6 @@ using Contracts.DTO;
 using Contracts.Exceptions;
 using Contracts.Services;
 using Contracts.Utils;
-using GUI.Core.ViewServices;
 using Spring.Context;
 using Spring.Context.Support;
 using Spring.WinForms.Events;

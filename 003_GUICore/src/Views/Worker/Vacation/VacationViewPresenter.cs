@@ -1,6 +1,5 @@
 using System;
 using Contracts.DTO.WorkerCard;
-using GUI.Core.Util;
 using Spring.WinForms.Events;
 using VelneLin;
 
