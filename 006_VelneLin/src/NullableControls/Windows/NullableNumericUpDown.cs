@@ -13,7 +13,13 @@ namespace VelneLin.NullableControls.Windows
 
         public new decimal? Value
         {
-            get { return isNull ? (decimal?) null : base.Value; }
+            get
+            {
+                // Typed text is taken first, so an emptied box reads as null at once.
+                if (UserEdit || Text.Length == 0)
+                    ValidateEditText();
+                return isNull ? (decimal?) null : base.Value;
+            }
             set
             {
                 bool wasNull = isNull;
