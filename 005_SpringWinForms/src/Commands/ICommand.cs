@@ -83,5 +83,13 @@ namespace Spring.WinForms.Commands
 		/// Occures when tool tip text changed.
 		/// </summary>
 		event EventHandler TextChanged;
+
+		/// <summary>
+		/// Colour of the command's text; null keeps the item's own colour.
+		/// </summary>
+		Color? TextColor
+		{
+			get;
+		}
 	}
 }
