@@ -14,9 +14,9 @@ namespace Contracts.DTO
         /// Created at construction and exposed without a setter, so it is never null. Callers add
         /// to and remove from this same set.
         /// </summary>
-        private Iesi.Collections.Generic.ISet<OuPropertyType> errPropertiesId = new HashedSet<OuPropertyType>();
+        private ISet<OuPropertyType> errPropertiesId = new LinkedHashSet<OuPropertyType>();
 
-        public Iesi.Collections.Generic.ISet<OuPropertyType> ErrPropertiesId
+        public ISet<OuPropertyType> ErrPropertiesId
         {
             get { return errPropertiesId; }
         }
@@ -24,7 +24,7 @@ namespace Contracts.DTO
         public bool HasErrors
         {
             // True as soon as the set holds at least one property type.
-            get { return !errPropertiesId.IsEmpty; }
+            get { return errPropertiesId.Count > 0; }
         }
 
         /// <summary>

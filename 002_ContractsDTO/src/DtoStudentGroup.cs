@@ -1,5 +1,4 @@
 using System;
-using Contracts.Extensions;
 
 
 namespace Contracts.DTO

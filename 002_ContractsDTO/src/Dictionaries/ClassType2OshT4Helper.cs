@@ -24,55 +24,55 @@ namespace Contracts.DTO.Dictionaries {
                 // KeyNotFoundException. Use TryGetValue when a level may be missing, and add an
                 // entry whenever a new ClassType value is introduced.
                 return all ?? (all = new Dictionary<ClassType, ClassType2OshT4Helper> {
-                    {ClassType.Class0, new ClassType2OshT4Helper {
+                    {ClassType._0, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod0,
                         Osh1T4Column6PropertyType = null,
                     }},
-                    {ClassType.Class1, new ClassType2OshT4Helper {
+                    {ClassType._1, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod1,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class1,
                     }},
-                    {ClassType.Class2, new ClassType2OshT4Helper {
+                    {ClassType._2, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod2,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class2,
                     }},
-                    {ClassType.Class3, new ClassType2OshT4Helper {
+                    {ClassType._3, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod3,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class3,
                     }},
-                    {ClassType.Class4, new ClassType2OshT4Helper {
+                    {ClassType._4, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod4,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class4,
                     }},
-                    {ClassType.Class5, new ClassType2OshT4Helper {
+                    {ClassType._5, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod5,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class5,
                     }},
-                    {ClassType.Class6, new ClassType2OshT4Helper {
+                    {ClassType._6, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod6,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class6,
                     }},
-                    {ClassType.Class7, new ClassType2OshT4Helper {
+                    {ClassType._7, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod7,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class7,
                     }},
-                    {ClassType.Class8, new ClassType2OshT4Helper {
+                    {ClassType._8, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod8,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class8,
                     }},
-                    {ClassType.Class9, new ClassType2OshT4Helper {
+                    {ClassType._9, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod9,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class9,
                     }},
-                    {ClassType.Class10, new ClassType2OshT4Helper {
+                    {ClassType._10, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod10,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class10,
                     }},
-                    {ClassType.Class11, new ClassType2OshT4Helper {
+                    {ClassType._11, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod11,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class11,
                     }},
-                    {ClassType.Class12, new ClassType2OshT4Helper {
+                    {ClassType._12, new ClassType2OshT4Helper {
                         Osh1T4PrihodPropertyType = OuPropertyType.Osh1T4Prihod12,
                         Osh1T4Column6PropertyType = OuPropertyType.Osh1T4Column6Class12,
                     }},

@@ -19,7 +19,7 @@ namespace Contracts.DTO.Dictionaries
         public static string GetClassText(this ClassType type)
         {
             // The preparatory class has no number, so it gets its own wording.
-            if (type == ClassType._Prep) return "подготовительный класс";
+            if (type == ClassType._0) return "подготовительный класс";
 
             return type.GetText() + "-й класс";
         }
@@ -27,7 +27,7 @@ namespace Contracts.DTO.Dictionaries
         public static bool Is012(this ClassType type)
         {
             // Range checks depend on the enum values being ordered by grade.
-            return type >= ClassType._Prep && type <= ClassType._12;
+            return type >= ClassType._0 && type <= ClassType._12;
         }
 
         public static bool Is14(this ClassType type)

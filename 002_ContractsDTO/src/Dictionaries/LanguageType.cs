@@ -61,7 +61,7 @@ namespace Contracts.DTO.Dictionaries
         }
 
         public LanguageType(string text) : base(text) { }
-        public LanguageType() { }
+        public LanguageType() : base(string.Empty) { }
         /// <summary>
         /// Creates a language from text only. InnerId stays 0, so every Is* check returns false for
         /// it.

@@ -296,6 +296,22 @@ namespace Contracts.DTO.Dictionaries
         Osh1T4Prihod11 = 45000635,
         Osh1T4Prihod12 = 45000637,
 
+        /// <summary>
+        /// Column 6 of table 4 for classes 1 to 12: each takes the odd id after its class's Prihod.
+        /// </summary>
+        Osh1T4Column6Class1 = 45000616,
+        Osh1T4Column6Class2 = 45000618,
+        Osh1T4Column6Class3 = 45000620,
+        Osh1T4Column6Class4 = 45000622,
+        Osh1T4Column6Class5 = 45000624,
+        Osh1T4Column6Class6 = 45000626,
+        Osh1T4Column6Class7 = 45000628,
+        Osh1T4Column6Class8 = 45000630,
+        Osh1T4Column6Class9 = 45000632,
+        Osh1T4Column6Class10 = 45000634,
+        Osh1T4Column6Class11 = 45000636,
+        Osh1T4Column6Class12 = 45000638,
+
         /* ОШ-1 таблица 6 */
         Osh1T6InternatSchoolVospit = 45000663,
         Osh1T6InternatVospit = 45000665,

@@ -12,7 +12,7 @@ namespace Contracts.DTO.Dictionaries
         {
             if (markType.IsQuarter())
             {
-                return StudyPeriodType.Chetvert;
+                return StudyPeriodType.Quarter;
             }
             if (markType.IsTrimestr())
             {
@@ -20,7 +20,7 @@ namespace Contracts.DTO.Dictionaries
             }
             if (markType.IsSemester())
             {
-                return StudyPeriodType.Poluogodie;
+                return StudyPeriodType.Semestr;
             }
             // Final marks and non-standard marks belong to no period, so callers must handle null.
             return null;
@@ -77,7 +77,7 @@ namespace Contracts.DTO.Dictionaries
         }
 
         /// <summary>
-        /// There are two half-year marks. They map to StudyPeriodType.Poluogodie.
+        /// There are two half-year marks. They map to StudyPeriodType.Semestr.
         /// </summary>
         public static bool IsSemester(this StandardMarkType markType)
         {

@@ -1,5 +1,4 @@
 using System;
-using Contracts.ServiceResult;
 
 namespace Contracts.DTO.MigrationMessages
 {

@@ -1,4 +1,3 @@
-using Contracts.Common;
 using System;
 
 namespace Contracts.DTO.Orders

@@ -1,7 +1,6 @@
 namespace Contracts.DTO.Profile {
     using System;
     using System.Collections.Generic;
-    using Context;
     using Dictionaries;
 
     /// <summary>

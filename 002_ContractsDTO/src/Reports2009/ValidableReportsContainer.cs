@@ -33,8 +33,8 @@ namespace Contracts.DTO.Reports2009
                     // Reports.
                     report2report = new Dictionary<string, ReportType>
                     {
-                        {"83rikp",ReportType.K83Rikp},
-                        {"83rik",ReportType.K83Rik},
+                        {"83rikp",ReportType.Rik83Svod_2009},
+                        {"83rik",ReportType.Rik83_2009},
                         {"d4",ReportType.D4},
                         {"d6",ReportType.D6},
                         {"d7",ReportType.D7},
@@ -43,8 +43,8 @@ namespace Contracts.DTO.Reports2009
                         {"d12",ReportType.D12},
                         {"sv_1",ReportType.Sv1},
                         {"osh1",ReportType.Osh1},
-                        {"76rik",ReportType.Ou76ricReport},
-                        {"76riki",ReportType.Ou76ricReportIst},
+                        {"76rik",ReportType.Rik76_2009},
+                        {"76riki",ReportType.Rik76Internats_2009},
                     };
                 }
                 return report2report;

@@ -1,7 +1,6 @@
 namespace Contracts.DTO.SchoolClass {
     using System;
     using Components;
-    using Context;
 
     /// <summary>
     /// A student listed in a lesson. Id holds the student's id, not the id of a lesson link record.

@@ -1,7 +1,6 @@
 using System;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.MigrationMessages.Xml;
-using Contracts.Extensions;
 
 namespace Contracts.DTO.StudentCard
 {

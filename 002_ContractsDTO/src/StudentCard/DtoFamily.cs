@@ -1,6 +1,5 @@
 using System;
 using Contracts.DTO.Dictionaries;
-using Contracts.Extensions;
 
 
 namespace Contracts.DTO.StudentCard

@@ -1,7 +1,6 @@
 using System;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
-using Contracts.Extensions;
 
 
 namespace Contracts.DTO.StudentCard

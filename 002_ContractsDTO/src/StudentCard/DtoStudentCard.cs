@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
-using Contracts.Extensions;
 
 
 namespace Contracts.DTO.StudentCard

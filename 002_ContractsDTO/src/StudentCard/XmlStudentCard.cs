@@ -97,7 +97,7 @@ namespace Contracts.DTO.StudentCard
         public OrphanHomeType OrphanPlace { get; set; }
 
         [RussianNames("документ об опеке")]
-        public Document OrphanDocument { get; set; }
+        public XmlDocument OrphanDocument { get; set; }
 
         //особенности развития
         public XmlDeviation Deviation { get; set; }

@@ -108,7 +108,7 @@ namespace Contracts.DTO.StudyPlan
             }
         }
 
-        public string GroupsText
+        public virtual string GroupsText
         {
             get
             {

@@ -31,7 +31,7 @@ namespace Contracts.DTO.Reports.D6
 
         public List<D6TableLine1> Table1 { get; set; }
 
-        public List<D6TableLine2> Table2 { get; set; }
+        public List<Reports2009.D6.DtoD6TableLine2> Table2 { get; set; }
 
         /// <summary>
         /// Tables 31 to 43 reuse the line layout of Table1.

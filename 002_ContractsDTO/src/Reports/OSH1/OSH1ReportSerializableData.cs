@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Contracts.DTO.Dictionaries;
-using Contracts.DTO.Persons;
 using Contracts.DTO.Reports.OSH1;
 
 namespace Contracts.DTO.Reports.OSH1

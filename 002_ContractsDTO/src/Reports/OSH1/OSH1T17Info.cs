@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Contracts.DTO.Persons;
 using Contracts.DTO.Reports.OSH1.AbstractReport;
 
 namespace Contracts.DTO.Reports.OSH1

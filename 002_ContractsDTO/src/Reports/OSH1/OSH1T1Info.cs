@@ -1,5 +1,4 @@
 using System;
-using Contracts.DTO.Persons;
 using Contracts.DTO.Reports.OSH1.AbstractReport;
 
 namespace Contracts.DTO.Reports.OSH1

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Contracts.DTO.Dictionaries;
-using Contracts.DTO.Persons;
 using Contracts.DTO.Reports.OSH1.AbstractReport;
 
 namespace Contracts.DTO.Reports.OSH1

@@ -1,6 +1,5 @@
 using System;
 using Contracts.DTO.Dictionaries;
-using Contracts.Properties;
 
 namespace Contracts.DTO.Reports.OSH1
 {

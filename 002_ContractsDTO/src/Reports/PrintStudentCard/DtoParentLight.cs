@@ -1,5 +1,4 @@
 using System;
-using Contracts.DTO.Persons;
 
 namespace Contracts.DTO.Reports.PrintStudentCard
 {

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Contracts.DTO.Natural.Countries;
 using Contracts.DTO.Reports;
 using Contracts.DTO.Reports.OSH1.AbstractReport;
 using Contracts.DTO.Reports2009.D9.Table1;
 using Contracts.DTO.Reports2009.D9.Table1A;
 using Contracts.DTO.Reports2009.D9.Table2;
-using Contracts.DTO.Reports2009.Reports.D9;
 
 namespace Contracts.DTO.Reports2009.D9
 {

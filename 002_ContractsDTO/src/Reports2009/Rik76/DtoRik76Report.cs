@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Contracts.DTO.Administrative;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports;
 

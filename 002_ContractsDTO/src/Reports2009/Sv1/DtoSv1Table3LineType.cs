@@ -14,5 +14,9 @@ namespace Contracts.DTO.Reports2009.Sv1
         /// Обучающийся
         /// </summary>
         Ordinary,
+        /// <summary>
+        /// Очное отделение
+        /// </summary>
+        Internal,
     }
 }

@@ -11,6 +11,7 @@ namespace Contracts.DTO.Reports.Sv1.Table3
         Class10 = 0,
         Class13,
         Ordinary,
+        Total,
     }
 
 }

@@ -1,0 +1,1 @@
+global using AbstractReport = Contracts.DTO.Reports.OSH1.AbstractReport;
