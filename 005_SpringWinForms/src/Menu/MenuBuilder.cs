@@ -69,6 +69,8 @@ namespace Spring.WinForms.Menu
             {
                 case CommandType.Item:
                     newItem = new ToolStripMenuItem(text2, ct.Icon, null, ct.HotKey);
+                    // Mono's constructor drops the keys; set them again.
+                    ((ToolStripMenuItem)newItem).ShortcutKeys = ct.HotKey;
 
                     // "под-меню"; этот item инициирует какую-либо команду, только если нету подменю
                     if (!ct.HaveChilds)
