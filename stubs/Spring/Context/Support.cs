@@ -48,12 +48,24 @@ namespace Spring.Context.Support
         /// configuration, "file://path", "assembly://Assembly/Namespace/file.xml") and starts the context.
         /// </summary>
         public XmlApplicationContext(string name, IApplicationContext parent, params string[] resourceLocations)
+            : this(name, parent, true, resourceLocations)
+        {
+        }
+
+        /// <param name="start">False: only read the definitions; Start makes the objects later.</param>
+        internal XmlApplicationContext(string name, IApplicationContext parent, bool start, string[] resourceLocations)
         {
             Name = name;
             ParentContext = parent;
             factory = new DefaultListableObjectFactory(this, parent);
             foreach (string location in resourceLocations)
                 LoadObjectDefinitions(location, ReadResource(location));
+            if (start) Start();
+        }
+
+        /// <summary>Makes the object post processors and the non-lazy singletons; [Required] properties are checked first.</summary>
+        internal void Start()
+        {
             factory.PreInstantiateSingletons();
         }
 
@@ -258,22 +270,29 @@ namespace Spring.Context.Support
     /// <summary>Handler of the "spring/context" section: builds and registers the context it describes, and the contexts nested in it.</summary>
     public class ContextHandler : IConfigurationSectionHandler
     {
+        /// <summary>
+        /// All contexts are read and registered before any makes its objects, so objects may look
+        /// up any context (ContextRegistry) while they are made.
+        /// </summary>
         public object Create(object parent, object configContext, XmlNode section)
         {
-            return CreateContext((XmlElement)section, null);
+            var contexts = new List<XmlApplicationContext>();
+            CreateContext((XmlElement)section, null, contexts);
+            foreach (XmlApplicationContext context in contexts) context.Start();
+            return contexts[0];
         }
 
-        private static IApplicationContext CreateContext(XmlElement element, IApplicationContext parent)
+        private static void CreateContext(XmlElement element, IApplicationContext parent, List<XmlApplicationContext> contexts)
         {
             string name = element.HasAttribute("name") ? element.GetAttribute("name") : XmlApplicationContext.DefaultName;
             var resources = new List<string>();
             foreach (XmlNode node in element.ChildNodes)
                 if (node is XmlElement && node.LocalName == "resource") resources.Add(((XmlElement)node).GetAttribute("uri"));
-            var context = new XmlApplicationContext(name, parent, resources.ToArray());
+            var context = new XmlApplicationContext(name, parent, false, resources.ToArray());
             ContextRegistry.RegisterContext(context);
+            contexts.Add(context);
             foreach (XmlNode node in element.ChildNodes)
-                if (node is XmlElement && node.LocalName == "context") CreateContext((XmlElement)node, context);
-            return context;
+                if (node is XmlElement && node.LocalName == "context") CreateContext((XmlElement)node, context, contexts);
         }
     }
 
