@@ -1,0 +1,148 @@
+// Stand-in for the application server: its data, kept in memory for the run and read at start
+// from the plain data file ServerData.txt beside the assembly.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Contracts;
+using Contracts.DTO;
+using Contracts.Services;
+
+namespace Server
+{
+    public class ServerData
+    {
+        public const string FileName = "ServerData.txt";
+
+        private static ServerData instance;
+
+        /// <summary>
+        /// Loaded on first use, so the embedded sign-in reads the file only when it is chosen.
+        /// </summary>
+        public static ServerData Instance
+        {
+            get
+            {
+                lock (typeof(ServerData))
+                {
+                    if (instance == null)
+                        instance = Load(Path.Combine(Path.GetDirectoryName(typeof(ServerData).Assembly.Location), FileName));
+                    return instance;
+                }
+            }
+        }
+
+        public ApplicationServerType ServerType { get; private set; }
+        public string AppServerCode { get; private set; }
+        public long AppServerId { get; private set; }
+
+        public readonly List<DtoRole> Roles = new List<DtoRole>();
+        public readonly List<UserRecord> Users = new List<UserRecord>();
+        public readonly List<DtoMuo> Muos = new List<DtoMuo>();
+        public readonly Dictionary<long, long> OuMuo = new Dictionary<long, long>();
+        public readonly List<DtoOu> Ous = new List<DtoOu>();
+        public readonly List<DtoStudyYear> StudyYears = new List<DtoStudyYear>();
+
+        // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
+        public DtoUser CurrentUser { get; set; }
+        public long MuoId { get; set; }
+        public long OuId { get; set; }
+        public TimeSpan TimeDiff { get; set; }
+
+        public DateTime Now
+        {
+            get { return DateTime.Now + TimeDiff; }
+        }
+
+        public class UserRecord
+        {
+            public DtoUser User;
+            public string Password;
+        }
+
+        /// <summary>
+        /// Each line is a kind and its fields separated by ';'; empty lines and lines starting with
+        /// '#' are skipped. The session starts in the first MUO and its first OU.
+        /// </summary>
+        public static ServerData Load(string path)
+        {
+            var data = new ServerData();
+            foreach (var line in File.ReadAllLines(path))
+            {
+                if (line.Trim().Length == 0 || line.StartsWith("#"))
+                    continue;
+                var f = line.Split(';');
+                switch (f[0])
+                {
+                    case "server":
+                        data.ServerType = (ApplicationServerType)Enum.Parse(typeof(ApplicationServerType), f[1]);
+                        data.AppServerCode = f[2];
+                        data.AppServerId = long.Parse(f[3]);
+                        break;
+                    case "role":
+                        var privileges = f[3] == "*"
+                            ? (Privilege[])Enum.GetValues(typeof(Privilege))
+                            : f[3].Split(',').Select(p => (Privilege)Enum.Parse(typeof(Privilege), p)).ToArray();
+                        data.Roles.Add(new DtoRole(f[2], f[2], privileges) {Id = long.Parse(f[1])});
+                        break;
+                    case "user":
+                        var user = new DtoUser(f[2], f[4]) {Id = long.Parse(f[1])};
+                        foreach (var roleId in f[5].Split(','))
+                            user.Roles.Add(data.Roles.Single(r => r.Id == long.Parse(roleId)));
+                        data.Users.Add(new UserRecord {User = user, Password = f[3]});
+                        break;
+                    case "muo":
+                        data.Muos.Add(new DtoMuo(long.Parse(f[1]), f[2], f[3]));
+                        break;
+                    case "ou":
+                        data.Ous.Add(new DtoOu(long.Parse(f[1]), f[3], f[4], f[5], true));
+                        data.OuMuo[long.Parse(f[1])] = long.Parse(f[2]);
+                        break;
+                    case "studyyear":
+                        data.StudyYears.Add(new DtoStudyYear(long.Parse(f[1]), int.Parse(f[2]),
+                            DateTime.Parse(f[3], CultureInfo.InvariantCulture), DateTime.Parse(f[4], CultureInfo.InvariantCulture)));
+                        break;
+                    default:
+                        throw new InvalidDataException(path + ": unknown line '" + line + "'");
+                }
+            }
+            data.ChangeMuo(data.Muos[0].Id);
+            return data;
+        }
+
+        public IList<DtoOu> OusOfMuo(long muoId)
+        {
+            return Ous.Where(ou => OuMuo[ou.Id] == muoId).ToList();
+        }
+
+        /// <summary>
+        /// The OU switches to the first OU of the new MUO, the one the OU list then shows.
+        /// </summary>
+        public void ChangeMuo(long muoId)
+        {
+            MuoId = Muos.Single(m => m.Id == muoId).Id;
+            var ous = OusOfMuo(muoId);
+            if (ous.Count > 0)
+                OuId = ous[0].Id;
+        }
+
+        public void ChangeOu(long ouId)
+        {
+            OuId = Ous.Single(ou => ou.Id == ouId).Id;
+            MuoId = OuMuo[ouId];
+        }
+
+        /// <summary>
+        /// The study year that the server's clock falls in; before the first one, the first.
+        /// </summary>
+        public DtoStudyYear StudyYear
+        {
+            get
+            {
+                var now = Now;
+                return StudyYears.Where(y => y.BeginDate <= now).OrderBy(y => y.BeginDate).LastOrDefault() ?? StudyYears[0];
+            }
+        }
+    }
+}

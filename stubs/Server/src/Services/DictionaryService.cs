@@ -1,0 +1,50 @@
+// Stand-in for the application server: the dictionaries; so far the study years the create
+// study year command reads and adds.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudyPlan;
+using Contracts.DTO.WorkerCard;
+using Contracts.QueryDesigner;
+using Contracts.Services;
+
+namespace Server.Services
+{
+    public class DictionaryService : ServiceBase, IDictionaryService
+    {
+        public int GetLastExistingYearNumber()
+        {
+            return Data.StudyYears.Max(y => y.Number);
+        }
+
+        /// <summary>
+        /// The new year runs from the 1st of September to the 31st of August; it stays for the run.
+        /// </summary>
+        public void CreateNewStudyYear(int newStudyYearNumber)
+        {
+            Data.StudyYears.Add(new DtoStudyYear(Data.StudyYears.Max(y => y.Id) + 1, newStudyYearNumber,
+                new DateTime(newStudyYearNumber, 9, 1), new DateTime(newStudyYearNumber + 1, 8, 31)));
+        }
+
+        // Members nothing calls yet.
+        public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
+        public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
+        public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey> { throw new NotSupportedException(); }
+        public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
+        public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
+        public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
+        public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
+        public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
+        public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }
+        public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
+        public IList<DtoEgeSubject> GetEgeSubjectList() { throw new NotSupportedException(); }
+        public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }
+        public IList<MuoPropertyFolderEx> GetChildrenFolders(MuoPropertyFolder folder) { throw new NotSupportedException(); }
+        public OuPropertyFolderEx GetRootOuFolder() { throw new NotSupportedException(); }
+        public IList<OuPropertyFolderEx> GetChildrenFolders(OuPropertyFolder ouPropertyFolder) { throw new NotSupportedException(); }
+        public IList<DtoEnumDict> GetUntyped(Type type) { throw new NotSupportedException(); }
+        public IList<BaseDtoDictionaryItem> GetStrings(string dictionaryTypeName) { throw new NotSupportedException(); }
+    }
+}
