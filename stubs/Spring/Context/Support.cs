@@ -100,6 +100,8 @@ namespace Spring.Context.Support
         {
             var parserContext = new ParserContext(new XmlReaderContext(resource), factory);
             parserContext.ParserHelper.ParseObjects(objects);
+            if (parserContext.ReaderContext.Problems.Count > 0)
+                throw new ObjectDefinitionStoreException(string.Join(Environment.NewLine, parserContext.ReaderContext.Problems));
         }
 
         public string Name { get; private set; }

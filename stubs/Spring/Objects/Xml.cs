@@ -101,14 +101,25 @@ namespace Spring.Objects.Factory.Xml
         }
     }
 
+    /// <summary>
+    /// Collects the problems the parsers report; the context that reads the resource fails with
+    /// all of them once the resource is read.
+    /// </summary>
     public class XmlReaderContext
     {
+        private readonly List<string> problems = new List<string>();
+
         public XmlReaderContext(string resource)
         {
             Resource = resource;
         }
 
         public string Resource { get; private set; }
+
+        public IList<string> Problems
+        {
+            get { return problems.AsReadOnly(); }
+        }
 
         public void ReportException(XmlNode node, string name, string message)
         {
@@ -117,8 +128,18 @@ namespace Spring.Objects.Factory.Xml
 
         public void ReportException(XmlNode node, string name, string message, Exception cause)
         {
-            throw new ObjectDefinitionStoreException(
-                string.Format("Error in '{0}', element <{1}> ({2}): {3}", Resource, node != null ? node.Name : "", name, message), cause);
+            problems.Add(Describe(node, name, message) + (cause != null ? " (" + cause.Message + ")" : ""));
+        }
+
+        /// <summary>An error to throw at once, for the problems after which reading cannot go on.</summary>
+        public ObjectDefinitionStoreException Error(XmlNode node, string name, string message, Exception cause = null)
+        {
+            return new ObjectDefinitionStoreException(Describe(node, name, message), cause);
+        }
+
+        private string Describe(XmlNode node, string name, string message)
+        {
+            return string.Format("Error in '{0}', element <{1}> ({2}): {3}", Resource, node != null ? node.Name : "", name, message);
         }
     }
 
@@ -147,6 +168,7 @@ namespace Spring.Objects.Factory.Xml
         public const string ObjectsNamespaceUri = "http://www.springframework.net";
         private readonly ParserContext parserContext;
         private static int generatedNames;
+        private bool defaultLazyInit;
 
         public ObjectDefinitionParserHelper(ParserContext parserContext)
         {
@@ -161,7 +183,7 @@ namespace Spring.Objects.Factory.Xml
         /// <summary>Parses every child of an objects element and registers the definitions.</summary>
         public void ParseObjects(XmlElement objects)
         {
-            bool lazy = objects.GetAttribute("default-lazy-init") == "true";
+            defaultLazyInit = objects.GetAttribute("default-lazy-init") == "true";
             foreach (XmlNode node in objects.ChildNodes)
             {
                 var element = node as XmlElement;
@@ -169,14 +191,11 @@ namespace Spring.Objects.Factory.Xml
                 if (IsDefaultNamespace(element))
                 {
                     if (element.LocalName == "object")
-                    {
-                        if (lazy && !element.HasAttribute("lazy-init")) element.SetAttribute("lazy-init", "true");
                         ParseObjectElement(element, true);
-                    }
                     else if (element.LocalName == "alias")
                         parserContext.Registry.RegisterAlias(element.GetAttribute("name"), element.GetAttribute("alias"));
                     else
-                        parserContext.ReaderContext.ReportException(element, element.LocalName, "Unknown element.");
+                        throw parserContext.ReaderContext.Error(element, element.LocalName, "Unknown element.");
                 }
                 else
                 {
@@ -195,9 +214,8 @@ namespace Spring.Objects.Factory.Xml
             INamespaceParser parser = NamespaceParserRegistry.GetParser(element.NamespaceURI);
             if (parser == null)
             {
-                parserContext.ReaderContext.ReportException(element, element.LocalName,
+                throw parserContext.ReaderContext.Error(element, element.LocalName,
                     "No namespace parser is registered for '" + element.NamespaceURI + "'.");
-                return null;
             }
             return parser.ParseElement(element, parserContext);
         }
@@ -216,18 +234,18 @@ namespace Spring.Objects.Factory.Xml
                 }
                 catch (Exception e)
                 {
-                    parserContext.ReaderContext.ReportException(element, element.GetAttribute("id"), e.Message, e);
+                    throw parserContext.ReaderContext.Error(element, element.GetAttribute("id"), e.Message, e);
                 }
             }
             if (element.HasAttribute("singleton")) definition.IsSingleton = element.GetAttribute("singleton") == "true";
-            definition.IsLazyInit = element.GetAttribute("lazy-init") == "true";
+            definition.IsLazyInit = element.HasAttribute("lazy-init") ? element.GetAttribute("lazy-init") == "true" : defaultLazyInit;
             definition.IsAbstract = element.GetAttribute("abstract") == "true";
             if (element.HasAttribute("autowire")) definition.Autowire = element.GetAttribute("autowire");
             if (element.HasAttribute("init-method")) definition.InitMethodName = element.GetAttribute("init-method");
             if (element.HasAttribute("factory-object")) definition.FactoryObjectName = element.GetAttribute("factory-object");
             if (element.HasAttribute("factory-method")) definition.FactoryMethodName = element.GetAttribute("factory-method");
             if (definition.ObjectType == null && definition.FactoryObjectName == null && !definition.IsAbstract)
-                parserContext.ReaderContext.ReportException(element, element.GetAttribute("id"), "An object needs a type or a factory-object.");
+                throw parserContext.ReaderContext.Error(element, element.GetAttribute("id"), "An object needs a type or a factory-object.");
 
             int index = 0;
             foreach (XmlNode node in element.ChildNodes)
@@ -243,7 +261,7 @@ namespace Spring.Objects.Factory.Xml
                     index++;
                 }
                 else if (child.LocalName != "description")
-                    parserContext.ReaderContext.ReportException(child, child.LocalName, "Unknown element inside <object>.");
+                    throw parserContext.ReaderContext.Error(child, child.LocalName, "Unknown element inside <object>.");
             }
 
             if (register)
@@ -277,8 +295,7 @@ namespace Spring.Objects.Factory.Xml
                 var child = node as XmlElement;
                 if (child != null) return ParseValueElement(child);
             }
-            parserContext.ReaderContext.ReportException(element, element.GetAttribute("name"), "No value is given.");
-            return null;
+            throw parserContext.ReaderContext.Error(element, element.GetAttribute("name"), "No value is given.");
         }
 
         private object ParseValueElement(XmlElement element)
@@ -316,8 +333,7 @@ namespace Spring.Objects.Factory.Xml
                     }
                     return dictionary;
             }
-            parserContext.ReaderContext.ReportException(element, element.LocalName, "Unknown value element.");
-            return null;
+            throw parserContext.ReaderContext.Error(element, element.LocalName, "Unknown value element.");
         }
     }
 

@@ -34,8 +34,7 @@ namespace Spring.Validation.Config
                 case "condition": type = typeof(ConditionValidator); break;
                 case "regex": type = typeof(RegularExpressionValidator); break;
                 default:
-                    parserContext.ReaderContext.ReportException(element, element.LocalName, "Unknown validation element.");
-                    return null;
+                    throw parserContext.ReaderContext.Error(element, element.LocalName, "Unknown validation element.");
             }
             ObjectDefinitionBuilder builder = parserContext.ParserHelper.CreateRootObjectDefinitionBuilder(type);
             if (element.HasAttribute("test")) builder.AddPropertyValue("Test", element.GetAttribute("test"));
@@ -69,7 +68,7 @@ namespace Spring.Validation.Config
             if (validators.Count > 0)
             {
                 if (type != typeof(ValidatorGroup))
-                    parserContext.ReaderContext.ReportException(element, element.LocalName, "Only a group holds other validators.");
+                    throw parserContext.ReaderContext.Error(element, element.LocalName, "Only a group holds other validators.");
                 builder.AddPropertyValue("Validators", validators);
             }
             if (actions.Count > 0) builder.AddPropertyValue("Actions", actions);
