@@ -88,9 +88,8 @@ namespace Migrations.db.migrations
 
         /// <summary>
         /// For each referring column: newName names its replacement; fill adds and fills it from the
-        /// old column (table, new name, old name). A replacement that keeps the old name gets it
-        /// after the old column is renamed. The old column is dropped, and the new one refers to
-        /// keyColumn of the new table.
+        /// old column (table, new name, old name). The old column is dropped, and the new one refers
+        /// to keyColumn of the new table.
         /// </summary>
         public void FixReferences(IXMENEXMigration.SubType subType, string keyColumn, Func<string, bool, string> newName, Action<string, string, string> fill)
         {
@@ -152,16 +151,17 @@ namespace Migrations.db.migrations
         internal static void ReplaceColumn(TransformationProvider database, string table, string oldColumn, string newColumn,
             string keyTable, string keyColumn, Action<string, string, string> fill)
         {
+            // A replacement that keeps the old name is filled under a new one first: a column that
+            // a constraint uses can be dropped but not renamed.
+            var filled = newColumn;
             if (string.Equals(oldColumn, newColumn, StringComparison.OrdinalIgnoreCase))
-            {
-                var renamed = oldColumn.Length > 27 ? oldColumn.Substring(0, 27) + "_OLD" : oldColumn + "_OLD";
-                database.RenameColumn(table, oldColumn, renamed);
-                database.Commit();
-                database.BeginTransaction();
-                oldColumn = renamed;
-            }
-            fill(table, newColumn, oldColumn);
+                filled = (oldColumn.Length > 27 ? oldColumn.Substring(0, 27) : oldColumn) + "_NEW";
+            fill(table, filled, oldColumn);
             database.RemoveColumn(table, oldColumn);
+            database.Commit();
+            database.BeginTransaction();
+            if (filled != newColumn)
+                database.RenameColumn(table, filled, newColumn);
             database.AddForeignKey(table, newColumn, keyTable, keyColumn);
             database.Commit();
             database.BeginTransaction();

@@ -130,5 +130,58 @@ namespace Tests.Migrations
             Assert.Equal(1, runner.CurrentVersion);
             Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from rdb$relation_fields where rdb$relation_name = 'SCHOOL_CLASS' and rdb$field_name = 'VERSION'")));
         }
+
+        /// <summary>The list conversions that migrations 6 to 8 run for each of their lists.</summary>
+        [Migration(1)]
+        public class ConvertLists : IXMENEXMigration
+        {
+            public override void Up()
+            {
+                MigrateDictionary2("JobType", new Dictionary<string, object> { { "CONTACT", "KIND_ID" }, { "BASIC_ORDER", new[] { "JOB_TYPE_ID" } } });
+                MigrateDictionary(SubType.A1, "FlatType", new Dictionary<string, object> { { "VACANCY", "FLAT_ID" } });
+                MigrateDictionary2B("JOB", new Dictionary<string, object> { { "STAVKA", "JOB_ID" } });
+            }
+
+            public override void Down()
+            {
+            }
+        }
+
+        [Fact]
+        public void ListConversions_MoveEntriesToOwnTablesAndRepointTheirReferences()
+        {
+            Sql("create table DICTIONARY (ID bigint not null primary key, DISCRIMINATOR varchar(60), TEXT varchar(100), INNER_ID bigint)",
+                "insert into DICTIONARY values (2004, 'JobType', 'Основная', 0)",
+                "insert into DICTIONARY values (2005, 'JobType', 'Совместительство', 1)",
+                "insert into DICTIONARY values (2003, 'FlatType', 'Своя', 0)",
+                "create table CONTACT (ID bigint not null primary key, KIND_ID bigint)",
+                "insert into CONTACT values (1, 2005)",
+                "create table BASIC_ORDER (ID bigint not null primary key, JOB_TYPE_ID bigint)",
+                "insert into BASIC_ORDER values (1, 2004)",
+                "create table VACANCY (ID bigint not null primary key, FLAT_ID bigint)",
+                "insert into VACANCY values (1, 2003)",
+                "create table JOB (ID bigint not null primary key, TEXT varchar(50), SHORT_TEXT varchar(10), INNER_ID bigint)",
+                "insert into JOB values (3001, 'Учитель', 'уч', 5)",
+                "create table STAVKA (ID bigint not null primary key, JOB_ID bigint)",
+                "alter table STAVKA add constraint FK_STAVKA_JOB foreign key (JOB_ID) references JOB (ID)",
+                "insert into STAVKA values (1, 3001)");
+
+            new MigrationRunner(database, typeof(ConvertLists).Assembly).MigrateTo(1);
+
+            // The AIS lists are keyed by their inner ids; a single reference takes the list's name.
+            Assert.Equal(new[] { "Основная", "Совместительство" }, Texts("select TEXT from DX_JOB_TYPE order by ID"));
+            Assert.Equal(new[] { "1" }, Texts("select JOB_TYPE_ID from CONTACT"));
+            Assert.Equal(new[] { "0" }, Texts("select JOB_TYPE_ID from BASIC_ORDER"));
+            // Text-keyed lists: the reference holds the text and must name an entry.
+            Assert.Equal(new[] { "Своя" }, Texts("select FLAT_TYPE from VACANCY"));
+            Assert.ThrowsAny<FbException>(() => Sql("update VACANCY set FLAT_TYPE = 'Иная'"));
+            database.Rollback();
+            // A list with a table of its own: the reference keeps its name, the old table is gone.
+            Assert.Equal(new[] { "5" }, Texts("select JOB_ID from STAVKA"));
+            Assert.Equal(new[] { "уч" }, Texts("select SHORT_TEXT from DX_JOB"));
+            Assert.False(database.TableExists("JOB"));
+            database.Commit();
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from DICTIONARY")));
+        }
     }
 }
