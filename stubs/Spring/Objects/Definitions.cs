@@ -59,7 +59,7 @@ namespace Spring.Objects.Factory.Support
         public string FactoryObjectName { get; set; }
         public string FactoryMethodName { get; set; }
         public string InitMethodName { get; set; }
-        /// <summary>"byName" fills each unset writable property from the object of the same name.</summary>
+        /// <summary>"byName" fills each unset writable property from the object of the same name, when that object fits the property's type.</summary>
         public string Autowire { get; set; }
 
         public IList<PropertyValue> PropertyValues

@@ -284,7 +284,8 @@ namespace Spring.Objects.Factory.Support
                 {
                     if (property.GetSetMethod() == null || property.GetIndexParameters().Length > 0
                         || definition.HasPropertyValue(property.Name) || !CanAutowire(property.Name)) continue;
-                    SetProperty(name, instance, property, GetObject(property.Name));
+                    object value = GetObject(property.Name);
+                    if (value != null && property.PropertyType.IsInstanceOfType(value)) property.SetValue(instance, value, null);
                 }
             }
         }
