@@ -73,7 +73,7 @@ namespace Tests.VelneLin
         public void GridShowsTheFieldsOfBusinessObjectsAsTheDisplayStyleSays()
         {
             ClassDisplayStyle style = new ClassDisplayStyle(
-                "Name:Caption=Имя;W=150",
+                "Name:Caption=Имя;W=150;R=false",
                 "BirthDate:Caption=Дата рождения;Date",
                 "Home.City:Caption=Город",
                 "Active:Caption=Учится;Bool=да,нет",
@@ -94,6 +94,8 @@ namespace Tests.VelneLin
                 Assert.Equal(new[] { "Имя", "Дата рождения", "Город", "Учится", "Класс" },
                     grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(150, grid.Columns["Name"].Width);
+                Assert.Equal(new[] { false, true, true, true, true },
+                    grid.Columns.Cast<DataGridViewColumn>().Select(c => c.ReadOnly));
                 Assert.Equal(3, grid.Rows.Count);
                 DataGridViewCellCollection first = grid.Rows[0].Cells;
                 Assert.Equal("Борис", first[0].FormattedValue);

@@ -8,7 +8,7 @@ namespace VelneLin.BODataGridView
     /// <summary>
     /// Grid bound to an IBODataSource. One column per entry of the source's display style, named
     /// after the field, of the kind its CellStyle asks for; cells take the colours of the style's
-    /// colorer. With CheckBoxes a check column is shown first, whose marks belong to the objects,
+    /// colorer. With CheckBoxes a check column follows them, whose marks belong to the objects,
     /// so they survive sorting.
     /// </summary>
     public class BODataGridView : DataGridView
@@ -27,7 +27,7 @@ namespace VelneLin.BODataGridView
         public bool SelectRowOnClick { get; set; }
 
         /// <summary>
-        /// Shows a check column before the fields. Its values are kept here, so the grid runs in
+        /// Shows a check column after the fields. Its values are kept here, so the grid runs in
         /// virtual mode.
         /// </summary>
         public bool CheckBoxes
@@ -83,10 +83,9 @@ namespace VelneLin.BODataGridView
             }
             if (checkBoxes)
             {
+                // Added last, so column i is still display style entry i.
                 checkColumn = new DataGridViewCheckBoxColumn { Name = "BODataGridViewCheck", HeaderText = "", Width = 24 };
                 Columns.Add(checkColumn);
-                // Kept last in Columns, so column i is still display style entry i.
-                checkColumn.DisplayIndex = 0;
             }
             base.DataSource = source;
         }
@@ -307,12 +306,18 @@ namespace VelneLin.BODataGridView
         public void AutoResizeColumnsLastColumnFill(DataGridViewAutoSizeColumnsMode mode)
         {
             AutoResizeColumns(mode);
-            DataGridViewColumn last = Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-            if (last == null)
-                return;
-            int used = Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + (RowHeadersVisible ? RowHeadersWidth : 0);
+            DataGridViewColumn last = null;
+            int used = RowHeadersVisible ? RowHeadersWidth : 0;
+            foreach (DataGridViewColumn column in Columns)
+            {
+                if (!column.Visible)
+                    continue;
+                used += column.Width;
+                if (last == null || column.DisplayIndex > last.DisplayIndex)
+                    last = column;
+            }
             int free = ClientSize.Width - used - 2;
-            if (free > 0)
+            if (last != null && free > 0)
                 last.Width += free;
         }
     }
