@@ -2,7 +2,6 @@
 
 using System.Windows.Forms;
 using Contracts.Attributes;
-using Contracts.DTO.Extract;
 using Contracts.Services;
 using Contracts.Utils;
 using Spring.WinForms.Commands;

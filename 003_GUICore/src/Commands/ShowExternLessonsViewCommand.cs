@@ -1,7 +1,6 @@
 using System;
 using Contracts.Attributes;
 using Contracts.DTO.Dictionaries;
-using Contracts.DTO.Lesson;
 using Contracts.Services;
 using GUI.Core.Documents;
 using GUI.Core.Services;

@@ -2,7 +2,6 @@ using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
-using Contracts.DTO.Filters;
 using GUI.Core.Documents;
 using GUI.Core.Services;
 using Spring.Context;

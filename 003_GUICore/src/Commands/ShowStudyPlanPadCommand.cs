@@ -2,7 +2,6 @@ using Client.Services;
 using Contracts.Attributes;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
-using Contracts.Enums;
 using Contracts.Services;
 using GUI.Core.Documents;
 using GUI.Core.Services;

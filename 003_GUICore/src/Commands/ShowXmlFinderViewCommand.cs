@@ -1,5 +1,4 @@
 using Contracts.Attributes;
-using Contracts.DTO.XmlCard;
 using GUI.Core.Services;
 using GUI.Core.Views.XmlCardFinder;
 using Spring.WinForms;

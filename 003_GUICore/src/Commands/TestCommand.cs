@@ -1,4 +1,3 @@
-using Contracts.DTO.Filters;
 using Contracts.Services;
 using GUI.Core.Services;
 using Spring.WinForms.Commands;

@@ -89,7 +89,13 @@ namespace GUI.Core.Documents
             return result;
         }
 
-        public abstract object ReallySaveDocument();
+        /// <summary>
+        /// By default the loaded object is handed back unchanged.
+        /// </summary>
+        public virtual object ReallySaveDocument()
+        {
+            return savedObj;
+        }
 
         /// <summary>
         /// Collects the errors of DoValidation, shows them on the view and returns whether there

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Contracts.DTO;
-using Contracts.Privileges;
 using Contracts.Services;
 using GUI.Core.Services.RefreshFilters;
 

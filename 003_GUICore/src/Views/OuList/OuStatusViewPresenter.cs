@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Contracts.DTO;
-using Contracts.Delegates;
 using Contracts.Services;
 using Contracts.Utils;
 using Spring.WinForms.Events;

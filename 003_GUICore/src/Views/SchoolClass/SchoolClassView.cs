@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Contracts.DTO.SchoolClass;
-using Contracts.DTO.Students;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 

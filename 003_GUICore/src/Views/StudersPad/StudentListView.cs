@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Spring.DataBinding;
 using Spring.Validation;
 using Contracts.DTO.StudersPad;
 using GUI.Core.Controls.ContextMenu;

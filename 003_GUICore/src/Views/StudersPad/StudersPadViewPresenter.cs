@@ -1,4 +1,3 @@
-using Contracts.DocumentCodes;
 using Contracts.DTO.StudersPad;
 using Contracts.Services;
 using GUI.Core.Documents;

@@ -1,5 +1,4 @@
 using System;
-using Contracts.DTO.Worker;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.WorkersPad

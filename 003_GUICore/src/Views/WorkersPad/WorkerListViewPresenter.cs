@@ -2,7 +2,6 @@ using System;
 using Contracts.DTO;
 using Contracts.DTO.WorkersPad;
 using VelneLin;
-using GUI.Core.Views.Worker.Main;
 
 namespace GUI.Core.Views.WorkersPad
 {

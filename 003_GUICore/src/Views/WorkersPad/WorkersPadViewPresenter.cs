@@ -2,10 +2,8 @@ using Client;
 using GUI.Core.Documents;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.WorkersPad;
-using Contracts.Privileges;
 using Contracts.Services;
 using GUI.Core.Services;
-using Privilege = Contracts.Privilege;
 using Spring.WinForms.Events;
 using System;
 

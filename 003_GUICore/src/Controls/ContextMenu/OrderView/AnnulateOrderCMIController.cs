@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Client;
 using Contracts;
 using Contracts.DTO;
-using Contracts.Privileges;
 using Contracts.Services;
 using GUI.Core.Services.RefreshFilters;
 

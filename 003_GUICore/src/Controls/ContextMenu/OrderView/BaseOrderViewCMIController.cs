@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
-using Contracts.DTO.Orders.Converters;
 
 using Client;
 

@@ -7,7 +7,6 @@ using Client;
 using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
-using Contracts.Privileges;
 using Contracts.Services;
 using Contracts.Validation;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Client;
 using Contracts.DTO;
-using Contracts.Privileges;
 using Contracts.Services;
 using GUI.Core.Services.RefreshFilters;
 

@@ -9,7 +9,6 @@ using GUI.Core.Services;
 using Spring.WinForms.Events;
 using VelneLin;
 using VelneLin.BODataGridView;
-using VelneLin.BODataGridView.ContentCollector;
 using VelneLin.Generic;
 
 namespace GUI.Core.Views.Lkarta.Achievment

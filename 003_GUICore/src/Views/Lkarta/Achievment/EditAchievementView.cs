@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Contracts.DTO.Abiturient;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Documents;
 using VelneLin.NullableControls.Windows;

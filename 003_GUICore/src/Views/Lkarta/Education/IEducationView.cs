@@ -1,6 +1,5 @@
 using System.Drawing;
 using System;
-using GUI.CYMEREX.Helpers;
 
 namespace GUI.Core.Views.Lkarta.Education
 {

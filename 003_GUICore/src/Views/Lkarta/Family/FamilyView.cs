@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Contracts.DTO.Person;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Controls;
 using GUI.Core.Documents;

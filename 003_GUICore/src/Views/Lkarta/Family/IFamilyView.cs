@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GUI.Core.Controls;
 using Contracts.DTO.Dictionaries;
-using GUI.CYMEREX;
 using Contracts.DTO.StudentCard;
 
 namespace GUI.Core.Views.Lkarta.Family

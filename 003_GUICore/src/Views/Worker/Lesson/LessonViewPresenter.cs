@@ -2,7 +2,6 @@ using System;
 using Contracts.DTO.WorkerCard;
 using System.Windows.Forms;
 using System.Drawing;
-using Spring.Collections.Generic;
 using VelneLin;
 
 namespace GUI.Core.Views.Worker.Lesson
