@@ -24,17 +24,15 @@ namespace Client.ServiceLocator
             set { serviceInterface = value; }
         }
 
-        /// <summary>
-        /// Must be assigned before GetObject is called; it is static and shared by all instances.
-        /// </summary>
-        public static IApplicationContext ServerContext;
-
         public object GetObject()
         {
             // Strips the leading character of the interface name, so ITaskService maps to the
-            // object id "TaskService".
-            return ServerContext.GetObject(serviceInterface.Name.Substring(1));
-
+            // object id "TaskService". The proxy looks the object up in "ServerContext" on each
+            // call, so that context is first read when a service is used.
+            if (!proxyFactories.ContainsKey(serviceInterface))
+                proxyFactories.Add(serviceInterface, new ProxyFactory(new[] {serviceInterface})
+                    {TargetSource = new MyTargetSource(serviceInterface, serviceInterface.Name.Substring(1))});
+            return proxyFactories[serviceInterface].GetProxy();
         }
 
         /// <summary>

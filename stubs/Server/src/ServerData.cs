@@ -1,5 +1,5 @@
 // Stand-in for the application server: its data, kept in memory for the run and read at start
-// from the plain data file ServerData.txt beside the assembly.
+// from the plain data file ServerData.txt beside the program.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,7 +27,7 @@ namespace Server
                 lock (typeof(ServerData))
                 {
                     if (instance == null)
-                        instance = Load(Path.Combine(Path.GetDirectoryName(typeof(ServerData).Assembly.Location), FileName));
+                        instance = Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName));
                     return instance;
                 }
             }

@@ -1,0 +1,91 @@
+using System.Net;
+using System.Xml;
+using System.Net.Sockets;
+using Client;
+using Client.ServiceLocator;
+using Contracts.Services;
+using Server;
+using Spring.Context.Support;
+using Xunit;
+
+namespace Tests.Client
+{
+    /// <summary>
+    /// Signing in to the application server stand-in (stubs/Server) with the user of its data file.
+    /// </summary>
+    public class SignInTests
+    {
+        private const string UserName = "Администратор";
+        private const string Password = "admin";
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static object Remote(RemoteServer server, System.Type serviceInterface)
+        {
+            var factory = new RemotingFactory {RemoteServer = server, ServiceInterface = serviceInterface};
+            factory.AfterPropertiesSet();
+            return factory.GetObject();
+        }
+
+        [Fact]
+        public void SignsInOverTcpAndRefusesWrongPassword()
+        {
+            var port = FreePort();
+            ServerHost.Start(port);
+            RemoteHostInfo.Instance.Host = "localhost";
+            RemoteHostInfo.Instance.Port = port;
+            var server = new RemoteServer();
+            var logon = (ILogonService)Remote(server, typeof(ILogonService));
+
+            Assert.Null(logon.Login(UserName, "wrong"));
+            Assert.Equal(UserName, logon.Login(UserName, Password).Name);
+            Assert.True(server.Ping());
+            var context = new global::Client.Services.ContextService
+                {ServerContextService = (IContextService)Remote(server, typeof(IContextService))};
+            Assert.Equal(UserName, context.CurrentUser.Name);
+        }
+    
+        private static XmlElement Objects(string xml)
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<objects xmlns='http://www.springframework.net'>" + xml + "</objects>");
+            return document.DocumentElement;
+        }
+
+        private static string InProc(string id, string serviceInterface)
+        {
+            return "<object id='" + id + "Factory' type='Client.ServiceLocator.InProcFactory, Client'>" +
+                   "<property name='ServiceInterface' value='Contracts.Services." + serviceInterface + ", Contracts'/></object>" +
+                   "<object id='" + id + "' factory-object='" + id + "Factory' factory-method='GetObject'/>";
+        }
+
+        /// <summary>
+        /// The embedded sign-in ("(без сервера)"): the client's objects come from the context
+        /// "ServerContext" in the same process, as the client's App.config declares them.
+        /// </summary>
+        [Fact]
+        public void SignsInEmbeddedThroughInProcFactory()
+        {
+            if (!ContextRegistry.IsContextRegistered("ServerContext"))
+                ContextRegistry.RegisterContext(new XmlApplicationContext("ServerContext", null, Objects(
+                    "<object id='LogonService' type='Server.Services.LogonService, Server'/>" +
+                    "<object id='ContextService' type='Server.Services.ContextService, Server'/>")));
+            var client = new XmlApplicationContext("ClientContext", null, Objects(
+                InProc("LogonService", "ILogonService") + InProc("ServerContextService", "IContextService") +
+                "<object id='ContextService' type='Client.Services.ContextService, Client'>" +
+                "<property name='ServerContextService' ref='ServerContextService'/></object>"));
+            var logon = (ILogonService)client["LogonService"];
+
+            Assert.Null(logon.Login(UserName, "wrong"));
+            Assert.Equal(UserName, logon.Login(UserName, Password).Name);
+            Assert.Equal(UserName, ((IContextService)client["ContextService"]).CurrentUser.Name);
+        }
+    }
+}
