@@ -175,11 +175,6 @@ namespace Spring.Context.Support
             }
         }
 
-        public void AddMessage(string name, string text)
-        {
-            messages[name] = text;
-        }
-
         internal string FindMessage(string name)
         {
             string text;
@@ -251,11 +246,6 @@ namespace Spring.Context.Support
                 contexts[context.Name] = context;
                 if (root == null && context.ParentContext == null) root = context;
             }
-        }
-
-        public static bool IsContextRegistered(string name)
-        {
-            lock (sync) return contexts.ContainsKey(name);
         }
 
         /// <summary>Forgets every context.</summary>

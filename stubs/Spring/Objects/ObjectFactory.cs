@@ -40,11 +40,6 @@ namespace Spring.Objects.Factory.Support
         public IApplicationContext Owner { get; private set; }
         public IObjectFactory Parent { get; private set; }
 
-        public IList<string> ObjectDefinitionNames
-        {
-            get { return names.AsReadOnly(); }
-        }
-
         #region Registry
 
         public void RegisterObjectDefinition(string name, AbstractObjectDefinition definition)
