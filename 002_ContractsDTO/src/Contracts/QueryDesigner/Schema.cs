@@ -4,16 +4,22 @@ using System.Collections.Generic;
 namespace Contracts.QueryDesigner
 {
     /// <summary>
-    /// The classes that queries may be built on, by class name.
+    /// The classes that queries may be built on, found by any of their aliases.
     /// </summary>
     [Serializable]
     public class Schema
     {
-        private readonly Dictionary<string, TypeMetadata> types = new Dictionary<string, TypeMetadata>();
+        private readonly Dictionary<string, ClassMetadata> classes = new Dictionary<string, ClassMetadata>();
 
-        public TypeMetadata this[string className]
+        public void Add(ClassMetadata classMetadata)
         {
-            get { return types[className]; }
+            foreach (string alias in classMetadata.Aliases)
+                classes[alias] = classMetadata;
+        }
+
+        public ClassMetadata this[string className]
+        {
+            get { return classes[className]; }
         }
     }
 }
