@@ -38,7 +38,6 @@ namespace Migrator.Providers
         public TransformationProvider(string connectionString)
         {
             connection = new FbConnection(connectionString);
-            connection.Open();
             Logger = new ConsoleLogger();
         }
 
@@ -56,26 +55,33 @@ namespace Migrator.Providers
 
         // ---- transactions
 
+        /// <summary>Opens the connection if it is closed, and a transaction if none is open.</summary>
         public void BeginTransaction()
         {
+            if (connection.State != ConnectionState.Open)
+                connection.Open();
             if (transaction == null)
                 transaction = connection.BeginTransaction();
         }
 
+        /// <summary>
+        /// Commits and closes the connection; the next call opens it again. A migration may so open
+        /// the Connection itself after a Commit, for work under a transaction of its own.
+        /// </summary>
         public void Commit()
         {
-            if (transaction == null)
-                return;
-            transaction.Commit();
+            if (transaction != null)
+                transaction.Commit();
             transaction = null;
+            connection.Close();
         }
 
         public void Rollback()
         {
-            if (transaction == null)
-                return;
-            transaction.Rollback();
+            if (transaction != null)
+                transaction.Rollback();
             transaction = null;
+            connection.Close();
         }
 
         // ---- plain SQL

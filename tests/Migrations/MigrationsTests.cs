@@ -33,8 +33,7 @@ namespace Tests.Migrations
                 Database = Path.Combine(Path.GetTempPath(), "migrations-test-" + Guid.NewGuid().ToString("N") + ".fdb"),
                 UserID = Environment.GetEnvironmentVariable("ISC_USER") ?? "SYSDBA",
                 Password = password,
-                Charset = "UTF8",
-                Pooling = false
+                Charset = "UTF8"
             }.ToString();
             FbConnection.CreateDatabase(connectionString, 8192, false, true);
             database = new TransformationProvider(connectionString);
@@ -44,6 +43,7 @@ namespace Tests.Migrations
         public void Dispose()
         {
             database.Dispose();
+            FbConnection.ClearAllPools();
             FbConnection.DropDatabase(connectionString);
         }
 
