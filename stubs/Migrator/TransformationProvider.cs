@@ -179,23 +179,23 @@ namespace Migrator.Providers
             using (var cmd = GetCommand())
             {
                 cmd.CommandText =
-                "select rf.rdb$field_name, f.rdb$field_type, f.rdb$field_sub_type, f.rdb$character_length, rf.rdb$null_flag, f.rdb$field_scale " +
-                "from rdb$relation_fields rf join rdb$fields f on f.rdb$field_name = rf.rdb$field_source " +
-                "where rf.rdb$relation_name = @name order by rf.rdb$field_position";
+                    "select rf.rdb$field_name, f.rdb$field_type, f.rdb$field_sub_type, f.rdb$character_length, rf.rdb$null_flag, f.rdb$field_scale " +
+                    "from rdb$relation_fields rf join rdb$fields f on f.rdb$field_name = rf.rdb$field_source " +
+                    "where rf.rdb$relation_name = @name order by rf.rdb$field_position";
                 AddParameter(cmd, table.ToUpperInvariant());
-              using (var reader = cmd.ExecuteReader())
-              {
-                while (reader.Read())
+                using (var reader = cmd.ExecuteReader())
                 {
-                    int code = Convert.ToInt32(reader.GetValue(1));
-                    int size = reader.IsDBNull(3) ? (code == 261 ? 8192 : 0) : Convert.ToInt32(reader.GetValue(3));
-                    bool notNull = !reader.IsDBNull(4) && Convert.ToInt32(reader.GetValue(4)) == 1;
-                    bool scaled = !reader.IsDBNull(5) && Convert.ToInt32(reader.GetValue(5)) != 0;
-                    bool text = !reader.IsDBNull(2) && Convert.ToInt32(reader.GetValue(2)) == 1;
-                    result.Add(new Column(reader.GetString(0).Trim(), ClrType(code, scaled, text), size,
-                        notNull ? ColumnProperties.NotNull : ColumnProperties.None));
+                    while (reader.Read())
+                    {
+                        int code = Convert.ToInt32(reader.GetValue(1));
+                        int size = reader.IsDBNull(3) ? (code == 261 ? 8192 : 0) : Convert.ToInt32(reader.GetValue(3));
+                        bool notNull = !reader.IsDBNull(4) && Convert.ToInt32(reader.GetValue(4)) == 1;
+                        bool scaled = !reader.IsDBNull(5) && Convert.ToInt32(reader.GetValue(5)) != 0;
+                        bool text = !reader.IsDBNull(2) && Convert.ToInt32(reader.GetValue(2)) == 1;
+                        result.Add(new Column(reader.GetString(0).Trim(), ClrType(code, scaled, text), size,
+                            notNull ? ColumnProperties.NotNull : ColumnProperties.None));
+                    }
                 }
-              }
             }
             return result.ToArray();
         }
