@@ -73,14 +73,14 @@ namespace Tests.Client
         [Fact]
         public void SignsInEmbeddedThroughInProcFactory()
         {
-            if (!ContextRegistry.IsContextRegistered("ServerContext"))
-                ContextRegistry.RegisterContext(new XmlApplicationContext("ServerContext", null, Objects(
-                    "<object id='LogonService' type='Server.Services.LogonService, Server'/>" +
-                    "<object id='ContextService' type='Server.Services.ContextService, Server'/>")));
             var client = new XmlApplicationContext("ClientContext", null, Objects(
                 InProc("LogonService", "ILogonService") + InProc("ServerContextService", "IContextService") +
                 "<object id='ContextService' type='Client.Services.ContextService, Client'>" +
                 "<property name='ServerContextService' ref='ServerContextService'/></object>"));
+            // Nested in the client's context, as in the config, so it does not become the root.
+            ContextRegistry.RegisterContext(new XmlApplicationContext("ServerContext", client, Objects(
+                "<object id='LogonService' type='Server.Services.LogonService, Server'/>" +
+                "<object id='ContextService' type='Server.Services.ContextService, Server'/>")));
             var logon = (ILogonService)client["LogonService"];
 
             Assert.Null(logon.Login(UserName, "wrong"));
