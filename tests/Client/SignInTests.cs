@@ -13,6 +13,7 @@ namespace Tests.Client
     /// <summary>
     /// Signing in to the application server stand-in (stubs/Server) with the user of its data file.
     /// </summary>
+    [Collection("Spring context")] // the embedded test registers a context, as other tests there do
     public class SignInTests
     {
         private const string UserName = "Администратор";
