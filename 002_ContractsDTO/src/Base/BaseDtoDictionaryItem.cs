@@ -3,7 +3,8 @@ using System;
 namespace Contracts.DTO.Dictionaries
 {
     /// <summary>
-    /// Base of the dictionary items: a text shown in lists and combo boxes.
+    /// Base of the dictionary items: a text shown in lists and combo boxes. Two items of one kind
+    /// with the same text are the same item.
     /// </summary>
     [Serializable]
     public class BaseDtoDictionaryItem
@@ -18,6 +19,17 @@ namespace Contracts.DTO.Dictionaries
         public static explicit operator string(BaseDtoDictionaryItem item)
         {
             return item == null ? null : item.Text;
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as BaseDtoDictionaryItem;
+            return other != null && other.GetType() == GetType() && other.Text == Text;
+        }
+
+        public override int GetHashCode()
+        {
+            return Text != null ? Text.GetHashCode() : 0;
         }
 
         public override string ToString()
