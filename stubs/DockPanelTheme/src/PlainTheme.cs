@@ -181,6 +181,16 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             protected override int MeasureHeight() { return TextHeight; }
 
+            /// <summary>
+            /// The strip spans the whole panel and is cut to its edges by a Region, which Mono does
+            /// not apply to child windows: kept behind the dock windows, it shows only at the edges.
+            /// </summary>
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                base.OnLayout(levent);
+                if (Parent != null && Parent.Controls.GetChildIndex(this) != Parent.Controls.Count - 1) SendToBack();
+            }
+
             private static readonly DockState[] States = { DockState.DockTopAutoHide, DockState.DockBottomAutoHide, DockState.DockLeftAutoHide, DockState.DockRightAutoHide };
 
             private System.Collections.Generic.IEnumerable<Tuple<Tab, Rectangle, bool>> Layout(Graphics g)
