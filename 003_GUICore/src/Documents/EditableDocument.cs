@@ -13,7 +13,7 @@ namespace GUI.Core.Documents
         private ICanBeValidated validatedView;
         private bool isValid = true;
         private bool isDirty;
-        private bool isReadOnly;
+        protected bool isReadOnly;
 
         protected EditableDocument()
         {

@@ -62,6 +62,7 @@ namespace GUI.Core.Services
         /// Each filter decides through IsValid whether an open view needs its data reloaded.
         /// </summary>
         void RefreshByFilters(IEnumerable<IRefreshFilter> filters);
+        void RefreshByFilters(params IRefreshFilter[] filters);
         /// <summary>
         /// Returns whether every view was closed.
         /// </summary>

@@ -537,6 +537,11 @@ namespace GUI.Core.Services
             }
         }
 
+        public void RefreshByFilters(params IRefreshFilter[] filters)
+        {
+            RefreshByFilters((IEnumerable<IRefreshFilter>) filters);
+        }
+
         public bool CloseAllViews()
         {
             var list = new List<Control>(documentWorkspace.Views);

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Client;
 using Client.Services;
+using Client.Support;
 using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;

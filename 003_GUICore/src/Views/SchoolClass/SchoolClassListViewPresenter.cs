@@ -9,6 +9,7 @@ using Contracts.DTO.SchoolClass;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
+using GUI.Core.Privileges;
 using GUI.Core.Services;
 
 using Spring.Context;

@@ -8,6 +8,7 @@ using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 using GUI.Core.Documents;
+using GUI.Core.Reports;
 using GUI.Core.Services;
 using Iesi.Collections.Generic;
 using VelneLin;

@@ -1,5 +1,6 @@
 using System;
 using Contracts.DTO.WorkerCard;
+using GUI.Core.Util;
 using Spring.WinForms.Events;
 using VelneLin;
 
