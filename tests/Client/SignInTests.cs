@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Xml;
 using System.Net.Sockets;
@@ -28,31 +29,57 @@ namespace Tests.Client
             return port;
         }
 
-        private static object Remote(RemoteServer server, System.Type serviceInterface)
+        private static object Remote(RemoteServer server, Type serviceInterface)
         {
             var factory = new RemotingFactory {RemoteServer = server, ServiceInterface = serviceInterface};
             factory.AfterPropertiesSet();
             return factory.GetObject();
         }
 
-        [Fact]
-        public void SignsInOverTcpAndRefusesWrongPassword()
+        private static readonly Lazy<RemoteServer> Server = new Lazy<RemoteServer>(() =>
         {
             var port = FreePort();
             ServerHost.Start(port);
             RemoteHostInfo.Instance.Host = "localhost";
             RemoteHostInfo.Instance.Port = port;
-            var server = new RemoteServer();
-            var logon = (ILogonService)Remote(server, typeof(ILogonService));
+            return new RemoteServer();
+        });
+
+        private static global::Client.Services.ContextService ClientContext()
+        {
+            return new global::Client.Services.ContextService
+                {ServerContextService = (IContextService)Remote(Server.Value, typeof(IContextService))};
+        }
+
+        [Fact]
+        public void SignsInOverTcpAndRefusesWrongPassword()
+        {
+            var logon = (ILogonService)Remote(Server.Value, typeof(ILogonService));
 
             Assert.Null(logon.Login(UserName, "wrong"));
             Assert.Equal(UserName, logon.Login(UserName, Password).Name);
-            Assert.True(server.Ping());
-            var context = new global::Client.Services.ContextService
-                {ServerContextService = (IContextService)Remote(server, typeof(IContextService))};
-            Assert.Equal(UserName, context.CurrentUser.Name);
+            Assert.True(Server.Value.Ping());
+            Assert.Equal(UserName, ClientContext().CurrentUser.Name);
         }
-    
+
+        /// <summary>
+        /// Changing the time (TimeCommand) shifts the server's clock, and with it the study year,
+        /// until it is reset.
+        /// </summary>
+        [Fact]
+        public void ChangedTimeMovesStudyYearUntilReset()
+        {
+            var context = ClientContext();
+            var date = new DateTime(2025, 3, 1);
+            context.Now = date;
+
+            Assert.InRange(context.Now, date, date.AddSeconds(5));
+            Assert.Equal(2024, context.StudyYear.Number);
+            context.ResetNow();
+            Assert.InRange(context.Now, DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(5));
+            Assert.Equal(TimeSpan.Zero, ((IContextService)Remote(Server.Value, typeof(IContextService))).TimeDiff);
+        }
+
         private static XmlElement Objects(string xml)
         {
             var document = new XmlDocument();

@@ -81,8 +81,9 @@ namespace Server
                         data.AppServerId = long.Parse(f[3]);
                         break;
                     case "role":
+                        // "*" is every privilege but NONE, the one that no user holds.
                         var privileges = f[3] == "*"
-                            ? (Privilege[])Enum.GetValues(typeof(Privilege))
+                            ? ((Privilege[])Enum.GetValues(typeof(Privilege))).Where(p => p != Privilege.NONE).ToArray()
                             : f[3].Split(',').Select(p => (Privilege)Enum.Parse(typeof(Privilege), p)).ToArray();
                         data.Roles.Add(new DtoRole(f[2], f[2], privileges) {Id = long.Parse(f[1])});
                         break;
