@@ -73,7 +73,7 @@ namespace GUI.Core.Views.Orders
 
 			// Any mode other than create, edit or remove falls back to the close caption.
 			view.ButtonCaption =
-				(mode == OrderViewMode.CreateNew) ? CreateButtonCaption :
+				(mode == OrderViewMode.Create) ? CreateButtonCaption :
 				(mode == OrderViewMode.Edit) ? EditButtonCaption :
 				(mode == OrderViewMode.Remove) ? RemoveButtonCaption :
 				ShowButtonCaption;
