@@ -1,7 +1,7 @@
 using System;
 using System.Net;
-using System.Xml;
 using System.Net.Sockets;
+using System.Xml;
 using Client;
 using Client.ServiceLocator;
 using Contracts.Services;
@@ -29,8 +29,16 @@ namespace Tests.Client
             return port;
         }
 
+        private static int port;
+
+        /// <summary>
+        /// The service from the running stand-in; the host is set on each call, as other tests
+        /// may sign in elsewhere.
+        /// </summary>
         private static object Remote(RemoteServer server, Type serviceInterface)
         {
+            RemoteHostInfo.Instance.Host = "localhost";
+            RemoteHostInfo.Instance.Port = port;
             var factory = new RemotingFactory {RemoteServer = server, ServiceInterface = serviceInterface};
             factory.AfterPropertiesSet();
             return factory.GetObject();
@@ -38,10 +46,8 @@ namespace Tests.Client
 
         private static readonly Lazy<RemoteServer> Server = new Lazy<RemoteServer>(() =>
         {
-            var port = FreePort();
+            port = FreePort();
             ServerHost.Start(port);
-            RemoteHostInfo.Instance.Host = "localhost";
-            RemoteHostInfo.Instance.Port = port;
             return new RemoteServer();
         });
 
