@@ -28,7 +28,13 @@ namespace Spring.WinForms.Forms
     public class MainForm : Form, IMainForm
     {
         private readonly DockPanel dockPanel;
-        private readonly ToolStripPanel toolStripPanel = new ToolStripPanel { Dock = DockStyle.Top };
+        // Mono's ToolStripPanel lays the toolbars of a row over each other; a flow panel does not.
+        private readonly FlowLayoutPanel toolStripPanel = new FlowLayoutPanel
+                                                              {
+                                                                  Dock = DockStyle.Top,
+                                                                  AutoSize = true,
+                                                                  AutoSizeMode = AutoSizeMode.GrowAndShrink
+                                                              };
         private MenuStrip menu;
 
         public MainForm()
@@ -87,11 +93,11 @@ namespace Spring.WinForms.Forms
                 toolStripPanel.Controls.Remove(old);
                 old.Dispose();
             }
-            int x = 0;
+            // One row, in the order of the command tree.
             foreach (ToolStrip toolbar in toolbars)
             {
-                toolStripPanel.Join(toolbar, new System.Drawing.Point(x, 0));
-                x += toolbar.Width;
+                toolbar.Dock = DockStyle.None;
+                toolStripPanel.Controls.Add(toolbar);
             }
         }
 
