@@ -8,5 +8,10 @@ namespace Contracts.DTO
         public const string Opened = "Открыто";
         public const string Closed = "Закрыто";
         public const string ClosedForReconstruction = "Закрыто на кап. ремонт";
+
+        public static System.Collections.Generic.IList<string> GetStatusList()
+        {
+            return new[] { Opened, Closed, ClosedForReconstruction };
+        }
     }
 }

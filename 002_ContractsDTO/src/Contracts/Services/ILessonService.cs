@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.SchoolClass;
+
 namespace Contracts.Services
 {
     /// <summary>
@@ -14,5 +18,12 @@ namespace Contracts.Services
         bool StudyPlanHasLessons(long studyPlanId);
 
         bool StudyPlanHasMarks(long studyPlanId);
+
+        /// <summary>
+        /// The extern lessons of a study plan for one grade.
+        /// </summary>
+        IList<DtoSchoolClassLesson> GetExternLessons(long studyPlanId, ClassType classType);
+
+        bool ExternLessonHasMarks(long lessonId);
     }
 }

@@ -16,5 +16,10 @@ namespace Contracts.Services
         /// </summary>
         void SaveMarksForSchoolClass(DtoSchoolClassMarks dto);
         IList<ProverimComStat> GetMarksStat(StandardMarkType standardMarkType);
+
+        /// <summary>
+        /// The marks of an extern lesson, in the shape GetMarksForSchoolClass returns.
+        /// </summary>
+        DtoSchoolClassMarks GetMarksForExternLesson(long lessonId);
     }
 }

@@ -1,3 +1,4 @@
+using Contracts.DTO.Profile;
 using System;
 using System.Collections.Generic;
 using Contracts.DTO;
@@ -63,5 +64,24 @@ namespace Contracts.Services
         string AddClassToClassComplect(long schoolClassId, long classComplectId);
 
         bool IsCurrentUserClassMaster(long schoolClassId);
+
+        /// <summary>
+        /// A group with Id -1 is new.
+        /// </summary>
+        void SaveProfileGroup(DtoProfileGroup profileGroup);
+
+        void RemoveProfileGroup(long profileGroupId);
+
+        /// <summary>
+        /// Whether another profile group than the one with this id already has the text.
+        /// </summary>
+        bool IsProfileGroupTextUsed(long profileGroupId, string text);
+
+        /// <summary>
+        /// The number of extern students of each grade on the date.
+        /// </summary>
+        IDictionary<ClassType, long> GetExternCountsForPad(long studyPlanId, DateTime date);
+
+        IList<DtoProfileGroup> GetProfileGroupsForPad(long studyPlanId, DateTime date);
     }
 }

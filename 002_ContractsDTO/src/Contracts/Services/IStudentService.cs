@@ -1,3 +1,4 @@
+using Contracts.DTO.Profile;
 using Iesi.Collections.Generic;
 using System.Collections.Generic;
 using Contracts.DTO;
@@ -91,5 +92,12 @@ namespace Contracts.Services
         /// Finds the class the student is in for the default study type at the given date.
         /// </summary>
         DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date);
+
+        /// <summary>
+        /// The students of one grade that may be put into a profile group.
+        /// </summary>
+        IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType);
+
+        IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId);
     }
 }

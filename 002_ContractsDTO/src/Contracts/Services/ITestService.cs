@@ -63,5 +63,10 @@ namespace Contracts.Services
         /// mark.
         /// </summary>
         IDictionary<XmlTestMark, string> ImportMarks(long testId, long subjectId, DataTable dataTable);
+
+        /// <summary>
+        /// The files of the export to the EGE base for the given exam days.
+        /// </summary>
+        DtoEgeExportData MakeEgeData(DtoEgeExamDay[] days);
     }
 }

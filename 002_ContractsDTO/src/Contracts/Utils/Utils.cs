@@ -4,11 +4,25 @@ using System.IO;
 namespace Contracts.Utils
 {
     /// <summary>
-    /// Helpers shared by the client and the contracts: the date the state reports of a study year
-    /// are made on, and writing a database file from a backup.
+    /// Helpers shared by the client and the contracts: study year numbers and report dates, the
+    /// title separator, and writing a database file from a backup.
     /// </summary>
     public static class Utils
     {
+        /// <summary>
+        /// Separates a document's title from the id kept behind it; what follows is not shown.
+        /// </summary>
+        public const string IdSeparator = "^";
+
+        /// <summary>
+        /// The number of the study year a date falls in: a study year begins in September of the
+        /// year it is numbered by.
+        /// </summary>
+        public static int CalcYearNumber(DateTime date)
+        {
+            return date.Month >= 9 ? date.Year : date.Year - 1;
+        }
+
         /// <summary>
         /// State reports of the study year that begins in <paramref name="year"/> are made as of
         /// 20 September of that year.
