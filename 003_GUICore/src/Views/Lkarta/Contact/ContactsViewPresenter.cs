@@ -14,7 +14,6 @@ using Spring.Validation;
 using Spring.WinForms.Events;
 using VelneLin;
 using VelneLin.BODataGridView;
-using EventArgs = Spring.WinForms.Events.EventArgs;
 
 namespace GUI.Core.Views.Lkarta.Contact
 {
