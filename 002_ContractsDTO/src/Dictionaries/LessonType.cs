@@ -14,6 +14,10 @@ namespace Contracts.DTO.Dictionaries
         Individual = 4,
         Kruzhok = 5,
         ElectiveCourse = 6,
+        /// <summary>
+        /// Экстернат: the lesson type 7 that the migrations add.
+        /// </summary>
+        Extern = 7,
     }
 
 }
