@@ -12,6 +12,16 @@ namespace Contracts.DTO.Components
     [Serializable]
     public abstract class NumberedDocument : IEquatable<NumberedDocument>
     {
+        protected NumberedDocument()
+        {
+        }
+
+        protected NumberedDocument(string number, DateTime? date)
+        {
+            Number = number;
+            Date = date;
+        }
+
         public string Number { get; set; }
 
         public DateTime? Date { get; set; }
@@ -56,6 +66,15 @@ namespace Contracts.DTO.Components
     [Serializable]
     public abstract class TypedDocument<TDocumentType> : NumberedDocument
     {
+        protected TypedDocument()
+        {
+        }
+
+        protected TypedDocument(string number, DateTime? date, TDocumentType documentType) : base(number, date)
+        {
+            DocumentType = documentType;
+        }
+
         public TDocumentType DocumentType { get; set; }
 
         protected override IEnumerable<object> Values
@@ -74,10 +93,8 @@ namespace Contracts.DTO.Components
         {
         }
 
-        public AttestationDocument(string number, DateTime? date)
+        public AttestationDocument(string number, DateTime? date) : base(number, date)
         {
-            Number = number;
-            Date = date;
         }
     }
 
@@ -92,10 +109,8 @@ namespace Contracts.DTO.Components
         }
 
         public AttestationReason(string number, DateTime? date, Dictionaries.AttestationReasonDocumentType documentType)
+            : base(number, date, documentType)
         {
-            Number = number;
-            Date = date;
-            DocumentType = documentType;
         }
     }
 
@@ -109,11 +124,9 @@ namespace Contracts.DTO.Components
         {
         }
 
-        public QualificationUpgradeDocument(string number, string seria, DateTime? date)
+        public QualificationUpgradeDocument(string number, string seria, DateTime? date) : base(number, date)
         {
-            Number = number;
             Seria = seria;
-            Date = date;
         }
 
         public string Seria { get; set; }
@@ -135,10 +148,8 @@ namespace Contracts.DTO.Components
         }
 
         public QualificationUpgradeReason(string number, DateTime? date, Dictionaries.ReasonDocumentType documentType)
+            : base(number, date, documentType)
         {
-            Number = number;
-            Date = date;
-            DocumentType = documentType;
         }
     }
 
