@@ -25,6 +25,10 @@ namespace Contracts.DTO.StudersPad
         IndividualStudy,
         NoOu,
         Graduate9,
-        Graduate11
+        Graduate11,
+        /// <summary>
+        /// A list of students picked by hand rather than by a kind.
+        /// </summary>
+        NotChecked
     }
 }
