@@ -55,6 +55,28 @@ namespace GUI.Core.Views.Reports
             e.ContextMenuStrip = res;
         }
 
+        /// <summary>
+        /// Loads every region's reports, adds the total row (no region, no states: selecting it
+        /// stands for all regions), and shows the colour legend and the last job's log.
+        /// </summary>
+        protected override void ReallyLoadDocument(object obj)
+        {
+            var reports = CalculatedReportService.GetInfo<T>();
+            regions = reports.Select(t => t.RegionId).ToList();
+            var total = new T { RegionName = "Край", IsCenter = true, ReportStatus = new Dictionary<ReportType, StatusType>() };
+            title = total.Title;
+            reports.Add(total);
+            view.DataSource = new BODataSource<T>(reports, GenerateStyle());
+
+            EnumDict<StatusType, StatusTypeEx> statusTypeExs = DictionaryService.GetEnum<StatusType, StatusTypeEx>();
+            view.Legend = ReportStateColorer.StatusTypeColors
+                .Select(t => new KeyValuePair<string, Color>(statusTypeExs[t.Key].Text, Color.FromKnownColor(t.Value)))
+                .OrderBy(t => t.Key).ToList();
+
+            var lastJobLog = CalculatedReportService.GetLastJobLog();
+            view.Log = lastJobLog != null ? lastJobLog.Message : string.Empty;
+        }
+
         private void ShowLog()
         {
             ViewService.ShowModal("ReportJobsLogView", null, "Лог генерации отчетов");
