@@ -39,6 +39,7 @@ namespace GUI.Core.Services
         void ShowPad(string viewId);
 
         DialogResult ShowModal(string viewId, object obj, string title);
+        DialogResult ShowModal(string viewId, object obj);
         DialogResult ShowModal(IDocumentView view, object obj);
         DialogResult ShowModal(IDocumentView view);
         /// <summary>

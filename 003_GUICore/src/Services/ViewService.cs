@@ -387,6 +387,11 @@ namespace GUI.Core.Services
             return ShowModalReadonlyView(view, title);
         }
 
+        public DialogResult ShowModal(string viewId, object obj)
+        {
+            return ShowModal(viewId, obj, string.Empty);
+        }
+
         public virtual DialogResult ShowModal(IDocumentView view, object obj)
         {
             view.Document.LoadDocument(obj);

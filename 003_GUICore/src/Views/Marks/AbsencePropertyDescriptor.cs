@@ -22,7 +22,7 @@ namespace GUI.Core.Views.Marks
         protected readonly AbsenceType absenceType;
 
         public AbsencePropertyDescriptor(StandardMarkType key, AbsenceType absenceType, String name, 
-            Attribute[] attrs)
+            params Attribute[] attrs)
             : base(name, attrs)
         {
             this.key = key;
@@ -86,7 +86,7 @@ namespace GUI.Core.Views.Marks
         private readonly StudyPeriodType studyPeriodType;
 
         public AbsenceYearPropertyDescriptor(StudyPeriodType studyPeriodType, AbsenceType absenceType, String name,
-            Attribute[] attrs)
+            params Attribute[] attrs)
             : base(StandardMarkType.Year, absenceType, name, attrs)
         {
             this.studyPeriodType = studyPeriodType;

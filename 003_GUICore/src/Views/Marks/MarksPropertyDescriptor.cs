@@ -14,7 +14,7 @@ namespace GUI.Core.Views.Marks
         private const Boolean isReadOnly = false;
         private readonly long key;
 
-        public MarksPropertyDescriptor(long key, String name, Attribute[] attrs) : base(name, attrs)
+        public MarksPropertyDescriptor(long key, String name, params Attribute[] attrs) : base(name, attrs)
         {
             this.key = key;
         }

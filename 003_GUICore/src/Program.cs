@@ -1,0 +1,41 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using GUI.Core.Commands;
+using GUI.Core.Services;
+using Spring.Context.Support;
+using Spring.WinForms;
+
+namespace GUI.Core
+{
+    /// <summary>
+    /// The program's start: the sign-in dialog (server port and embedded mode come from the
+    /// config's appSettings "Port" and "Embedded"), then the main window built from the Spring
+    /// configuration. A cancelled sign-in ends the program.
+    /// </summary>
+    public static class Program
+    {
+        public const string Title = "КИАСУО";
+
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += SafeExceptionHandler.Handle;
+            AppDomain.CurrentDomain.UnhandledException += SafeExceptionHandler.Handle;
+
+            int port = int.Parse(ConfigurationManager.AppSettings["Port"]);
+            bool embedded = bool.Parse(ConfigurationManager.AppSettings["Embedded"]);
+            if (!new LoginCommand().Login(port, embedded))
+            {
+                return;
+            }
+
+            var viewService = (IViewService) ContextRegistry.GetContext()["ViewService"];
+            App.Instance.AppClosing += viewService.OnAppClose;
+            viewService.InitializeLayout(Title);
+            App.Instance.Run(Title);
+        }
+    }
+}
