@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Spring.WinForms.Workspaces
@@ -100,7 +101,31 @@ namespace Spring.WinForms.Workspaces
         private static void SetIcon(Form form, Bitmap icon)
         {
             form.ShowIcon = icon != null;
-            if (icon != null) form.Icon = Icon.FromHandle(icon.GetHicon());
+            if (icon != null) form.Icon = ToIcon(icon);
+        }
+
+        /// <summary>
+        /// An icon of the bitmap's 32-bit pixels, written as an icon file: Mono cannot draw the
+        /// icon that Icon.FromHandle(bitmap.GetHicon()) gives.
+        /// </summary>
+        private static Icon ToIcon(Bitmap bitmap)
+        {
+            int w = bitmap.Width, h = bitmap.Height, mask = (w + 31) / 32 * 4 * h;
+            var stream = new MemoryStream();
+            var o = new BinaryWriter(stream);
+            // Icon directory with one entry, then its BITMAPINFOHEADER (height counts the mask too).
+            o.Write((short)0); o.Write((short)1); o.Write((short)1);
+            o.Write((byte)w); o.Write((byte)h); o.Write((byte)0); o.Write((byte)0);
+            o.Write((short)1); o.Write((short)32); o.Write(40 + w * h * 4 + mask); o.Write(22);
+            o.Write(40); o.Write(w); o.Write(h * 2); o.Write((short)1); o.Write((short)32);
+            o.Write(0); o.Write(w * h * 4 + mask); o.Write(0); o.Write(0); o.Write(0); o.Write(0);
+            // Rows bottom up, each pixel as BGRA; the AND mask stays clear, the alpha decides.
+            for (int y = h - 1; y >= 0; y--)
+                for (int x = 0; x < w; x++)
+                    o.Write(bitmap.GetPixel(x, y).ToArgb());
+            o.Write(new byte[mask]);
+            stream.Position = 0;
+            return new Icon(stream);
         }
 
         protected void OnActiveViewChanged(Control view)
