@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Client;
 using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 using GUI.Core.Services.RefreshFilters;
 
