@@ -160,6 +160,36 @@ namespace Tests.SpringWinForms
         }
 
         [Fact]
+        public void ActiveViewFollowsTheTabShown()
+        {
+            IWorkspace workspace = App().Workspaces["DocumentWorkspace"];
+            var first = new Pad();
+            var second = new Pad();
+            workspace.Show(first, "First", new Bitmap(16, 16));
+            workspace.Show(second, "Second", null);
+            Control activated = null;
+            EventHandler<ViewOperationEventArgs> onActive = (s, e) => activated = e.View;
+            workspace.ActiveViewChanged += onActive;
+            try
+            {
+                Assert.Same(second, workspace.ActiveView);
+
+                // What a click on the first tab does.
+                var content = (DockContent)first.Parent;
+                content.Pane.ActiveContent = content;
+
+                Assert.Same(first, workspace.ActiveView);
+                Assert.Same(first, activated);
+            }
+            finally
+            {
+                workspace.ActiveViewChanged -= onActive;
+                workspace.Close(first);
+                workspace.Close(second);
+            }
+        }
+
+        [Fact]
         public void LayoutRoundTripsThroughStream()
         {
             var toolbox = (ToolboxWorkspace)App().Workspaces["ToolboxWorkspace"];

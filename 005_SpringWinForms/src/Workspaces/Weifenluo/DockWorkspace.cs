@@ -50,7 +50,11 @@ namespace Spring.WinForms.Workspaces.Weifenluo
 
         protected override Form CreateForm(Control view)
         {
-            return new ViewContent(view) { DockAreas = DockAreas };
+            var content = new ViewContent(view) { DockAreas = DockAreas };
+            // Under Mono the panel's active document follows focus only, not a click on a tab;
+            // the tab shown changes the visibility of the contents.
+            content.VisibleChanged += delegate { ActiveChanged(); };
+            return content;
         }
 
         protected override void ShowForm(Form form)

@@ -20,7 +20,13 @@ namespace Spring.WinForms.Workspaces.Weifenluo
 
         public override Control ActiveView
         {
-            get { return ViewOf(DockPanel.ActiveDocument); }
+            get
+            {
+                // The tab shown in the active document pane; the panel's ActiveDocument lags
+                // behind it under Mono.
+                DockPane pane = DockPanel.ActiveDocumentPane;
+                return ViewOf(pane != null ? pane.ActiveContent : DockPanel.ActiveDocument);
+            }
         }
     }
 }
