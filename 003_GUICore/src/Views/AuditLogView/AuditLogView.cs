@@ -18,8 +18,8 @@ namespace GUI.Core.Views.AuditLogView
     public class AuditLogView : DocumentViewBase, IAuditLogView
     {
         private readonly BODataGridView grid = new BODataGridView { Dock = DockStyle.Fill, ReadOnly = true };
-        private readonly DateTimePicker dateFrom = new DateTimePicker { ShowCheckBox = true, Checked = false, Width = 150 };
-        private readonly DateTimePicker dateTo = new DateTimePicker { ShowCheckBox = true, Checked = false, Width = 150 };
+        private readonly DateTimePicker dateFrom = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 120 };
+        private readonly DateTimePicker dateTo = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 120 };
         private readonly ComboBox userComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
         private readonly CheckedListBox eventTypesListBox = new CheckedListBox { DisplayMember = "Text", Width = 200, Height = 60, CheckOnClick = true };
         private readonly TextBox textTextBox = new TextBox { Width = 150 };

@@ -10,7 +10,7 @@ namespace GUI.Core.Views.AuditLogView
     /// </summary>
     public class DateQuestionView : EditableDocumentView, IDateQuestionView
     {
-        private readonly DateTimePicker datePicker = new DateTimePicker { ShowCheckBox = true, Location = new Point(10, 10), Width = 200 };
+        private readonly DateTimePicker datePicker = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short, Location = new Point(10, 10), Width = 200 };
 
         public DateQuestionView()
         {

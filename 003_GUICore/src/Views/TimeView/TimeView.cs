@@ -15,10 +15,10 @@ namespace GUI.Core.Views.TimeView
 
         public TimeView()
         {
-            Size = new Size(330, 70);
-            datePicker = new DateTimePicker { Format = DateTimePickerFormat.Long, Location = new Point(10, 10), Width = 180 };
-            timePicker = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true, Location = new Point(200, 10), Width = 120 };
-            var resetButton = new Button { Text = "Сбросить время", Location = new Point(10, 40), Width = 180 };
+            Size = new Size(400, 70);
+            datePicker = new DateTimePicker { Format = DateTimePickerFormat.Long, Location = new Point(10, 10), Width = 250 };
+            timePicker = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true, Location = new Point(270, 10), Width = 120 };
+            var resetButton = new Button { Text = "Сбросить время", Location = new Point(10, 40), Width = 250 };
             resetButton.Click += resetButtonClick;
             Controls.AddRange(new Control[] { datePicker, timePicker, resetButton });
             Presenter = new TimeViewPresenter(this);

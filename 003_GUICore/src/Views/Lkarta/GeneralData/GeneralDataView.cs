@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
@@ -25,7 +26,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         private readonly TextBox nameTextBox = new TextBox { Width = 200 };
         private readonly TextBox surnameTextBox = new TextBox { Width = 200 };
         private readonly TextBox birthPlaceTextBox = new TextBox { Width = 300 };
-        private readonly DateTimePicker birthDatePicker = new DateTimePicker { ShowCheckBox = true, Width = 200 };
+        private readonly DateTimePicker birthDatePicker = new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short, Width = 200 };
         private readonly CheckBox travellCheckBox = new CheckBox { AutoSize = true };
         private readonly CheckBox freeFoodCheckBox = new CheckBox { AutoSize = true };
         private readonly AdvancedTextBox passport = document();
@@ -40,6 +41,9 @@ namespace GUI.Core.Views.Lkarta.GeneralData
 
         public GeneralDataView()
         {
+            Size = new Size(650, 620);
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
             row(classTypeLabel, classTypeComboBox);
             row("Код", ixmenexCodeTextBox);
