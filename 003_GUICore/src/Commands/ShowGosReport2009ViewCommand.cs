@@ -17,7 +17,7 @@ namespace GUI.Core.Commands
         {
             // Shares "GosReportsView" with ShowGosReportViewCommand; only the report group passed
             // differs.
-            ViewService.ShowDocument("GosReportsView", ReportGroupType.GosReport2009);
+            ViewService.ShowDocument("GosReportsView", ReportGroupType.GosReports2009);
         }
     }
 }

@@ -16,8 +16,8 @@ namespace GUI.Core.Commands
         protected override void ReallyRun()
         {
             // Shares "GosReportsView" with the 2009 command; here the group is
-            // ReportGroupType.GosReport.
-            ViewService.ShowDocument("GosReportsView", ReportGroupType.GosReport);
+            // ReportGroupType.GosReports.
+            ViewService.ShowDocument("GosReportsView", ReportGroupType.GosReports);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace GUI.Core.Views.CabinetSecurity
             title = "Оснащенность кабинетов";
             Style = new ClassDisplayStyle(
                 new FieldDefinition("CabinetSecuritySubject", "Учебный предмет",
-                false, CellStyle.DropDownList, cabinetSecurityInSourceDelegate, ComboBoxStyle.DropDownList),
+                false, CellStyle.Dictionary, cabinetSecurityInSourceDelegate, ComboBoxStyle.DropDownList),
                 "CabinetQuantity:caption=Количество кабинетов;r=false",
                 "SpecCabinetQuantity:caption=Количество специализированных кабинетов; r=false",
                 "PrintedEquipment:caption=Оснащенность Печатными пособиями,%;r=false",

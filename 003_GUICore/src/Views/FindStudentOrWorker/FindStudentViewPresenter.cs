@@ -23,7 +23,7 @@ namespace GUI.Core.Views.FindStudentOrWorker
             "Fio.Family:Caption=Фамилия", 
             "Fio.Name:Caption=Имя", 
             "Fio.Surname:Caption=Отчество", 
-            new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.DateOnly), 
+            new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.Ordinal), 
             "SchoolClass:Caption=Класс");
 
         /// <summary>

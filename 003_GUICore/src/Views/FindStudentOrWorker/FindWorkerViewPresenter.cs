@@ -23,7 +23,7 @@ namespace GUI.Core.Views.FindStudentOrWorker
             "Fio.Name:Caption=Имя", 
             "Fio.Surname:Caption=Отчество", 
             "TabelNumber:Caption=Табельный номер", 
-            new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.DateOnly)); 
+            new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.Ordinal)); 
 
         /// <summary>
         /// Gets or sets the worker service.

@@ -24,7 +24,7 @@ namespace GUI.Core.Views.KinderPad
                 "Family:Caption=Фамилия",
                 "Name:Caption=Имя",
                 "Surname:Caption=Отчество",
-                new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.DateTime, DateTimeFormat.DDMMMYYYY));
+                new FieldDefinition("BirthDate", "Дата рождения", true, CellStyle.Ordinal, DateTimeFormat.Date));
 
         public KinderListView()
         {

@@ -37,7 +37,7 @@ namespace GUI.Core.Views.LessonsPad
             // every other type uses the common one.
             DtoLessonInStudyPlan studyPlan = StudyPlanService.GetLessonInStudyPlan(e.Data.LessonId);
             string viewName;
-            if (studyPlan.LessonType == Contracts.DTO.Dictionaries.LessonType.ExternLesson)
+            if (studyPlan.LessonType == Contracts.DTO.Dictionaries.LessonType.Extern)
                 viewName = "EditExternLessonView";
             else
                 viewName = "EditLessonView";
@@ -59,10 +59,10 @@ namespace GUI.Core.Views.LessonsPad
                 new FieldDefinition("Subject.Subject", "Предмет", true),
                 new FieldDefinition("Teacher.Fio.ShortFio", "Учитель", true),
                 new FieldDefinition("Lesson.GroupToDisplay", "Группы", true),
-                new FieldDefinition("Subject.GroupSubject", "Базовый предмет", true, CellStyle.Combo, DictionarySourceDelegateForGroupSubject, "Key", "Text"),
+                new FieldDefinition("Subject.GroupSubject", "Базовый предмет", true, CellStyle.Dictionary, DictionarySourceDelegateForGroupSubject, "Key", "Text"),
                 new FieldDefinition("Lesson.HoursToDisplay", Contracts.DTO.WorkerCard.DtoLesson.HoursLegend, true),
                 new FieldDefinition("DeepStudy", "Углубленно", true),
-                new FieldDefinition("DeepStudyType", "Профиль", true, CellStyle.Combo, DictionarySourceDelegate, "Key", "Text"));
+                new FieldDefinition("DeepStudyType", "Профиль", true, CellStyle.Dictionary, DictionarySourceDelegate, "Key", "Text"));
         }
 
         private System.Collections.IEnumerable DictionarySourceDelegateForGroupSubject()

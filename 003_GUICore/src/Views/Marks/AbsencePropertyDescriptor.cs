@@ -99,21 +99,21 @@ namespace GUI.Core.Views.Marks
 
             switch (studyPeriodType)
             {
-                case StudyPeriodType.Quater:
+                case StudyPeriodType.Quarter:
                     return 
-                        student.Absences[StandardMarkType.Quater1][absenceType] +
-                        student.Absences[StandardMarkType.Quater2][absenceType] +
-                        student.Absences[StandardMarkType.Quater3][absenceType] +
-                        student.Absences[StandardMarkType.Quater4][absenceType];
-                case StudyPeriodType.Semester:
+                        student.Absences[StandardMarkType.FirstQuarter][absenceType] +
+                        student.Absences[StandardMarkType.SecondQuarter][absenceType] +
+                        student.Absences[StandardMarkType.ThirdQuarter][absenceType] +
+                        student.Absences[StandardMarkType.FourthQuarter][absenceType];
+                case StudyPeriodType.Semestr:
                     return
-                        student.Absences[StandardMarkType.Semester1][absenceType] +
-                        student.Absences[StandardMarkType.Semester2][absenceType];
-                case StudyPeriodType.Trimester:
+                        student.Absences[StandardMarkType.FirstSemestr][absenceType] +
+                        student.Absences[StandardMarkType.SecondSemestr][absenceType];
+                case StudyPeriodType.Trimestr:
                     return
-                        student.Absences[StandardMarkType.Trimester1][absenceType] +
-                        student.Absences[StandardMarkType.Trimester2][absenceType] +
-                        student.Absences[StandardMarkType.Trimester3][absenceType];
+                        student.Absences[StandardMarkType.FirstTrimestr][absenceType] +
+                        student.Absences[StandardMarkType.SecondTrimestr][absenceType] +
+                        student.Absences[StandardMarkType.ThirdTrimestr][absenceType];
                 default:
                     // An unknown period type throws rather than showing a zero total.
                     throw new IxmenexException("неизвестный StudyPeriodType : '" + studyPeriodType + "'");

@@ -70,14 +70,14 @@ namespace GUI.Core.Views.Marks {
 			var markType = new DtoMarkType
 			               	{
 			               		LessonId = markInfo.LessonId,
-			               		StandardMarkType = StandardMarkType.NoMark
+			               		StandardMarkType = StandardMarkType.NotStandard
 			               	};
 			if (ViewService.ShowModal(new NewMarkTypeView(), (object)markType) == System.Windows.Forms.DialogResult.OK) {
 				markType.Id = currentKey;
 				// The column is added to every student so all rows keep the same key set that the
 				// grid columns are built from.
 				foreach (var studentWithMarks in schoolClassMarks.Marks)
-					studentWithMarks.Marks.Add(currentKey, new DtoStudentMark { Caption = markType.ShortText, DtoMarkType = markType, Value = MarkValue.Unknown });
+					studentWithMarks.Marks.Add(currentKey, new DtoStudentMark { Caption = markType.ShortText, DtoMarkType = markType, Value = MarkValue.EmptyMark });
 			}
 			// Runs whether the dialog returned OK or not.
 			currentKey--;
@@ -139,7 +139,7 @@ namespace GUI.Core.Views.Marks {
 				view.RemoveCustomMarkTypeIcon = IconService.GetBitmap("DeleteIcon");
 
 				long lessonId = markInfo.LessonId;
-				var isExtern = markInfo.LessonType == LessonType.SchoolClass;
+				var isExtern = markInfo.LessonType == LessonType.Extern;
 				// For example, class "5A", lesson "Math" and id 12 with isExtern false give "5A -
 				// Math^12".
 				title = string.Format("{0}{1} - {2}^{3}", isExtern ? "Экстернат " : string.Empty, markInfo.SchoolClassName, markInfo.LessonName, lessonId);

@@ -56,7 +56,7 @@ namespace GUI.Core.Views.Marks {
 			var marks = this[0];
 			foreach (var key in marks.Marks.Keys) {
 				propertyDescriptors.Add(new MarksPropertyDescriptor(key, marks.Marks[key].Caption, new CategoryAttribute("Marks")));
-				// For example, keys SchoolActivity then -1 give mark 1, absences 2–4, and mark 5.
+				// For example, keys FirstQuarter then -1 give mark 1, absences 2–4, and mark 5.
 				MarkColumns.Add(++columnIndex);
 				StandardMarkType? standartMarkType = null;
 				foreach (var item in standartMarkTypes) {
@@ -70,33 +70,35 @@ namespace GUI.Core.Views.Marks {
 				if (standartMarkType.HasValue)
 					switch (standartMarkType.Value) {
 						// These standard types get no absence columns.
-						case StandardMarkType.NoMark:
-						case StandardMarkType.FirstPart:
-						case StandardMarkType.FirstPartExtra:
+						case StandardMarkType.NotStandard:
+						case StandardMarkType.Exam:
+						case StandardMarkType.Final:
 							break;
-						case StandardMarkType.SchoolClassSession:
-							// Session columns cover the study period. The later group counts
-							// absences per mark type. Each group is ordered all, good, bad.
-							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.AllAbsences, "БП (Год)", new CategoryAttribute("Absence")));
+						case StandardMarkType.Year:
+							// Year columns total the study period. The later group counts
+							// absences per mark type. Each group is ordered illness, excused, unexcused.
+							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.Ill, "БП (Год)", new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
-							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.GoodAbsences, "УП (Год)", new CategoryAttribute("Absence")));
+							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.Uvazhuha, "УП (Год)", new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
-							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.BadAbsences, "НП (Год)", new CategoryAttribute("Absence")));
+							propertyDescriptors.Add(new AbsenceYearPropertyDescriptor(studyPeriodType, AbsenceType.Neuvazhuha, "НП (Год)", new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
 							break;
-						case StandardMarkType.SchoolActivity:
-						case StandardMarkType.SeminarMark:
-						case StandardMarkType.SchoolMonthMark:
-						case StandardMarkType.ControlMark:
-						case StandardMarkType.ControlWork:
-						case StandardMarkType.FinalTest:
-						case StandardMarkType.VerificationWork:
+						case StandardMarkType.FirstQuarter:
+						case StandardMarkType.SecondQuarter:
+						case StandardMarkType.ThirdQuarter:
+						case StandardMarkType.FourthQuarter:
+						case StandardMarkType.FirstSemestr:
+						case StandardMarkType.SecondSemestr:
+						case StandardMarkType.FirstTrimestr:
+						case StandardMarkType.SecondTrimestr:
+						case StandardMarkType.ThirdTrimestr:
 							var markName = string.Format("({0})", marks.Marks[key].Caption);
-							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.AllAbsences, "БП " + markName, new CategoryAttribute("Absence")));
+							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.Ill, "БП " + markName, new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
-							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.GoodAbsences, "УП" + markName, new CategoryAttribute("Absence")));
+							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.Uvazhuha, "УП" + markName, new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
-							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.BadAbsences, "НП" + markName, new CategoryAttribute("Absence")));
+							propertyDescriptors.Add(new AbsencePropertyDescriptor(standartMarkType.Value, AbsenceType.Neuvazhuha, "НП" + markName, new CategoryAttribute("Absence")));
 							AbsenceColumns.Add(++columnIndex);
 							break;
 						default:

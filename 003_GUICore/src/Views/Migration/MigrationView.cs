@@ -381,7 +381,7 @@ namespace GUI.Core.Views.Migration
 				return _migrationDataStyle ?? (_migrationDataStyle = new ClassDisplayStyle(
 						new FieldDefinition("Code", "Код", true) { ColorerType = typeof(DtoAppServerForMigrationColorer) },
 						new FieldDefinition("Name", "Наименование", true) { ColorerType = typeof(DtoAppServerForMigrationColorer) },
-						new FieldDefinition("Progress", "Прогресс", true, CellStyle.CircularProgressBar)
+						new FieldDefinition("Progress", "Прогресс", true, CellStyle.Progress)
 						{
 							ColorerType = typeof(DtoAppServerForMigrationColorer),
 							StringSourceForProgress = t => ((DtoAppServerForMigration)t).NeedExtract ? "В" : string.Empty
@@ -397,11 +397,11 @@ namespace GUI.Core.Views.Migration
 						new FieldDefinition("Generation", "Поколение"),
 						new FieldDefinition("CreateDate", "Дата создания")
 						{
-							DateTimeFormat = DateTimeFormat.ShortDate
+							DateTimeFormat = DateTimeFormat.Date
 						},
 						new FieldDefinition("ReceiveDate", "Дата приема")
 						{
-							DateTimeFormat = DateTimeFormat.ShortDate
+							DateTimeFormat = DateTimeFormat.Date
 						},
 						new FieldDefinition("MigrationStatusText", "Статус"),
 						new FieldDefinition("Code", "Код")
@@ -417,11 +417,11 @@ namespace GUI.Core.Views.Migration
 						new FieldDefinition("Sender", "Отправитель"),
 						new FieldDefinition("EnqueueTime", "В очереди с")
 						{
-							DateTimeFormat = DateTimeFormat.ShortDate
+							DateTimeFormat = DateTimeFormat.Date
 						},
 						new FieldDefinition("RecievingTime", "В обработке с")
 						{
-							DateTimeFormat = DateTimeFormat.ShortDate
+							DateTimeFormat = DateTimeFormat.Date
 						},
 						new FieldDefinition("Errors", "Ошибки")
 						));
@@ -616,9 +616,9 @@ namespace GUI.Core.Views.Migration
 		void migrationInfoGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			var dtoMigrationInfo = _migrationInfoGrid.SelectedItem<DtoMigrationRecord>();
-			// Only records in Declared status are passed on to the double-click handler. Records
+			// Only records in Created status are passed on to the double-click handler. Records
 			// in any other status are ignored.
-			if (dtoMigrationInfo != null && dtoMigrationInfo.Status == MigrationStatus.Declared && MigrationRecordDoubleClick != null)
+			if (dtoMigrationInfo != null && dtoMigrationInfo.Status == MigrationStatus.Created && MigrationRecordDoubleClick != null)
 				MigrationRecordDoubleClick(dtoMigrationInfo);
 		}
 

@@ -296,8 +296,8 @@ namespace GUI.Core.Views.Migration
 			{
 				return;
 			}
-			// The context menu is only created on a server of Local type.
-			if (ContextService.ServerType == ApplicationServerType.Local)
+			// The context menu is only created on an OU server.
+			if (ContextService.ServerType == ApplicationServerType.Ou)
 			{
 				view.CreateContextMenu();
 			}

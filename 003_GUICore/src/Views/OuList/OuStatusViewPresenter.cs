@@ -35,9 +35,9 @@ namespace GUI.Core.Views.OuList
         new FieldDefinition[]
           {
             new FieldDefinition("ChangeDate", "Дата", false,
-                                        CellStyle.FARMED),
+                                        CellStyle.Ordinal),
             new FieldDefinition("Status", "Статус", false,
-                                        CellStyle.COMBO,
+                                        CellStyle.Dictionary,
                                         StatusesDelegate),
             new FieldDefinition("Comment", "Комментарий", false),
           });

@@ -127,7 +127,7 @@ namespace GUI.Core.Views.Reports
             {
                 // After any status change the document is reloaded so the colorer reflects the new
                 // states.
-                CalculatedReportService.MarkReportsAs(dict, StatusType.Done);
+                CalculatedReportService.MarkReportsAs(dict, StatusType.Completed);
                 ReloadDocument();
             }
         }
@@ -137,7 +137,7 @@ namespace GUI.Core.Views.Reports
             IDictionary<long, IList<ReportType>> dict = GetSelectedMuoReports();
             if (dict.Count > 0)
             {
-                CalculatedReportService.MarkReportsAs(dict, StatusType.Correcting);
+                CalculatedReportService.MarkReportsAs(dict, StatusType.Correction);
                 ReloadDocument();
             }
         }

@@ -58,16 +58,16 @@ namespace GUI.Core.Views.Reports
             var paramType = type.Value.ParamType();
             view.PeriodControlVisible = paramType == ReportParamType.Period;
             view.DateControlVisible = paramType == ReportParamType.Date;
-            view.TeacherControlVisible = type.Value == ReportType.SubjectTypeTeacher;
+            view.TeacherControlVisible = type.Value == ReportType.SubjectTeacher;
             view.StudyPeriodControlVisible = type.Value.NeedStudyPeriod();
 
             view.GroupAndSignerControlVisible = type.Value == ReportType.ClassRuk;
             view.MovementControlVisible = type.Value == ReportType.Movement;
             view.ClassControlVisible = type.Value == ReportType.StudentsInClass || type.Value == ReportType.ClassMaster;
             view.StudentsInClassControlVisible = type.Value == ReportType.StudentsInClass;
-            view.EgeControlVisible = type.Value == ReportType.Ege || type.Value == ReportType.OtherTest;
-            view.OtherTestControlVisible = type.Value == ReportType.OtherTest;
-            if (type.Value == ReportType.SubjectTypeTeacher)
+            view.EgeControlVisible = type.Value == ReportType.EgeReport || type.Value == ReportType.OtherTestReport;
+            view.OtherTestControlVisible = type.Value == ReportType.OtherTestReport;
+            if (type.Value == ReportType.SubjectTeacher)
             {
                 // The subject-teacher report starts with no mark types. They are filled once a
                 // teacher is selected in TeacherSelected.
@@ -91,7 +91,7 @@ namespace GUI.Core.Views.Reports
             // needs organisations and none is selected.
             if (!type.HasValue || type.Value.NeedOuList() && view.OuSelectedList.Count == 0)
                 return;
-            if (type == ReportType.SubjectTypeTeacher && (!view.SelectedTeacher.HasValue || !view.SelectedStandardMarkType.HasValue))
+            if (type == ReportType.SubjectTeacher && (!view.SelectedTeacher.HasValue || !view.SelectedStandardMarkType.HasValue))
                 return;
             if (type == ReportType.Movement && !view.CorClass && !view.DayClass && !view.EvnClass)
                 return;
@@ -99,7 +99,7 @@ namespace GUI.Core.Views.Reports
                 return;
             if (type == ReportType.StudyPeriodResult && (!view.SelectedStandardMarkType.HasValue))
                 return;
-            if (type == ReportType.OtherTest && (!view.SelectedTestId.HasValue))
+            if (type == ReportType.OtherTestReport && (!view.SelectedTestId.HasValue))
                 return;
             if (type == ReportType.StudentsInClass && !StudentInClassParams().Any(t => t))
                 return;
@@ -109,7 +109,7 @@ namespace GUI.Core.Views.Reports
             Func<DtoReport> dtoReportFunc = null;
             switch (type.Value)
             {
-                case ReportType.SubjectTypeTeacher:
+                case ReportType.SubjectTeacher:
                     dtoReportFunc = () => ReportService.GenerateSubjectTeacherReport(view.SelectedTeacher.Value, view.SelectedStandardMarkType.Value, ContextService.Now);
                     break;
                 case ReportType.ClassRuk:
@@ -133,10 +133,10 @@ namespace GUI.Core.Views.Reports
                 case ReportType.StudyPeriodResult:
                     dtoReportFunc = () => ReportService.GenerateStudyPeriodResultReport(view.OuSelectedList, view.Date, view.SelectedStandardMarkType.Value);
                     break;
-                case ReportType.Ege:
+                case ReportType.EgeReport:
                     dtoReportFunc = () => ReportService.GenerateEgeReport(view.OuSelectedList, view.EgeBySubjects);
                     break;
-                case ReportType.OtherTest:
+                case ReportType.OtherTestReport:
                     dtoReportFunc = () => ReportService.GenerateOtherTestReport(view.OuSelectedList, view.EgeBySubjects, view.SelectedTestId.Value);
                     break;
             }
@@ -193,9 +193,9 @@ namespace GUI.Core.Views.Reports
                 {
                     standardMarkTypeExs.AddRange(type.MarkTypes());
                 }
-                // The numeric mark is always offered, even when the teacher has no lessons or the
+                // The year mark is always offered, even when the teacher has no lessons or the
                 // study period types give no mark types.
-                standardMarkTypeExs.Add(StandardMarkType.NumericMark);
+                standardMarkTypeExs.Add(StandardMarkType.Year);
 
                 IEnumerable<StandardMarkType> distinctMarkTypes = standardMarkTypeExs.Distinct();
                 // Only standard mark types found in the loaded dictionary are shown, so each entry
@@ -217,10 +217,10 @@ namespace GUI.Core.Views.Reports
             view.GenerateButtonIcon = IconService.GetBitmap("PencilIcon");
             // A school server lists only its own organisation. Other server types list all
             // organisations of the current region.
-            IList<DtoOu> ous = ContextService.ServerType == Contracts.Services.ApplicationServerType.School ? new List<DtoOu> { OuService.GetCurrent() } : OuService.GetCurrentRegionOus();
+            IList<DtoOu> ous = ContextService.ServerType == Contracts.Services.ApplicationServerType.Ou ? new List<DtoOu> { OuService.GetCurrent() } : OuService.GetCurrentRegionOus();
             view.OuAllList = ous;
 
-            IList<ReportTypeEx> reportTypeExs = ReportService.GetReportList(ReportGroupType.Other);
+            IList<ReportTypeEx> reportTypeExs = ReportService.GetReportList(ReportGroupType.OtherReports);
             view.ReportList = reportTypeExs.Select(t => new KeyValuePair<string, ReportType>(t.Text, t.Key)).ToList();
             // All filter panels start hidden. OnReportChanged then shows only the ones the
             // selected report uses.

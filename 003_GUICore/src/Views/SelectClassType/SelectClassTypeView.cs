@@ -39,10 +39,10 @@ namespace GUI.Core.Views.SelectClassType
             this.types = this.DictionaryService.GetEnum<ClassType, ClassTypeEx>();
 
             // Filling the combo box raises SelectedValueChanged and so triggers validation. The
-            // flag makes DoValidation pass until the default grade level N_1 is selected.
+            // flag makes DoValidation pass until the default grade level _1 is selected.
             this.isSettingData = true;
             view.ClassTypes = this.types;
-            view.ClassType = ClassType.N_1;
+            view.ClassType = ClassType._1;
             this.isSettingData = false;
         }
 

@@ -53,7 +53,7 @@ namespace GUI.Core.Views.StudersPad
         public StudentListViewPresenter()
         {
             // Gives the grid a default column set before a document is loaded.
-            SetStyle(StudentType.All);
+            SetStyle(StudentType.InOu);
         }
 
         protected override void ReallyLoadDocument(Object obj)
@@ -96,7 +96,7 @@ namespace GUI.Core.Views.StudersPad
         {
             string classCaption;
             // For leaver types the fourth column shows the leaving year instead of the class.
-            if (type == StudentType.LeaveEmployed || type == StudentType.LeaveToStudy)
+            if (type == StudentType.Graduate9 || type == StudentType.Graduate11)
                 classCaption = "Год окончания";
             else
                 classCaption = "Класс";

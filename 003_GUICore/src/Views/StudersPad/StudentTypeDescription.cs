@@ -13,26 +13,26 @@ namespace GUI.Core.Views.StudersPad
         private readonly Dictionary<StudentType, string> description = new Dictionary<StudentType, string>();
         public StudentTypeDescription()
         {
-            description.Add(StudentType.Prep, "Подготовительная параллель");
-            description.Add(StudentType.First, "1-я параллель");
-            description.Add(StudentType.Second, "2-я параллель");
-            description.Add(StudentType.Third, "3-я параллель");
-            description.Add(StudentType.Fourth, "4-я параллель");
-            description.Add(StudentType.Fifth, "5-я параллель");
-            description.Add(StudentType.Sixth, "6-я параллель");
-            description.Add(StudentType.Seventh, "7-я параллель");
-            description.Add(StudentType.Eighth, "8-я параллель");
-            description.Add(StudentType.Ninth, "9-я параллель");
-            description.Add(StudentType.Tenth, "10-я параллель");
-            description.Add(StudentType.Eleventh, "11-я параллель");
-            description.Add(StudentType.Twelfth, "12-я параллель");
-            description.Add(StudentType.Extern, "Экстернат");
-            description.Add(StudentType.Family, "Семейное обучение");
-            description.Add(StudentType.Personal, "Индивидуальное обучение");
-            description.Add(StudentType.LeaveEmployed, "Выпускники основной школы");
-            description.Add(StudentType.LeaveToStudy, "Выпускники средней школы");
-            description.Add(StudentType.All, "Все ученики, зачисленные в ОУ");
-            description.Add(StudentType.NoOU, "Все ученики без ОУ");
+            description.Add(StudentType.ClassType0, "Подготовительная параллель");
+            description.Add(StudentType.ClassType1, "1-я параллель");
+            description.Add(StudentType.ClassType2, "2-я параллель");
+            description.Add(StudentType.ClassType3, "3-я параллель");
+            description.Add(StudentType.ClassType4, "4-я параллель");
+            description.Add(StudentType.ClassType5, "5-я параллель");
+            description.Add(StudentType.ClassType6, "6-я параллель");
+            description.Add(StudentType.ClassType7, "7-я параллель");
+            description.Add(StudentType.ClassType8, "8-я параллель");
+            description.Add(StudentType.ClassType9, "9-я параллель");
+            description.Add(StudentType.ClassType10, "10-я параллель");
+            description.Add(StudentType.ClassType11, "11-я параллель");
+            description.Add(StudentType.ClassType12, "12-я параллель");
+            description.Add(StudentType.Externat, "Экстернат");
+            description.Add(StudentType.FamilyStudy, "Семейное обучение");
+            description.Add(StudentType.IndividualStudy, "Индивидуальное обучение");
+            description.Add(StudentType.Graduate9, "Выпускники основной школы");
+            description.Add(StudentType.Graduate11, "Выпускники средней школы");
+            description.Add(StudentType.InOu, "Все ученики, зачисленные в ОУ");
+            description.Add(StudentType.NoOu, "Все ученики без ОУ");
         }
 
         /// <summary>

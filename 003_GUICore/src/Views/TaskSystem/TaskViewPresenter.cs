@@ -23,8 +23,8 @@ namespace GUI.Core.Views.TaskSystem
             // The percent column is a progress cell scaled to 100.
             Style = new ClassDisplayStyle(
                 new FieldDefinition("Id", "ИД", true),
-                new FieldDefinition("Status", "Состояние", true, CellStyle.ComboBoxCell, DictionarySourceDelegate),
-                new FieldDefinition("Result.Percent", "%", true, CellStyle.ProgressCell, ProgressCellStyle.Percentage, 100L),
+                new FieldDefinition("Status", "Состояние", true, CellStyle.Dictionary, DictionarySourceDelegate),
+                new FieldDefinition("Result.Percent", "%", true, CellStyle.Progress, ProgressCellStyle.Percent, 100L),
                 new FieldDefinition("UserName", "Запустил", true),
                 new FieldDefinition("Result.Results.Count", "Результатов", true)
             );

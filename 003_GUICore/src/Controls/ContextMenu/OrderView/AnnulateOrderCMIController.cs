@@ -43,7 +43,7 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
             // Starts from the server type, then narrows per order. Every order must be canceled,
             // the user must hold the annul privilege, and the order must belong to the current
             // OuId. An empty selection leaves only the server check.
-            MenuItem.Enabled = controller.ContextService.ServerType == ApplicationServerType.Server;
+            MenuItem.Enabled = controller.ContextService.ServerType != ApplicationServerType.Ou;
             if (MenuItem.Enabled)
             foreach (var order in controller.GetSelectedItems<DtoOrderInfo>())
             {

@@ -76,7 +76,7 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
             // already has.
             if (viewMode == OrderViewMode.Edit)
             {
-                MenuItem.Enabled = controller.ContextService.ServerType == Contracts.Services.ApplicationServerType.Server;
+                MenuItem.Enabled = controller.ContextService.ServerType != Contracts.Services.ApplicationServerType.Ou;
                 foreach (var order in controller.GetSelectedItems<DtoOrderInfo>())
                 {
                     MenuItem.Enabled = MenuItem.Enabled && CanEdit(order);

@@ -41,13 +41,13 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
             }
             
             // The cancel order starts empty and opens in create mode in its own view.
-            var canceledOrder = controller.OrderService.GetEmptyOrder(OrderType.CanceledOrder, controller.GetSelectedItems<IHasId>());
+            var canceledOrder = controller.OrderService.GetEmptyOrder(OrderType.OrderCancelOrder, controller.GetSelectedItems<IHasId>());
             controller.ViewService.ShowOrder("CancelOrderView", canceledOrder, OrderViewMode.Create);
         }
 
         public override void OnMenuOpening()
         {
-            var enabled = controller.ContextService.ServerType == ApplicationServerType.Server;
+            var enabled = controller.ContextService.ServerType != ApplicationServerType.Ou;
             IList<IHasId> items = controller.GetSelectedItems<IHasId>();
             // The extra checks apply only when exactly one row is selected and it is a
             // DtoOrderInfo. Otherwise only the server type decides.

@@ -37,7 +37,7 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
         {
             // As in the cancel item, more than one row or a row that is not a DtoOrderInfo leaves
             // only the server-type check.
-            var enabled = controller.ContextService.ServerType == ApplicationServerType.Server;
+            var enabled = controller.ContextService.ServerType != ApplicationServerType.Ou;
             IList<IHasId> items = controller.GetSelectedItems<IHasId>();
             if (items.Count == 1)
             {

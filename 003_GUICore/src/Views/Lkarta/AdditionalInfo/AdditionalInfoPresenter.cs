@@ -208,7 +208,7 @@ namespace GUI.Core.Views.Lkarta.AdditionalInfo
         /// </summary>
         private IList<GraduateDocumentTypeEx> FilterVIII(IEnumerable<GraduateDocumentTypeEx> list)
         {
-            return (dto.IsGraduatedVIII ? list : list.Where(t => t.Key != GraduateDocumentType.Temporary)).ToList();
+            return (dto.IsGraduatedVIII ? list : list.Where(t => t.Key != GraduateDocumentType.CorrectionAttestatVIII)).ToList();
         }
         #endregion
     }

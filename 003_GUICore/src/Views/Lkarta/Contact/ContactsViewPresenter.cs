@@ -62,13 +62,13 @@ namespace GUI.Core.Views.Lkarta.Contact
             // "Key".
             Style = new ClassDisplayStyle(
                     new FieldDefinition("ContactLocationType", "Месторасположение",
-                                        true, CellStyle.TextBox),
+                                        true, CellStyle.Ordinal),
                     new FieldDefinition("ContactType", "Вид контакта",
-                                        true, CellStyle.ComboBox, DictionarySourceDelegate, "Key", "Text"),
+                                        true, CellStyle.Dictionary, DictionarySourceDelegate, "Key", "Text"),
                     new FieldDefinition("ContactResource", "Данные", false,
-                                        CellStyle.TextBox),
+                                        CellStyle.Ordinal),
                     new FieldDefinition("Description", "Коментарий",
-                                        false, CellStyle.TextBox)
+                                        false, CellStyle.Ordinal)
                 );
         }
 
@@ -220,7 +220,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownPhoneContactTypeMenuItem.Text = "Телефон";
             // The Tag holds the contact kind that OnItemClick checks with "is ContactType". An
             // item without such a Tag adds nothing.
-            dropDownPhoneContactTypeMenuItem.Tag = ContactType.TELEPHONE;
+            dropDownPhoneContactTypeMenuItem.Tag = ContactType.Phone;
             dropDownPhoneContactTypeMenuItem.Click += OnItemClick;
 
             ToolStripMenuItem dropDownMobileContactTypeMenuItem = new ToolStripMenuItem();
@@ -232,7 +232,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownMobileContactTypeMenuItem.Name = "mobileContactTypeMenuItem";
             dropDownMobileContactTypeMenuItem.Size = new System.Drawing.Size(190, 22);
             dropDownMobileContactTypeMenuItem.Text = "Мобильный телефон";
-            dropDownMobileContactTypeMenuItem.Tag = ContactType.MOBILE;
+            dropDownMobileContactTypeMenuItem.Tag = ContactType.MobilePhone;
             dropDownMobileContactTypeMenuItem.Click += OnItemClick;
 
             ToolStripMenuItem dropDownEmailContactTypeMenuItem = new ToolStripMenuItem();
@@ -244,7 +244,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownEmailContactTypeMenuItem.Name = "emailContactTypeMenuItem";
             dropDownEmailContactTypeMenuItem.Size = new System.Drawing.Size(190, 22);
             dropDownEmailContactTypeMenuItem.Text = "E-mail";
-            dropDownEmailContactTypeMenuItem.Tag = ContactType.EMAIL;
+            dropDownEmailContactTypeMenuItem.Tag = ContactType.Email;
             dropDownEmailContactTypeMenuItem.Click += OnItemClick;
 
             ToolStripMenuItem dropDownIcqContactTypeMenuItem = new ToolStripMenuItem();
@@ -256,7 +256,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownIcqContactTypeMenuItem.Name = "icqContactTypeMenuItem";
             dropDownIcqContactTypeMenuItem.Size = new System.Drawing.Size(190, 22);
             dropDownIcqContactTypeMenuItem.Text = "ICQ";
-            dropDownIcqContactTypeMenuItem.Tag = ContactType.ICQ;
+            dropDownIcqContactTypeMenuItem.Tag = ContactType.Icq;
             dropDownIcqContactTypeMenuItem.Click += OnItemClick;
 
             ToolStripMenuItem dropDownFaxContactTypeMenuItem = new ToolStripMenuItem();
@@ -268,7 +268,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownFaxContactTypeMenuItem.Name = "faxContactTypeMenuItem";
             dropDownFaxContactTypeMenuItem.Size = new System.Drawing.Size(190, 22);
             dropDownFaxContactTypeMenuItem.Text = "Факс";
-            dropDownFaxContactTypeMenuItem.Tag = ContactType.FAX;
+            dropDownFaxContactTypeMenuItem.Tag = ContactType.Fax;
             dropDownFaxContactTypeMenuItem.Click += OnItemClick;
 
             ToolStripMenuItem dropDownOtherContactTypeMenuItem = new ToolStripMenuItem();
@@ -280,7 +280,7 @@ namespace GUI.Core.Views.Lkarta.Contact
             dropDownOtherContactTypeMenuItem.Name = "otherContactTypeMenuItem";
             dropDownOtherContactTypeMenuItem.Size = new System.Drawing.Size(190, 22);
             dropDownOtherContactTypeMenuItem.Text = "Другое";
-            dropDownOtherContactTypeMenuItem.Tag = ContactType.OTHER;
+            dropDownOtherContactTypeMenuItem.Tag = ContactType.Other;
             dropDownOtherContactTypeMenuItem.Click += OnItemClick;
             return new ToolStripItem[] {
                 dropDownPhoneContactTypeMenuItem,

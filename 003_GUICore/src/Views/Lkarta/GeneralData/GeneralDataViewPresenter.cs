@@ -82,7 +82,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
 
         private void OnEditBirthCertificate(object sender, EventArgs e)
         {
-            studentCard.BirthCertificate = EditDocument(studentCard.BirthCertificate, DocumentType.Основной, "Свидетельство о рождении");
+            studentCard.BirthCertificate = EditDocument(studentCard.BirthCertificate, DocumentType.BirthCertificate, "Свидетельство о рождении");
             Document.SetAdvTextBoxTextFromObject(view.BirthCertificateAdvancedTextBox, studentCard.BirthCertificate);
         }
 
@@ -156,7 +156,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         
         private void OnEditOtherDocument(object sender, EventArgs e)
         {
-            studentCard.OtherDocument = EditDocument(studentCard.OtherDocument, DocumentType.Другой_документ, "Другой документ");
+            studentCard.OtherDocument = EditDocument(studentCard.OtherDocument, DocumentType.Other, "Другой документ");
             Document.SetAdvTextBoxTextFromObject(view.OtherDocumentAdvancedTextBox, studentCard.OtherDocument);
         }
         
@@ -170,7 +170,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         
         private void OnEditPassport(object sender, EventArgs e)
         {
-            studentCard.Passport = EditDocument(studentCard.Passport, DocumentType.Паспорт_РФ, "Паспорт РФ");
+            studentCard.Passport = EditDocument(studentCard.Passport, DocumentType.PassportRF, "Паспорт РФ");
             Document.SetAdvTextBoxTextFromObject(view.PassportAdvancedTextBox, studentCard.Passport);
         }
         
@@ -184,7 +184,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         
         private void OnEditResidencePermit(object sender, EventArgs e)
         {
-            studentCard.ResidencePermit = EditDocument(studentCard.ResidencePermit, DocumentType.Вид_на_жительство, "Вид на жительство");
+            studentCard.ResidencePermit = EditDocument(studentCard.ResidencePermit, DocumentType.RegistrationCertificate, "Вид на жительство");
             Document.SetAdvTextBoxTextFromObject(view.ResidencePermitAdvancedTextBox, studentCard.ResidencePermit);
         }
         
@@ -198,7 +198,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         
         private void OnEditTempIdDocument(object sender, EventArgs e)
         {
-            studentCard.TempIdDocument = EditDocument(studentCard.TempIdDocument, DocumentType.Времен_удостоверение_личности, "Временно удостоверение личности");
+            studentCard.TempIdDocument = EditDocument(studentCard.TempIdDocument, DocumentType.TempIdentityCard, "Временно удостоверение личности");
             Document.SetAdvTextBoxTextFromObject(view.TempIdDocumentAdvancedTextBox, studentCard.TempIdDocument);
         }
         

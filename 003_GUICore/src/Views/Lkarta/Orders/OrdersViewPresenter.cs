@@ -34,8 +34,8 @@ namespace GUI.Core.Views.Lkarta.Orders
             Style = new VelneLin.ClassDisplayStyle(
                 new VelneLin.FieldDefinition("Number", "Номер"),
                 new VelneLin.FieldDefinition("OrderType", "Наименование"),
-                new VelneLin.FieldDefinition("Date", "Дата", true, VelneLin.CellStyle.Default, VelneLin.DateTimeFormat.Date),
-                new VelneLin.FieldDefinition("IsCanceled", "Отменен", true, VelneLin.CellStyle.Checkbox)
+                new VelneLin.FieldDefinition("Date", "Дата", true, VelneLin.CellStyle.Ordinal, VelneLin.DateTimeFormat.Date),
+                new VelneLin.FieldDefinition("IsCanceled", "Отменен", true, VelneLin.CellStyle.CheckBox)
                 {
                     TrueValue = "отменен",
                     FalseValue = string.Empty

@@ -84,7 +84,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanPad
 			if (studyPlan == null)
 				studyPlan = new DtoAddStudyPlan();
 
-            studyPlan.ClassType = ClassType.Class0;
+            studyPlan.ClassType = ClassType._0;
 
 			// Suppresses validation while the view is filled; setting ClassType may raise
 			// ClassTypeChanged and trigger validation before the plan list and name are set.

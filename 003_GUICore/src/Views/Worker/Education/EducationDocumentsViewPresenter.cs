@@ -35,12 +35,12 @@ namespace GUI.Core.Views.Worker.Education
 			// Each popup column calls its source delegate for its choices. DropDown lets the user
 			// type a value that is not in the reference list.
 			Style = new ClassDisplayStyle(
-				new FieldDefinition("StudiedIn", "Учебное заведение", false, CellStyle.PopupGeneric, studiedInSourceDelegate, ComboBoxStyle.DropDown),
-				new FieldDefinition("EducationDocType", "Документ", false, CellStyle.PopupGeneric, documentTypeSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("StudiedIn", "Учебное заведение", false, CellStyle.Dictionary, studiedInSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("EducationDocType", "Документ", false, CellStyle.Dictionary, documentTypeSourceDelegate, ComboBoxStyle.DropDown),
 				"DocumentSeria:caption=Серия диплома;r=false",
 				"DocumentNumber:caption=Номер диплома;r=false",
 				"Qualification:caption=Квалификация;r=false",
-				new FieldDefinition("Specialization", "Специализация", false, CellStyle.PopupGeneric, specializationSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("Specialization", "Специализация", false, CellStyle.Dictionary, specializationSourceDelegate, ComboBoxStyle.DropDown),
 				"GraduateYear:caption=Год окончания;r=false");
 		}
 

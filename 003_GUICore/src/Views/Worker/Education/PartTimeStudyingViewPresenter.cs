@@ -35,15 +35,15 @@ namespace GUI.Core.Views.Worker.Education
 		{
 			// Speciality is built separately so its width can be set before it goes into the
 			// style.
-			FieldDefinition speciality = new FieldDefinition("Speciality", "Специальность", false, CellStyle.PopupGeneric, specializationSourceDelegate, ComboBoxStyle.DropDown);
+			FieldDefinition speciality = new FieldDefinition("Speciality", "Специальность", false, CellStyle.Dictionary, specializationSourceDelegate, ComboBoxStyle.DropDown);
 			speciality.Width = 300;
 			Style = new ClassDisplayStyle(
-				new FieldDefinition("StudyingIn", "Место учебы", false, CellStyle.PopupGeneric, PostGraduateEducationSourceDelegate, ComboBoxStyle.DropDown),
-				new FieldDefinition("CollegeName", "Учебное заведение", false, CellStyle.PopupGeneric, studiedInSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("StudyingIn", "Место учебы", false, CellStyle.Dictionary, PostGraduateEducationSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("CollegeName", "Учебное заведение", false, CellStyle.Dictionary, studiedInSourceDelegate, ComboBoxStyle.DropDown),
 				speciality,
 				"Course:caption=Курс;r=false",
 				"EnteringYear:caption=Год поступления в УЗ;r=false",
-				new FieldDefinition("EducationBefore", "Образование до поступления в УЗ", false, CellStyle.PopupEnum, educationTypeSourceDelegate, "Key", "Text")
+				new FieldDefinition("EducationBefore", "Образование до поступления в УЗ", false, CellStyle.Dictionary, educationTypeSourceDelegate, "Key", "Text")
 				);
 			// Index 2 is the CollegeName column, counting from zero in the order given above;
 			// reordering the columns moves this width to another column.

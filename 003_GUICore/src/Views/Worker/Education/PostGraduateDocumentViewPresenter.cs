@@ -33,13 +33,13 @@ namespace GUI.Core.Views.Worker.Education
 		public PostGraduateDocumentViewPresenter()
 		{
 			Style = new ClassDisplayStyle(
-				new FieldDefinition("Institution", "Учебное заведение", false, CellStyle.PopupGeneric, studiedInSourceDelegate, ComboBoxStyle.DropDown),
-				new FieldDefinition("PostGraduateType", "Образование", false, CellStyle.PopupGeneric, postGraduateEducationSourceDelegate, ComboBoxStyle.DropDown),
-				new FieldDefinition("EducationDocumentType", "Документ", false, CellStyle.PopupGeneric, educationDocumentSourceDelegate, ComboBoxStyle.DropDownList),
+				new FieldDefinition("Institution", "Учебное заведение", false, CellStyle.Dictionary, studiedInSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("PostGraduateType", "Образование", false, CellStyle.Dictionary, postGraduateEducationSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("EducationDocumentType", "Документ", false, CellStyle.Dictionary, educationDocumentSourceDelegate, ComboBoxStyle.DropDownList),
 				"DocumentSeria:caption=Серия документа;r=false",
 				"DocumentNumber:caption=Номер Документа;r=false",
-				new FieldDefinition("DocumentDate", "Дата выдачи", false, CellStyle.DateTime, DateTimeFormat.Date),
-				new FieldDefinition("Specialization", "Специальность", false, CellStyle.PopupGeneric, specializationSourceDelegate, ComboBoxStyle.DropDown),
+				new FieldDefinition("DocumentDate", "Дата выдачи", false, CellStyle.Ordinal, DateTimeFormat.Date),
+				new FieldDefinition("Specialization", "Специальность", false, CellStyle.Dictionary, specializationSourceDelegate, ComboBoxStyle.DropDown),
 				"OKIN:caption=Код по ОКИН;r=false",
 				"GraduateYear:caption=Год окончания;r=false");
 			// Index 6 is the Specialization column, counting from zero; changing the column order

@@ -41,11 +41,11 @@ namespace GUI.Core.Views.Worker.Order
 					                     "Наименование"),
 				                     new FieldDefinition(
 							               "Date",
-					                     "Дата", true, CellStyle.Normal, DateTimeFormat.Date ),
+					                     "Дата", true, CellStyle.Ordinal, DateTimeFormat.Date ),
 				                     new FieldDefinition(
 							               "IsCanceled", 
 					                     "Отменен",
-                                         true, CellStyle.Bold )
+                                         true, CellStyle.Ordinal )
                                              {
                                                  TrueValue="отменен",FalseValue=string.Empty
                                              },
