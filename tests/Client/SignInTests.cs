@@ -1,11 +1,8 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Xml;
 using Client;
 using Client.ServiceLocator;
 using Contracts.Services;
-using Server;
 using Spring.Context.Support;
 using Xunit;
 
@@ -19,15 +16,6 @@ namespace Tests.Client
     {
         private const string UserName = "Администратор";
         private const string Password = "admin";
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private static int port;
 
@@ -46,8 +34,7 @@ namespace Tests.Client
 
         private static readonly Lazy<RemoteServer> Server = new Lazy<RemoteServer>(() =>
         {
-            port = FreePort();
-            ServerHost.Start(port);
+            port = TestServer.Port;
             return new RemoteServer();
         });
 

@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Windows.Forms;
 using Client;
 using GUI.Core.Commands;
 using GUI.Core.Views.Login;
-using Server;
+using Tests.Client;
 using Xunit;
 
 namespace Tests.GUI
@@ -21,25 +17,6 @@ namespace Tests.GUI
     public class SignInTests
     {
         private const string UserName = "Администратор";
-
-        /// <summary>
-        /// The stand-in publishes its services once per process: a server another test started
-        /// (its channel is named "ServerTcp" and the port) is used as it is.
-        /// </summary>
-        private static int StartServer()
-        {
-            var running = ChannelServices.RegisteredChannels.OfType<TcpChannel>().FirstOrDefault(c => c.ChannelName.StartsWith("ServerTcp"));
-            if (running != null)
-            {
-                return int.Parse(running.ChannelName.Substring("ServerTcp".Length));
-            }
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint) listener.LocalEndpoint).Port;
-            listener.Stop();
-            ServerHost.Start(port);
-            return port;
-        }
 
         /// <summary>
         /// Runs the dialog; each tick does the next step on the open sign-in form.
@@ -68,7 +45,7 @@ namespace Tests.GUI
         [Fact]
         public void WrongPasswordStaysOnDialogAndRightOneSignsIn()
         {
-            var port = StartServer();
+            var port = TestServer.Port;
             string error = null;
             bool stayed = false;
 
@@ -98,7 +75,7 @@ namespace Tests.GUI
         [Fact]
         public void ExitEndsTheSignIn()
         {
-            var port = StartServer();
+            var port = TestServer.Port;
 
             bool signedIn = SignIn(port, (form, view) => ((Button) view.Controls["exitButton"]).PerformClick());
 
