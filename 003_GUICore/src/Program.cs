@@ -11,11 +11,12 @@ namespace GUI.Core
     /// <summary>
     /// The program's start: the sign-in dialog (server port and embedded mode come from the
     /// config's appSettings "Port" and "Embedded"), then the main window built from the Spring
-    /// configuration. A cancelled sign-in ends the program.
+    /// configuration ("spring/context", or "spring/embeddedContext" when embedded). A cancelled
+    /// sign-in ends the program.
     /// </summary>
     public static class Program
     {
-        public const string Title = "КИАСУО";
+        public const string Title = "Учёт учащихся и работников образования";
 
         [STAThread]
         public static void Main()
@@ -27,6 +28,12 @@ namespace GUI.Core
 
             int port = int.Parse(ConfigurationManager.AppSettings["Port"]);
             bool embedded = bool.Parse(ConfigurationManager.AppSettings["Embedded"]);
+            if (embedded)
+            {
+                // The server's services in this process: this context becomes the root one, which
+                // the sign-in already asks for its LogonService.
+                ConfigurationManager.GetSection("spring/embeddedContext");
+            }
             if (!new LoginCommand().Login(port, embedded))
             {
                 return;
