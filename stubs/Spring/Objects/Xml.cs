@@ -175,9 +175,12 @@ namespace Spring.Objects.Factory.Xml
             this.parserContext = parserContext;
         }
 
+        /// <summary>A definition for a namespace parser; it follows the default-lazy-init of the objects element too.</summary>
         public ObjectDefinitionBuilder CreateRootObjectDefinitionBuilder(Type objectType)
         {
-            return ObjectDefinitionBuilder.RootObjectDefinition(objectType);
+            ObjectDefinitionBuilder builder = ObjectDefinitionBuilder.RootObjectDefinition(objectType);
+            builder.ObjectDefinition.IsLazyInit = defaultLazyInit;
+            return builder;
         }
 
         /// <summary>Parses every child of an objects element and registers the definitions.</summary>
