@@ -72,7 +72,8 @@ namespace GUI.Core.Views.Login
 				Success = user != null;
 				if(Success)
 				{
-                    Properties.Settings.Default.ServerHost = view.Server;
+                    // The embedded marker is no host: a later sign-in over TCP keeps the last server.
+                    if (!embeddedServer) Properties.Settings.Default.ServerHost = view.Server;
                     Properties.Settings.Default.Username = view.Username;
                     Properties.Settings.Default.Save();
 
