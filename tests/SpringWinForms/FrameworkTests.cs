@@ -80,6 +80,7 @@ namespace Tests.SpringWinForms
             doc.LoadXml(Config);
             ContextRegistry.Clear();
             ContextRegistry.RegisterContext(new XmlApplicationContext(XmlApplicationContext.DefaultName, null, doc.DocumentElement));
+            Spring.WinForms.App.InitializeInstance(); // another test class may have made the application from its config
             app = Spring.WinForms.App.Instance;
             app.InitializeLayout("Test", FormWindowState.Normal, new Rectangle(0, 0, 800, 600));
             ((Form)app.Form).Show();

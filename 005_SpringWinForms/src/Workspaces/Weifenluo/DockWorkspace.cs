@@ -64,8 +64,11 @@ namespace Spring.WinForms.Workspaces.Weifenluo
 
         protected override void Closed(Control view)
         {
-            if (view == lastActive) lastActive = null;
             base.Closed(view);
+            if (view != lastActive) return;
+            lastActive = null;
+            // The last view closed leaves none active (a command that needs one is disabled).
+            if (ActiveView == null) OnActiveViewChanged(null);
         }
 
         public override void Activate(Control view)
