@@ -11,7 +11,8 @@ namespace GUI.Core
     /// <summary>
     /// The program's start: the sign-in dialog (server port and embedded mode come from the
     /// config's appSettings "Port" and "Embedded"), then the main window built from the Spring
-    /// configuration ("spring/context", or "spring/embeddedContext" when embedded). A cancelled
+    /// configuration ("spring/context", or "spring/embeddedContext" and "spring/serverContext" when
+    /// embedded). A cancelled
     /// sign-in ends the program.
     /// </summary>
     public static class Program
@@ -30,9 +31,10 @@ namespace GUI.Core
             bool embedded = bool.Parse(ConfigurationManager.AppSettings["Embedded"]);
             if (embedded)
             {
-                // The server's services in this process: this context becomes the root one, which
-                // the sign-in already asks for its LogonService.
+                // The server's services in this process: the client's context becomes the root one
+                // (the sign-in already asks it for its LogonService), the server's is "ServerContext".
                 ConfigurationManager.GetSection("spring/embeddedContext");
+                ConfigurationManager.GetSection("spring/serverContext");
             }
             if (!new LoginCommand().Login(port, embedded))
             {

@@ -270,7 +270,7 @@ namespace Tests.GUI
 
         /// <summary>
         /// Embedded ("(без сервера)"): the root context is the config's "spring/embeddedContext",
-        /// read before the sign-in, with the server's services in its nested "ServerContext".
+        /// read before the sign-in with the server's own "ServerContext" ("spring/serverContext").
         /// </summary>
         [Fact]
         public void SignsInEmbedded()
@@ -282,6 +282,7 @@ namespace Tests.GUI
             {
                 ContextRegistry.Clear();
                 Context(Section("embeddedContext"), null);
+                Context(Section("serverContext"), null);
                 hostInfo.User = null;
 
                 Assert.True(SignIn(true));
