@@ -31,9 +31,13 @@ namespace Spring.Objects.Factory
         public ObjectDefinitionStoreException(string message, Exception inner) : base(message, inner) { }
     }
 
+    /// <summary>Serializable: it is handed back through service proxies (an embedded service the server lacks).</summary>
+    [Serializable]
     public class NoSuchObjectDefinitionException : Exception
     {
         public NoSuchObjectDefinitionException(string name) : base("No object named '" + name + "' is defined.") { }
+
+        protected NoSuchObjectDefinitionException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 
     public class ObjectCreationException : Exception
