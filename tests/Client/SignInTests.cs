@@ -98,7 +98,7 @@ namespace Tests.Client
                 InProc("LogonService", "ILogonService") + InProc("ServerContextService", "IContextService") +
                 "<object id='ContextService' type='Client.Services.ContextService, Client'>" +
                 "<property name='ServerContextService' ref='ServerContextService'/></object>"));
-            // Nested in the client's context, as in the config, so it does not become the root.
+            // Nested in the client's context so that it does not become the registry's root context.
             ContextRegistry.RegisterContext(new XmlApplicationContext("ServerContext", client, Objects(
                 "<object id='LogonService' type='Server.Services.LogonService, Server'/>" +
                 "<object id='ContextService' type='Server.Services.ContextService, Server'/>")));
