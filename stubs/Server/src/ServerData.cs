@@ -7,6 +7,8 @@ using System.IO;
 using System.Linq;
 using Contracts;
 using Contracts.DTO;
+using Contracts.DTO.Components;
+using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 
 namespace Server
@@ -43,6 +45,9 @@ namespace Server
         public readonly Dictionary<long, long> OuMuo = new Dictionary<long, long>();
         public readonly List<DtoOu> Ous = new List<DtoOu>();
         public readonly List<DtoStudyYear> StudyYears = new List<DtoStudyYear>();
+        public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
+        public readonly List<StudentRecord> Students = new List<StudentRecord>();
+        public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -59,6 +64,26 @@ namespace Server
         {
             public DtoUser User;
             public string Password;
+        }
+
+        public class SchoolClassRecord
+        {
+            public DtoSchoolClass SchoolClass;
+            public long OuId;
+            public long StudyYearId;
+        }
+
+        public class StudentRecord
+        {
+            public DtoStudent Student;
+            public long OuId;
+            public long? SchoolClassId;
+        }
+
+        public class WorkerRecord
+        {
+            public DtoWorker Worker;
+            public long OuId;
         }
 
         /// <summary>
@@ -103,6 +128,30 @@ namespace Server
                     case "studyyear":
                         data.StudyYears.Add(new DtoStudyYear(long.Parse(f[1]), int.Parse(f[2]),
                             DateTime.Parse(f[3], CultureInfo.InvariantCulture), DateTime.Parse(f[4], CultureInfo.InvariantCulture)));
+                        break;
+                    case "schoolclass":
+                        data.SchoolClasses.Add(new SchoolClassRecord
+                        {
+                            SchoolClass = new DtoSchoolClass(long.Parse(f[1]), (ClassType)byte.Parse(f[4]), f[5]),
+                            OuId = long.Parse(f[2]),
+                            StudyYearId = long.Parse(f[3])
+                        });
+                        break;
+                    case "student":
+                        data.Students.Add(new StudentRecord
+                        {
+                            Student = new DtoStudent(f[7], null, f[4], long.Parse(f[1]),
+                                DateTime.Parse(f[5], CultureInfo.InvariantCulture), (Sex)Enum.Parse(typeof(Sex), f[6])),
+                            OuId = long.Parse(f[2]),
+                            SchoolClassId = f[3].Length == 0 ? (long?)null : long.Parse(f[3])
+                        });
+                        break;
+                    case "worker":
+                        data.Workers.Add(new WorkerRecord
+                        {
+                            Worker = new DtoWorker(long.Parse(f[1]), new Fio(f[3], f[4], f[5]), f[6]),
+                            OuId = long.Parse(f[2])
+                        });
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
