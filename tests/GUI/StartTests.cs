@@ -21,7 +21,8 @@ namespace Tests.GUI
     /// <summary>
     /// The program as Program.Main starts it from its App.config (GUI.Core.exe.config): sign-in,
     /// the root context, App.Instance and the main window built from the command tree, against the
-    /// application server stand-in. Modal dialogs are played by a timer.
+    /// application server stand-in. Modal dialogs are played by a timer. The area tests start the
+    /// program through these helpers too.
     /// </summary>
     [Collection("Spring context")]
     public class StartTests
@@ -32,7 +33,7 @@ namespace Tests.GUI
         private static IApplicationContext context;
 
         /// <summary>The config's section element "spring/name".</summary>
-        private static XmlElement Section(string name)
+        internal static XmlElement Section(string name)
         {
             if (config == null)
             {
@@ -47,7 +48,7 @@ namespace Tests.GUI
         /// A context of the config, as its ContextHandler makes it: the objects of its resources
         /// ("config://spring/x"), then its nested contexts; each is registered.
         /// </summary>
-        private static IApplicationContext Context(XmlElement element, IApplicationContext parent)
+        internal static IApplicationContext Context(XmlElement element, IApplicationContext parent)
         {
             XmlElement objects = null;
             foreach (XmlElement resource in element.SelectNodes("resource"))
@@ -64,7 +65,7 @@ namespace Tests.GUI
         }
 
         /// <summary>Runs an action that opens modal dialogs; each timer tick does the next step on the dialog open last.</summary>
-        private static T WithDialogs<T>(Func<T> run, params Action<Form>[] steps)
+        internal static T WithDialogs<T>(Func<T> run, params Action<Form>[] steps)
         {
             int step = 0;
             var timer = new Timer { Interval = 200 };
@@ -84,7 +85,7 @@ namespace Tests.GUI
             }
         }
 
-        private static TControl Find<TControl>(Control parent, Func<TControl, bool> match = null) where TControl : class
+        internal static TControl Find<TControl>(Control parent, Func<TControl, bool> match = null) where TControl : class
         {
             foreach (Control control in parent.Controls)
             {
@@ -96,7 +97,7 @@ namespace Tests.GUI
         }
 
         /// <summary>The sign-in dialog of LoginCommand, filled in and accepted.</summary>
-        private static bool SignIn(bool embedded)
+        internal static bool SignIn(bool embedded)
         {
             return WithDialogs(() => new LoginCommand().Login(port, embedded), form =>
                 {
@@ -113,7 +114,7 @@ namespace Tests.GUI
         /// config's root context ("spring/context"), shown. Other tests of the collection may have
         /// replaced the registry's contexts, so ours is registered again.
         /// </summary>
-        private static IApplicationContext Start()
+        internal static IApplicationContext Start()
         {
             if (context == null)
             {
@@ -135,13 +136,13 @@ namespace Tests.GUI
             return context;
         }
 
-        private static T Command<T>() where T : ICommand
+        internal static T Command<T>() where T : ICommand
         {
             Start();
             return (T)App.Instance.Commands[typeof(T).Name];
         }
 
-        private static IContextService ContextService
+        internal static IContextService ContextService
         {
             get { return (IContextService)Start()["ContextService"]; }
         }
