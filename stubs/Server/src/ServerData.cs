@@ -48,6 +48,9 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
+        // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
+        public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
+        public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -153,12 +156,29 @@ namespace Server
                             OuId = long.Parse(f[2])
                         });
                         break;
+                    case "dict":
+                        data.Dictionaries.Add(new KeyValuePair<string, string>(f[1], f[2]));
+                        break;
+                    case "enum":
+                        data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
             }
             data.ChangeMuo(data.Muos[0].Id);
             return data;
+        }
+
+        public IEnumerable<string> Strings(string typeName)
+        {
+            return Dictionaries.Where(d => d.Key == typeName).Select(d => d.Value);
+        }
+
+        public string EnumText(string typeName, string member)
+        {
+            string text;
+            return EnumTexts.TryGetValue(typeName + "." + member, out text) ? text : member;
         }
 
         public IList<DtoOu> OusOfMuo(long muoId)

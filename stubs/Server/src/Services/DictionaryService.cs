@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.StudyPlan;
@@ -28,10 +29,41 @@ namespace Server.Services
                 new DateTime(newStudyYearNumber, 9, 1), new DateTime(newStudyYearNumber + 1, 8, 31)));
         }
 
+        /// <summary>
+        /// The data file's "dict" lines of the type, in their order.
+        /// </summary>
+        public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem
+        {
+            return Data.Strings(typeof(T).Name).Select(text =>
+                {
+                    var item = (T)Activator.CreateInstance(typeof(T));
+                    item.Text = text;
+                    return item;
+                }).ToList();
+        }
+
+        public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem
+        {
+            return GetStrings<T>().OrderBy(item => item.Text).ToList();
+        }
+
+        /// <summary>
+        /// Every member of the enum, with its text from the data file's "enum" lines (else its name).
+        /// </summary>
+        public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey>
+        {
+            var result = new EnumDict<TKey, TValue>();
+            foreach (TKey key in Enum.GetValues(typeof(TKey)))
+            {
+                var item = (TValue)FormatterServices.GetUninitializedObject(typeof(TValue));
+                item.Key = key;
+                item.Text = Data.EnumText(typeof(TKey).Name, key.ToString());
+                result.Add(item);
+            }
+            return result;
+        }
+
         // Members nothing calls yet.
-        public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
-        public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
-        public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey> { throw new NotSupportedException(); }
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
