@@ -81,6 +81,9 @@ namespace Server
             public DtoStudent Student;
             public long OuId;
             public long? SchoolClassId;
+            // The pupil card as the client last saved it; a new pupil (IsNew) is not yet enrolled by an order.
+            public Contracts.DTO.StudentCard.DtoStudentCard Card;
+            public bool IsNew;
         }
 
         public class WorkerRecord

@@ -22,10 +22,10 @@ namespace GUI.Core.Views.AlphabetBook
             InitializeComponent();
             Presenter = new AlphabetBookViewPresenter(this);
             style = new ClassDisplayStyle(new object[] { "LkNumber:Caption=Номер ЛК", "Fio:Caption=ФИО",
-                "CurrentClass:Caption=Класс", new FieldDefinition("BirthDate", "Дата рождения", false, CellStyle.Date), "Sex:Caption=Пол", "NativeLanguage:Caption=Родной язык",
-                new FieldDefinition("InDate", "Дата прибытия", false, CellStyle.Date),
+                "CurrentClass:Caption=Класс", new FieldDefinition("BirthDate", "Дата рождения", false, CellStyle.Ordinal, DateTimeFormat.Date), "Sex:Caption=Пол", "NativeLanguage:Caption=Родной язык",
+                new FieldDefinition("InDate", "Дата прибытия", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "InClass:Caption=Класс прибытия", "InFrom:Caption=Откуда прибыл", "Address:Caption=Адрес",
-                new FieldDefinition("OutDate", "Дата выбытия", false, CellStyle.Date),
+                new FieldDefinition("OutDate", "Дата выбытия", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "OutClass:Caption=Класс выбытия", "OutOrderName:Caption=Приказ о выбытии", "OutPlace:Caption=Куда выбыл", "OutReason:Caption=Причина выбытия"});
 
             // Maps each letter button to its letter for the click handler.

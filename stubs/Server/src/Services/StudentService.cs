@@ -1,4 +1,4 @@
-// Stand-in for the application server: StudentService.
+// Stand-in for the application server: StudentService, the pupils of the data file and their cards.
 using Contracts;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Kinder;
@@ -10,35 +10,281 @@ using Contracts.Services;
 using Iesi.Collections.Generic;
 using System.Collections.Generic;
 using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
+using Contracts.DTO.Components;
+using Contracts.Exceptions;
 
 namespace Server.Services
 {
     public class StudentService : ServiceBase, IStudentService
     {
+        private static IEnumerable<ServerData.StudentRecord> OuStudents
+        {
+            get { return Data.Students.Where(s => s.OuId == Data.OuId); }
+        }
+
+        private static ServerData.StudentRecord Record(long studentId)
+        {
+            return Data.Students.SingleOrDefault(s => s.Student.Id == studentId);
+        }
+
+        private static ServerData.SchoolClassRecord ClassOf(ServerData.StudentRecord record)
+        {
+            return Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+        }
+
+        /// <summary>
+        /// The pupil's card: made from the data file's line on first use, then the one the client saved.
+        /// </summary>
+        private static DtoStudentCard CardOf(ServerData.StudentRecord record)
+        {
+            if (record.Card == null)
+            {
+                var names = (record.Student.Fio + "  ").Split(new[] {' '}, 3);
+                record.Card = new DtoStudentCard
+                {
+                    StudentId = record.Student.Id, IxmenexCode = record.Student.Id.ToString(), LkNumber = record.Student.LkNumber,
+                    Fio = new Fio(names[0].Trim(), names[1].Trim(), names[2].Trim()), BirthDate = record.Student.BirthDate,
+                    Sex = record.Student.Sex, Newbie = record.IsNew, Family = new DtoFamily(), Deviation = new DtoDeviation(),
+                    AfterSchoolActivities = new DtoAfterSchoolActivities(), Orders = new List<DtoOrderInfo>(),
+                    Groups = new List<DtoStudentGroup>(), StudentLessons = new List<DtoStudentLesson>(),
+                    MarkHistory = new List<DtoMarkHistory>(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
+                    OutClassActivities = new List<DtoOutClassActivity>(), Achievements = new List<DtoAchievment>(),
+                    Contacts = new List<DtoContact>()
+                };
+            }
+            return record.Card;
+        }
+
+        /// <summary>
+        /// A copy, so that the embedded sign-in, which hands objects over without remoting, keeps the
+        /// server's data apart from what the client edits, as the TCP sign-in does.
+        /// </summary>
+        private static T Copy<T>(T value)
+        {
+            using (var stream = new MemoryStream())
+            {
+                var formatter = new BinaryFormatter();
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
+        private static bool IsOfType(ServerData.StudentRecord record, StudentType type)
+        {
+            if (type == StudentType.InOu) return true;
+            if (type < StudentType.ClassType0 || type > StudentType.ClassType12) return false;
+            var schoolClass = ClassOf(record);
+            var classType = schoolClass != null ? schoolClass.SchoolClass.ClassType : CardOf(record).TempClassType;
+            return classType.HasValue && (int)classType.Value == type - StudentType.ClassType0;
+        }
+
+        public IDictionary<StudentType, int> GetStudentCountByType()
+        {
+            var result = new Dictionary<StudentType, int>();
+            foreach (StudentType type in Enum.GetValues(typeof(StudentType)))
+                if (type != StudentType.NotChecked)
+                    result[type] = OuStudents.Count(s => IsOfType(s, type));
+            return result;
+        }
+
+        /// <summary>
+        /// Grey: no class; yellow: a new pupil.
+        /// </summary>
+        public IList<DtoStudentBaseGridItem> GetStudentListByType(StudentType studentType)
+        {
+            return OuStudents.Where(s => IsOfType(s, studentType)).Select(s =>
+                {
+                    var card = CardOf(s);
+                    var schoolClass = ClassOf(s);
+                    return new DtoStudentBaseGridItem(s.Student.Id, card.IxmenexCode, card.Fio,
+                        schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title, schoolClass == null, card.BirthDate, s.IsNew);
+                }).OrderBy(i => i.Fio.Family).ThenBy(i => i.Fio.Name).ToList();
+        }
+
+        public DtoStudentCard GetStudentCard(long studentId)
+        {
+            var record = Record(studentId);
+            return record == null ? null : Copy(CardOf(record));
+        }
+
+        /// <summary>
+        /// Keeps the card and the pupil's line in step; the version counts the saves.
+        /// </summary>
+        public long SaveStudentCard(DtoStudentCard studentCard)
+        {
+            var record = Record(studentCard.StudentId);
+            var card = Copy(studentCard);
+            card.Version = CardOf(record).Version + 1;
+            record.Card = card;
+            record.Student.Fio = card.Fio.LongFio;
+            record.Student.BirthDate = card.BirthDate;
+            record.Student.Sex = card.Sex;
+            record.Student.LkNumber = card.LkNumber;
+            return card.Version;
+        }
+
+        public bool IsCurrentUserClassMaster(long studentId)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Orders are the orders area's; a pupil's count is the orders his card holds.
+        /// </summary>
+        public int GetStudentOrderCount(long studentId)
+        {
+            var record = Record(studentId);
+            return record == null || record.Card == null || record.Card.Orders == null ? 0 : record.Card.Orders.Count;
+        }
+
+        /// <summary>
+        /// New pupils come into the OU without a class, their class type kept on the card.
+        /// </summary>
+        public void SaveNewStudents(IList<DtoNewStudent> newStudents)
+        {
+            foreach (var newStudent in newStudents)
+            {
+                long id = Data.Students.Count == 0 ? 1 : Data.Students.Max(s => s.Student.Id) + 1;
+                var record = new ServerData.StudentRecord
+                {
+                    Student = new DtoStudent(newStudent.LkNumber, null, newStudent.Fio.Trim(), id, newStudent.Birthdate, newStudent.Sex),
+                    OuId = Data.OuId, IsNew = true
+                };
+                var card = CardOf(record);
+                card.Fio = new Fio(newStudent.Family, newStudent.Name, newStudent.Surname);
+                card.BirthPlace = newStudent.Birthplace;
+                card.Citizenship = newStudent.Citizenship;
+                card.NativeLanguage = newStudent.LanguageType;
+                card.TempClassType = newStudent.ClassType;
+                if (newStudent.DocumentType.HasValue)
+                {
+                    var document = new DtoDocument {DocumentType = newStudent.DocumentType.Value, Number = newStudent.DocumentNumber,
+                        Seria = newStudent.DocumentSeria, GivenBy = newStudent.DocumentGivenBy, GivenDate = newStudent.DocumentGivenDate};
+                    if (document.DocumentType == DocumentType.PassportRF) card.Passport = document;
+                    else if (document.DocumentType == DocumentType.BirthCertificate) card.BirthCertificate = document;
+                    else if (document.DocumentType == DocumentType.RegistrationCertificate) card.ResidencePermit = document;
+                    else if (document.DocumentType == DocumentType.TempIdentityCard) card.TempIdDocument = document;
+                    else card.OtherDocument = document;
+                }
+                Data.Students.Add(record);
+            }
+        }
+
+        public void DeleteNewStudent(long studentId)
+        {
+            var record = Record(studentId);
+            if (!record.IsNew)
+                throw new IxmenexException("Ученик не является новым");
+            Data.Students.Remove(record);
+        }
+
+        /// <summary>
+        /// A class type is given to pupils without a class; the class of an enrolled pupil decides his.
+        /// </summary>
+        public void ChangeClassType(IList<IHasId> studentIds, ClassType classType)
+        {
+            foreach (var id in studentIds)
+            {
+                var record = Record(id.Id);
+                if (record.SchoolClassId.HasValue)
+                    throw new IxmenexException("Ученик " + record.Student.Fio + " зачислен в класс");
+                CardOf(record).TempClassType = classType;
+            }
+        }
+
+        /// <summary>
+        /// Pupils of every OU whose names start with the given parts (any case); an empty part and a
+        /// missing date match all.
+        /// </summary>
+        public IList<DtoFindStudent> FindStudents(string family, string name, string patronymic, DateTime? date)
+        {
+            Func<string, string, bool> starts = (value, part) =>
+                string.IsNullOrEmpty(part) || (value ?? string.Empty).StartsWith(part.Trim(), StringComparison.CurrentCultureIgnoreCase);
+            return Data.Students.Select(s => new {s, card = CardOf(s)})
+                .Where(x => starts(x.card.Fio.Family, family) && starts(x.card.Fio.Name, name) && starts(x.card.Fio.Surname, patronymic)
+                            && (!date.HasValue || x.card.BirthDate == date.Value.Date))
+                .Select(x =>
+                    {
+                        var schoolClass = ClassOf(x.s);
+                        return new DtoFindStudent
+                        {
+                            Id = x.s.Student.Id, Fio = x.card.Fio, BirthDate = x.card.BirthDate,
+                            SchoolClass = schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title,
+                            Ou = Data.Ous.Single(ou => ou.Id == x.s.OuId).ShortName
+                        };
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// The OU's pupils whose family name starts with the letter.
+        /// </summary>
+        public IList<DtoAlphabetBook> GetStudentsForAlphabetBook(char letter)
+        {
+            return OuStudents.Select(CardOf).Where(c => c.Fio.Family.StartsWith(letter.ToString(), StringComparison.CurrentCultureIgnoreCase))
+                .OrderBy(c => c.Fio.LongFio).Select(c =>
+                    {
+                        var schoolClass = ClassOf(Record(c.StudentId));
+                        return new DtoAlphabetBook(c.FaktAddress == null ? string.Empty : c.FaktAddress.ToString(), c.BirthDate,
+                            schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title, c.Fio.LongFio, null, DateTime.MinValue, null,
+                            c.LkNumber, c.NativeLanguage == null ? null : c.NativeLanguage.Text, null, null, null, null, null,
+                            c.Sex.HasValue ? Data.EnumText("Sex", c.Sex.Value.ToString()) : string.Empty);
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// The card file: the pupil's personal data as an XmlStudentCard in plain XML (the server's own
+        /// format is not rebuilt), named after the pupil.
+        /// </summary>
+        public KeyValuePair<string, byte[]> SaveXmlStudentCard(long studentId)
+        {
+            var card = CardOf(Record(studentId));
+            var xml = new XmlStudentCard
+            {
+                Fio = card.Fio, BirthDate = card.BirthDate, BirthPlace = card.BirthPlace, Sex = card.Sex, Citizenship = card.Citizenship,
+                Language = card.NativeLanguage, IsNewbie = card.Newbie, ClassType = card.TempClassType
+            };
+            using (var stream = new MemoryStream())
+            {
+                new XmlSerializer(typeof(XmlStudentCard)).Serialize(stream, xml);
+                return new KeyValuePair<string, byte[]>(card.Fio.LongFio, stream.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The pupil of the card file comes into the current OU as a new pupil without a class.
+        /// </summary>
+        public long LoadXmlStudentCard(byte[] encryptedCard)
+        {
+            XmlStudentCard xml;
+            using (var stream = new MemoryStream(encryptedCard))
+                xml = (XmlStudentCard)new XmlSerializer(typeof(XmlStudentCard)).Deserialize(stream);
+            SaveNewStudents(new List<DtoNewStudent>
+            {
+                new DtoNewStudent
+                {
+                    Family = xml.Fio.Family, Name = xml.Fio.Name, Surname = xml.Fio.Surname, Birthdate = xml.BirthDate,
+                    Birthplace = xml.BirthPlace, Sex = xml.Sex, Citizenship = xml.Citizenship, LanguageType = xml.Language, ClassType = xml.ClassType
+                }
+            });
+            return Data.Students.Last().Student.Id;
+        }
+
         // Members nothing calls yet.
         public IList<DtoStudent> GetStudents(long schoolClassId) { throw new NotSupportedException(); }
         public IList<DtoStudent> GetStudents(IList<IHasId> students) { throw new NotSupportedException(); }
-        public DtoStudentCard GetStudentCard(long studentId) { throw new NotSupportedException(); }
-        public long SaveStudentCard(DtoStudentCard studentCard) { throw new NotSupportedException(); }
-        public void SaveNewStudents(IList<DtoNewStudent> newStudents) { throw new NotSupportedException(); }
-        public void DeleteNewStudent(long studentId) { throw new NotSupportedException(); }
-        public IDictionary<StudentType, int> GetStudentCountByType() { throw new NotSupportedException(); }
-        public IList<DtoStudentBaseGridItem> GetStudentListByType(StudentType studentType) { throw new NotSupportedException(); }
         public DtoEduHistory GetStudentEduHistory(long studentId) { throw new NotSupportedException(); }
-        public IList<DtoAlphabetBook> GetStudentsForAlphabetBook(char letter) { throw new NotSupportedException(); }
-        public KeyValuePair<string, byte[]> SaveXmlStudentCard(long studentId) { throw new NotSupportedException(); }
-        public long LoadXmlStudentCard(byte[] encryptedCard) { throw new NotSupportedException(); }
-        public void ChangeClassType(IList<IHasId> studentIds, ClassType classType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetForStudent(long studentId) { throw new NotSupportedException(); }
         public string GetSchoolClassName(long studentId) { throw new NotSupportedException(); }
-        public IList<DtoFindStudent> FindStudents(string family, string name, string patronymic, DateTime? date) { throw new NotSupportedException(); }
         public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
         public void SaveNewKinders(IList<DtoNewKinder> kinders) { throw new NotSupportedException(); }
         public IList<DtoKinderGroup> GetKinderGroups() { throw new NotSupportedException(); }
         public IList<DtoNewKinder> GetKinderListByGroup(string nameGroup) { throw new NotSupportedException(); }
         public long SaveKinderCard(DtoStudentCard studentCard) { throw new NotSupportedException(); }
-        public bool IsCurrentUserClassMaster(long studentId) { throw new NotSupportedException(); }
-        public int GetStudentOrderCount(long studentId) { throw new NotSupportedException(); }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
