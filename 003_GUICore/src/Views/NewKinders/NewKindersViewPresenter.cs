@@ -192,9 +192,9 @@ namespace GUI.Core.Views.NewKinders
             // А обрабатывать как enum-ы одна форма
             view.Style = new ClassDisplayStyle(
                                 @"Fio: caption = ФИО",
-                                new FieldDefinition("Sex", @"Пол", true, CellStyle.Combo, sexTypes, "Key", "Text"),
-                                new FieldDefinition("Group", @"Группа", true, CellStyle.StringCombo, groups),
-                                new FieldDefinition("DocumentType", @"Документ", true, CellStyle.Combo, documentTypes,
+                                new FieldDefinition("Sex", @"Пол", true, CellStyle.Dictionary, sexTypes, "Key", "Text"),
+                                new FieldDefinition("Group", @"Группа", true, CellStyle.DictionaryItems, groups),
+                                new FieldDefinition("DocumentType", @"Документ", true, CellStyle.Dictionary, documentTypes,
                                                     "Key", "Text"),
                                 @"DocumentSeria:caption = Серия",
                                 @"DocumentNumber:caption = Номер");

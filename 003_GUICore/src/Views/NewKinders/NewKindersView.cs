@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using GUI.Core.Documents;
+using Spring.WinForms.Events;
+using VelneLin;
+using VelneLin.BODataGridView;
+using VelneLin.Generic;
+
+namespace GUI.Core.Views.NewKinders
+{
+    /// <summary>
+    /// New preschool children: the form for one child above, the children added so far below.
+    /// A double-click on a row loads it into the form for editing.
+    /// </summary>
+    public class NewKindersView : EditableDocumentView, INewKindersView
+    {
+        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true };
+        private readonly TextBox lkNumberTextBox = new TextBox { Width = 200 };
+        private readonly TextBox familyTextBox = new TextBox { Width = 200 };
+        private readonly TextBox nameTextBox = new TextBox { Width = 200 };
+        private readonly TextBox surnameTextBox = new TextBox { Width = 200 };
+        private readonly ComboBox sexComboBox = combo();
+        private readonly DateTimePicker birthdatePicker = date();
+        private readonly TextBox birthplaceTextBox = new TextBox { Width = 200 };
+        private readonly ComboBox groupComboBox = combo();
+        private readonly ComboBox citizenshipComboBox = combo();
+        private readonly ComboBox languageComboBox = combo();
+        private readonly ComboBox documentTypeComboBox = combo();
+        private readonly TextBox documentSeriaTextBox = new TextBox { Width = 200 };
+        private readonly TextBox documentNumberTextBox = new TextBox { Width = 200 };
+        private readonly TextBox documentGivenByTextBox = new TextBox { Width = 200 };
+        private readonly DateTimePicker documentGivenDatePicker = date();
+        private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
+        private readonly Button saveEditedButton = new Button { Text = "Изменить", AutoSize = true };
+        private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
+        private readonly Button saveButton = new Button { Text = "Сохранить", AutoSize = true };
+        private readonly BODataGridView grid = new BODataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+        private ClassDisplayStyle style;
+
+        public NewKindersView()
+        {
+            Size = new Size(900, 600);
+            sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
+            row("Фамилия", familyTextBox, "Номер личного дела", lkNumberTextBox);
+            row("Имя", nameTextBox, "Группа", groupComboBox);
+            row("Отчество", surnameTextBox, "Гражданство", citizenshipComboBox);
+            row("Пол", sexComboBox, "Родной язык", languageComboBox);
+            row("Дата рождения", birthdatePicker, "Место рождения", birthplaceTextBox);
+            row("Документ", documentTypeComboBox, "Серия", documentSeriaTextBox);
+            row("Номер", documentNumberTextBox, "Кем выдан", documentGivenByTextBox);
+            row("Дата выдачи", documentGivenDatePicker, null, null);
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            buttons.Controls.AddRange(new Control[] { addButton, saveEditedButton, removeButton, saveButton });
+            Controls.Add(grid);
+            Controls.Add(buttons);
+            Controls.Add(table);
+
+            errorProvider.BindControl("Family", familyTextBox);
+            errorProvider.BindControl("Name", nameTextBox);
+            errorProvider.BindControl("Sex", sexComboBox);
+            errorProvider.BindControl("Birthdate", birthdatePicker);
+            errorProvider.BindControl("Group", groupComboBox);
+            errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
+            addButton.Click += (sender, e) => raise(AddNewStudentClick);
+            saveEditedButton.Click += (sender, e) => raise(SaveEditedStundentClick);
+            saveButton.Click += (sender, e) => raise(SaveStudentsClick);
+            removeButton.Click += (sender, e) =>
+                {
+                    if (RemoveStudentClick != null)
+                        RemoveStudentClick(this, new EventArgs<IList<DtoNewKinder>>(grid.SelectedItems<DtoNewKinder>()));
+                };
+            grid.CellDoubleClick += (sender, e) =>
+                {
+                    if (e.RowIndex >= 0 && EditNewStudentClick != null)
+                        EditNewStudentClick(this, new EventArgs<DtoNewKinder>(grid.SelectedItem<DtoNewKinder>()));
+                };
+            Presenter = new NewKindersViewPresenter(this);
+        }
+
+        private static ComboBox combo()
+        {
+            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, DisplayMember = "Text" };
+        }
+
+        private static DateTimePicker date()
+        {
+            return new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 200 };
+        }
+
+        private void row(string leftCaption, Control left, string rightCaption, Control right)
+        {
+            table.Controls.Add(new Label { Text = leftCaption, AutoSize = true });
+            table.Controls.Add(left);
+            if (right == null) return;
+            table.Controls.Add(new Label { Text = rightCaption, AutoSize = true });
+            table.Controls.Add(right);
+        }
+
+        private void raise(EventHandler<EventArgs> handler)
+        {
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        private static DateTime? getDate(DateTimePicker picker)
+        {
+            return picker.Checked ? picker.Value.Date : (DateTime?) null;
+        }
+
+        private static void setDate(DateTimePicker picker, DateTime? value)
+        {
+            picker.Checked = value != null;
+            if (value != null) picker.Value = value.Value;
+        }
+
+        public event EventHandler<EventArgs> SaveStudentsClick;
+        public event EventHandler<EventArgs> AddNewStudentClick;
+        public event EventHandler<EventArgs<IList<DtoNewKinder>>> RemoveStudentClick;
+        public event EventHandler<EventArgs<DtoNewKinder>> EditNewStudentClick;
+        public event EventHandler<EventArgs> SaveEditedStundentClick;
+
+        public CitizenshipType CitizenshipType
+        {
+            get { return (CitizenshipType) citizenshipComboBox.SelectedItem; }
+            set { citizenshipComboBox.SelectedItem = value; }
+        }
+
+        public IList<CitizenshipType> CitizenshipTypeList
+        {
+            set { citizenshipComboBox.DataSource = value; }
+        }
+
+        public string LkNumber
+        {
+            get { return lkNumberTextBox.Text; }
+            set { lkNumberTextBox.Text = value; }
+        }
+
+        public string Family
+        {
+            get { return familyTextBox.Text; }
+            set { familyTextBox.Text = value; }
+        }
+
+        public new string Name
+        {
+            get { return nameTextBox.Text; }
+            set { nameTextBox.Text = value; }
+        }
+
+        public string Surname
+        {
+            get { return surnameTextBox.Text; }
+            set { surnameTextBox.Text = value; }
+        }
+
+        public DocumentType? DocumentType
+        {
+            get { return (DocumentType?) documentTypeComboBox.SelectedValue; }
+            set { documentTypeComboBox.SelectedValue = value; }
+        }
+
+        public IList<DocumentTypeEx> DocumentTypes
+        {
+            set
+            {
+                documentTypeComboBox.DataSource = value;
+                documentTypeComboBox.ValueMember = "Key";
+            }
+        }
+
+        public string DocumentNumber
+        {
+            get { return documentNumberTextBox.Text; }
+            set { documentNumberTextBox.Text = value; }
+        }
+
+        public string DocumentSeria
+        {
+            get { return documentSeriaTextBox.Text; }
+            set { documentSeriaTextBox.Text = value; }
+        }
+
+        public string DocumentGivenBy
+        {
+            get { return documentGivenByTextBox.Text; }
+            set { documentGivenByTextBox.Text = value; }
+        }
+
+        public DateTime? DocumentGivenDate
+        {
+            get { return getDate(documentGivenDatePicker); }
+            set { setDate(documentGivenDatePicker, value); }
+        }
+
+        public DateTime? Birthdate
+        {
+            get { return getDate(birthdatePicker); }
+            set { setDate(birthdatePicker, value); }
+        }
+
+        public string Birthplace
+        {
+            get { return birthplaceTextBox.Text; }
+            set { birthplaceTextBox.Text = value; }
+        }
+
+        public Sex? Sex
+        {
+            get { return (Sex?) sexComboBox.SelectedItem; }
+            set { sexComboBox.SelectedItem = value; }
+        }
+
+        public string Group
+        {
+            get { return (string) groupComboBox.SelectedItem; }
+            set { groupComboBox.SelectedItem = value; }
+        }
+
+        public IList<string> Groups
+        {
+            set { groupComboBox.DataSource = value; }
+        }
+
+        public LanguageType LanguageType
+        {
+            get { return (LanguageType) languageComboBox.SelectedItem; }
+            set { languageComboBox.SelectedItem = value; }
+        }
+
+        public IList<LanguageType> LanguageTypes
+        {
+            set { languageComboBox.DataSource = value; }
+        }
+
+        public bool IsDirty { get; set; }
+
+        public BindingList<DtoNewKinder> StudentList
+        {
+            set { grid.DataSource = new BODataSource<DtoNewKinder>(value, style); }
+        }
+
+        public ClassDisplayStyle Style
+        {
+            set { style = value; }
+        }
+
+        public bool AskForOverwriteData()
+        {
+            return MessageBox.Show("Заменить введенные данные?", "Дошкольники", MessageBoxButtons.YesNo) == DialogResult.Yes;
+        }
+
+        public void CleanView()
+        {
+            foreach (var textBox in new[] { lkNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthplaceTextBox, documentSeriaTextBox, documentNumberTextBox, documentGivenByTextBox })
+            {
+                textBox.Text = string.Empty;
+            }
+            Sex = null;
+            Birthdate = null;
+            DocumentGivenDate = null;
+        }
+
+        public bool IsSaveEditedStudentEnabled
+        {
+            get { return saveEditedButton.Enabled; }
+            set { saveEditedButton.Enabled = value; }
+        }
+
+        public void ShowDuplicateStudentMessage()
+        {
+            MessageBox.Show("Такой ребенок уже есть в списке", "Дошкольники");
+        }
+    }
+}
