@@ -48,6 +48,8 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
+        // The preschool groups of each OU: OU id and group name.
+        public readonly List<KeyValuePair<long, string>> KinderGroups = new List<KeyValuePair<long, string>>();
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
@@ -81,6 +83,8 @@ namespace Server
             public DtoStudent Student;
             public long OuId;
             public long? SchoolClassId;
+            // A preschool child's group; null for a pupil.
+            public string Group;
         }
 
         public class WorkerRecord
@@ -146,7 +150,8 @@ namespace Server
                             Student = new DtoStudent(f[7], null, f[4], long.Parse(f[1]),
                                 DateTime.Parse(f[5], CultureInfo.InvariantCulture), (Sex)Enum.Parse(typeof(Sex), f[6])),
                             OuId = long.Parse(f[2]),
-                            SchoolClassId = f[3].Length == 0 ? (long?)null : long.Parse(f[3])
+                            SchoolClassId = f[3].Length == 0 ? (long?)null : long.Parse(f[3]),
+                            Group = f.Length > 8 ? f[8] : null
                         });
                         break;
                     case "worker":
@@ -161,6 +166,9 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "kindergroup":
+                        data.KinderGroups.Add(new KeyValuePair<long, string>(long.Parse(f[1]), f[2]));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

@@ -20,7 +20,8 @@ namespace GUI.Core.Views.NewKinders
     /// </summary>
     public class NewKindersView : EditableDocumentView, INewKindersView
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true };
+        // Placed by hand: the error marks are added beside their controls, which a layout panel would move.
+        private readonly Panel table = new Panel { Dock = DockStyle.Top, Height = 220 };
         private readonly TextBox lkNumberTextBox = new TextBox { Width = 200 };
         private readonly TextBox familyTextBox = new TextBox { Width = 200 };
         private readonly TextBox nameTextBox = new TextBox { Width = 200 };
@@ -95,11 +96,14 @@ namespace GUI.Core.Views.NewKinders
 
         private void row(string leftCaption, Control left, string rightCaption, Control right)
         {
-            table.Controls.Add(new Label { Text = leftCaption, AutoSize = true });
+            int top = 5 + table.Controls.Count / 4 * 26;
+            table.Controls.Add(new Label { Text = leftCaption, AutoSize = true, Location = new Point(5, top + 3) });
             table.Controls.Add(left);
+            left.Location = new Point(130, top);
+            table.Controls.Add(new Label { Text = rightCaption, AutoSize = true, Location = new Point(360, top + 3) });
             if (right == null) return;
-            table.Controls.Add(new Label { Text = rightCaption, AutoSize = true });
             table.Controls.Add(right);
+            right.Location = new Point(500, top);
         }
 
         private void raise(EventHandler<EventArgs> handler)

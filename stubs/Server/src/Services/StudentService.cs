@@ -10,11 +10,55 @@ using Contracts.Services;
 using Iesi.Collections.Generic;
 using System.Collections.Generic;
 using System;
+using System.Linq;
 
 namespace Server.Services
 {
     public class StudentService : ServiceBase, IStudentService
     {
+        /// <summary>
+        /// Each child becomes a pupil of the current OU in his group, with no class.
+        /// </summary>
+        public void SaveNewKinders(IList<DtoNewKinder> kinders)
+        {
+            foreach (var kinder in kinders)
+            {
+                Data.Students.Add(new ServerData.StudentRecord
+                {
+                    Student = new DtoStudent(kinder.LkNumber, null, kinder.Fio.Trim(), Data.Students.Max(s => s.Student.Id) + 1, kinder.Birthdate, kinder.Sex),
+                    OuId = Data.OuId,
+                    Group = kinder.Group
+                });
+            }
+        }
+
+        /// <summary>
+        /// The current OU's groups with the number of children in each.
+        /// </summary>
+        public IList<DtoKinderGroup> GetKinderGroups()
+        {
+            return Data.KinderGroups.Where(g => g.Key == Data.OuId)
+                .Select(g => new DtoKinderGroup {NameGroup = g.Value, KinderCount = Kinders(g.Value).Count()}).ToList();
+        }
+
+        public IList<DtoNewKinder> GetKinderListByGroup(string nameGroup)
+        {
+            return Kinders(nameGroup).Select(s =>
+                {
+                    var fio = s.Student.Fio.Split(' ');
+                    return new DtoNewKinder
+                    {
+                        Id = s.Student.Id, LkNumber = s.Student.LkNumber, Family = fio[0], Name = fio.Length > 1 ? fio[1] : null,
+                        Surname = fio.Length > 2 ? fio[2] : null, Birthdate = s.Student.BirthDate, Sex = s.Student.Sex, Group = s.Group
+                    };
+                }).ToList();
+        }
+
+        private static IEnumerable<ServerData.StudentRecord> Kinders(string group)
+        {
+            return Data.Students.Where(s => s.OuId == Data.OuId && s.Group == group);
+        }
+
         // Members nothing calls yet.
         public IList<DtoStudent> GetStudents(long schoolClassId) { throw new NotSupportedException(); }
         public IList<DtoStudent> GetStudents(IList<IHasId> students) { throw new NotSupportedException(); }
@@ -33,9 +77,6 @@ namespace Server.Services
         public string GetSchoolClassName(long studentId) { throw new NotSupportedException(); }
         public IList<DtoFindStudent> FindStudents(string family, string name, string patronymic, DateTime? date) { throw new NotSupportedException(); }
         public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
-        public void SaveNewKinders(IList<DtoNewKinder> kinders) { throw new NotSupportedException(); }
-        public IList<DtoKinderGroup> GetKinderGroups() { throw new NotSupportedException(); }
-        public IList<DtoNewKinder> GetKinderListByGroup(string nameGroup) { throw new NotSupportedException(); }
         public long SaveKinderCard(DtoStudentCard studentCard) { throw new NotSupportedException(); }
         public bool IsCurrentUserClassMaster(long studentId) { throw new NotSupportedException(); }
         public int GetStudentOrderCount(long studentId) { throw new NotSupportedException(); }
