@@ -274,6 +274,65 @@ namespace Server.Services
             return Data.Students.Last().Student.Id;
         }
 
+        /// <summary>
+        /// Each child becomes a new pupil of the current OU, in his group.
+        /// </summary>
+        public void SaveNewKinders(IList<DtoNewKinder> kinders)
+        {
+            foreach (var kinder in kinders)
+            {
+                SaveNewStudents(new List<DtoNewStudent>
+                {
+                    new DtoNewStudent
+                    {
+                        Family = kinder.Family, Name = kinder.Name, Surname = kinder.Surname, LkNumber = kinder.LkNumber,
+                        Birthdate = kinder.Birthdate, Birthplace = kinder.Birthplace, Sex = kinder.Sex, Citizenship = kinder.Citizenship,
+                        LanguageType = kinder.LanguageType, DocumentType = kinder.DocumentType, DocumentNumber = kinder.DocumentNumber,
+                        DocumentSeria = kinder.DocumentSeria, DocumentGivenBy = kinder.DocumentGivenBy, DocumentGivenDate = kinder.DocumentGivenDate
+                    }
+                });
+                Data.Students.Last().Group = kinder.Group;
+            }
+        }
+
+        /// <summary>
+        /// The current OU's groups with the number of children in each.
+        /// </summary>
+        public IList<DtoKinderGroup> GetKinderGroups()
+        {
+            return Data.KinderGroups.Where(g => g.Key == Data.OuId)
+                .Select(g => new DtoKinderGroup {NameGroup = g.Value, KinderCount = Kinders(g.Value).Count()}).ToList();
+        }
+
+        public IList<DtoNewKinder> GetKinderListByGroup(string nameGroup)
+        {
+            return Kinders(nameGroup).Select(s =>
+                {
+                    var card = CardOf(s);
+                    return new DtoNewKinder
+                    {
+                        Id = s.Student.Id, LkNumber = card.LkNumber, Family = card.Fio.Family, Name = card.Fio.Name,
+                        Surname = card.Fio.Surname, Birthdate = card.BirthDate, Sex = card.Sex, Group = s.Group
+                    };
+                }).ToList();
+        }
+
+        private static IEnumerable<ServerData.StudentRecord> Kinders(string group)
+        {
+            return OuStudents.Where(s => s.Group == group);
+        }
+
+        /// <summary>
+        /// Saved as a pupil's card; given a class type, the child leaves his group and is a new pupil.
+        /// </summary>
+        public long SaveKinderCard(DtoStudentCard studentCard)
+        {
+            long version = SaveStudentCard(studentCard);
+            if (studentCard.TempClassType != null)
+                Record(studentCard.StudentId).Group = null;
+            return version;
+        }
+
         // Members nothing calls yet.
         public IList<DtoStudent> GetStudents(long schoolClassId) { throw new NotSupportedException(); }
         public IList<DtoStudent> GetStudents(IList<IHasId> students) { throw new NotSupportedException(); }
@@ -281,10 +340,6 @@ namespace Server.Services
         public IList<DtoSubject> GetForStudent(long studentId) { throw new NotSupportedException(); }
         public string GetSchoolClassName(long studentId) { throw new NotSupportedException(); }
         public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
-        public void SaveNewKinders(IList<DtoNewKinder> kinders) { throw new NotSupportedException(); }
-        public IList<DtoKinderGroup> GetKinderGroups() { throw new NotSupportedException(); }
-        public IList<DtoNewKinder> GetKinderListByGroup(string nameGroup) { throw new NotSupportedException(); }
-        public long SaveKinderCard(DtoStudentCard studentCard) { throw new NotSupportedException(); }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
