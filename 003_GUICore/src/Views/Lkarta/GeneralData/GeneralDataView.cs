@@ -118,7 +118,12 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public ClassType? ClassType
         {
             get { return (ClassType?) classTypeComboBox.SelectedValue; }
-            set { classTypeComboBox.SelectedValue = value; }
+            set
+            {
+                // A preschool child has no class type: nothing is selected.
+                if (value == null) classTypeComboBox.SelectedIndex = -1;
+                else classTypeComboBox.SelectedValue = value;
+            }
         }
 
         public CitizenshipType Citizenship
