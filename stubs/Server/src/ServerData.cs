@@ -51,6 +51,8 @@ namespace Server
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // KLADR: one street a line, with its region, district, settlement and post index.
+        public readonly List<string[]> Kladr = new List<string[]>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -164,6 +166,9 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "kladr":
+                        data.Kladr.Add(f.Skip(1).ToArray());
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

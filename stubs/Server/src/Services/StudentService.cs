@@ -53,7 +53,9 @@ namespace Server.Services
                     Groups = new List<DtoStudentGroup>(), StudentLessons = new List<DtoStudentLesson>(),
                     MarkHistory = new List<DtoMarkHistory>(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
                     OutClassActivities = new List<DtoOutClassActivity>(), Achievements = new List<DtoAchievment>(),
-                    Contacts = new List<DtoContact>()
+                    Contacts = new List<DtoContact>(),
+                    NativeLanguage = new LanguageType(Data.Strings("LanguageType").First()),
+                    Citizenship = new CitizenshipType(Data.Strings("CitizenshipType").First())
                 };
             }
             return record.Card;

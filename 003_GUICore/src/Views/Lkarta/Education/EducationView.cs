@@ -1,16 +1,21 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Lkarta.Education
 {
     /// <summary>
-    /// The education tab of the pupil card: the marks history as a page, with a print button.
+    /// The education tab of the pupil card: the marks history as a page, with a print button. The page
+    /// is shown as text (a row a line, cells apart by tabs): Mono's WebBrowser has no engine here and
+    /// ends the program when it is shown.
     /// </summary>
     public class EducationView : DocumentViewBase, IEducationView
     {
-        private readonly WebBrowser browser = new WebBrowser { Dock = DockStyle.Fill, AllowNavigation = false };
+        private readonly TextBox browser = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
         private readonly ToolStripButton printButton = new ToolStripButton { ToolTipText = "Печать" };
 
         public EducationView()
@@ -24,12 +29,19 @@ namespace GUI.Core.Views.Lkarta.Education
 
         public string Html
         {
-            set { browser.DocumentText = value; }
+            set { browser.Text = AsText(value); }
         }
 
-        public object ScriptingObject
+        /// <summary>
+        /// Nothing on the text page runs scripts.
+        /// </summary>
+        public object ScriptingObject { private get; set; }
+
+        private static string AsText(string html)
         {
-            set { browser.ObjectForScripting = value; }
+            var text = Regex.Replace(html, @"</(tr|h\d)>", "\r\n", RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, @"</t[dh]>", "\t", RegexOptions.IgnoreCase);
+            return WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
         }
 
         public Bitmap PrintIcon
@@ -40,17 +52,16 @@ namespace GUI.Core.Views.Lkarta.Education
         public event Action Print;
 
         /// <summary>
-        /// Prints the page through the print dialog.
+        /// Prints the page's text through the print dialog.
         /// </summary>
         public void PrintData(string html)
         {
-            var printer = new WebBrowser();
-            printer.DocumentCompleted += (sender, e) =>
-                {
-                    printer.ShowPrintDialog();
-                    printer.Dispose();
-                };
-            printer.DocumentText = html;
+            using (var document = new PrintDocument())
+            using (var dialog = new PrintDialog { Document = document })
+            {
+                document.PrintPage += (sender, e) => e.Graphics.DrawString(AsText(html), Font, Brushes.Black, e.MarginBounds);
+                if (dialog.ShowDialog() == DialogResult.OK) document.Print();
+            }
         }
     }
 }

@@ -100,10 +100,14 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             row(new Label { Text = caption, AutoSize = true }, control);
         }
 
+        /// <summary>
+        /// Each pair in its own row, so a hidden pair (the class type) shifts no other.
+        /// </summary>
         private void row(Control left, Control right)
         {
-            table.Controls.Add(left);
-            table.Controls.Add(right);
+            table.Controls.Add(left, 0, table.RowCount);
+            table.Controls.Add(right, 1, table.RowCount);
+            table.RowCount++;
         }
 
         public IList<ClassTypeEx> ClassTypes

@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using GUI.Core.Documents;
+using Spring.Context.Support;
+using Spring.WinForms;
+using VelneLin.NullableControls.Windows;
+
+namespace GUI.Core.Views.Lkarta.GeneralData
+{
+    /// <summary>
+    /// Dialog for one identity document. Its presenter is the configured object named by the
+    /// subclass, made with this view.
+    /// </summary>
+    public class EditDocumentView : EditableDocumentView, IEditDocumentView
+    {
+        private readonly TextBox documentNameTextBox = new TextBox { Location = new Point(120, 10), Width = 250 };
+        private readonly TextBox seriaTextBox = new TextBox { Location = new Point(120, 40), Width = 100 };
+        private readonly TextBox numberTextBox = new TextBox { Location = new Point(120, 70), Width = 150 };
+        private readonly TextBox givenByTextBox = new TextBox { Location = new Point(120, 100), Width = 250 };
+        private readonly NullableDateTimePicker givenDatePicker = new NullableDateTimePicker { Location = new Point(120, 130), Width = 150 };
+
+        public EditDocumentView(string presenterName)
+        {
+            Size = new Size(400, 170);
+            Controls.AddRange(new Control[]
+                {
+                    new Label { Text = "Документ", Location = new Point(10, 13), AutoSize = true }, documentNameTextBox,
+                    new Label { Text = "Серия", Location = new Point(10, 43), AutoSize = true }, seriaTextBox,
+                    new Label { Text = "Номер", Location = new Point(10, 73), AutoSize = true }, numberTextBox,
+                    new Label { Text = "Кем выдан", Location = new Point(10, 103), AutoSize = true }, givenByTextBox,
+                    new Label { Text = "Дата выдачи", Location = new Point(10, 133), AutoSize = true }, givenDatePicker
+                });
+            errorProvider.BindControl("DocumentName", documentNameTextBox);
+            errorProvider.BindControl("Seria", seriaTextBox);
+            errorProvider.BindControl("Number", numberTextBox);
+            errorProvider.BindControl("GivenBy", givenByTextBox);
+            errorProvider.BindControl("GivenDate", givenDatePicker);
+            foreach (var control in new Control[] { documentNameTextBox, seriaTextBox, numberTextBox, givenByTextBox })
+            {
+                control.TextChanged += (sender, e) => FireValidate();
+            }
+            givenDatePicker.ValueChanged += (sender, e) => FireValidate();
+            if (App.IsRuning)
+            {
+                Presenter = (Document)ContextRegistry.GetContext().GetObject(presenterName, new object[] { this });
+            }
+        }
+
+        public new bool ReadOnly
+        {
+            set
+            {
+                foreach (var box in new[] { seriaTextBox, numberTextBox, givenByTextBox })
+                {
+                    box.ReadOnly = value;
+                }
+                givenDatePicker.Enabled = !value;
+            }
+        }
+
+        public string Number
+        {
+            get { return numberTextBox.Text; }
+            set { numberTextBox.Text = value; }
+        }
+
+        public string Seria
+        {
+            get { return seriaTextBox.Text; }
+            set { seriaTextBox.Text = value; }
+        }
+
+        public string GivenBy
+        {
+            get { return givenByTextBox.Text; }
+            set { givenByTextBox.Text = value; }
+        }
+
+        public DateTime? GivenDate
+        {
+            get { return givenDatePicker.Value; }
+            set { givenDatePicker.Value = value; }
+        }
+
+        public string DocumentName
+        {
+            get { return documentNameTextBox.Text; }
+            set { documentNameTextBox.Text = value; }
+        }
+
+        public bool DocumentNameReadOnly
+        {
+            set { documentNameTextBox.ReadOnly = value; }
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using GUI.Core.Documents;
+using VelneLin.NullableControls.Windows;
+
+namespace GUI.Core.Views.Lkarta.GeneralData
+{
+    /// <summary>
+    /// Dialog for the medical insurance policy.
+    /// </summary>
+    public class EditMedicalInsuranceView : EditableDocumentView, IEditMedicalInsuranceView
+    {
+        private readonly TextBox companyTextBox = new TextBox { Location = new Point(140, 10), Width = 230 };
+        private readonly TextBox seriaTextBox = new TextBox { Location = new Point(140, 40), Width = 100 };
+        private readonly TextBox numberTextBox = new TextBox { Location = new Point(140, 70), Width = 150 };
+        private readonly NullableDateTimePicker dateOfIssuePicker = new NullableDateTimePicker { Location = new Point(140, 100), Width = 150 };
+        private readonly NullableDateTimePicker expiryDatePicker = new NullableDateTimePicker { Location = new Point(140, 130), Width = 150 };
+
+        public EditMedicalInsuranceView()
+        {
+            Size = new Size(400, 170);
+            Controls.AddRange(new Control[]
+                {
+                    new Label { Text = "Страховая компания", Location = new Point(10, 13), AutoSize = true }, companyTextBox,
+                    new Label { Text = "Серия", Location = new Point(10, 43), AutoSize = true }, seriaTextBox,
+                    new Label { Text = "Номер", Location = new Point(10, 73), AutoSize = true }, numberTextBox,
+                    new Label { Text = "Дата выдачи", Location = new Point(10, 103), AutoSize = true }, dateOfIssuePicker,
+                    new Label { Text = "Действителен до", Location = new Point(10, 133), AutoSize = true }, expiryDatePicker
+                });
+            errorProvider.BindControl("Company", companyTextBox);
+            errorProvider.BindControl("Seria", seriaTextBox);
+            errorProvider.BindControl("Number", numberTextBox);
+            errorProvider.BindControl("DateOfIssue", dateOfIssuePicker);
+            errorProvider.BindControl("ExpiryDate", expiryDatePicker);
+            foreach (var control in new Control[] { companyTextBox, seriaTextBox, numberTextBox })
+            {
+                control.TextChanged += (sender, e) => FireValidate();
+            }
+            dateOfIssuePicker.ValueChanged += (sender, e) => FireValidate();
+            expiryDatePicker.ValueChanged += (sender, e) => FireValidate();
+            Presenter = new EditMedicalInsuranceViewPresenter(this);
+        }
+
+        public new bool ReadOnly
+        {
+            set
+            {
+                foreach (var box in new[] { companyTextBox, seriaTextBox, numberTextBox })
+                {
+                    box.ReadOnly = value;
+                }
+                dateOfIssuePicker.Enabled = !value;
+                expiryDatePicker.Enabled = !value;
+            }
+        }
+
+        public string Number
+        {
+            get { return numberTextBox.Text; }
+            set { numberTextBox.Text = value; }
+        }
+
+        public string Seria
+        {
+            get { return seriaTextBox.Text; }
+            set { seriaTextBox.Text = value; }
+        }
+
+        public string Company
+        {
+            get { return companyTextBox.Text; }
+            set { companyTextBox.Text = value; }
+        }
+
+        public DateTime? DateOfIssue
+        {
+            get { return dateOfIssuePicker.Value; }
+            set { dateOfIssuePicker.Value = value; }
+        }
+
+        public DateTime? ExpiryDate
+        {
+            get { return expiryDatePicker.Value; }
+            set { expiryDatePicker.Value = value; }
+        }
+    }
+}

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using GUI.Core.Documents;
+using Spring.WinForms.Events;
+using VelneLin;
+using VelneLin.BODataGridView;
+using VelneLin.Generic;
+using VelneLin.NullableControls.Windows;
+
+namespace GUI.Core.Views.NewStudents
+{
+    /// <summary>
+    /// Entry of new pupils: the form on top, the entries not yet saved below. A double click on an
+    /// entry loads it back into the form for correction.
+    /// </summary>
+    public class NewStudentsView : EditableDocumentView, INewStudentsView
+    {
+        private readonly TableLayoutPanel form = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true };
+        private readonly TextBox lkNumberTextBox = box();
+        private readonly TextBox familyTextBox = box();
+        private readonly TextBox nameTextBox = box();
+        private readonly TextBox surnameTextBox = box();
+        private readonly NullableDateTimePicker birthdatePicker = new NullableDateTimePicker { Width = 200 };
+        private readonly TextBox birthplaceTextBox = box();
+        private readonly ComboBox sexComboBox = combo();
+        private readonly ComboBox classTypeComboBox = combo();
+        private readonly ComboBox citizenshipComboBox = combo();
+        private readonly ComboBox languageComboBox = combo();
+        private readonly ComboBox documentTypeComboBox = combo();
+        private readonly TextBox documentSeriaTextBox = box();
+        private readonly TextBox documentNumberTextBox = box();
+        private readonly TextBox documentGivenByTextBox = box();
+        private readonly NullableDateTimePicker documentGivenDatePicker = new NullableDateTimePicker { Width = 200 };
+        private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
+        private readonly Button saveEditedButton = new Button { Text = "Исправить", AutoSize = true };
+        private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
+        private readonly Button saveButton = new Button { Text = "Сохранить", AutoSize = true };
+        private readonly BODataGridView grid = new BODataGridView { Dock = DockStyle.Fill, ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+        private ClassDisplayStyle style;
+
+        public NewStudentsView()
+        {
+            Size = new Size(900, 600);
+            sexComboBox.Items.AddRange(Enum.GetValues(typeof(Sex)).Cast<object>().ToArray());
+            row("Номер личного дела", lkNumberTextBox, "Гражданство", citizenshipComboBox);
+            row("Фамилия", familyTextBox, "Родной язык", languageComboBox);
+            row("Имя", nameTextBox, "Документ", documentTypeComboBox);
+            row("Отчество", surnameTextBox, "Серия", documentSeriaTextBox);
+            row("Дата рождения", birthdatePicker, "Номер", documentNumberTextBox);
+            row("Место рождения", birthplaceTextBox, "Кем выдан", documentGivenByTextBox);
+            row("Пол", sexComboBox, "Дата выдачи", documentGivenDatePicker);
+            row("Параллель", classTypeComboBox, "", new Label());
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            buttons.Controls.AddRange(new Control[] { addButton, saveEditedButton, removeButton, saveButton });
+            Controls.Add(grid);
+            Controls.Add(buttons);
+            Controls.Add(form);
+
+            errorProvider.BindControl("Family", familyTextBox);
+            errorProvider.BindControl("Name", nameTextBox);
+            errorProvider.BindControl("Surname", surnameTextBox);
+            errorProvider.BindControl("Birthdate", birthdatePicker);
+            errorProvider.BindControl("Sex", sexComboBox);
+            errorProvider.BindControl("ClassType", classTypeComboBox);
+            errorProvider.BindControl("DocumentType", documentTypeComboBox);
+            errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
+            errorProvider.BindControl("DocumentSeria", documentSeriaTextBox);
+
+            addButton.Click += (sender, e) => raise(AddNewStudentClick);
+            saveEditedButton.Click += (sender, e) => raise(SaveEditedStundentClick);
+            saveButton.Click += (sender, e) => raise(SaveStudentsClick);
+            removeButton.Click += (sender, e) =>
+                {
+                    if (RemoveStudentClick != null)
+                        RemoveStudentClick(this, new EventArgs<IList<DtoNewStudent>>(grid.SelectedItems<DtoNewStudent>()));
+                };
+            grid.CellDoubleClick += (sender, e) =>
+                {
+                    if (e.RowIndex >= 0 && EditNewStudentClick != null)
+                        EditNewStudentClick(this, new EventArgs<DtoNewStudent>((DtoNewStudent)grid.DataSource[e.RowIndex]));
+                };
+            Presenter = new NewStudentsViewPresenter(this);
+        }
+
+        private static TextBox box()
+        {
+            return new TextBox { Width = 200 };
+        }
+
+        private static ComboBox combo()
+        {
+            return new ComboBox { Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
+        }
+
+        private void row(string leftCaption, Control left, string rightCaption, Control right)
+        {
+            form.Controls.Add(new Label { Text = leftCaption, AutoSize = true }, 0, form.RowCount);
+            form.Controls.Add(left, 1, form.RowCount);
+            form.Controls.Add(new Label { Text = rightCaption, AutoSize = true }, 2, form.RowCount);
+            form.Controls.Add(right, 3, form.RowCount);
+            form.RowCount++;
+        }
+
+        private void raise(EventHandler<EventArgs> handler)
+        {
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        private static void setList(ComboBox comboBox, object list, string valueMember)
+        {
+            comboBox.DataSource = list;
+            comboBox.DisplayMember = "Text";
+            if (valueMember != null) comboBox.ValueMember = valueMember;
+            comboBox.SelectedIndex = -1;
+        }
+
+        public event EventHandler<EventArgs> SaveStudentsClick;
+        public event EventHandler<EventArgs> AddNewStudentClick;
+        public event EventHandler<EventArgs<IList<DtoNewStudent>>> RemoveStudentClick;
+        public event EventHandler<EventArgs<DtoNewStudent>> EditNewStudentClick;
+        public event EventHandler<EventArgs> SaveEditedStundentClick;
+
+        public CitizenshipType CitizenshipType
+        {
+            get { return (CitizenshipType)citizenshipComboBox.SelectedItem; }
+            set { citizenshipComboBox.SelectedItem = value; }
+        }
+
+        public IList<CitizenshipType> CitizenshipTypeList
+        {
+            set { setList(citizenshipComboBox, value, null); }
+        }
+
+        public string LkNumber
+        {
+            get { return lkNumberTextBox.Text; }
+            set { lkNumberTextBox.Text = value; }
+        }
+
+        public string Family
+        {
+            get { return familyTextBox.Text; }
+            set { familyTextBox.Text = value; }
+        }
+
+        public new string Name
+        {
+            get { return nameTextBox.Text; }
+            set { nameTextBox.Text = value; }
+        }
+
+        public string Surname
+        {
+            get { return surnameTextBox.Text; }
+            set { surnameTextBox.Text = value; }
+        }
+
+        public DocumentType? DocumentType
+        {
+            get { return (DocumentType?)documentTypeComboBox.SelectedValue; }
+            set { documentTypeComboBox.SelectedValue = value; if (value == null) documentTypeComboBox.SelectedIndex = -1; }
+        }
+
+        public IList<DocumentTypeEx> DocumentTypes
+        {
+            set { setList(documentTypeComboBox, value, "Key"); }
+        }
+
+        public string DocumentNumber
+        {
+            get { return documentNumberTextBox.Text; }
+            set { documentNumberTextBox.Text = value; }
+        }
+
+        public string DocumentSeria
+        {
+            get { return documentSeriaTextBox.Text; }
+            set { documentSeriaTextBox.Text = value; }
+        }
+
+        public string DocumentGivenBy
+        {
+            get { return documentGivenByTextBox.Text; }
+            set { documentGivenByTextBox.Text = value; }
+        }
+
+        public DateTime? DocumentGivenDate
+        {
+            get { return documentGivenDatePicker.Value; }
+            set { documentGivenDatePicker.Value = value; }
+        }
+
+        public DateTime? Birthdate
+        {
+            get { return birthdatePicker.Value; }
+            set { birthdatePicker.Value = value; }
+        }
+
+        public string Birthplace
+        {
+            get { return birthplaceTextBox.Text; }
+            set { birthplaceTextBox.Text = value; }
+        }
+
+        public Sex? Sex
+        {
+            get { return (Sex?)sexComboBox.SelectedItem; }
+            set { sexComboBox.SelectedItem = value; }
+        }
+
+        public ClassType? ClassType
+        {
+            get { return (ClassType?)classTypeComboBox.SelectedValue; }
+            set { classTypeComboBox.SelectedValue = value; if (value == null) classTypeComboBox.SelectedIndex = -1; }
+        }
+
+        public IList<ClassTypeEx> ClassTypes
+        {
+            set { setList(classTypeComboBox, value, "Key"); }
+        }
+
+        public LanguageType LanguageType
+        {
+            get { return (LanguageType)languageComboBox.SelectedItem; }
+            set { languageComboBox.SelectedItem = value; }
+        }
+
+        public IList<LanguageType> LanguageTypes
+        {
+            set { setList(languageComboBox, value, null); }
+        }
+
+        public bool IsDirty { get; set; }
+
+        public BindingList<DtoNewStudent> StudentList
+        {
+            set { grid.DataSource = new BODataSource<DtoNewStudent>(value, style); }
+        }
+
+        public ClassDisplayStyle Style
+        {
+            set { style = value; }
+        }
+
+        public bool AskForOverwriteData()
+        {
+            return MessageBox.Show("Заменить введенные данные?", "Новые ученики", MessageBoxButtons.YesNo) == DialogResult.Yes;
+        }
+
+        public void CleanView()
+        {
+            foreach (var textBox in new[] { lkNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthplaceTextBox, documentSeriaTextBox, documentNumberTextBox, documentGivenByTextBox })
+            {
+                textBox.Text = string.Empty;
+            }
+            foreach (var comboBox in new[] { sexComboBox, classTypeComboBox, citizenshipComboBox, languageComboBox, documentTypeComboBox })
+            {
+                comboBox.SelectedIndex = -1;
+            }
+            birthdatePicker.Value = null;
+            documentGivenDatePicker.Value = null;
+            Errors = new Spring.Validation.ValidationErrors();
+        }
+
+        public bool IsSaveEditedStudentEnabled
+        {
+            get { return saveEditedButton.Enabled; }
+            set { saveEditedButton.Enabled = value; }
+        }
+
+        public void ShowDuplicateStudentMessage()
+        {
+            MessageBox.Show("Такой ученик уже есть в списке", "Новые ученики");
+        }
+    }
+}
