@@ -86,6 +86,7 @@ namespace Server
             // The pupil card as the client last saved it; a new pupil (IsNew) is not yet enrolled by an order.
             public Contracts.DTO.StudentCard.DtoStudentCard Card;
             public bool IsNew;
+            public DateTime? InDate;
         }
 
         public class WorkerRecord

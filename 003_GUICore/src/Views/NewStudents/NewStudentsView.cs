@@ -21,7 +21,10 @@ namespace GUI.Core.Views.NewStudents
     /// </summary>
     public class NewStudentsView : EditableDocumentView, INewStudentsView
     {
-        private readonly TableLayoutPanel form = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true };
+        // A plain panel: the error marks are put beside their controls in it, where a layout panel
+        // would take them for cells of its own.
+        private readonly Panel form = new Panel { Dock = DockStyle.Top, Height = 220 };
+        private int rows;
         private readonly TextBox lkNumberTextBox = box();
         private readonly TextBox familyTextBox = box();
         private readonly TextBox nameTextBox = box();
@@ -100,11 +103,13 @@ namespace GUI.Core.Views.NewStudents
 
         private void row(string leftCaption, Control left, string rightCaption, Control right)
         {
-            form.Controls.Add(new Label { Text = leftCaption, AutoSize = true }, 0, form.RowCount);
-            form.Controls.Add(left, 1, form.RowCount);
-            form.Controls.Add(new Label { Text = rightCaption, AutoSize = true }, 2, form.RowCount);
-            form.Controls.Add(right, 3, form.RowCount);
-            form.RowCount++;
+            int top = 8 + 26 * rows++;
+            form.Controls.Add(new Label { Text = leftCaption, AutoSize = true, Location = new Point(10, top + 3) });
+            left.Location = new Point(140, top);
+            form.Controls.Add(left);
+            form.Controls.Add(new Label { Text = rightCaption, AutoSize = true, Location = new Point(370, top + 3) });
+            right.Location = new Point(470, top);
+            form.Controls.Add(right);
         }
 
         private void raise(EventHandler<EventArgs> handler)

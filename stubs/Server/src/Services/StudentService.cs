@@ -155,7 +155,7 @@ namespace Server.Services
                 var record = new ServerData.StudentRecord
                 {
                     Student = new DtoStudent(newStudent.LkNumber, null, newStudent.Fio.Trim(), id, newStudent.Birthdate, newStudent.Sex),
-                    OuId = Data.OuId, IsNew = true
+                    OuId = Data.OuId, IsNew = true, InDate = Data.Now.Date
                 };
                 var card = CardOf(record);
                 card.Fio = new Fio(newStudent.Family, newStudent.Name, newStudent.Surname);
@@ -223,16 +223,19 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The OU's pupils whose family name starts with the letter.
+        /// The OU's pupils whose family name starts with the letter; a pupil of the data file came at the
+        /// start of its first study year.
         /// </summary>
         public IList<DtoAlphabetBook> GetStudentsForAlphabetBook(char letter)
         {
             return OuStudents.Select(CardOf).Where(c => c.Fio.Family.StartsWith(letter.ToString(), StringComparison.CurrentCultureIgnoreCase))
                 .OrderBy(c => c.Fio.LongFio).Select(c =>
                     {
-                        var schoolClass = ClassOf(Record(c.StudentId));
+                        var record = Record(c.StudentId);
+                        var schoolClass = ClassOf(record);
                         return new DtoAlphabetBook(c.FaktAddress == null ? string.Empty : c.FaktAddress.ToString(), c.BirthDate,
-                            schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title, c.Fio.LongFio, null, DateTime.MinValue, null,
+                            schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title, c.Fio.LongFio, null,
+                            record.InDate ?? Data.StudyYears.Min(y => y.BeginDate), null,
                             c.LkNumber, c.NativeLanguage == null ? null : c.NativeLanguage.Text, null, null, null, null, null,
                             c.Sex.HasValue ? Data.EnumText("Sex", c.Sex.Value.ToString()) : string.Empty);
                     }).ToList();
