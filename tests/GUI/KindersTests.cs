@@ -97,7 +97,7 @@ namespace Tests.GUI
             view.Birthdate = new DateTime(2022, 6, 1);
             view.Group = "Старшая";
             button("Добавить").PerformClick();
-            Assert.Equal(new[] {"Введите имя"}, Errors(view));
+            Assert.Equal(new[] {"Поле должно быть заполнено"}, Errors(view));
             Assert.Empty(StudentService.GetKinderListByGroup("Старшая"));
 
             view.Name = "Егор";
