@@ -116,7 +116,9 @@ namespace Tests.GUI
         {
             var provider = (ErrorProvider)typeof(EditableDocumentView)
                 .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-            return Controls(view).Select(provider.GetError).Where(e => !string.IsNullOrEmpty(e)).ToArray();
+            // Mono's GetError adds a mark beside the control it is asked of: the fields are listed first.
+            var fields = Controls(view).Where(c => c is TextBox || c is ComboBox || c is DateTimePicker).ToList();
+            return fields.Select(provider.GetError).Where(e => !string.IsNullOrEmpty(e)).ToArray();
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
