@@ -47,6 +47,7 @@ namespace GUI.Core.Documents
 
         public bool ReadOnly
         {
+            get { return readOnly; }
             set
             {
                 readOnly = value;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace VelneLin.BODataGridView
@@ -25,6 +28,21 @@ namespace VelneLin.BODataGridView
             ComboBoxCell cell = (ComboBoxCell) base.Clone();
             cell.DropDownStyle = DropDownStyle;
             return cell;
+        }
+
+        /// <summary>
+        /// Without a value or display member the value is the item itself: the one shown with the
+        /// chosen text (Mono hands the text on instead).
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                                                   TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            var items = DataSource as IEnumerable;
+            if (string.IsNullOrEmpty(ValueMember) && string.IsNullOrEmpty(DisplayMember) && items != null)
+                foreach (object item in items)
+                    if (Equals(Convert.ToString(item), formattedValue))
+                        return item;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)

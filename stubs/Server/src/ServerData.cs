@@ -13,7 +13,7 @@ using Contracts.Services;
 
 namespace Server
 {
-    public class ServerData
+    public partial class ServerData
     {
         public const string FileName = "ServerData.txt";
 
@@ -161,6 +161,16 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "egesubject":
+                    case "test":
+                    case "testparticipant":
+                    case "cabinet":
+                    case "schoolbus":
+                    case "schoolpreparation":
+                    case "schoolrepair":
+                    case "egestatistic":
+                        data.ReadTestsAndOuLine(f);
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

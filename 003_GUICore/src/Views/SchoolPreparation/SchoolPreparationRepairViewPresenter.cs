@@ -4,15 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using Client;
 using Contracts;
-using Contracts.AttributesExtension.Report;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.SchoolPreparation;
 using Contracts.Services;
-using Core.Export.Excel;
 using Spring.Validation;
 using Spring.WinForms.Events;
 using VelneLin;
-using VelneLin.Cells;
 using EventArgs = System.EventArgs;
 using Color = System.Drawing.Color;
 
@@ -33,15 +30,15 @@ namespace GUI.Core.Views.SchoolPreparation
         {
             Style = new ClassDisplayStyle(
                 new FieldDefinition(
-                    "SchoolPreparationName", "Наименование работ", false, CellStyle.combobox,
+                    "SchoolPreparationName", "Наименование работ", false, CellStyle.Dictionary,
                     sprInSourceDelegate,ComboBoxStyle.DropDownList) {Width = 240,},
                 "SchoolPreparationType:caption=Вид работ;r=false;w=120",
                 "MuoFinance:caption=Средства муницип. бюджета; r=false;w=60",
                 "RegionFinance:caption=Средства краевого бюджета;r=false;w=60",
                 "OtherFinance:caption=Другие источники;r=false;w=60",
                 "TotalSpent:caption=Освоено;r=false;w=60",
-                new FieldDefinition("BeginDate","Начало работ",false,CellStyle.label_only) {Width = 80,},
-                new FieldDefinition("EndDate", "Окончание работ", false, CellStyle.label_only) {Width = 80,});
+                new FieldDefinition("BeginDate","Начало работ",false,CellStyle.Ordinal) {Width = 80,},
+                new FieldDefinition("EndDate", "Окончание работ", false, CellStyle.Ordinal) {Width = 80,});
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using Contracts.DTO.Test;
 using Contracts.Services;
 using Contracts.Utils;
 using VelneLin;
-using VelneLin.Generic.Grid;
 using System.Linq;
 using Client;
 

@@ -63,6 +63,14 @@ namespace Server.Services
             return result;
         }
 
+        /// <summary>
+        /// The EGE subjects of the data file, their exam codes as ids.
+        /// </summary>
+        public IList<DtoEgeSubject> GetEgeSubjectList()
+        {
+            return ServerData.Copy(Data.EgeSubjects);
+        }
+
         // Members nothing calls yet.
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
@@ -71,7 +79,6 @@ namespace Server.Services
         public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
         public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }
         public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
-        public IList<DtoEgeSubject> GetEgeSubjectList() { throw new NotSupportedException(); }
         public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }
         public IList<MuoPropertyFolderEx> GetChildrenFolders(MuoPropertyFolder folder) { throw new NotSupportedException(); }
         public OuPropertyFolderEx GetRootOuFolder() { throw new NotSupportedException(); }

@@ -52,12 +52,82 @@ namespace Server.Services
         public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted) { throw new NotSupportedException(); }
         public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, System.DateTime? dateTime) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
-        public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateCabinetSecurityList(IList<DtoCabinetSecurity> list, IList<DtoCabinetSecurity> deleted) { throw new NotSupportedException(); }
-        public IList<DtoSchoolBus> GetSchoolBusList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateSchoolBusList(IList<DtoSchoolBus> list, IList<DtoSchoolBus> deleted) { throw new NotSupportedException(); }
-        public DtoSchoolPreparation GetSchoolPreparation(long ouId, long studyYearId) { throw new NotSupportedException(); }
-        public void SaveSchoolPreparation(DtoSchoolPreparation dto) { throw new NotSupportedException(); }
+        public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId)
+        {
+            return ServerData.Copy(Data.CabinetSecurities.Where(c => c.OuId == ouId).ToList());
+        }
+
+        /// <summary>
+        /// The list is the whole grid of the current OU: it takes the place of the OU's rows, new
+        /// rows (id 0) get an id, so saving the same grid twice adds nothing; the deleted ones go.
+        /// </summary>
+        public void UpdateCabinetSecurityList(IList<DtoCabinetSecurity> list, IList<DtoCabinetSecurity> deleted)
+        {
+            var rows = ServerData.Copy(list.ToList());
+            Data.CabinetSecurities.RemoveAll(c => c.OuId == Data.OuId || deleted.Any(d => d.Id != 0 && d.Id == c.Id));
+            foreach (var row in rows)
+            {
+                row.OuId = Data.OuId;
+                if (row.Id == 0)
+                    row.Id = Data.NewId(Data.CabinetSecurities.Concat(rows), c => c.Id);
+                Data.CabinetSecurities.Add(row);
+            }
+        }
+
+        public IList<DtoSchoolBus> GetSchoolBusList(long ouId)
+        {
+            return ServerData.Copy(Data.SchoolBuses.Where(b => b.OuId == ouId).Select(b => b.Bus).ToList());
+        }
+
+        /// <summary>
+        /// As the cabinets: the list takes the place of the current OU's buses; a new bus gets the
+        /// next free number.
+        /// </summary>
+        public void UpdateSchoolBusList(IList<DtoSchoolBus> list, IList<DtoSchoolBus> deleted)
+        {
+            var buses = ServerData.Copy(list.ToList());
+            Data.SchoolBuses.RemoveAll(b => b.OuId == Data.OuId || deleted.Any(d => d.Id != 0 && d.Id == b.Bus.Id));
+            foreach (var bus in buses)
+            {
+                if (bus.Id == 0)
+                    bus.Id = Data.NewId(Data.SchoolBuses.Select(b => b.Bus).Concat(buses), b => b.Id);
+                Data.SchoolBuses.Add(new ServerData.SchoolBusRecord {Bus = bus, OuId = Data.OuId});
+            }
+        }
+
+        /// <summary>
+        /// The OU's record for the study year; a new, empty one (id 0) when none is saved yet.
+        /// </summary>
+        public DtoSchoolPreparation GetSchoolPreparation(long ouId, long studyYearId)
+        {
+            var saved = Data.SchoolPreparations.FirstOrDefault(p => p.OuId == ouId && p.StudyYear.Id == studyYearId);
+            return saved != null
+                ? ServerData.Copy(saved)
+                : new DtoSchoolPreparation
+                  {
+                      OuId = ouId, StudyYear = Data.StudyYears.Single(y => y.Id == studyYearId),
+                      JobList = new List<DtoSchoolPreparationRepair>()
+                  };
+        }
+
+        /// <summary>
+        /// Takes the place of the OU's record for its study year; it and its new repair jobs get ids.
+        /// </summary>
+        public void SaveSchoolPreparation(DtoSchoolPreparation dto)
+        {
+            var record = ServerData.Copy(dto);
+            var saved = Data.SchoolPreparations.FirstOrDefault(p => p.OuId == record.OuId && p.StudyYear.Id == record.StudyYear.Id);
+            record.Id = saved != null ? saved.Id : Data.NewId(Data.SchoolPreparations, p => p.Id);
+            Data.SchoolPreparations.Remove(saved);
+            var jobs = Data.SchoolPreparations.SelectMany(p => p.JobList).Concat(record.JobList);
+            foreach (var job in record.JobList)
+            {
+                job.SchoolPreparationId = record.Id;
+                if (job.Id == 0)
+                    job.Id = Data.NewId(jobs, j => j.Id);
+            }
+            Data.SchoolPreparations.Add(record);
+        }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
         public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
         public long SaveNewOu(DtoNewOu ou) { throw new NotSupportedException(); }
@@ -75,8 +145,30 @@ namespace Server.Services
         public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
         public void CopyProperties() { throw new NotSupportedException(); }
         public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
-        public IList<DtoEgeStatistic> GetEgeStatistic() { throw new NotSupportedException(); }
-        public void SaveEgeStatistic(IList<DtoEgeStatistic> dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The current OU's statistic, a row for every EGE subject (zeros where none is saved).
+        /// </summary>
+        public IList<DtoEgeStatistic> GetEgeStatistic()
+        {
+            return Data.EgeSubjects.Select(subject =>
+                {
+                    var saved = Data.EgeStatistics.FirstOrDefault(s => s.OuId == Data.OuId && s.Statistic.EgeSubjectId == subject.Id);
+                    var row = saved != null ? ServerData.Copy(saved.Statistic) : new DtoEgeStatistic {EgeSubjectId = subject.Id};
+                    row.Subject = subject.Text;
+                    return row;
+                }).ToList();
+        }
+
+        public void SaveEgeStatistic(IList<DtoEgeStatistic> dto)
+        {
+            foreach (var row in ServerData.Copy(dto.ToList()))
+            {
+                var saved = Data.EgeStatistics.FirstOrDefault(s => s.OuId == Data.OuId && s.Statistic.EgeSubjectId == row.EgeSubjectId);
+                row.Id = saved != null ? saved.Statistic.Id : Data.NewId(Data.EgeStatistics, s => s.Statistic.Id);
+                Data.EgeStatistics.Remove(saved);
+                Data.EgeStatistics.Add(new ServerData.EgeStatisticRecord {Statistic = row, OuId = Data.OuId});
+            }
+        }
         public IList<DtoOuStatus> GetStatuses(long ouId) { throw new NotSupportedException(); }
         public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId) { throw new NotSupportedException(); }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
