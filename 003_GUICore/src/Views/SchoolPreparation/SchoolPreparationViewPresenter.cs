@@ -50,21 +50,25 @@ namespace GUI.Core.Views.SchoolPreparation
             IsDirty = false;
         }
 
-        private DtoSchoolPreparation FromView()
+        /// <summary>
+        /// The fields' values in the given record; validation checks them in a new one, as the
+        /// fields ask for it while they are still being filled.
+        /// </summary>
+        private DtoSchoolPreparation FromView(DtoSchoolPreparation target)
         {
-            preparation.DateRecord = view.RecordDate;
-            preparation.OgpnTotal = view.OgpnTotal;
-            preparation.OgpnDone = view.OgpnDone;
-            preparation.RpndTotal = view.RospotrebTotal;
-            preparation.RpndDone = view.RospotrebDone;
-            preparation.AcceptComission = view.OuAccepted;
-            preparation.DateAccept = view.AcceptDate;
-            return preparation;
+            target.DateRecord = view.RecordDate;
+            target.OgpnTotal = view.OgpnTotal;
+            target.OgpnDone = view.OgpnDone;
+            target.RpndTotal = view.RospotrebTotal;
+            target.RpndDone = view.RospotrebDone;
+            target.AcceptComission = view.OuAccepted;
+            target.DateAccept = view.AcceptDate;
+            return target;
         }
 
         protected override bool DoValidation(ValidationErrors errors)
         {
-            return SchoolPreparationValidator.Validate(FromView(), errors);
+            return SchoolPreparationValidator.Validate(FromView(new DtoSchoolPreparation()), errors);
         }
 
         /// <summary>
@@ -73,6 +77,7 @@ namespace GUI.Core.Views.SchoolPreparation
         public override object ReallySaveDocument()
         {
             Validate(true);
+            FromView(preparation);
             preparation.JobList = view.JobList;
             OuService.SaveSchoolPreparation(preparation);
             ReloadDocument();

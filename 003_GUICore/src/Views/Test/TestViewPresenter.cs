@@ -52,21 +52,25 @@ namespace GUI.Core.Views.Test
             IsDirty = false;
         }
 
-        private DtoTest FromView()
+        /// <summary>
+        /// The fields' values in the given test; validation checks them in a new one, as the
+        /// fields ask for it while they are still being filled.
+        /// </summary>
+        private DtoTest FromView(DtoTest target)
         {
-            test.Code = view.Code;
-            test.Text = view.Text;
-            test.ShortText = view.ShortText;
-            test.ParticipantsType = view.ParticipantsType;
-            test.Period = new Period(view.BeginDate, view.EndDate);
-            test.Subjects = view.Subjects;
-            return test;
+            target.Code = view.Code;
+            target.Text = view.Text;
+            target.ShortText = view.ShortText;
+            target.ParticipantsType = view.ParticipantsType;
+            target.Period = new Period(view.BeginDate, view.EndDate);
+            target.Subjects = view.Subjects;
+            return target;
         }
 
         protected override bool DoValidation(ValidationErrors errors)
         {
             IsDirty = true;
-            FromView();
+            var test = FromView(new DtoTest());
             if (string.IsNullOrEmpty(test.Code) || test.Code.Trim().Length == 0)
                 errors.AddError("Code", new ErrorMessage("EmptyField"));
             if (string.IsNullOrEmpty(test.Text) || test.Text.Trim().Length == 0)
@@ -94,7 +98,7 @@ namespace GUI.Core.Views.Test
             if (isReadOnly)
                 return test;
             Validate(true);
-            test.Id = TestService.Save(test);
+            test.Id = TestService.Save(FromView(test));
             return test;
         }
     }
