@@ -47,6 +47,7 @@ namespace GUI.Core.Views.SchoolPreparation
             view.ReadOnly = !RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.SchoolPreparationUpdate);
             if (!Reloading)
                 view.GridView.Document.IsDirtyChanged += delegate { IsDirty |= view.GridView.Document.IsDirty; };
+            Validate(false);
             IsDirty = false;
         }
 

@@ -21,6 +21,7 @@ namespace GUI.Core.Views.Test
         private readonly DataGridView grid = new DataGridView
         {
             AllowUserToAddRows = false, Location = new Point(10, 50), Size = new Size(680, 350),
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
             ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
         };
         private readonly Button importButton = new Button {Text = "Импорт", Location = new Point(600, 410), Width = 90};
@@ -88,7 +89,7 @@ namespace GUI.Core.Views.Test
         }
 
         /// <summary>
-        /// A row shows the message of the refused mark with its name.
+        /// A row's family name shows the message of the refused mark with that name.
         /// </summary>
         public IDictionary<XmlTestMark, string> Errors
         {
@@ -100,7 +101,7 @@ namespace GUI.Core.Views.Test
                     var error = value.FirstOrDefault(e => e.Key.Family == data[ImportMarksColumnNames.Family].ToString()
                                                           && e.Key.Name == data[ImportMarksColumnNames.Name].ToString()
                                                           && e.Key.Surname == data[ImportMarksColumnNames.Surname].ToString());
-                    row.ErrorText = error.Value ?? string.Empty;
+                    row.Cells[data.Table.Columns[ImportMarksColumnNames.Family].Ordinal].ErrorText = error.Value ?? string.Empty;
                 }
             }
         }

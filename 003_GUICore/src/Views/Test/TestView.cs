@@ -48,7 +48,7 @@ namespace GUI.Core.Views.Test
             beginDatePicker.ValueChanged += Validate;
             endDatePicker.ValueChanged += Validate;
             // The check changes after ItemCheck, so validation waits until it is done.
-            subjectsBox.ItemCheck += (sender, e) => BeginInvoke(new Action(FireValidate));
+            subjectsBox.ItemCheck += (sender, e) => { if (IsHandleCreated) BeginInvoke(new Action(FireValidate)); };
             Presenter = new TestViewPresenter(this);
         }
 

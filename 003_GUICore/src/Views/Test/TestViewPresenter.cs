@@ -26,6 +26,8 @@ namespace GUI.Core.Views.Test
         public TestViewPresenter(ITestView view) : base(view)
         {
             this.view = view;
+            // Any change of a field asks for validation: that change makes the document dirty.
+            view.NeedValidation += delegate { IsDirty = true; };
         }
 
         public override string Title
@@ -49,6 +51,7 @@ namespace GUI.Core.Views.Test
             view.Subjects = test.Subjects;
             isReadOnly = !test.Editable || !RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.TestEdit);
             view.ReadOnly = isReadOnly;
+            Validate(false);
             IsDirty = false;
         }
 
@@ -69,7 +72,6 @@ namespace GUI.Core.Views.Test
 
         protected override bool DoValidation(ValidationErrors errors)
         {
-            IsDirty = true;
             var test = FromView(new DtoTest());
             if (string.IsNullOrEmpty(test.Code) || test.Code.Trim().Length == 0)
                 errors.AddError("Code", new ErrorMessage("EmptyField"));
