@@ -13,7 +13,7 @@ using Contracts.Services;
 
 namespace Server
 {
-    public class ServerData
+    public partial class ServerData
     {
         public const string FileName = "ServerData.txt";
 
@@ -179,6 +179,16 @@ namespace Server
                         break;
                     case "kladr":
                         data.Kladr.Add(f.Skip(1).ToArray());
+                        break;
+                    case "egesubject":
+                    case "test":
+                    case "testparticipant":
+                    case "cabinet":
+                    case "schoolbus":
+                    case "schoolpreparation":
+                    case "schoolrepair":
+                    case "egestatistic":
+                        data.ReadTestsAndOuLine(f);
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
