@@ -181,13 +181,13 @@ namespace GUI.Core.Services
         public void ShowDocument(IDocumentView view, object obj)
         {
             view.Document.LoadDocument(obj);
-            ShowDocument(view);
+            ShowInWorkspace(documentWorkspace, view);
         }
 
         public void ShowDocument(IDocumentView view, Func<object> getter)
         {
             view.Document.LoadDocument(getter);
-            ShowDocument(view);
+            ShowInWorkspace(documentWorkspace, view);
         }
 
         public void ShowDocument(string viewId, object obj)
@@ -216,9 +216,12 @@ namespace GUI.Core.Services
             ShowDocument(view);
         }
 
+        /// <summary>
+        /// A document shown without an object is loaded with none.
+        /// </summary>
         public void ShowDocument(IDocumentView view)
         {
-            ShowInWorkspace(documentWorkspace, view);
+            ShowDocument(view, (object)null);
         }
 
         /// <summary>

@@ -48,6 +48,13 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
+        // The OU and MUO screens: OU statuses, vacancies, string dictionaries by their type's name,
+        // the filials' OU (filial id -> its OU id) and their documents.
+        public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
+        public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
+        public readonly Dictionary<string, List<string>> DictionaryStrings = new Dictionary<string, List<string>>();
+        public readonly Dictionary<long, long> FilialOu = new Dictionary<long, long>();
+        public readonly Dictionary<long, DtoOuDocument> FilialDocuments = new Dictionary<long, DtoOuDocument>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -153,10 +160,34 @@ namespace Server
                             OuId = long.Parse(f[2])
                         });
                         break;
+                    case "oustatus":
+                        data.OuStatuses.Add(new DtoOuStatus
+                        {
+                            Id = long.Parse(f[1]), OuId = long.Parse(f[2]),
+                            ChangeDate = DateTime.Parse(f[3], CultureInfo.InvariantCulture), Status = f[4], Comment = f[5]
+                        });
+                        break;
+                    case "vacancy":
+                        data.Vacancies.Add(new DtoVacancy(long.Parse(f[1]), double.Parse(f[6], CultureInfo.InvariantCulture),
+                            double.Parse(f[5], CultureInfo.InvariantCulture), f[7], double.Parse(f[9], CultureInfo.InvariantCulture),
+                            long.Parse(f[2]), int.Parse(f[8]), f[4],
+                            new Period(DateTime.Parse(f[3], CultureInfo.InvariantCulture),
+                                f[10].Length == 0 ? (DateTime?)null : DateTime.Parse(f[10], CultureInfo.InvariantCulture))));
+                        break;
+                    case "dictionary":
+                        if (!data.DictionaryStrings.ContainsKey(f[1]))
+                            data.DictionaryStrings[f[1]] = new List<string>();
+                        data.DictionaryStrings[f[1]].Add(f[2]);
+                        break;
+                    case "filial":
+                        data.FilialOu[long.Parse(f[1])] = long.Parse(f[2]);
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
             }
+            foreach (var ou in data.Ous)
+                data.SetOuStatus(ou.Id);
             data.ChangeMuo(data.Muos[0].Id);
             return data;
         }
@@ -193,6 +224,39 @@ namespace Server
                 var now = Now;
                 return StudyYears.Where(y => y.BeginDate <= now).OrderBy(y => y.BeginDate).LastOrDefault() ?? StudyYears[0];
             }
+        }
+    
+        /// <summary>
+        /// An OU's status is its latest dated status; it is open while that one is "Открыто" (or
+        /// while it has none).
+        /// </summary>
+        public void SetOuStatus(long ouId)
+        {
+            var ou = Ous.Single(o => o.Id == ouId);
+            var last = OuStatuses.Where(s => s.OuId == ouId).OrderBy(s => s.ChangeDate).LastOrDefault();
+            ou.Status = last == null ? null : last.Status;
+            ou.IsActive = last == null || last.Status == Contracts.DTO.OuStatuses.Opened;
+        }
+
+        /// <summary>
+        /// A deep copy, as remoting hands a serialized object over: the embedded sign-in then
+        /// gives the client no objects of the data to change before it saves them.
+        /// </summary>
+        public static T Copy<T>(T value)
+        {
+            using (var stream = new MemoryStream())
+            {
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
+        /// <summary>The next free id of a list of records.</summary>
+        public static long NextId<T>(IEnumerable<T> items, Func<T, long> id)
+        {
+            return items.Select(id).DefaultIfEmpty(0).Max() + 1;
         }
     }
 }

@@ -72,7 +72,7 @@ namespace GUI.Core.Views.FilialHierarchy
         private void nodeDoubleClick(DtoFilialsHierarchy obj)
         {
             // Only FILIAL nodes open a document; double clicks on other types are ignored.
-            if (!DtoIdentified.Equals(obj, null) && obj.Type == OuFilialHierarchyType.FILIAL)
+            if (!DtoIdentified.Equals(obj, null) && obj.Type == OuFilialHierarchyType.Filial)
             {
                 DtoOuDocument ou = this.MuoService.GetFilialDocument(obj.Id);
                 // The edited document is sent to the service only when the dialog returns OK.
@@ -102,7 +102,7 @@ namespace GUI.Core.Views.FilialHierarchy
             {
                 // A FILIAL dropped on OZUO becomes an OU only after confirmation. Button2 (Cancel)
                 // is the default, so pressing Enter does not convert it.
-                if (arg2.Type == OuFilialHierarchyType.OZUO && arg1.Type == OuFilialHierarchyType.FILIAL)
+                if (arg2.Type == OuFilialHierarchyType.Muo && arg1.Type == OuFilialHierarchyType.Filial)
                 {
                     // делаем ОУ
                     string text = string.Format("Сделать ОУ из '{0}' ?", arg1.ShortText);
@@ -114,10 +114,10 @@ namespace GUI.Core.Views.FilialHierarchy
                         this.ReloadDocument();
                     }
                 }
-                else if (arg2.Type == OuFilialHierarchyType.OU)
+                else if (arg2.Type == OuFilialHierarchyType.Ou)
                 {
                     // филиал в ОУ, 
-                    if (arg1.Type == OuFilialHierarchyType.OU)
+                    if (arg1.Type == OuFilialHierarchyType.Ou)
                     {
                         // ОУ в филиал можно только в одном случае - если у ОУ нет филиалов
                         if (arg1.Ous.Count > 0)
@@ -139,7 +139,7 @@ namespace GUI.Core.Views.FilialHierarchy
                             }
                         }
                     }
-                    else if (arg1.Type == OuFilialHierarchyType.FILIAL)
+                    else if (arg1.Type == OuFilialHierarchyType.Filial)
                     {
                         // filial -> ou
                         if (!arg2.Ous.Contains(arg1))

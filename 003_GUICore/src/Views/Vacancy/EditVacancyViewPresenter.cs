@@ -3,6 +3,7 @@ using System;
 using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
+using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 
 using GUI.Core.Documents;

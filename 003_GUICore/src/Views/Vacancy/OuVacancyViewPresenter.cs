@@ -41,8 +41,8 @@ namespace GUI.Core.Views.Vacancy
                 "FlatType:Caption=Тип жилья",
                 "Rooms:Caption=Количество комнат",
                 "FloorArea:Caption=Площадь жилья",
-                new FieldDefinition("Period.BeginDate", "Дата открытия вакансии", false,                                                                         CellStyle.DateTime, DateTimeFormat.DateOnly),
-                new FieldDefinition("Period.EndDate", "Дата закрытия вакансии", false, CellStyle.DateTime, DateTimeFormat.DateOnly));
+                new FieldDefinition("Period.BeginDate", "Дата открытия вакансии", false,                                                                         CellStyle.Calendar, DateTimeFormat.Date),
+                new FieldDefinition("Period.EndDate", "Дата закрытия вакансии", false, CellStyle.Calendar, DateTimeFormat.Date));
         }
 
         public override IBaseGridView<DtoVacancy> View

@@ -28,8 +28,18 @@ namespace Server.Services
                 new DateTime(newStudyYearNumber, 9, 1), new DateTime(newStudyYearNumber + 1, 8, 31)));
         }
 
+        /// <summary>
+        /// The items of a string dictionary: the data file's "dictionary" lines of its type's name.
+        /// </summary>
+        public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem
+        {
+            List<string> texts;
+            return Data.DictionaryStrings.TryGetValue(typeof(T).Name, out texts)
+                ? texts.Select(text => (T)Activator.CreateInstance(typeof(T), text)).ToList()
+                : new List<T>();
+        }
+
         // Members nothing calls yet.
-        public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
         public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
         public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey> { throw new NotSupportedException(); }
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }

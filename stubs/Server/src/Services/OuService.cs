@@ -35,6 +35,70 @@ namespace Server.Services
             return Data.OusOfMuo(Data.MuoId);
         }
 
+        /// <summary>
+        /// The OU's vacancies open at dateTime (all of them with includeClosedVacancy): opened by
+        /// then and not closed before it.
+        /// </summary>
+        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, DateTime? dateTime)
+        {
+            return ServerData.Copy(Data.Vacancies.Where(v => v.OuId == ouId && (includeClosedVacancy ||
+                dateTime == null || v.Period == null ||
+                (v.Period.BeginDate == null || v.Period.BeginDate <= dateTime) &&
+                (v.Period.EndDate == null || v.Period.EndDate >= dateTime))).ToList());
+        }
+
+        /// <summary>
+        /// New vacancies (id 0) are added to the current OU, the others replace theirs; the deleted
+        /// ones go.
+        /// </summary>
+        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted)
+        {
+            foreach (var vacancy in deleted.Where(v => v.Id != 0))
+                Data.Vacancies.RemoveAll(v => v.Id == vacancy.Id);
+            foreach (var vacancy in ServerData.Copy(list))
+            {
+                if (vacancy.Id == 0)
+                {
+                    vacancy.Id = ServerData.NextId(Data.Vacancies, v => v.Id);
+                    vacancy.OuId = Data.OuId;
+                    Data.Vacancies.Add(vacancy);
+                }
+                else
+                    Data.Vacancies[Data.Vacancies.FindIndex(v => v.Id == vacancy.Id)] = vacancy;
+            }
+        }
+
+        /// <summary>
+        /// The new OU belongs to the current MUO and is open; its code is left to the passport.
+        /// </summary>
+        public long SaveNewOu(DtoNewOu ou)
+        {
+            var id = ServerData.NextId(Data.Ous, o => o.Id);
+            Data.Ous.Add(new DtoOu(id, ou.OuName, ou.OuShortName, null, true));
+            Data.OuMuo[id] = Data.MuoId;
+            return id;
+        }
+
+        public IList<DtoOuStatus> GetStatuses(long ouId)
+        {
+            return ServerData.Copy(Data.OuStatuses.Where(s => s.OuId == ouId).OrderBy(s => s.ChangeDate).ToList());
+        }
+
+        /// <summary>
+        /// The list replaces the OU's statuses; the OU's status is then its latest.
+        /// </summary>
+        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId)
+        {
+            Data.OuStatuses.RemoveAll(s => s.OuId == ouId);
+            foreach (var status in ServerData.Copy(statuses))
+            {
+                status.OuId = ouId;
+                status.Id = ServerData.NextId(Data.OuStatuses, s => s.Id);
+                Data.OuStatuses.Add(status);
+            }
+            Data.SetOuStatus(ouId);
+        }
+
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
         public DtoPropertyFolder GetRootPropertyFolder() { throw new NotSupportedException(); }
@@ -49,8 +113,6 @@ namespace Server.Services
         public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
         public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted) { throw new NotSupportedException(); }
-        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, System.DateTime? dateTime) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
         public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId) { throw new NotSupportedException(); }
         public void UpdateCabinetSecurityList(IList<DtoCabinetSecurity> list, IList<DtoCabinetSecurity> deleted) { throw new NotSupportedException(); }
@@ -60,7 +122,6 @@ namespace Server.Services
         public void SaveSchoolPreparation(DtoSchoolPreparation dto) { throw new NotSupportedException(); }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
         public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
-        public long SaveNewOu(DtoNewOu ou) { throw new NotSupportedException(); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
         public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
@@ -77,8 +138,6 @@ namespace Server.Services
         public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
         public IList<DtoEgeStatistic> GetEgeStatistic() { throw new NotSupportedException(); }
         public void SaveEgeStatistic(IList<DtoEgeStatistic> dto) { throw new NotSupportedException(); }
-        public IList<DtoOuStatus> GetStatuses(long ouId) { throw new NotSupportedException(); }
-        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId) { throw new NotSupportedException(); }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
     }
 }

@@ -82,16 +82,16 @@ namespace GUI.Core.Views.OuPassport.Codes
         {
             errorCodeId = new Dictionary<OuPassportCode, string>
             {
-                {OuPassportCode.InnNumber10, "WrongInnNumber10"},
-                {OuPassportCode.KppNumber, "WrongKppNumber"},
-                {OuPassportCode.OgrnNumber, "WrongOgrnNumber"},
-                {OuPassportCode.OkatoNumber, "WrongOkatoNumber"},
-                {OuPassportCode.OkfsNumber, "WrongOkfsNumber"},
-                {OuPassportCode.OkoguNumber, "WrongOkoguNumber"},
-                {OuPassportCode.OkopfNumber, "WrongOkopfNumber"},
-                {OuPassportCode.OkpoNumber, "WrongOkpoNumber"},
-                {OuPassportCode.OktmoNumber, "WrongOktmoNumber"},
-                {OuPassportCode.OkvedNumber, "WrongOkvedNumber"}
+                {OuPassportCode.Inn, "WrongInnNumber10"},
+                {OuPassportCode.Kpp, "WrongKppNumber"},
+                {OuPassportCode.Ogrn, "WrongOgrnNumber"},
+                {OuPassportCode.Okato, "WrongOkatoNumber"},
+                {OuPassportCode.Okfs, "WrongOkfsNumber"},
+                {OuPassportCode.Okogu, "WrongOkoguNumber"},
+                {OuPassportCode.Okopf, "WrongOkopfNumber"},
+                {OuPassportCode.Okpo, "WrongOkpoNumber"},
+                {OuPassportCode.Oktmo, "WrongOktmoNumber"},
+                {OuPassportCode.Okved, "WrongOkvedNumber"}
             };
         }
 

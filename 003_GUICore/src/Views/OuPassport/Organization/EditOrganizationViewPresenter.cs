@@ -4,7 +4,6 @@ using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 using GUI.Core.Documents;
-using GUI.Core.Documents.Validation;
 using Spring.Validation;
 using Spring.WinForms.Events;
 

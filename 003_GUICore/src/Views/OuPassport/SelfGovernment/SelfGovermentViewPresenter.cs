@@ -86,14 +86,14 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void WorkerControlAdvancedTextBox_OnEdit(object sender, EventArgs e)
         {
-            EditOuControlForm(view.WorkerControlAdvancedTextBox, SelfGovernmentType.Worker);
+            EditOuControlForm(view.WorkerControlAdvancedTextBox, SelfGovernmentType.WorkerControl);
         }
 
         private void WorkerControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
             // Clears the form object in place instead of replacing it, so the DTO keeps the same
             // instance and a later edit opens the emptied form.
-            dtoOuControl.ControlForms[SelfGovernmentType.Worker].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.WorkerControl].Clear();
             view.WorkerControlAdvancedTextBox.Text = string.Empty;
             view.WorkerControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -101,12 +101,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void StudentControlAdvancedTextBox_OnEdit(object sender, System.EventArgs e)
         {
-            EditOuControlForm(view.StudentControlAdvancedTextBox, SelfGovernmentType.Student);
+            EditOuControlForm(view.StudentControlAdvancedTextBox, SelfGovernmentType.StudentControl);
         }
 
         private void StudentControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
-            dtoOuControl.ControlForms[SelfGovernmentType.Student].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.StudentControl].Clear();
             view.StudentControlAdvancedTextBox.Text = string.Empty;
             view.StudentControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -114,12 +114,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void ServControlAdvancedTextBox_OnEdit(object sender, EventArgs e)
         {
-            EditOuControlForm(view.ServControlAdvancedTextBox, SelfGovernmentType.Serv);
+            EditOuControlForm(view.ServControlAdvancedTextBox, SelfGovernmentType.ServControl);
         }
 
         private void ServControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
-            dtoOuControl.ControlForms[SelfGovernmentType.Serv].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.ServControl].Clear();
             view.ServControlAdvancedTextBox.Text = string.Empty;
             view.ServControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -128,12 +128,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void SelfControlAdvancedTextBox_OnEdit(object sender, EventArgs e)
         {
-            EditOuControlForm(view.SelfControlAdvancedTextBox, SelfGovernmentType.Self);
+            EditOuControlForm(view.SelfControlAdvancedTextBox, SelfGovernmentType.OuControl);
         }
 
         private void SelfControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
-            dtoOuControl.ControlForms[SelfGovernmentType.Self].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.OuControl].Clear();
             view.SelfControlAdvancedTextBox.Text = string.Empty;
             view.SelfControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -143,12 +143,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void PedControlAdvancedTextBox_OnEdit(object sender, EventArgs e)
         {
-            EditOuControlForm(view.PedControlAdvancedTextBox, SelfGovernmentType.Ped);
+            EditOuControlForm(view.PedControlAdvancedTextBox, SelfGovernmentType.PedControl);
         }
 
         private void PedControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
-            dtoOuControl.ControlForms[SelfGovernmentType.Ped].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.PedControl].Clear();
             view.PedControlAdvancedTextBox.Text = string.Empty;
             view.PedControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -156,12 +156,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
 
         private void ParentControlAdvancedTextBox_OnEdit(object sender, EventArgs e)
         {
-            EditOuControlForm(view.ParentControlAdvancedTextBox, SelfGovernmentType.Parent);
+            EditOuControlForm(view.ParentControlAdvancedTextBox, SelfGovernmentType.ParentControl);
         }
 
         private void ParentControlAdvancedTextBox_OnRemove(object sender, EventArgs e)
         {
-            dtoOuControl.ControlForms[SelfGovernmentType.Parent].Clear();
+            dtoOuControl.ControlForms[SelfGovernmentType.ParentControl].Clear();
             view.ParentControlAdvancedTextBox.Text = string.Empty;
             view.ParentControlAdvancedTextBox.AllowRemove = false;
             SetInnerIsDirty(true);
@@ -232,12 +232,12 @@ namespace GUI.Core.Views.OuPassport.SelfGovernment
             // reads the dialog caption from selfGovForms.
             selfGovForms = dictionaryService.GetEnum<SelfGovernmentType, SelfGovernmentTypeEx>();
 
-            SetAdvTextBoxTextFromObject(view.SelfControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Self]);
-            SetAdvTextBoxTextFromObject(view.PedControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Ped]);
-            SetAdvTextBoxTextFromObject(view.StudentControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Student]);
-            SetAdvTextBoxTextFromObject(view.ParentControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Parent]);
-            SetAdvTextBoxTextFromObject(view.ServControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Serv]);
-            SetAdvTextBoxTextFromObject(view.WorkerControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.Worker]);
+            SetAdvTextBoxTextFromObject(view.SelfControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.OuControl]);
+            SetAdvTextBoxTextFromObject(view.PedControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.PedControl]);
+            SetAdvTextBoxTextFromObject(view.StudentControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.StudentControl]);
+            SetAdvTextBoxTextFromObject(view.ParentControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.ParentControl]);
+            SetAdvTextBoxTextFromObject(view.ServControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.ServControl]);
+            SetAdvTextBoxTextFromObject(view.WorkerControlAdvancedTextBox, dtoOuControl.ControlForms[SelfGovernmentType.WorkerControl]);
         }
 
     }
