@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.FilialHierarchy;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Services;
+using GUI.Core.Views;
+using GUI.Core.Views.CreateNewOu;
+using GUI.Core.Views.FilialHierarchy;
+using GUI.Core.Views.OuList;
+using GUI.Core.Views.OuPassport.OuDocument;
+using GUI.Core.Views.Vacancy;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The OU and MUO jobs from their menu commands, as the program joins them from App.config,
+    /// against the server stand-in's data.
+    /// </summary>
+    [Collection("Spring context")]
+    public class OuMuoTests
+    {
+        private static IViewService ViewService
+        {
+            get { return (IViewService)Start()["ViewService"]; }
+        }
+
+        private static T Service<T>(string id)
+        {
+            return (T)Start()[id];
+        }
+
+        private static Button OkButton(Form form)
+        {
+            return Find<Button>(form, b => b.Text == "OK");
+        }
+
+        /// <summary>A double click on a row of a grid view, as the grid raises it.</summary>
+        private static void DoubleClickRow(Control view, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Find<DataGridView>(view), new object[] {new DataGridViewCellEventArgs(1, row)});
+        }
+
+        [Fact]
+        public void OuListShowsTheMuosOusAndAStatusChangeIsSaved()
+        {
+            Command<ShowOuListCommand>().Run();
+            var list = (BaseGridView<DtoOu, OuListViewPresenter>)ViewService.ActiveDocumentView;
+            Assert.Equal(Service<IOuService>("OuService").GetCurrentRegionOus().Select(o => o.Id), list.DataList.Select(o => o.Id));
+            int row = list.DataList.ToList().FindIndex(o => o.Id == 102);
+
+            WithDialogs(() => { DoubleClickRow(list, row); return 0; }, form =>
+                {
+                    var statuses = Find<BaseGridView<DtoOuStatus, OuStatusViewPresenter>>(form);
+                    statuses.AddRecordToolStripItem.PerformClick();
+                    statuses.DataList.Last().ChangeDate = new DateTime(2026, 1, 10);
+                    statuses.DataList.Last().Status = OuStatuses.Closed;
+                    OkButton(form).PerformClick();
+                });
+
+            var saved = list.DataList.Single(o => o.Id == 102);
+            Assert.Equal(OuStatuses.Closed, saved.Status);
+            Assert.False(saved.IsActive);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void FilialDocumentIsEditedFromTheHierarchy()
+        {
+            Command<ShowFilialsHierarchyCommand>().Run();
+            var view = (FilialHierarchyView)ViewService.ActiveDocumentView;
+            var tree = Find<TreeView>(view);
+            var school = tree.Nodes[0].Nodes.Cast<FilialHierarchyTreeNode>().Single(n => n.Filial.Id == 101);
+            var filial = (FilialHierarchyTreeNode)school.Nodes[0];
+            Assert.Equal(OuFilialHierarchyType.Filial, filial.Filial.Type);
+
+            WithDialogs(() =>
+                {
+                    typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(tree, new object[] {new TreeNodeMouseClickEventArgs(filial, MouseButtons.Left, 2, 0, 0)});
+                    return 0;
+                }, form =>
+                {
+                    Find<EditOuDocumentView>(form).GivenBy = "Министерство образования";
+                    Find<EditOuDocumentView>(form).NumberDoc = "77";
+                    OkButton(form).PerformClick();
+                });
+
+            var document = Service<IMuoService>("MuoService").GetFilialDocument(filial.Filial.Id);
+            Assert.Equal("Министерство образования", document.WhoGaveIt);
+            Assert.Equal("77", document.Number);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+    }
+}
