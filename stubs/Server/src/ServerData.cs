@@ -55,6 +55,16 @@ namespace Server
         public readonly Dictionary<string, List<string>> DictionaryStrings = new Dictionary<string, List<string>>();
         public readonly Dictionary<long, long> FilialOu = new Dictionary<long, long>();
         public readonly Dictionary<long, DtoOuDocument> FilialDocuments = new Dictionary<long, DtoOuDocument>();
+        // The OU and MUO properties: their folders, their types and their values by study year;
+        // the texts of enum dictionaries by the enum's name.
+        public readonly List<OuPropertyFolderEx> OuFolders = new List<OuPropertyFolderEx>();
+        public readonly List<OuPropertyTypeEx> OuPropertyTypes = new List<OuPropertyTypeEx>();
+        public readonly List<PropertyRecord> OuProperties = new List<PropertyRecord>();
+        public readonly List<MuoPropertyFolderEx> MuoFolders = new List<MuoPropertyFolderEx>();
+        public readonly List<MuoPropertyTypeEx> MuoPropertyTypes = new List<MuoPropertyTypeEx>();
+        public readonly List<PropertyRecord> MuoProperties = new List<PropertyRecord>();
+        public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
+        public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -91,6 +101,16 @@ namespace Server
         {
             public DtoWorker Worker;
             public long OuId;
+        }
+
+        /// <summary>A property's value: of an OU (or an MUO passport) in a study year.</summary>
+        public class PropertyRecord
+        {
+            public long Id;
+            public long OwnerId;
+            public long StudyYearId;
+            public long Type;
+            public string Data;
         }
 
         /// <summary>
@@ -182,6 +202,53 @@ namespace Server
                     case "filial":
                         data.FilialOu[long.Parse(f[1])] = long.Parse(f[2]);
                         break;
+                    case "oufolder":
+                        data.OuFolders.Add(new OuPropertyFolderEx
+                        {
+                            Key = Parse<OuPropertyFolder>(f[1]), Text = f[3],
+                            Parent = f[2].Length == 0 ? (OuPropertyFolder?)null : Parse<OuPropertyFolder>(f[2])
+                        });
+                        break;
+                    case "ouproperty":
+                        data.OuPropertyTypes.Add(new OuPropertyTypeEx
+                        {
+                            Key = Parse<OuPropertyType>(f[1]), Folder = Parse<OuPropertyFolder>(f[2]),
+                            DataType = Parse<OuPropertyTypeDataType>(f[3]), Text = f[4], OrderBy = data.OuPropertyTypes.Count
+                        });
+                        break;
+                    case "ouvalue":
+                        data.OuProperties.Add(new PropertyRecord
+                        {
+                            Id = long.Parse(f[1]), OwnerId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]),
+                            Type = (long)Parse<OuPropertyType>(f[4]), Data = f[5]
+                        });
+                        break;
+                    case "muofolder":
+                        data.MuoFolders.Add(new MuoPropertyFolderEx
+                        {
+                            Key = Parse<MuoPropertyFolder>(f[1]), Text = f[3],
+                            Parent = f[2].Length == 0 ? (MuoPropertyFolder?)null : Parse<MuoPropertyFolder>(f[2])
+                        });
+                        break;
+                    case "muoproperty":
+                        data.MuoPropertyTypes.Add(new MuoPropertyTypeEx
+                        {
+                            Key = Parse<MuoPropertyType>(f[1]), ParentFolder = Parse<MuoPropertyFolder>(f[2]),
+                            DataType = Parse<MuoPropertyTypeDataType>(f[3]), Text = f[4]
+                        });
+                        break;
+                    case "muovalue":
+                        data.MuoProperties.Add(new PropertyRecord
+                        {
+                            Id = long.Parse(f[1]), OwnerId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]),
+                            Type = (long)Parse<MuoPropertyType>(f[4]), Data = f[5]
+                        });
+                        break;
+                    case "enum":
+                        if (!data.EnumTexts.ContainsKey(f[1]))
+                            data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
+                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], f[3]));
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
@@ -251,6 +318,53 @@ namespace Server
                 stream.Position = 0;
                 return (T)formatter.Deserialize(stream);
             }
+        }
+
+        private static T Parse<T>(string name)
+        {
+            return (T)Enum.Parse(typeof(T), name);
+        }
+
+        /// <summary>
+        /// The study year before the current one, by its number; the first has none.
+        /// </summary>
+        public DtoStudyYear PreviousStudyYear
+        {
+            get { return StudyYears.SingleOrDefault(y => y.Number == StudyYear.Number - 1); }
+        }
+
+        /// <summary>
+        /// An owner's values of the current study year become those of the year before: the
+        /// current ones go, last year's are copied in.
+        /// </summary>
+        public void CopyPropertiesFromLastYear(List<PropertyRecord> properties, long ownerId)
+        {
+            var previous = PreviousStudyYear;
+            if (previous == null)
+                return;
+            long current = StudyYear.Id;
+            properties.RemoveAll(p => p.OwnerId == ownerId && p.StudyYearId == current);
+            foreach (var old in properties.Where(p => p.OwnerId == ownerId && p.StudyYearId == previous.Id).ToList())
+                properties.Add(new PropertyRecord
+                {
+                    Id = NextId(properties, p => p.Id), OwnerId = ownerId, StudyYearId = current, Type = old.Type, Data = old.Data
+                });
+        }
+
+        /// <summary>
+        /// Stores a value: the record of its id, or a new one of the current study year (id 0);
+        /// returns its id.
+        /// </summary>
+        public long SaveProperty(List<PropertyRecord> properties, long id, long ownerId, long type, string data)
+        {
+            var record = properties.SingleOrDefault(p => p.Id == id && id != 0);
+            if (record == null)
+            {
+                record = new PropertyRecord {Id = NextId(properties, p => p.Id), OwnerId = ownerId, StudyYearId = StudyYear.Id, Type = type};
+                properties.Add(record);
+            }
+            record.Data = data;
+            return record.Id;
         }
 
         /// <summary>The next free id of a list of records.</summary>

@@ -39,9 +39,31 @@ namespace Server.Services
                 : new List<T>();
         }
 
+        /// <summary>
+        /// An enum dictionary: the OU and MUO property types of the data file, or the data file's
+        /// "enum" lines of the enum's name.
+        /// </summary>
+        public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey>
+        {
+            if (typeof(TValue) == typeof(OuPropertyTypeEx))
+                return new EnumDict<TKey, TValue>(ServerData.Copy(Data.OuPropertyTypes).Cast<TValue>());
+            if (typeof(TValue) == typeof(MuoPropertyTypeEx))
+                return new EnumDict<TKey, TValue>(ServerData.Copy(Data.MuoPropertyTypes).Cast<TValue>());
+            List<KeyValuePair<string, string>> texts;
+            var result = new EnumDict<TKey, TValue>();
+            if (Data.EnumTexts.TryGetValue(typeof(TKey).Name, out texts))
+                foreach (var text in texts)
+                {
+                    var item = Activator.CreateInstance<TValue>();
+                    item.Key = (TKey)Enum.Parse(typeof(TKey), text.Key);
+                    item.Text = text.Value;
+                    result.Add(item);
+                }
+            return result;
+        }
+
         // Members nothing calls yet.
         public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
-        public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey> { throw new NotSupportedException(); }
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }

@@ -99,11 +99,57 @@ namespace Server.Services
             Data.SetOuStatus(ouId);
         }
 
+        /// <summary>
+        /// The folder tree of the data file's OU folders, from the one without a parent.
+        /// </summary>
+        public DtoPropertyFolder GetRootPropertyFolder()
+        {
+            return Folder(Data.OuFolders.Single(f => f.Parent == null));
+        }
+
+        private static DtoPropertyFolder Folder(OuPropertyFolderEx folder)
+        {
+            return new DtoPropertyFolder(folder.Key)
+            {
+                Text = folder.Text,
+                Children = Data.OuFolders.Where(f => f.Parent == folder.Key).Select(Folder).ToList()
+            };
+        }
+
+        /// <summary>
+        /// One property of each type of the folder, holding the OU's value of the study year (or
+        /// none, id 0).
+        /// </summary>
+        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId)
+        {
+            var result = new List<DtoOuProperty>();
+            foreach (var type in Data.OuPropertyTypes.Where(t => t.Folder == folder).OrderBy(t => t.OrderBy))
+            {
+                var value = Data.OuProperties.SingleOrDefault(p => p.OwnerId == ouId && p.StudyYearId == studyYearId && p.Type == (long)type.Key);
+                result.Add(new DtoOuProperty(folder, type, type.DataType, value == null ? 0 : value.Id, value == null ? null : value.Data) {OuId = ouId});
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The changed properties are stored; a new one belongs to the current study year.
+        /// </summary>
+        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties)
+        {
+            foreach (var property in dtoOuProperties.Where(p => p.Changed))
+                Data.SaveProperty(Data.OuProperties, property.PropertyId, property.OuId, (long)property.OuPropertyType.Key, property.Data);
+        }
+
+        /// <summary>
+        /// The current OU's properties of this study year become those of the year before.
+        /// </summary>
+        public void TempMethod_CopyProperties()
+        {
+            Data.CopyPropertiesFromLastYear(Data.OuProperties, Data.OuId);
+        }
+
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public DtoPropertyFolder GetRootPropertyFolder() { throw new NotSupportedException(); }
-        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId) { throw new NotSupportedException(); }
-        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties) { throw new NotSupportedException(); }
         public DtoOuPassport GetPassport(long ouId) { throw new NotSupportedException(); }
         public long SavePassport(DtoOuPassport p) { throw new NotSupportedException(); }
         public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
@@ -135,7 +181,6 @@ namespace Server.Services
         public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }
         public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
         public void CopyProperties() { throw new NotSupportedException(); }
-        public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
         public IList<DtoEgeStatistic> GetEgeStatistic() { throw new NotSupportedException(); }
         public void SaveEgeStatistic(IList<DtoEgeStatistic> dto) { throw new NotSupportedException(); }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
