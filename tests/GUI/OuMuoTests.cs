@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Contracts;
 using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
 using Contracts.DTO.FilialHierarchy;
 using Contracts.Services;
 using GUI.Core.Commands;
@@ -95,6 +97,62 @@ namespace Tests.GUI
             Assert.Equal("Министерство образования", document.WhoGaveIt);
             Assert.Equal("77", document.Number);
             Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        /// <summary>
+        /// The data file's server type, switched for one test: the copy command takes the OU's or
+        /// the MUO's service by it.
+        /// </summary>
+        private static void WithServerType(ApplicationServerType type, Action action)
+        {
+            var property = typeof(Server.ServerData).GetProperty("ServerType");
+            var old = Server.ServerData.Instance.ServerType;
+            property.SetValue(Server.ServerData.Instance, type);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                property.SetValue(Server.ServerData.Instance, old);
+            }
+        }
+
+        private static void CopyPropertiesConfirmed()
+        {
+            WithDialogs(() => { Command<CopyPropertiesCommand>().Run(); return 0; },
+                form => form.DialogResult = DialogResult.OK);
+        }
+
+        [Fact]
+        public void CopyPropertiesOnAnOuServerGivesTheOuLastYearsProperties()
+        {
+            var ouService = Service<IOuService>("OuService");
+            long ouId = ContextService.OuId;
+            long current = ContextService.StudyYearId;
+            long previous = Server.ServerData.Instance.PreviousStudyYear.Id;
+            Func<long, string[]> values = year => ouService.GetPropertiesForFolder(ouId, OuPropertyFolder.GeneralProperties, year).Select(p => p.Data).ToArray();
+            Assert.NotEqual(values(previous), values(current));
+
+            WithServerType(ApplicationServerType.Ou, CopyPropertiesConfirmed);
+
+            Assert.Equal(values(previous), values(current));
+        }
+
+        [Fact]
+        public void CopyPropertiesOnAMuoServerGivesTheMuoLastYearsProperties()
+        {
+            var muoService = Service<IMuoService>("MuoService");
+            long muoId = ContextService.MuoId;
+            long current = ContextService.StudyYearId;
+            long previous = Server.ServerData.Instance.PreviousStudyYear.Id;
+            var folder = muoService.GetRootPropertyFolder().Children.First(f => f.Key == MuoPropertyFolder.Rik76Table4);
+            Func<long, string[]> values = year => muoService.GetPropertiesForFolder(muoId, folder, year).Select(p => p.Data).ToArray();
+            Assert.NotEqual(values(previous), values(current));
+
+            WithServerType(ApplicationServerType.Muo, CopyPropertiesConfirmed);
+
+            Assert.Equal(values(previous), values(current));
         }
     }
 }
