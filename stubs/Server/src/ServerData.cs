@@ -65,6 +65,7 @@ namespace Server
         public readonly List<PropertyRecord> MuoProperties = new List<PropertyRecord>();
         public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
+        public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -247,7 +248,7 @@ namespace Server
                     case "enum":
                         if (!data.EnumTexts.ContainsKey(f[1]))
                             data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
-                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], f[3]));
+                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], string.Join(";", f.Skip(3))));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

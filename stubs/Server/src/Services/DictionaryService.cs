@@ -35,8 +35,18 @@ namespace Server.Services
         {
             List<string> texts;
             return Data.DictionaryStrings.TryGetValue(typeof(T).Name, out texts)
-                ? texts.Select(text => (T)Activator.CreateInstance(typeof(T), text)).ToList()
+                ? texts.Select(text => (T)NewItem(typeof(T), text)).ToList()
                 : new List<T>();
+        }
+
+        /// <summary>An item of a string dictionary, made by its text or empty and given it.</summary>
+        private static BaseDtoDictionaryItem NewItem(Type type, string text)
+        {
+            var item = (BaseDtoDictionaryItem)(type.GetConstructor(new[] {typeof(string)}) != null
+                ? Activator.CreateInstance(type, text)
+                : Activator.CreateInstance(type, true));
+            item.Text = text;
+            return item;
         }
 
         /// <summary>
@@ -54,17 +64,58 @@ namespace Server.Services
             if (Data.EnumTexts.TryGetValue(typeof(TKey).Name, out texts))
                 foreach (var text in texts)
                 {
+                    var fields = text.Value.Split(';');
                     var item = Activator.CreateInstance<TValue>();
                     item.Key = (TKey)Enum.Parse(typeof(TKey), text.Key);
-                    item.Text = text.Value;
+                    item.Text = fields[0];
+                    foreach (var field in fields.Skip(1))
+                        SetField(item, field.Substring(0, field.IndexOf('=')), field.Substring(field.IndexOf('=') + 1));
                     result.Add(item);
                 }
             return result;
         }
 
+        /// <summary>
+        /// A further field of an "enum" line, "Name=value": text, an enum value, or an item of the
+        /// enum dictionary of that key.
+        /// </summary>
+        private void SetField(object item, string name, string value)
+        {
+            var property = item.GetType().GetProperty(name);
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            object result = value;
+            if (type.IsEnum)
+                result = Enum.Parse(type, value);
+            else if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(BaseDtoEnumDictionaryItem<>))
+            {
+                var key = Enum.Parse(type.BaseType.GetGenericArguments()[0], value);
+                var items = (System.Collections.IEnumerable)GetType().GetMethod("GetEnum")
+                    .MakeGenericMethod(key.GetType(), type).Invoke(this, null);
+                result = items.Cast<object>().Single(i => Equals(type.GetProperty("Key").GetValue(i), key));
+            }
+            property.SetValue(item, result);
+        }
+
+        /// <summary>The subclasses of an OU class: the OuSubclass items whose OuClass is it.</summary>
+        public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass)
+        {
+            return new EnumDict<OuSubclass, OuSubclassEx>(GetEnum<OuSubclass, OuSubclassEx>().Where(s => s.OuClass != null && s.OuClass.Key == ouClass));
+        }
+
+        /// <summary>
+        /// The items of a string dictionary named by its type (a type of Contracts.DTO.Dictionaries).
+        /// </summary>
+        public IList<BaseDtoDictionaryItem> GetStrings(string dictionaryTypeName)
+        {
+            List<string> texts;
+            var type = typeof(BaseDtoDictionaryItem).Assembly.GetType("Contracts.DTO.Dictionaries." + dictionaryTypeName);
+            return Data.DictionaryStrings.TryGetValue(dictionaryTypeName, out texts)
+                ? texts.Select(text => NewItem(type, text)).ToList()
+                : new List<BaseDtoDictionaryItem>();
+        }
+
         // Members nothing calls yet.
         public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
-        public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
@@ -77,6 +128,5 @@ namespace Server.Services
         public OuPropertyFolderEx GetRootOuFolder() { throw new NotSupportedException(); }
         public IList<OuPropertyFolderEx> GetChildrenFolders(OuPropertyFolder ouPropertyFolder) { throw new NotSupportedException(); }
         public IList<DtoEnumDict> GetUntyped(Type type) { throw new NotSupportedException(); }
-        public IList<BaseDtoDictionaryItem> GetStrings(string dictionaryTypeName) { throw new NotSupportedException(); }
     }
 }

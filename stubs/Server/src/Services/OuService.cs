@@ -148,10 +148,63 @@ namespace Server.Services
             Data.CopyPropertiesFromLastYear(Data.OuProperties, Data.OuId);
         }
 
+        /// <summary>
+        /// The OU's passport; one never saved holds the OU's names and code, empty sections, the
+        /// study schedules of its classes of the current study year and, for a filial, its
+        /// document.
+        /// </summary>
+        public DtoOuPassport GetPassport(long ouId)
+        {
+            DtoOuPassport passport;
+            if (!Data.OuPassports.TryGetValue(ouId, out passport))
+            {
+                var ou = Data.Ous.Single(o => o.Id == ouId);
+                passport = new DtoOuPassport(ouId, ou.Name, ou.ShortName, ou.IxmenexCode, 0)
+                {
+                    Codes = new DtoCodes(),
+                    AdditionalInfo = new DtoAdditionalInfo(),
+                    OuControl = new DtoOuControl
+                    {
+                        ControlForms = ((SelfGovernmentType[])Enum.GetValues(typeof(SelfGovernmentType)))
+                            .ToDictionary(type => type, type => new DtoOuControlForm(type))
+                    },
+                    Documents = new List<DtoOuDocument>(),
+                    Organizations = new List<DtoOrganizationInOu>(),
+                    StudyingSchedule = new DtoStudyingSchedule
+                    {
+                        ClassStudyingSchedules = Data.SchoolClasses
+                            .Where(c => c.OuId == ouId && c.StudyYearId == Data.StudyYear.Id)
+                            .Select(c => new DtoSchoolClassStudyingShedule(c.SchoolClass.Id, c.SchoolClass.Title, null, c.SchoolClass.ClassType))
+                            .ToList()
+                    }
+                };
+            }
+            passport = ServerData.Copy(passport);
+            if (Data.FilialOu.ContainsKey(ouId))
+                passport.FilialInfo = new MuoService().GetFilialDocument(ouId);
+            return passport;
+        }
+
+        /// <summary>
+        /// Each save is a new version; the OU takes the passport's names and code, a filial its
+        /// document.
+        /// </summary>
+        public long SavePassport(DtoOuPassport p)
+        {
+            var passport = ServerData.Copy(p);
+            passport.Version++;
+            Data.OuPassports[passport.OuId] = passport;
+            var ou = Data.Ous.Single(o => o.Id == passport.OuId);
+            ou.Name = passport.GeneralData.Name;
+            ou.ShortName = passport.GeneralData.ShortName;
+            ou.IxmenexCode = passport.GeneralData.IxmenexCode;
+            if (passport.FilialInfo != null)
+                new MuoService().SaveFilialDocument(passport.FilialInfo);
+            return passport.OuId;
+        }
+
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public DtoOuPassport GetPassport(long ouId) { throw new NotSupportedException(); }
-        public long SavePassport(DtoOuPassport p) { throw new NotSupportedException(); }
         public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
         public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
         public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
