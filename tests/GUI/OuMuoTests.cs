@@ -12,7 +12,13 @@ using GUI.Core.Views;
 using GUI.Core.Views.CreateNewOu;
 using GUI.Core.Views.FilialHierarchy;
 using GUI.Core.Views.OuList;
+using GUI.Core.Views.MuoPassport;
+using GUI.Core.Views.MuoPassport.MuoMain;
+using GUI.Core.Views.OuPassport;
+using GUI.Core.Views.OuPassport.AdditionalInfo;
 using GUI.Core.Views.OuPassport.OuDocument;
+using GUI.Core.Views.OuPassport.OuMain;
+using GUI.Core.Views.OuPassport.OuPassport;
 using GUI.Core.Views.Vacancy;
 using Xunit;
 using static Tests.GUI.StartTests;
@@ -153,6 +159,159 @@ namespace Tests.GUI
             WithServerType(ApplicationServerType.Muo, CopyPropertiesConfirmed);
 
             Assert.Equal(values(previous), values(current));
+        }
+
+        private static void Save()
+        {
+            Command<SaveActiveViewCommand>().Run();
+        }
+
+        private static void Refresh()
+        {
+            Command<RefreshActiveViewCommand>().Run();
+        }
+
+        [Fact]
+        public void OuPassportSavesItsSectionsAndAnEmptyNameIsRefused()
+        {
+            Command<ShowOuPassportCommand>().Run();
+            var view = (OuPassportView)ViewService.ActiveDocumentView;
+            IOuMainView main = Find<OuMainView>(view);
+            IAdditioanlInfoView info = Find<AdditionalInfoView>(view);
+            string name = main.OuShortName;
+            try
+            {
+                main.OuShortName = name + " им. А. С. Пушкина";
+                info.Phone = "8 (800) 100-20-30";
+                Save();
+                main.OuShortName = "";
+                Refresh();
+
+                Assert.Equal(name + " им. А. С. Пушкина", main.OuShortName);
+                Assert.Equal("8 (800) 100-20-30", info.Phone);
+                Assert.Equal(main.OuShortName, Service<IOuService>("OuService").GetCurrent().ShortName);
+
+                main.OuShortName = " ";
+                WithDialogs(() => { Save(); return 0; }, form => form.DialogResult = DialogResult.OK);
+                Assert.True(view.Document.IsDirty);
+                Assert.Equal(name + " им. А. С. Пушкина", Service<IOuService>("OuService").GetPassport(ContextService.OuId).GeneralData.ShortName);
+            }
+            finally
+            {
+                main.OuShortName = name;
+                Save();
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void OuDescriptionMarksAWrongValueAndSavesARightOne()
+        {
+            Command<ShowDescriptionViewCommand>().Run();
+            var view = (OuDescriptionView)ViewService.ActiveDocumentView;
+            var tree = Find<TreeView>(view);
+            var grid = Find<DataGridView>(view);
+            var general = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => ((DtoPropertyFolder)n.Tag).Key == OuPropertyFolder.GeneralProperties);
+            tree.SelectedNode = general;
+            int row = view.CurrentProperties.ToList().FindIndex(p => p.OuPropertyType.Key == OuPropertyType.BuildingCount);
+
+            grid.Rows[row].Cells[1].Value = "много";
+            Assert.Equal(System.Drawing.Color.Red, general.ForeColor);
+            grid.Rows[row].Cells[1].Value = "4";
+            Assert.NotEqual(System.Drawing.Color.Red, general.ForeColor);
+            Save();
+
+            var saved = Service<IOuService>("OuService").GetPropertiesForFolder(ContextService.OuId, OuPropertyFolder.GeneralProperties, ContextService.StudyYearId);
+            Assert.Equal("4", saved[row].Data);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void VacancyIsAddedEditedAndSaved()
+        {
+            Command<ShowOuVacancyCommand>().Run();
+            var view = (OuVacancyView)ViewService.ActiveDocumentView;
+            int count = view.DataList.Count;
+
+            WithDialogs(() => { view.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    IEditVacancyView editor = Find<EditVacancyView>(form);
+                    editor.VacancyType = "Русский язык";
+                    editor.BaseHours = 18;
+                    editor.BeginDate = ContextService.Now.Date;
+                    OkButton(form).PerformClick();
+                });
+            WithDialogs(() => { DoubleClickRow(view, count); return 0; }, form =>
+                {
+                    IEditVacancyView editor = Find<EditVacancyView>(form);
+                    editor.AdvHours = 2;
+                    OkButton(form).PerformClick();
+                });
+            Save();
+            Refresh();
+
+            var vacancy = view.DataList.Single(v => v.SubjectVacancyType.Text == "Русский язык");
+            Assert.Equal(count + 1, view.DataList.Count);
+            Assert.Equal(18, vacancy.BaseHours);
+            Assert.Equal(2, vacancy.AdvHours);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void NewVacancyWithoutItsSubjectIsRefused()
+        {
+            Command<ShowOuVacancyCommand>().Run();
+            var view = (OuVacancyView)ViewService.ActiveDocumentView;
+            int count = view.DataList.Count;
+            bool stayed = false;
+
+            WithDialogs(() => { view.AddRecordToolStripItem.PerformClick(); return 0; },
+                form => OkButton(form).PerformClick(),
+                form => { stayed = form.Visible; form.DialogResult = DialogResult.Cancel; });
+
+            Assert.True(stayed);
+            Assert.Equal(count, view.DataList.Count);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void MuoPassportIsEditedAndSaved()
+        {
+            Command<ShowMuoPassportCommand>().Run();
+            var view = (MuoPassportView)ViewService.ActiveDocumentView;
+            IMuoMainView main = Find<MuoMainView>(view);
+
+            main.BossFio = "Кузнецова Ирина Владимировна";
+            Save();
+            main.BossFio = "";
+            Refresh();
+
+            Assert.Equal("Кузнецова Ирина Владимировна", main.BossFio);
+            Assert.Equal("Кузнецова Ирина Владимировна", Service<IMuoService>("MuoService").GetPassport(ContextService.MuoId).Main.BossFio);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void NewOuIsInTheOuComboBoxAndAnEmptyNameIsRefused()
+        {
+            var ouCommand = Command<OuCommand>();
+            int count = Service<IOuService>("OuService").GetCurrentRegionOus().Count;
+            bool stayed = false;
+
+            WithDialogs(() => { Command<CreateNewOuCommand>().Run(); return 0; },
+                form => OkButton(form).PerformClick(),
+                form =>
+                {
+                    stayed = form.Visible;
+                    var view = Find<CreateNewOuView>(form);
+                    Find<TextBox>(view).Text = "Муниципальное общеобразовательное учреждение \"Средняя общеобразовательная школа № 5\"";
+                    Find<TextBox>(view, t => t.Location.Y > 20).Text = "Школа № 5";
+                    OkButton(form).PerformClick();
+                });
+
+            Assert.True(stayed);
+            Assert.Equal(count + 1, Service<IOuService>("OuService").GetCurrentRegionOus().Count);
+            Assert.Contains(ouCommand.Combobox.Items.Cast<DtoOu>(), o => o.ShortName == "Школа № 5");
         }
     }
 }

@@ -122,7 +122,7 @@ namespace GUI.Core.Views.OuPassport.AdditionalInfo
                 && dtoAddInfo.OrganOpenOu == validatedDto.OrganOpenOu
                 && dtoAddInfo.OrganUstavOu == validatedDto.OrganUstavOu
                 && dtoAddInfo.OuClass == validatedDto.OuClass
-                && dtoAddInfo.OuSubclass.Value == validatedDto.OuSubclass.Value
+                && dtoAddInfo.OuSubclass == validatedDto.OuSubclass
                 && dtoAddInfo.Phone == validatedDto.Phone
                 && dtoAddInfo.PropertyType == validatedDto.PropertyType
                 && dtoAddInfo.UstavOuDate == validatedDto.UstavOuDate

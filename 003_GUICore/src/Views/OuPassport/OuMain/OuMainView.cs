@@ -252,6 +252,8 @@ namespace GUI.Core.Views.OuPassport.OuMain
             // match the names the validator reports.
             errorProvider.BindControl("Address", addressOuAdvancedTextBox);
             errorProvider.BindControl("FoundingDocDate", uchrDogDatePicker);
+            errorProvider.BindControl("Name", nameOuTextBox);
+            errorProvider.BindControl("ShortName", shortNameOuTextBox);
         }
 
         #region
