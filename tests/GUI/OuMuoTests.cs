@@ -5,6 +5,7 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.FilialHierarchy;
+using Contracts.DTO.OuPassport;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Services;
@@ -16,6 +17,7 @@ using GUI.Core.Views.MuoPassport;
 using GUI.Core.Views.MuoPassport.MuoMain;
 using GUI.Core.Views.OuPassport;
 using GUI.Core.Views.OuPassport.AdditionalInfo;
+using GUI.Core.Views.OuPassport.Codes;
 using GUI.Core.Views.OuPassport.OuDocument;
 using GUI.Core.Views.OuPassport.OuMain;
 using GUI.Core.Views.OuPassport.OuPassport;
@@ -312,6 +314,105 @@ namespace Tests.GUI
             Assert.True(stayed);
             Assert.Equal(count + 1, Service<IOuService>("OuService").GetCurrentRegionOus().Count);
             Assert.Contains(ouCommand.Combobox.Items.Cast<DtoOu>(), o => o.ShortName == "Школа № 5");
+        }
+
+        [Fact]
+        public void StatusWithoutItsStatusKeepsTheHistoryUnsaved()
+        {
+            var ou = Service<IOuService>("OuService").GetCurrentRegionOus().First();
+            int count = Service<IOuService>("OuService").GetStatuses(ou.Id).Count;
+            bool stayed = false;
+
+            WithDialogs(() => ViewService.ShowModal(new BaseGridView<DtoOuStatus, OuStatusViewPresenter>(), ou),
+                form =>
+                {
+                    var statuses = Find<BaseGridView<DtoOuStatus, OuStatusViewPresenter>>(form);
+                    statuses.AddRecordToolStripItem.PerformClick();
+                    statuses.DataList.Last().ChangeDate = new DateTime(2026, 2, 1);
+                    OkButton(form).PerformClick();
+                },
+                form => { stayed = form.Visible; form.DialogResult = DialogResult.Cancel; });
+
+            Assert.True(stayed);
+            Assert.Equal(count, Service<IOuService>("OuService").GetStatuses(ou.Id).Count);
+        }
+
+        /// <summary>A drop of one node of the filials' tree on another, as the tree raises it.</summary>
+        private static void Drop(FilialHierarchyView view, long what, long where)
+        {
+            var nodes = new System.Collections.Generic.List<FilialHierarchyTreeNode>();
+            Action<TreeNodeCollection> walk = null;
+            walk = collection => { foreach (FilialHierarchyTreeNode node in collection) { nodes.Add(node); walk(node.Nodes); } };
+            walk(Find<TreeView>(view).Nodes);
+            typeof(FilialHierarchyView).GetMethod("tryDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(view, new object[] {nodes.First(n => n.Filial.Id == what).Filial, nodes.First(n => n.Filial.Id == where).Filial});
+        }
+
+        private static DtoFilialsHierarchy OuNode(long id)
+        {
+            return Service<IMuoService>("MuoService").GetFilialsHierarchy().Ous.SingleOrDefault(o => o.Id == id);
+        }
+
+        [Fact]
+        public void FilialBecomesAnOuAndAgainAFilialButAnOuWithFilialsDoesNot()
+        {
+            Command<ShowFilialsHierarchyCommand>().Run();
+            var view = (FilialHierarchyView)ViewService.ActiveDocumentView;
+            long muo = ContextService.MuoId;
+            Action<Form> ok = form => form.DialogResult = DialogResult.OK;
+
+            WithDialogs(() => { Drop(view, 101, 102); return 0; }, ok);
+            Assert.Null(OuNode(101).Ous.SingleOrDefault(o => o.Id == 102));
+            Assert.NotNull(OuNode(101));
+
+            WithDialogs(() => { Drop(view, 104, muo); return 0; }, ok);
+            Assert.Equal(OuFilialHierarchyType.Ou, OuNode(104).Type);
+
+            WithDialogs(() => { Drop(view, 104, 101); return 0; }, form =>
+                {
+                    Find<EditOuDocumentView>(form).NumberDoc = "12";
+                    OkButton(form).PerformClick();
+                });
+            Assert.Null(OuNode(104));
+            Assert.Equal(OuFilialHierarchyType.Filial, OuNode(101).Ous.Single(o => o.Id == 104).Type);
+            Assert.Equal("12", Service<IMuoService>("MuoService").GetFilialDocument(104).Number);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void ClosedVacanciesShowOnlyWhenAsked()
+        {
+            Command<ShowOuVacancyCommand>().Run();
+            var view = (OuVacancyView)ViewService.ActiveDocumentView;
+            var now = ContextService.Now;
+            Assert.All(view.DataList, v => Assert.True(v.Period == null || v.Period.EndDate == null || v.Period.EndDate >= now));
+
+            view.ShowCloseVacancyButton.PerformClick();
+            Assert.Contains(view.DataList, v => v.Period != null && v.Period.EndDate < now);
+            view.ShowCloseVacancyButton.PerformClick();
+            Assert.DoesNotContain(view.DataList, v => v.Period != null && v.Period.EndDate < now);
+            Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void WrongInnKeepsTheOuPassportUnsaved()
+        {
+            Command<ShowOuPassportCommand>().Run();
+            var view = (OuPassportView)ViewService.ActiveDocumentView;
+            var codes = Find<BaseGridView<DtoCode, CodesViewPresenter>>(view);
+            var inn = codes.DataList.Single(c => c.Code == OuPassportCode.Inn);
+            try
+            {
+                inn.Value = "1234567890";
+                codes.DataList.Single(c => c.Code == OuPassportCode.Kpp).Value = "123456789";
+                WithDialogs(() => { Save(); return 0; }, form => form.DialogResult = DialogResult.OK);
+
+                Assert.Null(Service<IOuService>("OuService").GetPassport(ContextService.OuId).Codes.INN);
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
         }
     }
 }
