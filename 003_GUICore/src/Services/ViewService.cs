@@ -219,6 +219,9 @@ namespace GUI.Core.Services
         /// <summary>
         /// A document shown without an argument is loaded with none.
         /// </summary>
+        /// <summary>
+        /// A document shown without an object is loaded with none.
+        /// </summary>
         public void ShowDocument(IDocumentView view)
         {
             ShowDocument(view, (object)null);

@@ -50,11 +50,26 @@ namespace Server
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
         // The preschool groups of each OU: OU id and group name.
         public readonly List<KeyValuePair<long, string>> KinderGroups = new List<KeyValuePair<long, string>>();
-        // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
+        // The texts of each string dictionary, by its type's name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
-        public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
+        // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id) and their documents.
+        public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
+        public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
+        public readonly Dictionary<long, long> FilialOu = new Dictionary<long, long>();
+        public readonly Dictionary<long, DtoOuDocument> FilialDocuments = new Dictionary<long, DtoOuDocument>();
+        // The OU and MUO properties: their folders, their types and their values by study year;
+        // the texts of enum dictionaries by the enum's name.
+        public readonly List<OuPropertyFolderEx> OuFolders = new List<OuPropertyFolderEx>();
+        public readonly List<OuPropertyTypeEx> OuPropertyTypes = new List<OuPropertyTypeEx>();
+        public readonly List<PropertyRecord> OuProperties = new List<PropertyRecord>();
+        public readonly List<MuoPropertyFolderEx> MuoFolders = new List<MuoPropertyFolderEx>();
+        public readonly List<MuoPropertyTypeEx> MuoPropertyTypes = new List<MuoPropertyTypeEx>();
+        public readonly List<PropertyRecord> MuoProperties = new List<PropertyRecord>();
+        public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
+        public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
+        public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -97,6 +112,16 @@ namespace Server
         {
             public DtoWorker Worker;
             public long OuId;
+        }
+
+        /// <summary>A property's value: of an OU (or an MUO passport) in a study year.</summary>
+        public class PropertyRecord
+        {
+            public long Id;
+            public long OwnerId;
+            public long StudyYearId;
+            public long Type;
+            public string Data;
         }
 
         /// <summary>
@@ -171,9 +196,6 @@ namespace Server
                     case "dict":
                         data.Dictionaries.Add(new KeyValuePair<string, string>(f[1], f[2]));
                         break;
-                    case "enum":
-                        data.EnumTexts[f[1] + "." + f[2]] = f[3];
-                        break;
                     case "kindergroup":
                         data.KinderGroups.Add(new KeyValuePair<long, string>(long.Parse(f[1]), f[2]));
                         break;
@@ -190,10 +212,76 @@ namespace Server
                     case "egestatistic":
                         data.ReadTestsAndOuLine(f);
                         break;
+                    case "oustatus":
+                        data.OuStatuses.Add(new DtoOuStatus
+                        {
+                            Id = long.Parse(f[1]), OuId = long.Parse(f[2]),
+                            ChangeDate = DateTime.Parse(f[3], CultureInfo.InvariantCulture), Status = f[4], Comment = f[5]
+                        });
+                        break;
+                    case "vacancy":
+                        data.Vacancies.Add(new DtoVacancy(long.Parse(f[1]), double.Parse(f[6], CultureInfo.InvariantCulture),
+                            double.Parse(f[5], CultureInfo.InvariantCulture), f[7], double.Parse(f[9], CultureInfo.InvariantCulture),
+                            long.Parse(f[2]), int.Parse(f[8]), f[4],
+                            new Period(DateTime.Parse(f[3], CultureInfo.InvariantCulture),
+                                f[10].Length == 0 ? (DateTime?)null : DateTime.Parse(f[10], CultureInfo.InvariantCulture))));
+                        break;
+                    case "filial":
+                        data.FilialOu[long.Parse(f[1])] = long.Parse(f[2]);
+                        break;
+                    case "oufolder":
+                        data.OuFolders.Add(new OuPropertyFolderEx
+                        {
+                            Key = Parse<OuPropertyFolder>(f[1]), Text = f[3],
+                            Parent = f[2].Length == 0 ? (OuPropertyFolder?)null : Parse<OuPropertyFolder>(f[2])
+                        });
+                        break;
+                    case "ouproperty":
+                        data.OuPropertyTypes.Add(new OuPropertyTypeEx
+                        {
+                            Key = Parse<OuPropertyType>(f[1]), Folder = Parse<OuPropertyFolder>(f[2]),
+                            DataType = Parse<OuPropertyTypeDataType>(f[3]), Text = f[4], OrderBy = data.OuPropertyTypes.Count
+                        });
+                        break;
+                    case "ouvalue":
+                        data.OuProperties.Add(new PropertyRecord
+                        {
+                            Id = long.Parse(f[1]), OwnerId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]),
+                            Type = (long)Parse<OuPropertyType>(f[4]), Data = f[5]
+                        });
+                        break;
+                    case "muofolder":
+                        data.MuoFolders.Add(new MuoPropertyFolderEx
+                        {
+                            Key = Parse<MuoPropertyFolder>(f[1]), Text = f[3],
+                            Parent = f[2].Length == 0 ? (MuoPropertyFolder?)null : Parse<MuoPropertyFolder>(f[2])
+                        });
+                        break;
+                    case "muoproperty":
+                        data.MuoPropertyTypes.Add(new MuoPropertyTypeEx
+                        {
+                            Key = Parse<MuoPropertyType>(f[1]), ParentFolder = Parse<MuoPropertyFolder>(f[2]),
+                            DataType = Parse<MuoPropertyTypeDataType>(f[3]), Text = f[4]
+                        });
+                        break;
+                    case "muovalue":
+                        data.MuoProperties.Add(new PropertyRecord
+                        {
+                            Id = long.Parse(f[1]), OwnerId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]),
+                            Type = (long)Parse<MuoPropertyType>(f[4]), Data = f[5]
+                        });
+                        break;
+                    case "enum":
+                        if (!data.EnumTexts.ContainsKey(f[1]))
+                            data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
+                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], string.Join(";", f.Skip(3))));
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
             }
+            foreach (var ou in data.Ous)
+                data.SetOuStatus(ou.Id);
             data.ChangeMuo(data.Muos[0].Id);
             return data;
         }
@@ -205,8 +293,9 @@ namespace Server
 
         public string EnumText(string typeName, string member)
         {
-            string text;
-            return EnumTexts.TryGetValue(typeName + "." + member, out text) ? text : member;
+            List<KeyValuePair<string, string>> texts;
+            var text = EnumTexts.TryGetValue(typeName, out texts) ? texts.FirstOrDefault(x => x.Key == member).Value : null;
+            return text == null ? member : text.Split(';')[0];
         }
 
         public IList<DtoOu> OusOfMuo(long muoId)
@@ -241,6 +330,72 @@ namespace Server
                 var now = Now;
                 return StudyYears.Where(y => y.BeginDate <= now).OrderBy(y => y.BeginDate).LastOrDefault() ?? StudyYears[0];
             }
+        }
+    
+        /// <summary>
+        /// An OU's status is its latest dated status; it is open while that one is "Открыто" (or
+        /// while it has none).
+        /// </summary>
+        public void SetOuStatus(long ouId)
+        {
+            var ou = Ous.Single(o => o.Id == ouId);
+            var last = OuStatuses.Where(s => s.OuId == ouId).OrderBy(s => s.ChangeDate).LastOrDefault();
+            ou.Status = last == null ? null : last.Status;
+            ou.IsActive = last == null || last.Status == Contracts.DTO.OuStatuses.Opened;
+        }
+
+
+        private static T Parse<T>(string name)
+        {
+            return (T)Enum.Parse(typeof(T), name);
+        }
+
+        /// <summary>
+        /// The study year before the current one, by its number; the first has none.
+        /// </summary>
+        public DtoStudyYear PreviousStudyYear
+        {
+            get { return StudyYears.SingleOrDefault(y => y.Number == StudyYear.Number - 1); }
+        }
+
+        /// <summary>
+        /// An owner's values of the current study year become those of the year before: the
+        /// current ones go, last year's are copied in.
+        /// </summary>
+        public void CopyPropertiesFromLastYear(List<PropertyRecord> properties, long ownerId)
+        {
+            var previous = PreviousStudyYear;
+            if (previous == null)
+                return;
+            long current = StudyYear.Id;
+            properties.RemoveAll(p => p.OwnerId == ownerId && p.StudyYearId == current);
+            foreach (var old in properties.Where(p => p.OwnerId == ownerId && p.StudyYearId == previous.Id).ToList())
+                properties.Add(new PropertyRecord
+                {
+                    Id = NextId(properties, p => p.Id), OwnerId = ownerId, StudyYearId = current, Type = old.Type, Data = old.Data
+                });
+        }
+
+        /// <summary>
+        /// Stores a value: the record of its id, or a new one of the current study year (id 0);
+        /// returns its id.
+        /// </summary>
+        public long SaveProperty(List<PropertyRecord> properties, long id, long ownerId, long type, string data)
+        {
+            var record = properties.SingleOrDefault(p => p.Id == id && id != 0);
+            if (record == null)
+            {
+                record = new PropertyRecord {Id = NextId(properties, p => p.Id), OwnerId = ownerId, StudyYearId = StudyYear.Id, Type = type};
+                properties.Add(record);
+            }
+            record.Data = data;
+            return record.Id;
+        }
+
+        /// <summary>The next free id of a list of records.</summary>
+        public static long NextId<T>(IEnumerable<T> items, Func<T, long> id)
+        {
+            return items.Select(id).DefaultIfEmpty(0).Max() + 1;
         }
     }
 }

@@ -35,13 +35,176 @@ namespace Server.Services
             return Data.OusOfMuo(Data.MuoId);
         }
 
+        /// <summary>
+        /// The OU's vacancies open at dateTime (all of them with includeClosedVacancy): opened by
+        /// then and not closed before it.
+        /// </summary>
+        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, DateTime? dateTime)
+        {
+            return ServerData.Copy(Data.Vacancies.Where(v => v.OuId == ouId && (includeClosedVacancy ||
+                dateTime == null || v.Period == null ||
+                (v.Period.BeginDate == null || v.Period.BeginDate <= dateTime) &&
+                (v.Period.EndDate == null || v.Period.EndDate >= dateTime))).ToList());
+        }
+
+        /// <summary>
+        /// New vacancies (id 0) are added to the current OU, the others replace theirs; the deleted
+        /// ones go.
+        /// </summary>
+        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted)
+        {
+            foreach (var vacancy in deleted.Where(v => v.Id != 0))
+                Data.Vacancies.RemoveAll(v => v.Id == vacancy.Id);
+            foreach (var vacancy in ServerData.Copy(list))
+            {
+                if (vacancy.Id == 0)
+                {
+                    vacancy.Id = ServerData.NextId(Data.Vacancies, v => v.Id);
+                    vacancy.OuId = Data.OuId;
+                    Data.Vacancies.Add(vacancy);
+                }
+                else
+                    Data.Vacancies[Data.Vacancies.FindIndex(v => v.Id == vacancy.Id)] = vacancy;
+            }
+        }
+
+        /// <summary>
+        /// The new OU belongs to the current MUO and is open; its code is left to the passport.
+        /// </summary>
+        public long SaveNewOu(DtoNewOu ou)
+        {
+            var id = ServerData.NextId(Data.Ous, o => o.Id);
+            Data.Ous.Add(new DtoOu(id, ou.OuName, ou.OuShortName, null, true));
+            Data.OuMuo[id] = Data.MuoId;
+            return id;
+        }
+
+        public IList<DtoOuStatus> GetStatuses(long ouId)
+        {
+            return ServerData.Copy(Data.OuStatuses.Where(s => s.OuId == ouId).OrderBy(s => s.ChangeDate).ToList());
+        }
+
+        /// <summary>
+        /// The list replaces the OU's statuses; the OU's status is then its latest.
+        /// </summary>
+        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId)
+        {
+            Data.OuStatuses.RemoveAll(s => s.OuId == ouId);
+            foreach (var status in ServerData.Copy(statuses))
+            {
+                status.OuId = ouId;
+                status.Id = ServerData.NextId(Data.OuStatuses, s => s.Id);
+                Data.OuStatuses.Add(status);
+            }
+            Data.SetOuStatus(ouId);
+        }
+
+        /// <summary>
+        /// The folder tree of the data file's OU folders, from the one without a parent.
+        /// </summary>
+        public DtoPropertyFolder GetRootPropertyFolder()
+        {
+            return Folder(Data.OuFolders.Single(f => f.Parent == null));
+        }
+
+        private static DtoPropertyFolder Folder(OuPropertyFolderEx folder)
+        {
+            return new DtoPropertyFolder(folder.Key)
+            {
+                Text = folder.Text,
+                Children = Data.OuFolders.Where(f => f.Parent == folder.Key).Select(Folder).ToList()
+            };
+        }
+
+        /// <summary>
+        /// One property of each type of the folder, holding the OU's value of the study year (or
+        /// none, id 0).
+        /// </summary>
+        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId)
+        {
+            var result = new List<DtoOuProperty>();
+            foreach (var type in Data.OuPropertyTypes.Where(t => t.Folder == folder).OrderBy(t => t.OrderBy))
+            {
+                var value = Data.OuProperties.SingleOrDefault(p => p.OwnerId == ouId && p.StudyYearId == studyYearId && p.Type == (long)type.Key);
+                result.Add(new DtoOuProperty(folder, type, type.DataType, value == null ? 0 : value.Id, value == null ? null : value.Data) {OuId = ouId});
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The changed properties are stored; a new one belongs to the current study year.
+        /// </summary>
+        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties)
+        {
+            foreach (var property in dtoOuProperties.Where(p => p.Changed))
+                Data.SaveProperty(Data.OuProperties, property.PropertyId, property.OuId, (long)property.OuPropertyType.Key, property.Data);
+        }
+
+        /// <summary>
+        /// The current OU's properties of this study year become those of the year before.
+        /// </summary>
+        public void TempMethod_CopyProperties()
+        {
+            Data.CopyPropertiesFromLastYear(Data.OuProperties, Data.OuId);
+        }
+
+        /// <summary>
+        /// The OU's passport; one never saved holds the OU's names and code, empty sections, the
+        /// study schedules of its classes of the current study year and, for a filial, its
+        /// document.
+        /// </summary>
+        public DtoOuPassport GetPassport(long ouId)
+        {
+            DtoOuPassport passport;
+            if (!Data.OuPassports.TryGetValue(ouId, out passport))
+            {
+                var ou = Data.Ous.Single(o => o.Id == ouId);
+                passport = new DtoOuPassport(ouId, ou.Name, ou.ShortName, ou.IxmenexCode, 0)
+                {
+                    Codes = new DtoCodes(),
+                    AdditionalInfo = new DtoAdditionalInfo(),
+                    OuControl = new DtoOuControl
+                    {
+                        ControlForms = ((SelfGovernmentType[])Enum.GetValues(typeof(SelfGovernmentType)))
+                            .ToDictionary(type => type, type => new DtoOuControlForm(type))
+                    },
+                    Documents = new List<DtoOuDocument>(),
+                    Organizations = new List<DtoOrganizationInOu>(),
+                    StudyingSchedule = new DtoStudyingSchedule
+                    {
+                        ClassStudyingSchedules = Data.SchoolClasses
+                            .Where(c => c.OuId == ouId && c.StudyYearId == Data.StudyYear.Id)
+                            .Select(c => new DtoSchoolClassStudyingShedule(c.SchoolClass.Id, c.SchoolClass.Title, null, c.SchoolClass.ClassType))
+                            .ToList()
+                    }
+                };
+            }
+            passport = ServerData.Copy(passport);
+            if (Data.FilialOu.ContainsKey(ouId))
+                passport.FilialInfo = new MuoService().GetFilialDocument(ouId);
+            return passport;
+        }
+
+        /// <summary>
+        /// Each save is a new version; the OU takes the passport's names and code, a filial its
+        /// document.
+        /// </summary>
+        public long SavePassport(DtoOuPassport p)
+        {
+            var passport = ServerData.Copy(p);
+            passport.Version++;
+            Data.OuPassports[passport.OuId] = passport;
+            var ou = Data.Ous.Single(o => o.Id == passport.OuId);
+            ou.Name = passport.GeneralData.Name;
+            ou.ShortName = passport.GeneralData.ShortName;
+            ou.IxmenexCode = passport.GeneralData.IxmenexCode;
+            if (passport.FilialInfo != null)
+                new MuoService().SaveFilialDocument(passport.FilialInfo);
+            return passport.OuId;
+        }
+
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public DtoPropertyFolder GetRootPropertyFolder() { throw new NotSupportedException(); }
-        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId) { throw new NotSupportedException(); }
-        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties) { throw new NotSupportedException(); }
-        public DtoOuPassport GetPassport(long ouId) { throw new NotSupportedException(); }
-        public long SavePassport(DtoOuPassport p) { throw new NotSupportedException(); }
         public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
         public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
         public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
@@ -49,8 +212,6 @@ namespace Server.Services
         public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
         public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted) { throw new NotSupportedException(); }
-        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, System.DateTime? dateTime) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
         public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId)
         {
@@ -130,7 +291,6 @@ namespace Server.Services
         }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
         public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
-        public long SaveNewOu(DtoNewOu ou) { throw new NotSupportedException(); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
         public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
@@ -144,7 +304,6 @@ namespace Server.Services
         public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }
         public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
         public void CopyProperties() { throw new NotSupportedException(); }
-        public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
         /// <summary>
         /// The current OU's statistic, a row for every EGE subject (zeros where none is saved).
         /// </summary>
@@ -169,8 +328,6 @@ namespace Server.Services
                 Data.EgeStatistics.Add(new ServerData.EgeStatisticRecord {Statistic = row, OuId = Data.OuId});
             }
         }
-        public IList<DtoOuStatus> GetStatuses(long ouId) { throw new NotSupportedException(); }
-        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId) { throw new NotSupportedException(); }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
     }
 }
