@@ -49,7 +49,7 @@ namespace Client.Services
         {
             get
             {
-                throw new NotImplementedException();
+                return ServerContextService.StudyPlanId;
             }
             set
             {

@@ -1,4 +1,5 @@
 using System;
+using Contracts.DTO.Components;
 
 namespace Contracts.DTO.Profile
 {
@@ -8,5 +9,11 @@ namespace Contracts.DTO.Profile
     [Serializable]
     public class DtoStudentInProfile : DtoIdentified
     {
+        public Fio Fio { get; set; }
+
+        /// <summary>
+        /// The title of the student's class, such as "10 А".
+        /// </summary>
+        public string SchoolClass { get; set; }
     }
 }

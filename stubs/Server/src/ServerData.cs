@@ -9,6 +9,8 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Profile;
+using Contracts.DTO.StudyPlan;
 using Contracts.Services;
 
 namespace Server
@@ -48,6 +50,15 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
+        public readonly List<DtoSubject> Subjects = new List<DtoSubject>();
+        public readonly List<StudentGroupRecord> StudentGroups = new List<StudentGroupRecord>();
+        public readonly List<StudyPlanRecord> StudyPlans = new List<StudyPlanRecord>();
+        public readonly List<ClassComplectRecord> ClassComplects = new List<ClassComplectRecord>();
+        public readonly List<ClassComplectRecord> Ukps = new List<ClassComplectRecord>();
+        public readonly List<ProfileGroupRecord> ProfileGroups = new List<ProfileGroupRecord>();
+        public readonly Dictionary<long, ClassType> Externs = new Dictionary<long, ClassType>();
+        public readonly List<DtoMarkType> MarkTypes = new List<DtoMarkType>();
+        public readonly List<MarkRecord> Marks = new List<MarkRecord>();
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
@@ -74,6 +85,11 @@ namespace Server
             public DtoSchoolClass SchoolClass;
             public long OuId;
             public long StudyYearId;
+            // What the class card saves: its properties and the pupils' load range.
+            public DtoSchoolClassProperties Properties = new DtoSchoolClassProperties { ClassMasterType = ClassMasterType.None };
+            public int MinLoad;
+            public int MaxLoad = 40;
+            public long Version;
         }
 
         public class StudentRecord
@@ -87,6 +103,61 @@ namespace Server
         {
             public DtoWorker Worker;
             public long OuId;
+        }
+
+        /// <summary>
+        /// A group of a class's pupils; the default group is the whole class.
+        /// </summary>
+        public class StudentGroupRecord
+        {
+            public long Id;
+            public long SchoolClassId;
+            public string Name;
+            public bool IsDefault;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A study plan of a parallel: its hours by subject area, each with its lessons, and the
+        /// classes that study by it.
+        /// </summary>
+        public class StudyPlanRecord
+        {
+            public DtoStudyPlanForClass Plan;
+            public long OuId;
+            public long StudyYearId;
+            public bool IsFiveDay;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A class complect or a UKP of the OU with the classes it holds.
+        /// </summary>
+        public class ClassComplectRecord
+        {
+            public long Id;
+            public long OuId;
+            public string Name;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        public class ProfileGroupRecord
+        {
+            public DtoProfileGroup Group;
+            public long OuId;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        public class MarkRecord
+        {
+            public long MarkTypeId;
+            public long StudentId;
+            public MarkValue Value;
+        }
+
+        private static List<long> Ids(string field)
+        {
+            return field.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToList();
         }
 
         /// <summary>
@@ -162,6 +233,63 @@ namespace Server
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
                         break;
+                    case "subject":
+                        data.Subjects.Add(new DtoSubject(long.Parse(f[1]), f[2], (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3])));
+                        break;
+                    case "studentgroup":
+                        data.StudentGroups.Add(new StudentGroupRecord
+                        {
+                            Id = long.Parse(f[1]), SchoolClassId = long.Parse(f[2]), Name = f[3], IsDefault = f[4] == "1", StudentIds = Ids(f[5])
+                        });
+                        break;
+                    case "studyplan":
+                        data.StudyPlans.Add(new StudyPlanRecord
+                        {
+                            Plan = new DtoStudyPlanForClass(long.Parse(f[1]))
+                            {
+                                ClassType = (ClassType)byte.Parse(f[4]), Text = f[5], MaxHours = double.Parse(f[7], CultureInfo.InvariantCulture),
+                                MaxOuHours = double.Parse(f[8], CultureInfo.InvariantCulture), Hours = new List<DtoSubjectHours>()
+                            },
+                            OuId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]), IsFiveDay = f[6] == "1", ClassIds = Ids(f[9])
+                        });
+                        break;
+                    case "subjecthours":
+                        var plan = data.StudyPlans.Single(p => p.Plan.Id == long.Parse(f[2])).Plan;
+                        plan.Hours.Add(new DtoSubjectHours(long.Parse(f[1]), plan.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3]),
+                            double.Parse(f[4], CultureInfo.InvariantCulture), double.Parse(f[5], CultureInfo.InvariantCulture),
+                            double.Parse(f[6], CultureInfo.InvariantCulture)) {Lessons = new List<DtoLessonInStudyPlan>()});
+                        break;
+                    case "lesson":
+                        var hours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        hours.Lessons.Add(new DtoLessonInStudyPlan(long.Parse(f[1]), hours, data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker,
+                            Ids(f[6]).Select(id => new DtoStudentGroup(id, 0, null, 0)).ToList(),
+                            (LessonType)Enum.Parse(typeof(LessonType), f[5]), false, null, true));
+                        break;
+                    case "classcomplect":
+                    case "ukp":
+                        (f[0] == "ukp" ? data.Ukps : data.ClassComplects).Add(new ClassComplectRecord
+                        {
+                            Id = long.Parse(f[1]), OuId = long.Parse(f[2]), Name = f[3], ClassIds = Ids(f[4])
+                        });
+                        break;
+                    case "profilegroup":
+                        data.ProfileGroups.Add(new ProfileGroupRecord
+                        {
+                            Group = new DtoProfileGroup(long.Parse(f[1]), (ClassType)byte.Parse(f[3]), f[4], f[5]),
+                            OuId = long.Parse(f[2]), StudentIds = Ids(f[6])
+                        });
+                        break;
+                    case "extern":
+                        data.Externs[long.Parse(f[1])] = (ClassType)byte.Parse(f[2]);
+                        break;
+                    case "marktype":
+                        data.MarkTypes.Add(new DtoMarkType {Id = long.Parse(f[1]), LessonId = long.Parse(f[2]), ShortText = f[3], Description = f[4],
+                            StandardMarkType = (StandardMarkType)Enum.Parse(typeof(StandardMarkType), f[5])});
+                        break;
+                    case "mark":
+                        data.Marks.Add(new MarkRecord {MarkTypeId = long.Parse(f[1]), StudentId = long.Parse(f[2]), Value = (MarkValue)byte.Parse(f[3])});
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
@@ -213,6 +341,55 @@ namespace Server
                 var now = Now;
                 return StudyYears.Where(y => y.BeginDate <= now).OrderBy(y => y.BeginDate).LastOrDefault() ?? StudyYears[0];
             }
+        }
+
+        public long NewId()
+        {
+            lock (this)
+                return ++lastId;
+        }
+
+        private long lastId = 100000;
+
+        public SchoolClassRecord SchoolClass(long id)
+        {
+            return SchoolClasses.Single(c => c.SchoolClass.Id == id);
+        }
+
+        public IEnumerable<StudentRecord> ClassStudents(long schoolClassId)
+        {
+            return Students.Where(s => s.SchoolClassId == schoolClassId);
+        }
+
+        /// <summary>
+        /// The pupils of a group: the whole class for the default group.
+        /// </summary>
+        public IEnumerable<StudentRecord> GroupStudents(StudentGroupRecord group)
+        {
+            return ClassStudents(group.SchoolClassId).Where(s => group.IsDefault || group.StudentIds.Contains(s.Student.Id));
+        }
+
+        public StudentGroupRecord StudentGroup(long id)
+        {
+            return StudentGroups.Single(g => g.Id == id);
+        }
+
+        /// <summary>
+        /// Every lesson of every study plan, with the plan it belongs to.
+        /// </summary>
+        public IEnumerable<KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>> AllLessons()
+        {
+            return StudyPlans.SelectMany(p => p.Plan.Hours.SelectMany(h => h.Lessons)
+                .Select(l => new KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>(p, l)));
+        }
+
+        /// <summary>
+        /// The lessons that one of the class's groups takes.
+        /// </summary>
+        public IEnumerable<DtoLessonInStudyPlan> ClassLessons(long schoolClassId)
+        {
+            return AllLessons().Select(p => p.Value)
+                .Where(l => l.Groups.Any(g => StudentGroups.Any(r => r.Id == g.Id && r.SchoolClassId == schoolClassId)));
         }
     }
 }

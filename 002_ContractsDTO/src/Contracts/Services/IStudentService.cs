@@ -99,5 +99,10 @@ namespace Contracts.Services
         IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType);
 
         IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId);
+
+        /// <summary>
+        /// The externs of one grade, as students that may be put into an extern lesson.
+        /// </summary>
+        IList<Contracts.DTO.SchoolClass.DtoStudentInLesson> GetExterns(ClassType classType);
     }
 }

@@ -104,8 +104,8 @@ namespace GUI.Core.Views.NewSchoolClass
 
             var schedule = new EnumDict<StudyingSchedule, StudyingScheduleEx>
                 {
-                    new StudyingScheduleEx(StudyingSchedule.Eleven, "11 лет"),
-                    new StudyingScheduleEx(StudyingSchedule.Twelve, "12 лет")
+                    new StudyingScheduleEx(StudyingSchedule.Year11, "11 лет"),
+                    new StudyingScheduleEx(StudyingSchedule.Year12, "12 лет")
                 };
 
             var ukps = OuService.GetUkps();

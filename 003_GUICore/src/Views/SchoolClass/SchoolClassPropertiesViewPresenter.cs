@@ -105,7 +105,7 @@ namespace GUI.Core.Views.SchoolClass
         /// </summary>
         private ClassMasterType GetClassMasterTypeForDto()
         {
-            var classMasterType = ClassMasterType.Regular;
+            var classMasterType = ClassMasterType.Exist;
             if (view.ClassMaster.Id <= 0)
             {
                 foreach (var classMasterTypeEx in enumList)
@@ -177,7 +177,7 @@ namespace GUI.Core.Views.SchoolClass
         private ClassMasterWrapper GetClassMasterForView(DtoSchoolClassProperties dto)
         {
             long id;
-            if (dto.ClassMasterType == ClassMasterType.Regular)
+            if (dto.ClassMasterType == ClassMasterType.Exist)
             {
                 // A Regular type must come with a teacher.
                 KAssert.IsNotNull(dto.ClassMaster);
@@ -200,7 +200,7 @@ namespace GUI.Core.Views.SchoolClass
                 enumList = DictionaryService.GetEnum<ClassMasterType, ClassMasterTypeEx>();
                 // Type entries go in before workers, so they stay available even if GetWorkers
                 // throws.
-                foreach (var t in enumList.Where(t => t.Key != ClassMasterType.Regular))
+                foreach (var t in enumList.Where(t => t.Key != ClassMasterType.Exist))
                 {
                     classMasterWrappers.Add(new ClassMasterWrapper((int)t.Key * -1, t.Text));
                 }

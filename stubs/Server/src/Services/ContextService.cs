@@ -23,9 +23,12 @@ namespace Server.Services
             get { return Data.MuoId; }
         }
 
+        /// <summary>
+        /// The OU's study plan of the current study year, known by the year's id.
+        /// </summary>
         public long StudyPlanId
         {
-            get { throw new NotSupportedException(); }
+            get { return Data.StudyYear.Id; }
         }
 
         public bool HasPrivilege(Privilege privilege)

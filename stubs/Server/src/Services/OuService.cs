@@ -42,7 +42,16 @@ namespace Server.Services
         public void SaveProperties(IList<DtoOuProperty> dtoOuProperties) { throw new NotSupportedException(); }
         public DtoOuPassport GetPassport(long ouId) { throw new NotSupportedException(); }
         public long SavePassport(DtoOuPassport p) { throw new NotSupportedException(); }
-        public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
+        /// <summary>
+        /// The UKPs of the session's OU with the classes each holds.
+        /// </summary>
+        public IList<DtoUkp> GetUkps()
+        {
+            return Data.Ukps.Where(u => u.OuId == Data.OuId).Select(u => new DtoUkp(u.Id, u.Name)
+                {
+                    Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
+                }).ToList();
+        }
         public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
         public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { throw new NotSupportedException(); }

@@ -1,42 +1,185 @@
-// Stand-in for the application server: SchoolClassService.
+// Stand-in for the application server: SchoolClassService, the classes of the session's OU with
+// their pupils, groups, lessons, complects and profile groups. The OU's study plan of a year is
+// known by the year's id (the context's StudyPlanId).
 using Contracts;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Profile;
 using Contracts.DTO.SchoolClass;
+using Contracts.DTO.StudersPad;
+using Contracts.DTO.StudyPlan;
 using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
+using System.Linq;
 using System;
 
 namespace Server.Services
 {
     public class SchoolClassService : ServiceBase, ISchoolClassService
     {
+        private static IEnumerable<ServerData.SchoolClassRecord> OuClasses(long studyYearId)
+        {
+            return Data.SchoolClasses.Where(c => c.OuId == Data.OuId && c.StudyYearId == studyYearId)
+                .OrderBy(c => c.SchoolClass.ClassType).ThenBy(c => c.SchoolClass.Letter);
+        }
+
+        public static Fio ToFio(string fio)
+        {
+            var parts = (fio ?? string.Empty).Split(' ');
+            return new Fio(parts[0], parts.Length > 1 ? parts[1] : string.Empty, parts.Length > 2 ? parts[2] : string.Empty);
+        }
+
+        /// <summary>
+        /// A group's name carries its class as a prefix, as "5 Б.весь класс".
+        /// </summary>
+        public static DtoStudentGroupWithStudents ToGroup(ServerData.StudentGroupRecord group)
+        {
+            var schoolClass = Data.SchoolClass(group.SchoolClassId).SchoolClass;
+            return new DtoStudentGroupWithStudents(group.Id, schoolClass.Number + schoolClass.Letter + "." + group.Name, group.IsDefault,
+                schoolClass, Data.GroupStudents(group).Select(s => s.Student).ToList());
+        }
+
+        /// <summary>
+        /// A lesson as the class sees it: its hours come from the plan's subject area, its pupils
+        /// are those of its groups in this class.
+        /// </summary>
+        public static DtoSchoolClassLesson ToClassLesson(DtoLessonInStudyPlan l, long schoolClassId)
+        {
+            var groups = l.Groups.Select(g => Data.StudentGroup(g.Id)).Where(g => g.SchoolClassId == schoolClassId).ToList();
+            var students = groups.SelectMany(g => Data.GroupStudents(g).Select(s => new DtoStudentInLesson(s.Student.Id, ToGroup(g).GroupName, ToFio(s.Student.Fio))))
+                .ToList();
+            var schoolClass = Data.SchoolClass(schoolClassId).SchoolClass;
+            return new DtoSchoolClassLesson(l.Id, l.Subject.Subject, (int)l.SubjectHours.HoursFederal, (int)l.SubjectHours.HoursRegional,
+                (int)l.SubjectHours.HoursOu, l.Teacher == null ? null : l.Teacher.Fio, students.Count, l.AdvancedLearning ? "да" : string.Empty,
+                l.LessonType ?? LessonType.Lesson, students) {SchoolClassId = schoolClassId, SchoolClassName = schoolClass.Title};
+        }
+
+        public IList<DtoSchoolClassPad> GetSchoolClassesForPad(long id, DateTime date)
+        {
+            return OuClasses(id).Select(c => new DtoSchoolClassPad(c.SchoolClass, Data.ClassStudents(c.SchoolClass.Id).Count())).ToList();
+        }
+
+        public IList<DtoClassComplect> GetClassComplectList()
+        {
+            return Data.ClassComplects.Where(c => c.OuId == Data.OuId).Select(c => new DtoClassComplect(c.Id, c.Name)
+                {
+                    DtoSchoolClasses = c.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
+                }).ToList();
+        }
+
+        public IDictionary<ClassType, long> GetExternCountsForPad(long studyPlanId, DateTime date)
+        {
+            return Data.Externs.Where(e => Data.Students.Any(s => s.Student.Id == e.Key && s.OuId == Data.OuId))
+                .GroupBy(e => e.Value).OrderBy(g => g.Key).ToDictionary(g => g.Key, g => (long)g.Count());
+        }
+
+        public IList<DtoProfileGroup> GetProfileGroupsForPad(long studyPlanId, DateTime date)
+        {
+            return Data.ProfileGroups.Where(p => p.OuId == Data.OuId).Select(p =>
+                {
+                    p.Group.Count = p.StudentIds.Count;
+                    return p.Group;
+                }).ToList();
+        }
+
+        public DtoSchoolClassView GetDtoSchoolClassView(long id)
+        {
+            var record = Data.SchoolClass(id);
+            var schoolClass = record.SchoolClass;
+            var students = Data.ClassStudents(id).ToList();
+            var lessons = Data.ClassLessons(id).Select(l => ToClassLesson(l, id)).ToList();
+            var education = new DtoSchoolClassEducationLoad(record.MinLoad, record.MaxLoad, new List<DtoStudentEducationLoad>());
+            foreach (var student in students)
+            {
+                // A pupil's lesson hours are the hours of the lessons his groups take.
+                var hours = (int)lessons.Where(l => l.StudentLesson.Any(s => s.Id == student.Student.Id))
+                    .Sum(l => l.FederalHours + l.RegionHours + l.SchoolHours);
+                education.EducationLoads.Add(new DtoStudentEducationLoad(student.Student.Id, student.Student.IxmenexCode, student.Student.Fio,
+                    hours, hours, 0, 0, 0, education));
+            }
+            return new DtoSchoolClassView
+            {
+                SchoolClassId = id,
+                Number = schoolClass.Number,
+                Letter = schoolClass.Letter,
+                Version = record.Version,
+                Properties = record.Properties,
+                Students = students.Select(s => s.Student).ToList(),
+                StudentsBaseGrid = students.Select(s => new DtoStudentBaseGridItem(s.Student.Id, s.Student.IxmenexCode, ToFio(s.Student.Fio),
+                    schoolClass.Title, false, s.Student.BirthDate, false)).ToList(),
+                Groups = new DtoSchoolClassGroups
+                {
+                    SchoolClass = schoolClass,
+                    ClassStudents = students.Select(s => s.Student).ToList(),
+                    Groups = Data.StudentGroups.Where(g => g.SchoolClassId == id).Select(ToGroup).ToList()
+                },
+                Lessons = lessons,
+                Education = education
+            };
+        }
+
+        /// <summary>
+        /// Keeps the properties, the load range and the groups: a group the card dropped is
+        /// removed, a new one (without a stored id) is added.
+        /// </summary>
+        public long SaveSchoolClass(DtoSchoolClassView dto)
+        {
+            var record = Data.SchoolClass(dto.SchoolClassId);
+            if (dto.Version != record.Version)
+                throw new Contracts.Exceptions.ObjectVersionException("Класс изменён другим пользователем");
+            record.Properties = dto.Properties;
+            record.Properties.IsClassMasterMode = false;
+            record.MinLoad = dto.Education.MinLoad;
+            record.MaxLoad = dto.Education.MaxLoad;
+            var groups = dto.Groups.Groups;
+            Data.StudentGroups.RemoveAll(g => g.SchoolClassId == dto.SchoolClassId && groups.All(x => x.Id != g.Id));
+            foreach (var group in groups)
+            {
+                var stored = Data.StudentGroups.SingleOrDefault(g => g.Id == group.Id && group.Id != 0);
+                if (stored == null)
+                {
+                    stored = new ServerData.StudentGroupRecord {Id = Data.NewId(), SchoolClassId = dto.SchoolClassId};
+                    Data.StudentGroups.Add(stored);
+                }
+                stored.Name = group.TextWithoutPrefix;
+                stored.IsDefault = group.IsDefault;
+                stored.StudentIds = group.Students.Select(s => s.Id).ToList();
+            }
+            return ++record.Version;
+        }
+
+        public IList<DtoSchoolClass> GetClassesByClassMaster(long workerId, long studyPlanId)
+        {
+            return OuClasses(studyPlanId).Where(c => c.Properties.ClassMaster != null && c.Properties.ClassMaster.WorkerId == workerId)
+                .Select(c => c.SchoolClass).ToList();
+        }
+
+        /// <summary>
+        /// The stand-in's users are no workers, so none is a class master.
+        /// </summary>
+        public bool IsCurrentUserClassMaster(long schoolClassId)
+        {
+            return false;
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClasses(ClassType? classType) { throw new NotSupportedException(); }
         public IDictionary<ClassType, IList<string>> GetExistLettersForParrallels() { throw new NotSupportedException(); }
         public void SaveNewSchoolClass(DtoNewSchoolClass dtoNewSchoolClass) { throw new NotSupportedException(); }
         public bool DeleteSchoolClass(long id) { throw new NotSupportedException(); }
-        public DtoSchoolClassView GetDtoSchoolClassView(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
-        public long SaveSchoolClass(DtoSchoolClassView dto) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
         public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClasses() { throw new NotSupportedException(); }
-        public IList<DtoClassComplect> GetClassComplectList() { throw new NotSupportedException(); }
         public void RemoveClassComplect(long id) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClassPad> GetSchoolClassesForPad(long id, DateTime date) { throw new NotSupportedException(); }
         public void SaveClassComplect(DtoClassComplect dtoClassComplect) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClass> GetClassesByClassMaster(long workerId, long studyPlanId) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountWithOutCorrByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public string AddClassToClassComplect(long schoolClassId, long classComplectId) { throw new NotSupportedException(); }
-        public bool IsCurrentUserClassMaster(long schoolClassId) { throw new NotSupportedException(); }
         public void SaveProfileGroup(DtoProfileGroup profileGroup) { throw new NotSupportedException(); }
         public void RemoveProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
         public bool IsProfileGroupTextUsed(long profileGroupId, string text) { throw new NotSupportedException(); }
-        public IDictionary<ClassType, long> GetExternCountsForPad(long studyPlanId, DateTime date) { throw new NotSupportedException(); }
-        public IList<DtoProfileGroup> GetProfileGroupsForPad(long studyPlanId, DateTime date) { throw new NotSupportedException(); }
     }
 }

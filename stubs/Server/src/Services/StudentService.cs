@@ -43,5 +43,6 @@ namespace Server.Services
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
+        public IList<Contracts.DTO.SchoolClass.DtoStudentInLesson> GetExterns(ClassType classType) { throw new NotSupportedException(); }
     }
 }

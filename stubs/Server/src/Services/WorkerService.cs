@@ -22,7 +22,10 @@ namespace Server.Services
         public IList<DtoWorkerGridItem> GetNewWorkers() { throw new NotSupportedException(); }
         public DtoWorkerCard GetWorkerCard(long workerId, DateTime now) { throw new NotSupportedException(); }
         public long SaveWorkerCard(DtoWorkerCard workerCard) { throw new NotSupportedException(); }
-        public IList<DtoWorker> GetWorkers() { throw new NotSupportedException(); }
+        /// <summary>
+        /// The workers of the session's OU.
+        /// </summary>
+        public IList<DtoWorker> GetWorkers() { return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(Data.Workers, w => w.OuId == Data.OuId), w => w.Worker)); }
         public IList<DtoWorker> GetTeachers(long subjectId) { throw new NotSupportedException(); }
         public IList<DtoWorker> GetTeachers() { throw new NotSupportedException(); }
         public IList<DtoSigner> GetSigners() { throw new NotSupportedException(); }

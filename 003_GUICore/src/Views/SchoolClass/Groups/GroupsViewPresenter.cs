@@ -8,7 +8,6 @@ using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 using GUI.Core.Documents;
-using GUI.Core.Reports;
 using GUI.Core.Services;
 using Iesi.Collections.Generic;
 using VelneLin;
@@ -45,17 +44,25 @@ namespace GUI.Core.Views.SchoolClass.Groups
 			set;
 		}
 
+		private IIconService iconService;
+
+		/// <summary>
+		/// Set while the base constructor configures the presenter, before the view is kept; the
+		/// constructor hands it on then.
+		/// </summary>
 		public IIconService IconService
 		{
 			set
 			{
-				this.view.IconService = value;
+				iconService = value;
+				if (this.view != null) this.view.IconService = value;
 			}
 		}
 
 		public GroupsViewPresenter(IGroupsView view): base(view)
 		{
 			this.view = view;
+			if (iconService != null) view.IconService = iconService;
 
 			view.GroupsStyle = new ClassDisplayStyle(new[]
 			{
@@ -65,7 +72,7 @@ namespace GUI.Core.Views.SchoolClass.Groups
 			view.StudentsStyle = new ClassDisplayStyle(new object[]
 			{
 					"Fio:Caption=ФИО",
-					new FieldDefinition("Sex", "Пол", false, CellStyle.PictureAndText, SexDictionarySourceDelegate, "Key", "Text"),
+					new FieldDefinition("Sex", "Пол", false, CellStyle.Dictionary, SexDictionarySourceDelegate, "Key", "Text"),
 					"BirthYear:Caption=Год"
 			});
 
@@ -257,15 +264,13 @@ namespace GUI.Core.Views.SchoolClass.Groups
 
 		/// <summary>
 		/// Returns the class students not in the given group, e.g. class {A,B,C,D} minus group
-		/// {B,D} gives {A,C}. Order comes from the set, not the class list.
+		/// {B,D} gives {A,C}. Order comes from the class list.
 		/// </summary>
 		private IList<DtoStudent> MakeComplementStudents(DtoStudentGroupWithStudents group)
 		{
-			var classStudents = new HashedSet<DtoStudent>();
-			classStudents.AddAll(dtoGroups.ClassStudents);
-			var groupStudents = new HashedSet<DtoStudent>();
-			groupStudents.AddAll(group.Students);
-			return new List<DtoStudent>(classStudents.Minus(groupStudents));
+			var classStudents = new LinkedHashSet<DtoStudent>(dtoGroups.ClassStudents);
+			classStudents.ExceptWith(group.Students);
+			return new List<DtoStudent>(classStudents);
 		}
 
 		public override object ReallySaveDocument()

@@ -1,7 +1,6 @@
 using System;
 using Contracts.Services;
 using Contracts.DTO.Dictionaries;
-using Contracts.DocumentCodes;
 using GUI.Core.Documents;
 using Spring.Validation;
 

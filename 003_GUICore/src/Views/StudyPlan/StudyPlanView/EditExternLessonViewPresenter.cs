@@ -6,7 +6,6 @@ using Contracts.DTO.StudyPlan;
 using Contracts.Services;
 using GUI.Core.Documents;
 using GUI.Core.Services;
-using Spring.Collections.Generic;
 using Spring.Validation;
 
 namespace GUI.Core.Views.StudyPlan.StudyPlanView

@@ -266,7 +266,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
                         DtoLessonInStudyPlan lesson = new DtoLessonInStudyPlan
                         {
                             Tariff = true,
-                            LessonType = LessonType.ExternBase,
+                            LessonType = LessonType.Extern,
                             Subject = dictionaryService.GetSubjectList(subjectHours.GroupSubject)[0],
                             SubjectHours = subjectHours,
                             Groups = new List<DtoStudentGroup> { StudentGroupService.GetDefault(schoolClass.SchoolClassId) }//занятие создаем вместе с созданием группы для школы параллели + класса
@@ -458,7 +458,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
 
             bool hideColumn = !(RemoteHostInfo.Instance.User.HasAnyPrivilege(new[] { Privilege.StudyPlan_Edit }));
             view.HoursStyle = new ClassDisplayStyle(
-                new FieldDefinition("GroupSubject","Предметная область",true, CellStyle.ComboBoxCell, groupSubjects, "Key", "Text"),
+                new FieldDefinition("GroupSubject","Предметная область",true, CellStyle.Dictionary, () => groupSubjects, "Key", "Text"),
                 new FieldDefinition("HoursFederal","Федеральные часы",hideColumn),
                 new FieldDefinition("HoursRegional","Региональные часы",hideColumn),
                 new FieldDefinition("HoursOu","Школьные часы",hideColumn));
@@ -468,10 +468,10 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
                     "Subject.Subject:Caption=Предмет;Color=GUI.Core.Views.StudyPlan.StudyPlanView.LessonTarifficationColorer, GUI.Core",
                     "TeacherText:Caption=Учитель;Color=GUI.Core.Views.StudyPlan.StudyPlanView.LessonTarifficationColorer, GUI.Core",
                     "GroupsText:Caption=Группы;Color=GUI.Core.Views.StudyPlan.StudyPlanView.LessonTarifficationColorer, GUI.Core",
-                    new FieldDefinition("LessonType","Тип занятия",true, CellStyle.ComboBoxCell, LessonTypeDictionarySourceDelegate, "Key", "Text"),
+                    new FieldDefinition("LessonType","Тип занятия",true, CellStyle.Dictionary, LessonTypeDictionarySourceDelegate, "Key", "Text"),
                     "HoursText:Caption=Часы;Color=GUI.Core.Views.StudyPlan.StudyPlanView.LessonTarifficationColorer, GUI.Core",
                     "AdvancedLearning:Caption=Углубленно;bool=да,;Color=GUI.Core.Views.StudyPlan.StudyPlanView.LessonTarifficationColorer, GUI.Core",
-                    new FieldDefinition("Profile","Профиль",true, CellStyle.ComboBoxCell, AdvLearningTypeDictionarySourceDelegate, "Key", "Text"));
+                    new FieldDefinition("Profile","Профиль",true, CellStyle.Dictionary, AdvLearningTypeDictionarySourceDelegate, "Key", "Text"));
 
             // Rows from the server come without the dictionary. Each lesson's SubjectHours also
             // gets it, which covers a lesson whose SubjectHours is a different object from the

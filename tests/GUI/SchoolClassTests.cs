@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Services;
+using GUI.Core.Views.SchoolClass;
+using Spring.WinForms;
+using Xunit;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The school class and study jobs as the program runs them from its menu, against the
+    /// application server stand-in's data (ServerData.txt: school № 1 has 1 А, 5 Б and 9 А).
+    /// </summary>
+    [Collection("Spring context")]
+    public class SchoolClassTests
+    {
+        private static IViewService ViewService
+        {
+            get { return (IViewService)StartTests.Start()["ViewService"]; }
+        }
+
+        private static ISchoolClassService SchoolClassService
+        {
+            get { return (ISchoolClassService)StartTests.Start()["SchoolClassService"]; }
+        }
+
+        private static Control ShowClass(long id)
+        {
+            var show = StartTests.Command<ShowSchoolClassViewCommand>();
+            show.SchoolClassId = id;
+            show.Run();
+            return (Control)ViewService.ActiveDocumentView;
+        }
+
+        /// <summary>Picks the item shown with the text in whichever combo box of the view lists it.</summary>
+        private static void Choose(Control view, string text)
+        {
+            var comboBox = StartTests.Find<ComboBox>(view, c => Texts(c).Contains(text));
+            comboBox.SelectedIndex = Texts(comboBox).IndexOf(text);
+        }
+
+        private static List<string> Texts(ComboBox comboBox)
+        {
+            return comboBox.Items.Cast<object>().Select(comboBox.GetItemText).ToList();
+        }
+
+        private static void CloseActive()
+        {
+            StartTests.Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void ClassPadShowsTheOusClassesComplectsUkpsProfileGroupsAndExterns()
+        {
+            StartTests.Command<ShowSchoolClassPadCommand>().Run();
+            var tree = StartTests.Find<SchoolClassesTreeView>(StartTests.Find<SchoolClassListView>((Form)App.Instance.Form));
+
+            Assert.Equal(new[] {"1 А (2)", "5 Б (1)", "9 А (1)"}, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).Take(3));
+            Assert.Equal("Класс-комплект 1-5  (0)", tree.Nodes[1].Nodes[0].Text);
+            Assert.Equal("УКП \"Посёлок Заречный\" (УКП) (0)", tree.Nodes[2].Nodes[0].Text);
+            Assert.Equal("Физико-математическая группа (1)", tree.Nodes[3].Nodes[0].Text);
+            Assert.Equal("Экстернат 9-й класс (1)", tree.Nodes[4].Nodes[0].Text);
+        }
+
+        [Fact]
+        public void ClassCardSavesItsClassMasterAndLanguage()
+        {
+            var card = ShowClass(1003);
+            try
+            {
+                var properties = StartTests.Find<SchoolClassPropertiesView>(card);
+                Choose(properties, "Волкова Т.П. (003)");
+                Choose(properties, "русский");
+                Assert.True(((ISchoolClassView)card).Document.IsDirty);
+
+                StartTests.Command<SaveActiveViewCommand>().Run();
+
+                Assert.False(((ISchoolClassView)card).Document.IsDirty);
+                var saved = SchoolClassService.GetDtoSchoolClassView(1003).Properties;
+                Assert.Equal(7003, saved.ClassMaster.WorkerId);
+                Assert.Equal("русский", saved.Language.Text);
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+    }
+}
