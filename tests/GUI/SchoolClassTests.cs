@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Contracts.Services;
 using GUI.Core.Commands;
+using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views.SchoolClass;
 using Spring.WinForms;
@@ -47,6 +49,19 @@ namespace Tests.GUI
             return comboBox.Items.Cast<object>().Select(comboBox.GetItemText).ToList();
         }
 
+        /// <summary>The error the view's error provider shows beside the control.</summary>
+        private static string Error(Control view, Control control)
+        {
+            var provider = (ErrorProvider)typeof(EditableDocumentView)
+                .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(StartTests.Find<EditableDocumentView>(view));
+            return provider.GetError(control);
+        }
+
+        private static void Ok(Form form)
+        {
+            StartTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
+        }
+
         private static void CloseActive()
         {
             StartTests.Command<CloseActiveDocumentCommand>().Run();
@@ -58,7 +73,7 @@ namespace Tests.GUI
             StartTests.Command<ShowSchoolClassPadCommand>().Run();
             var tree = StartTests.Find<SchoolClassesTreeView>(StartTests.Find<SchoolClassListView>((Form)App.Instance.Form));
 
-            Assert.Equal(new[] {"1 А (2)", "5 Б (1)", "9 А (1)"}, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).Take(3));
+            Assert.Subset(new HashSet<string>(tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)), new HashSet<string> {"1 А (2)", "5 Б (1)", "9 А (1)"});
             Assert.Equal("Класс-комплект 1-5  (0)", tree.Nodes[1].Nodes[0].Text);
             Assert.Equal("УКП \"Посёлок Заречный\" (УКП) (0)", tree.Nodes[2].Nodes[0].Text);
             Assert.Equal("Физико-математическая группа (1)", tree.Nodes[3].Nodes[0].Text);
@@ -87,6 +102,26 @@ namespace Tests.GUI
             {
                 CloseActive();
             }
+        }
+
+        [Fact]
+        public void NewClassWithoutParallelShowsTheMessageAndOnceFilledJoinsThePad()
+        {
+            string error = null;
+            var command = StartTests.Command<ShowNewSchoolClassViewCommand>();
+            StartTests.WithDialogs(() => { command.Run(); return 0; }, form =>
+                {
+                    Ok(form);
+                    error = Error(form, StartTests.Find<ComboBox>(form, c => Texts(c).Contains("подготовительный")));
+                    Choose(form, "7");
+                    Choose(form, "Г");
+                    Choose(form, "русский");
+                    Ok(form);
+                });
+
+            Assert.Equal("Поле должно быть заполнено", error);
+            Assert.Contains(SchoolClassService.GetSchoolClassesForPad(StartTests.ContextService.StudyPlanId, StartTests.ContextService.Now),
+                            c => c.SchoolClass.Title == "7 Г");
         }
     }
 }

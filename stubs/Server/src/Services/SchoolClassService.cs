@@ -163,11 +163,34 @@ namespace Server.Services
             return false;
         }
 
+        /// <summary>
+        /// The letters of the OU's classes of the current study year, by parallel.
+        /// </summary>
+        public IDictionary<ClassType, IList<string>> GetExistLettersForParrallels()
+        {
+            return OuClasses(Data.StudyYear.Id).GroupBy(c => c.SchoolClass.ClassType)
+                .ToDictionary(g => g.Key, g => (IList<string>)g.Select(c => c.SchoolClass.Letter).ToList());
+        }
+
+        /// <summary>
+        /// The class joins the OU in the current study year with its whole-class group, and the UKP
+        /// it was given.
+        /// </summary>
+        public void SaveNewSchoolClass(DtoNewSchoolClass dtoNewSchoolClass)
+        {
+            var schoolClass = new DtoSchoolClass(Data.NewId(), dtoNewSchoolClass.ClassType.Value, dtoNewSchoolClass.Letter ?? string.Empty);
+            Data.SchoolClasses.Add(new ServerData.SchoolClassRecord
+                {
+                    SchoolClass = schoolClass, OuId = Data.OuId, StudyYearId = Data.StudyYear.Id, Properties = dtoNewSchoolClass.Properties
+                });
+            Data.StudentGroups.Add(new ServerData.StudentGroupRecord {Id = Data.NewId(), SchoolClassId = schoolClass.Id, Name = "весь класс", IsDefault = true});
+            if (dtoNewSchoolClass.Ukp != null)
+                Data.Ukps.Single(u => u.Id == dtoNewSchoolClass.Ukp.Id).ClassIds.Add(schoolClass.Id);
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClasses(ClassType? classType) { throw new NotSupportedException(); }
-        public IDictionary<ClassType, IList<string>> GetExistLettersForParrallels() { throw new NotSupportedException(); }
-        public void SaveNewSchoolClass(DtoNewSchoolClass dtoNewSchoolClass) { throw new NotSupportedException(); }
         public bool DeleteSchoolClass(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
