@@ -2,11 +2,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
 using GUI.Core.Services;
+using GUI.Core.Views;
+using GUI.Core.Views.AddSubject;
+using GUI.Core.Views.LessonsPad;
 using GUI.Core.Views.SchoolClass;
+using VelneLin.BODataGridView;
 using Spring.WinForms;
 using Xunit;
 
@@ -122,6 +128,50 @@ namespace Tests.GUI
             Assert.Equal("Поле должно быть заполнено", error);
             Assert.Contains(SchoolClassService.GetSchoolClassesForPad(StartTests.ContextService.StudyPlanId, StartTests.ContextService.Now),
                             c => c.SchoolClass.Title == "7 Г");
+        }
+
+        [Fact]
+        public void AddedSubjectIsInTheDictionaryAndTheLessonsPadAndOneWithLessonsStays()
+        {
+            var viewService = ViewService;
+            StartTests.Command<AddNewSubjectCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            try
+            {
+                var subjects = StartTests.Find<BODataGridView>(view);
+                var adding = (IAddNewSubjectView)view;
+                adding.GroupSubject = GroupSubject.Info;
+                adding.ShortText = "Инф";
+                adding.SubjectName = "Информатика";
+                StartTests.Find<Button>(view, b => b.Text == "Добавить").PerformClick();
+                Assert.Contains("Информатика", Texts(subjects));
+
+                adding.GroupSubject = GroupSubject.Math;
+                subjects.Rows[Texts(subjects).IndexOf("Математика")].Selected = true;
+                bool refused = false;
+                StartTests.WithDialogs(() =>
+                    {
+                        StartTests.Find<Button>(view, b => b.Text == "Удалить").PerformClick();
+                        return 0;
+                    }, form => { refused = true; form.Close(); });
+                Assert.True(refused);
+                Assert.Contains("Математика", Texts(subjects));
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            var dictionary = (IDictionaryService)StartTests.Start()["DictionaryService"];
+            Assert.Contains(dictionary.GetSubjectList(GroupSubject.Info), s => s.Subject == "Информатика");
+            StartTests.Command<ShowLessonsPadCommand>().Run();
+            var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
+            Assert.Contains("Информатика", Texts(StartTests.Find<BODataGridView>(pad)));
+        }
+
+        private static List<string> Texts(BODataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + "").ToList();
         }
     }
 }

@@ -266,6 +266,17 @@ namespace Server
                             Ids(f[6]).Select(id => new DtoStudentGroup(id, 0, null, 0)).ToList(),
                             (LessonType)Enum.Parse(typeof(LessonType), f[5]), false, null, true));
                         break;
+                    case "externlesson":
+                        var externHours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        externHours.Lessons.Add(new DtoExternLesson
+                        {
+                            Id = long.Parse(f[1]), SubjectHours = externHours, Subject = data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            Teacher = data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker, LessonType = LessonType.Extern,
+                            ClassType = externHours.ClassType.Value, Tariff = true,
+                            Students = Ids(f[5]).Select(id => data.Students.Single(x => x.Student.Id == id))
+                                .Select(x => new Contracts.DTO.SchoolClass.DtoStudentInLesson(x.Student.Id, "экстернат", Services.SchoolClassService.ToFio(x.Student.Fio))).ToList()
+                        });
+                        break;
                     case "classcomplect":
                     case "ukp":
                         (f[0] == "ukp" ? data.Ukps : data.ClassComplects).Add(new ClassComplectRecord

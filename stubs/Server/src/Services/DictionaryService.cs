@@ -63,10 +63,17 @@ namespace Server.Services
             return result;
         }
 
+        /// <summary>
+        /// The subjects of the area, or all of them.
+        /// </summary>
+        public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject)
+        {
+            return Data.Subjects.Where(s => groupSubject == null || s.GroupSubject == groupSubject).OrderBy(s => s.Subject).ToList();
+        }
+
         // Members nothing calls yet.
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
         public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
         public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }

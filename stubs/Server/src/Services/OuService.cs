@@ -52,11 +52,54 @@ namespace Server.Services
                     Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
                 }).ToList();
         }
-        public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
-        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { throw new NotSupportedException(); }
-        public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
-        public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The subjects of the dictionary, by name: each can be given lessons.
+        /// </summary>
+        public IList<DtoSubject> GetUsedSubjects() { return Data.Subjects.OrderBy(x => x.Subject).ToList(); }
+
+        /// <summary>
+        /// The lessons of the subject in the OU's study plans of the current year.
+        /// </summary>
+        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
+        {
+            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
+                .Select(p =>
+                    {
+                        var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
+                        var lesson = new Contracts.DTO.WorkerCard.DtoLesson
+                            {
+                                Subject = p.Value.Subject.Subject, HoursFederal = p.Value.SubjectHours.HoursFederal,
+                                HoursRegional = p.Value.SubjectHours.HoursRegional, HoursSchool = p.Value.SubjectHours.HoursOu,
+                                TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
+                            };
+                        foreach (var group in groups)
+                            lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
+                        return new DtoLessonBySubject
+                            {
+                                LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = lesson, Teacher = p.Value.Teacher,
+                                LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
+                            };
+                    }).ToList();
+        }
+
+        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { return Data.Subjects.Where(x => x.GroupSubject == group).ToList(); }
+
+        public void AddNewSubject(string subjectName, string shortName, GroupSubject group)
+        {
+            if (Data.Subjects.Any(x => x.Subject == subjectName))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' уже есть", subjectName));
+            Data.Subjects.Add(new DtoSubject(Data.NewId(), subjectName, group) {ShortText = shortName});
+        }
+
+        /// <summary>
+        /// A subject that lessons are given in stays.
+        /// </summary>
+        public void DeleteSubject(DtoSubject subject)
+        {
+            if (Data.AllLessons().Any(p => p.Value.Subject.Id == subject.Id))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' нельзя удалить: по нему ведутся занятия", subject.Subject));
+            Data.Subjects.RemoveAll(x => x.Id == subject.Id);
+        }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
         public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted) { throw new NotSupportedException(); }
         public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, System.DateTime? dateTime) { throw new NotSupportedException(); }
