@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.SchoolClass;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
@@ -11,7 +13,9 @@ using GUI.Core.Services;
 using GUI.Core.Views;
 using GUI.Core.Views.AddSubject;
 using GUI.Core.Views.LessonsPad;
+using GUI.Core.Views.Marks;
 using GUI.Core.Views.SchoolClass;
+using GUI.Core.Views.SchoolClass.Lesson;
 using VelneLin.BODataGridView;
 using Spring.WinForms;
 using Xunit;
@@ -167,6 +171,46 @@ namespace Tests.GUI
             StartTests.Command<ShowLessonsPadCommand>().Run();
             var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
             Assert.Contains("Информатика", Texts(StartTests.Find<BODataGridView>(pad)));
+        }
+
+        /// <summary>A double-click on the grid's row, as BaseGridView passes it on.</summary>
+        private static void DoubleClickRow(Control gridView, int row)
+        {
+            typeof(BaseGridView<DtoSchoolClassLesson, LessonSchoolClassViewPresenter>)
+                .GetMethod("DataGrid_OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(gridView, new object[] {null, new DataGridViewCellEventArgs(0, row)});
+        }
+
+        [Fact]
+        public void MarksOfALessonAreSavedAndShownOnReopening()
+        {
+            var card = ShowClass(1002);
+            var lessons = StartTests.Find<LessonSchoolClassView>(card);
+            var grid = StartTests.Find<BODataGridView>(lessons);
+            int russian = Texts(grid).IndexOf("Русский язык");
+            Func<DataGridView> openMarks = () =>
+                {
+                    DoubleClickRow(lessons, russian);
+                    Assert.IsType<SchoolClassMarksView>(ViewService.ActiveDocumentView);
+                    return StartTests.Find<DataGridView>((Control)ViewService.ActiveDocumentView);
+                };
+            try
+            {
+                var marks = openMarks();
+                Assert.Equal("5", marks.Rows[0].Cells["1 ч"].FormattedValue);
+                marks.Rows[0].Cells["2 ч"].Value = "4";
+                StartTests.Command<SaveActiveViewCommand>().Run();
+                CloseActive();
+
+                marks = openMarks();
+                Assert.Equal("4", marks.Rows[0].Cells["2 ч"].FormattedValue);
+                Assert.Equal("4", marks.Rows[0].Cells["К/р"].FormattedValue);
+                CloseActive();
+            }
+            finally
+            {
+                CloseActive();
+            }
         }
 
         private static List<string> Texts(BODataGridView grid)

@@ -148,12 +148,22 @@ namespace Server
             public List<long> StudentIds = new List<long>();
         }
 
+        /// <summary>
+        /// A pupil's mark in a lesson: the key is a standard mark type's number or a lesson's own
+        /// mark type's id.
+        /// </summary>
         public class MarkRecord
         {
-            public long MarkTypeId;
+            public long LessonId;
             public long StudentId;
+            public long Key;
             public MarkValue Value;
         }
+
+        /// <summary>
+        /// A pupil's absences in a lesson, by period ("lesson/student/period") and kind.
+        /// </summary>
+        public readonly Dictionary<string, Dictionary<AbsenceType, int>> Absences = new Dictionary<string, Dictionary<AbsenceType, int>>();
 
         private static List<long> Ids(string field)
         {
@@ -296,10 +306,15 @@ namespace Server
                         break;
                     case "marktype":
                         data.MarkTypes.Add(new DtoMarkType {Id = long.Parse(f[1]), LessonId = long.Parse(f[2]), ShortText = f[3], Description = f[4],
-                            StandardMarkType = (StandardMarkType)Enum.Parse(typeof(StandardMarkType), f[5])});
+                            StandardMarkType = StandardMarkType.NotStandard});
                         break;
                     case "mark":
-                        data.Marks.Add(new MarkRecord {MarkTypeId = long.Parse(f[1]), StudentId = long.Parse(f[2]), Value = (MarkValue)byte.Parse(f[3])});
+                        long key;
+                        data.Marks.Add(new MarkRecord
+                        {
+                            LessonId = long.Parse(f[1]), StudentId = long.Parse(f[2]), Value = (MarkValue)byte.Parse(f[4]),
+                            Key = long.TryParse(f[3], out key) ? key : (long)(StandardMarkType)Enum.Parse(typeof(StandardMarkType), f[3])
+                        });
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

@@ -14,7 +14,7 @@ namespace Server.Services
     {
         public bool LessonHasMarks(long lessonId)
         {
-            return Data.MarkTypes.Any(t => t.LessonId == lessonId && Data.Marks.Any(m => m.MarkTypeId == t.Id));
+            return Data.Marks.Any(m => m.LessonId == lessonId);
         }
 
         public bool SubjectHoursHasMarks(long subjectHoursId)
