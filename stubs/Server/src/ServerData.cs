@@ -53,6 +53,7 @@ namespace Server
         public readonly List<DtoSubject> Subjects = new List<DtoSubject>();
         public readonly List<StudentGroupRecord> StudentGroups = new List<StudentGroupRecord>();
         public readonly List<StudyPlanRecord> StudyPlans = new List<StudyPlanRecord>();
+        public readonly List<FederalPlanRecord> FederalPlans = new List<FederalPlanRecord>();
         public readonly List<ClassComplectRecord> ClassComplects = new List<ClassComplectRecord>();
         public readonly List<ClassComplectRecord> Ukps = new List<ClassComplectRecord>();
         public readonly List<ProfileGroupRecord> ProfileGroups = new List<ProfileGroupRecord>();
@@ -127,7 +128,19 @@ namespace Server
             public long OuId;
             public long StudyYearId;
             public bool IsFiveDay;
+            public long FederalPlanId;
             public List<long> ClassIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A federal plan of a parallel: the federal and regional hours of each subject area, the
+        /// most a study plan made from it may give.
+        /// </summary>
+        public class FederalPlanRecord
+        {
+            public DtoFederalStudyPlan Plan;
+            public ClassType ClassType;
+            public List<DtoSubjectHours> Hours = new List<DtoSubjectHours>();
         }
 
         /// <summary>
@@ -260,8 +273,19 @@ namespace Server
                                 ClassType = (ClassType)byte.Parse(f[4]), Text = f[5], MaxHours = double.Parse(f[7], CultureInfo.InvariantCulture),
                                 MaxOuHours = double.Parse(f[8], CultureInfo.InvariantCulture), Hours = new List<DtoSubjectHours>()
                             },
-                            OuId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]), IsFiveDay = f[6] == "1", ClassIds = Ids(f[9])
+                            OuId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]), IsFiveDay = f[6] == "1", ClassIds = Ids(f[9]),
+                            FederalPlanId = long.Parse(f[10])
                         });
+                        break;
+                    case "federalplan":
+                        var federal = new FederalPlanRecord {Plan = new DtoFederalStudyPlan(long.Parse(f[1]), f[3]), ClassType = (ClassType)byte.Parse(f[2])};
+                        foreach (var h in f[4].Split(','))
+                        {
+                            var parts = h.Split(':');
+                            federal.Hours.Add(new DtoSubjectHours(0, federal.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), parts[0]),
+                                double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture), 0));
+                        }
+                        data.FederalPlans.Add(federal);
                         break;
                     case "subjecthours":
                         var plan = data.StudyPlans.Single(p => p.Plan.Id == long.Parse(f[2])).Plan;
@@ -273,7 +297,7 @@ namespace Server
                         var hours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
                         hours.Lessons.Add(new DtoLessonInStudyPlan(long.Parse(f[1]), hours, data.Subjects.Single(x => x.Id == long.Parse(f[3])),
                             data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker,
-                            Ids(f[6]).Select(id => new DtoStudentGroup(id, 0, null, 0)).ToList(),
+                            Ids(f[6]).Select(id => new DtoStudentGroup(id, data.StudentGroups.Single(g => g.Id == id).SchoolClassId, null, 0)).ToList(),
                             (LessonType)Enum.Parse(typeof(LessonType), f[5]), false, null, true));
                         break;
                     case "externlesson":

@@ -71,11 +71,15 @@ namespace Server.Services
             return Data.Subjects.Where(s => groupSubject == null || s.GroupSubject == groupSubject).OrderBy(s => s.Subject).ToList();
         }
 
+        public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type)
+        {
+            return Data.FederalPlans.Where(f => f.ClassType == type).Select(f => f.Plan).ToList();
+        }
+
         // Members nothing calls yet.
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
-        public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
         public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }
         public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
         public IList<DtoEgeSubject> GetEgeSubjectList() { throw new NotSupportedException(); }

@@ -40,6 +40,11 @@ namespace Server.Services
                 schoolClass, Data.GroupStudents(group).Select(s => s.Student).ToList());
         }
 
+        public static DtoStudentGroup ToStudentGroup(ServerData.StudentGroupRecord group)
+        {
+            return new DtoStudentGroup(group.Id, group.SchoolClassId, ToGroup(group).GroupName, Data.GroupStudents(group).Count());
+        }
+
         /// <summary>
         /// A lesson as the class sees it: its hours come from the plan's subject area, its pupils
         /// are those of its groups in this class.
@@ -188,9 +193,16 @@ namespace Server.Services
                 Data.Ukps.Single(u => u.Id == dtoNewSchoolClass.Ukp.Id).ClassIds.Add(schoolClass.Id);
         }
 
+        /// <summary>
+        /// The OU's classes of the parallel in the current study year.
+        /// </summary>
+        public IList<DtoSchoolClass> GetSchoolClasses(ClassType? classType)
+        {
+            return OuClasses(Data.StudyYear.Id).Where(c => c.SchoolClass.ClassType == classType).Select(c => c.SchoolClass).ToList();
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClass> GetSchoolClasses(ClassType? classType) { throw new NotSupportedException(); }
         public bool DeleteSchoolClass(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }

@@ -11,9 +11,20 @@ namespace Server.Services
 {
     public class StudentGroupService : ServiceBase, IStudentGroupService
     {
-        // Members nothing calls yet.
-        public IList<DtoStudentGroup> GetForClassType(ClassType? classType) { throw new NotSupportedException(); }
-        public DtoStudentGroup GetDefault(long schoolClassId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The groups of the OU's classes of the parallel in the current study year.
+        /// </summary>
+        public IList<DtoStudentGroup> GetForClassType(ClassType? classType)
+        {
+            var classes = new SchoolClassService().GetSchoolClasses(classType).Select(c => c.Id).ToList();
+            return Data.StudentGroups.Where(g => classes.Contains(g.SchoolClassId)).Select(SchoolClassService.ToStudentGroup).ToList();
+        }
+
+        public DtoStudentGroup GetDefault(long schoolClassId)
+        {
+            return SchoolClassService.ToStudentGroup(Data.StudentGroups.Single(g => g.SchoolClassId == schoolClassId && g.IsDefault));
+        }
+
         /// <summary>
         /// The lessons that the group takes, by their subjects' names.
         /// </summary>

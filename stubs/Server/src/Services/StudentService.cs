@@ -43,6 +43,14 @@ namespace Server.Services
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
         public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
-        public IList<Contracts.DTO.SchoolClass.DtoStudentInLesson> GetExterns(ClassType classType) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The externs of the session's OU in the parallel.
+        /// </summary>
+        public IList<Contracts.DTO.SchoolClass.DtoStudentInLesson> GetExterns(ClassType classType)
+        {
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(Data.Students,
+                s => s.OuId == Data.OuId && Data.Externs.ContainsKey(s.Student.Id) && Data.Externs[s.Student.Id] == classType),
+                s => new Contracts.DTO.SchoolClass.DtoStudentInLesson(s.Student.Id, "экстернат", SchoolClassService.ToFio(s.Student.Fio))));
+        }
     }
 }
