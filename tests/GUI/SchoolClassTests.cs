@@ -6,16 +6,20 @@ using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.SchoolClass;
+using Contracts.DTO.StudyPlan;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views;
 using GUI.Core.Views.AddSubject;
+using GUI.Core.Controls;
 using GUI.Core.Views.LessonsPad;
 using GUI.Core.Views.Marks;
 using GUI.Core.Views.SchoolClass;
 using GUI.Core.Views.SchoolClass.Lesson;
+using GUI.Core.Views.StudyPlan.StudyPlanPad;
+using VelneLin;
 using VelneLin.BODataGridView;
 using Spring.WinForms;
 using Xunit;
@@ -211,6 +215,59 @@ namespace Tests.GUI
             {
                 CloseActive();
             }
+        }
+
+        [Fact]
+        public void StudyPlanPadAddsAPlanAndCopiesOneOfTheLastYear()
+        {
+            StartTests.Command<ShowStudyPlanPadCommand>().Run();
+            var pad = StartTests.Find<StudyPlanPadView>((Form)App.Instance.Form);
+            var grid = StartTests.Find<BODataGridView>(pad);
+            StartTests.WithDialogs(() => { pad.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    Choose(form, "3");
+                    Ok(form);
+                });
+            Assert.Contains("УП 3 класса", Texts(grid));
+
+            var copy = pad.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.ToolTipText == "Копировать учебный план");
+            StartTests.WithDialogs(() => { copy.PerformClick(); return 0; }, form =>
+                {
+                    var plans = StartTests.Find<BODataGridView>(form, g => g.CheckBoxes);
+                    plans.SetCheckState(plans.DataSource.Cast<DtoStudyPlanForClassPad>().Where(p => p.ClassNumber == 11).ToList(), ButtonState.Checked);
+                    Ok(form);
+                });
+            var plansOfTheYear = ((IStudyPlanService)StartTests.Start()["StudyPlanService"]).GetStudyPlansForClasses(StartTests.ContextService.StudyYear.Id);
+            Assert.Contains(plansOfTheYear, p => p.Name == "Учебный план 11 классов");
+        }
+
+        [Fact]
+        public void LessonAddedToAStudyPlanIsTheClasssLessonOnceSaved()
+        {
+            ViewService.ShowDocument("StudyPlanView", 503L);
+            var planView = (Control)ViewService.ActiveDocumentView;
+            try
+            {
+                var add = StartTests.Find<ToolStrip>(planView, t => t.Items.Cast<ToolStripItem>().Any(i => i.Text == "Добавить занятие"))
+                    .Items.Cast<ToolStripItem>().Single(i => i.Text == "Добавить занятие");
+                StartTests.WithDialogs(() => { add.PerformClick(); return 0; }, form =>
+                    {
+                        Choose(form, "Математика /5/0/0");
+                        Choose(form, "Математика");
+                        Choose(form, "Петрова Ольга Николаевна");
+                        var groups = StartTests.Find<Selector<DtoStudentGroup>>(form);
+                        groups.SelectedObjects = groups.AllObjects;
+                        Ok(form);
+                    });
+                Assert.True(((IEditableDocumentView)planView).Document.IsDirty);
+                StartTests.Command<SaveActiveViewCommand>().Run();
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            Assert.Contains(SchoolClassService.GetDtoSchoolClassView(1003).Lessons, l => l.LessonName == "Математика" && l.Fio.ShortFio == "Петрова О.Н.");
         }
 
         private static List<string> Texts(BODataGridView grid)

@@ -76,11 +76,16 @@ namespace Server.Services
             return Data.FederalPlans.Where(f => f.ClassType == type).Select(f => f.Plan).ToList();
         }
 
+        public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder)
+        {
+            var years = Data.StudyYears.OrderBy(y => y.Number);
+            return (ascendingOrder ? years : years.Reverse()).ToList();
+        }
+
         // Members nothing calls yet.
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
-        public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }
         public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
         public IList<DtoEgeSubject> GetEgeSubjectList() { throw new NotSupportedException(); }
         public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }

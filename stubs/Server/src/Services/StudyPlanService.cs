@@ -142,14 +142,14 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The copy is a new plan of the same parallel, named after the original.
+        /// The copy is a plan of the current study year with the original's name and hours.
         /// </summary>
         public void CopyPlan(long studyPlanForClassId)
         {
             var record = Record(studyPlanForClassId);
             var copy = new DtoStudyPlanForClass(Data.NewId())
                 {
-                    ClassType = record.Plan.ClassType, Text = record.Plan.Text + " (копия)", MaxHours = record.Plan.MaxHours, MaxOuHours = record.Plan.MaxOuHours,
+                    ClassType = record.Plan.ClassType, Text = record.Plan.Text, MaxHours = record.Plan.MaxHours, MaxOuHours = record.Plan.MaxOuHours,
                     Hours = record.Plan.Hours.Select(h => new DtoSubjectHours(Data.NewId(), h.ClassType, h.GroupSubject, h.HoursFederal, h.HoursRegional, h.HoursOu)
                         {
                             Lessons = new List<DtoLessonInStudyPlan>()
@@ -157,7 +157,7 @@ namespace Server.Services
                 };
             Data.StudyPlans.Add(new ServerData.StudyPlanRecord
                 {
-                    Plan = copy, OuId = record.OuId, StudyYearId = record.StudyYearId, IsFiveDay = record.IsFiveDay, FederalPlanId = record.FederalPlanId
+                    Plan = copy, OuId = record.OuId, StudyYearId = Data.StudyYear.Id, IsFiveDay = record.IsFiveDay, FederalPlanId = record.FederalPlanId
                 });
         }
 
@@ -166,9 +166,13 @@ namespace Server.Services
             Record(id).Plan.Text = name;
         }
 
+        public IList<DtoSubjectHours> GetSubjHoursForPlan(long studyPlanForClassId)
+        {
+            return Record(studyPlanForClassId).Plan.Hours;
+        }
+
         // Members nothing calls yet.
         public IList<DtoStudyPlanForClassPad> GetStudyPlans() { throw new NotSupportedException(); }
-        public IList<DtoSubjectHours> GetSubjHoursForPlan(long studyPlanForClassId) { throw new NotSupportedException(); }
         public bool DeleteStudyPlan(long studyPlanForClassId) { throw new NotSupportedException(); }
         public DtoStudyPlan Get(long ouId, long studyYearId) { throw new NotSupportedException(); }
         public long CreateStudyPlan(long studyYearId, IList<DtoSchoolClassParallel> schoolClassParallels) { throw new NotSupportedException(); }
