@@ -111,16 +111,35 @@ namespace Server.Services
         public DtoSchoolPreparation GetSchoolPreparation(long ouId, long studyYearId) { throw new NotSupportedException(); }
         public void SaveSchoolPreparation(DtoSchoolPreparation dto) { throw new NotSupportedException(); }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
-        public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
+        public void RemoveUkp(long ukpId) { Data.Ukps.RemoveAll(u => u.Id == ukpId); }
         public long SaveNewOu(DtoNewOu ou) { throw new NotSupportedException(); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
-        public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A new UKP (id -1) joins the session's OU.
+        /// </summary>
+        public void SaveUkp(DtoUkp dto)
+        {
+            var record = Data.Ukps.SingleOrDefault(u => u.Id == dto.Id);
+            if (record == null)
+                Data.Ukps.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
+            record.Name = dto.Text;
+            record.ClassIds = dto.Classes.Select(c => c.Id).ToList();
+        }
         public IList<OuPropertyTypeEx> GetPropertyTypesForFolder(OuPropertyFolder key) { throw new NotSupportedException(); }
         public int GetPropertyAsInt(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public double GetPropertyAsDouble(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public long GetCountOfStudentsInOu(long ouId, System.DateTime date) { throw new NotSupportedException(); }
-        public string AddClassToUkp(long schoolClassId, long ukpId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A class belongs to one UKP at most: one in another is refused with a message.
+        /// </summary>
+        public string AddClassToUkp(long schoolClassId, long ukpId)
+        {
+            if (Data.Ukps.Any(u => u.ClassIds.Contains(schoolClassId)))
+                return "Класс уже приписан к УКП";
+            Data.Ukps.Single(u => u.Id == ukpId).ClassIds.Add(schoolClassId);
+            return null;
+        }
         public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds) { throw new NotSupportedException(); }
         public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list) { throw new NotSupportedException(); }
         public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }

@@ -201,18 +201,62 @@ namespace Server.Services
             return OuClasses(Data.StudyYear.Id).Where(c => c.SchoolClass.ClassType == classType).Select(c => c.SchoolClass).ToList();
         }
 
+        /// <summary>
+        /// The OU's classes of the current study year.
+        /// </summary>
+        public IList<DtoSchoolClass> GetSchoolClasses()
+        {
+            return OuClasses(Data.StudyYear.Id).Select(c => c.SchoolClass).ToList();
+        }
+
+        /// <summary>
+        /// A new complect (id -1) joins the OU.
+        /// </summary>
+        public void SaveClassComplect(DtoClassComplect dtoClassComplect)
+        {
+            var record = Data.ClassComplects.SingleOrDefault(c => c.Id == dtoClassComplect.Id);
+            if (record == null)
+                Data.ClassComplects.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
+            record.Name = dtoClassComplect.Name;
+            record.ClassIds = dtoClassComplect.DtoSchoolClasses.Select(c => c.Id).ToList();
+        }
+
+        public void RemoveClassComplect(long id)
+        {
+            Data.ClassComplects.RemoveAll(c => c.Id == id);
+        }
+
+        /// <summary>
+        /// A class already in the complect is refused with a message; none means it joined.
+        /// </summary>
+        public string AddClassToClassComplect(long schoolClassId, long classComplectId)
+        {
+            var record = Data.ClassComplects.Single(c => c.Id == classComplectId);
+            if (record.ClassIds.Contains(schoolClassId))
+                return "Класс уже входит в класс-комплект";
+            record.ClassIds.Add(schoolClassId);
+            return null;
+        }
+
+        /// <summary>
+        /// A class with pupils stays (orders were issued for them); false when it stays or is gone.
+        /// </summary>
+        public bool DeleteSchoolClass(long id)
+        {
+            if (Data.SchoolClasses.All(c => c.SchoolClass.Id != id) || Data.ClassStudents(id).Any())
+                return false;
+            Data.SchoolClasses.RemoveAll(c => c.SchoolClass.Id == id);
+            Data.StudentGroups.RemoveAll(g => g.SchoolClassId == id);
+            return true;
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
-        public bool DeleteSchoolClass(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
         public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClass> GetSchoolClasses() { throw new NotSupportedException(); }
-        public void RemoveClassComplect(long id) { throw new NotSupportedException(); }
-        public void SaveClassComplect(DtoClassComplect dtoClassComplect) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountWithOutCorrByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
-        public string AddClassToClassComplect(long schoolClassId, long classComplectId) { throw new NotSupportedException(); }
         public void SaveProfileGroup(DtoProfileGroup profileGroup) { throw new NotSupportedException(); }
         public void RemoveProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
         public bool IsProfileGroupTextUsed(long profileGroupId, string text) { throw new NotSupportedException(); }
