@@ -250,6 +250,34 @@ namespace Server.Services
             return true;
         }
 
+        /// <summary>
+        /// A new profile group (id -1) joins the OU with the pupils it was given.
+        /// </summary>
+        public void SaveProfileGroup(DtoProfileGroup profileGroup)
+        {
+            var record = Data.ProfileGroups.SingleOrDefault(p => p.Group.Id == profileGroup.Id);
+            if (record == null)
+            {
+                Data.ProfileGroups.Add(record = new ServerData.ProfileGroupRecord {OuId = Data.OuId});
+                profileGroup.Id = Data.NewId();
+            }
+            record.Group = new DtoProfileGroup(profileGroup.Id, profileGroup.ClassType.Value, profileGroup.Text, profileGroup.ProfileType);
+            record.StudentIds = profileGroup.Students.Select(s => s.Id).ToList();
+        }
+
+        public void RemoveProfileGroup(long profileGroupId)
+        {
+            Data.ProfileGroups.RemoveAll(p => p.Group.Id == profileGroupId);
+        }
+
+        /// <summary>
+        /// Whether another profile group of the OU has the name.
+        /// </summary>
+        public bool IsProfileGroupTextUsed(long profileGroupId, string text)
+        {
+            return Data.ProfileGroups.Any(p => p.OuId == Data.OuId && p.Group.Id != profileGroupId && p.Group.Text == text);
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
@@ -257,8 +285,5 @@ namespace Server.Services
         public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountWithOutCorrByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
-        public void SaveProfileGroup(DtoProfileGroup profileGroup) { throw new NotSupportedException(); }
-        public void RemoveProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
-        public bool IsProfileGroupTextUsed(long profileGroupId, string text) { throw new NotSupportedException(); }
     }
 }

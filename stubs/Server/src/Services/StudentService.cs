@@ -41,8 +41,20 @@ namespace Server.Services
         public int GetStudentOrderCount(long studentId) { throw new NotSupportedException(); }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
-        public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
-        public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The pupils of the OU's classes of the parallel in the current study year.
+        /// </summary>
+        public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType)
+        {
+            var classes = new SchoolClassService().GetSchoolClasses(classType);
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.SelectMany(classes, c => System.Linq.Enumerable.Select(Data.ClassStudents(c.Id),
+                s => new DtoStudentInProfile {Id = s.Student.Id, Fio = SchoolClassService.ToFio(s.Student.Fio), SchoolClass = c.Title})));
+        }
+        public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId)
+        {
+            var group = System.Linq.Enumerable.Single(Data.ProfileGroups, p => p.Group.Id == profileGroupId);
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GetStudentsForClassType(group.Group.ClassType.Value), s => group.StudentIds.Contains(s.Id)));
+        }
         /// <summary>
         /// The externs of the session's OU in the parallel.
         /// </summary>
