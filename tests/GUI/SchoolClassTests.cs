@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Profile;
 using Contracts.DTO.SchoolClass;
 using Contracts.DTO.StudyPlan;
 using Contracts.Services;
@@ -268,6 +269,88 @@ namespace Tests.GUI
             }
 
             Assert.Contains(SchoolClassService.GetDtoSchoolClassView(1003).Lessons, l => l.LessonName == "Математика" && l.Fio.ShortFio == "Петрова О.Н.");
+        }
+
+        /// <summary>The class pad, shown, with its tree refreshed.</summary>
+        private static SchoolClassListView ClassPad()
+        {
+            StartTests.Command<ShowSchoolClassPadCommand>().Run();
+            var pad = StartTests.Find<SchoolClassListView>((Form)App.Instance.Form);
+            pad.Document.ReloadDocument();
+            return pad;
+        }
+
+        private static TreeNode Node(SchoolClassListView pad, int branch, string textStart)
+        {
+            return StartTests.Find<SchoolClassesTreeView>(pad).Nodes[branch].Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text.StartsWith(textStart));
+        }
+
+        /// <summary>Selects the node and clicks the pad's button, playing the dialog that opens.</summary>
+        private static void PadButton(SchoolClassListView pad, TreeNode node, string button, params Action<Form>[] dialog)
+        {
+            StartTests.Find<SchoolClassesTreeView>(pad).SelectedNode = node;
+            var item = StartTests.Find<ToolStrip>(pad).Items.Cast<ToolStripItem>().Single(i => i.Text == button);
+            StartTests.WithDialogs(() => { item.PerformClick(); return 0; }, dialog);
+        }
+
+        [Fact]
+        public void NewComplectAndUkpHoldTheChosenClassesAndAClassGoesToOneUkpOnly()
+        {
+            var pad = ClassPad();
+            var tree = StartTests.Find<SchoolClassesTreeView>(pad);
+            PadButton(pad, tree.Nodes[1], "Добавить", form =>
+                {
+                    var classes = StartTests.Find<Selector<DtoSchoolClass>>(form);
+                    classes.SelectedObjects = classes.AllObjects.Where(c => c.Title == "1 А" || c.Title == "5 Б").ToList();
+                    Ok(form);
+                });
+            Assert.NotNull(Node(pad, 1, "Новый класс-комплект  (2)"));
+
+            PadButton(pad, tree.Nodes[2], "Добавить", Ok);
+            var ukp = (UkpTreeNode)Node(pad, 2, "Новый УКП");
+            var nineA = ((SchoolClassTreeNode)Node(pad, 0, "9 А")).SchoolClass;
+            var tryAdd = (Action<DtoSchoolClassPad, DtoUkp>)typeof(SchoolClassListView)
+                .GetField("TryAddClassToUkp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
+            tryAdd(nineA, ukp.Ukp);
+            bool refused = false;
+            StartTests.WithDialogs(() => { tryAdd(nineA, ((UkpTreeNode)Node(pad, 2, "УКП \"Посёлок")).Ukp); return 0; },
+                                   form => { refused = true; form.Close(); });
+
+            Assert.True(refused);
+            Assert.NotNull(Node(pad, 2, "Новый УКП (УКП) (1)"));
+            Assert.NotNull(Node(pad, 2, "УКП \"Посёлок Заречный\" (УКП) (0)"));
+        }
+
+        [Fact]
+        public void ProfileGroupTakesThePupilsOfItsParallel()
+        {
+            var pad = ClassPad();
+            PadButton(pad, StartTests.Find<SchoolClassesTreeView>(pad).Nodes[3], "Добавить", form =>
+                {
+                    Choose(form, "9");
+                    Choose(form, "гуманитарный");
+                    var pupils = StartTests.Find<Selector<DtoStudentInProfile>>(form);
+                    pupils.SelectedObjects = pupils.AllObjects;
+                    Ok(form);
+                });
+
+            Assert.NotNull(Node(pad, 3, "Новая профильная группа (1)"));
+        }
+
+        [Fact]
+        public void ClassWithPupilsIsNotDeletedAndAnEmptyOneIs()
+        {
+            var pad = ClassPad();
+            bool refused = false;
+            PadButton(pad, Node(pad, 0, "1 А"), "Удалить", form => { refused = true; form.Close(); });
+            Assert.True(refused);
+            Assert.NotNull(Node(pad, 0, "1 А"));
+
+            var empty = new DtoNewSchoolClass {ClassType = ClassType._4, Letter = "Д", Schedule = StudyingSchedule.Year11, Properties = new DtoSchoolClassProperties()};
+            SchoolClassService.SaveNewSchoolClass(empty);
+            pad.Document.ReloadDocument();
+            PadButton(pad, Node(pad, 0, "4 Д"), "Удалить");
+            Assert.Null(Node(pad, 0, "4 Д"));
         }
 
         private static List<string> Texts(BODataGridView grid)
