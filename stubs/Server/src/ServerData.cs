@@ -9,6 +9,8 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Profile;
+using Contracts.DTO.StudyPlan;
 using Contracts.Services;
 
 namespace Server
@@ -51,6 +53,17 @@ namespace Server
         // The preschool groups of each OU: OU id and group name.
         public readonly List<KeyValuePair<long, string>> KinderGroups = new List<KeyValuePair<long, string>>();
         // The texts of each string dictionary, by its type's name.
+        public readonly List<DtoSubject> Subjects = new List<DtoSubject>();
+        public readonly List<StudentGroupRecord> StudentGroups = new List<StudentGroupRecord>();
+        public readonly List<StudyPlanRecord> StudyPlans = new List<StudyPlanRecord>();
+        public readonly List<FederalPlanRecord> FederalPlans = new List<FederalPlanRecord>();
+        public readonly List<ClassComplectRecord> ClassComplects = new List<ClassComplectRecord>();
+        public readonly List<ClassComplectRecord> Ukps = new List<ClassComplectRecord>();
+        public readonly List<ProfileGroupRecord> ProfileGroups = new List<ProfileGroupRecord>();
+        public readonly Dictionary<long, ClassType> Externs = new Dictionary<long, ClassType>();
+        public readonly List<DtoMarkType> MarkTypes = new List<DtoMarkType>();
+        public readonly List<MarkRecord> Marks = new List<MarkRecord>();
+        // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
@@ -93,6 +106,11 @@ namespace Server
             public DtoSchoolClass SchoolClass;
             public long OuId;
             public long StudyYearId;
+            // What the class card saves: its properties and the pupils' load range.
+            public DtoSchoolClassProperties Properties = new DtoSchoolClassProperties { ClassMasterType = ClassMasterType.None };
+            public int MinLoad;
+            public int MaxLoad = 40;
+            public long Version;
         }
 
         public class StudentRecord
@@ -122,6 +140,83 @@ namespace Server
             public long StudyYearId;
             public long Type;
             public string Data;
+        }
+
+        /// <summary>
+        /// A group of a class's pupils; the default group is the whole class.
+        /// </summary>
+        public class StudentGroupRecord
+        {
+            public long Id;
+            public long SchoolClassId;
+            public string Name;
+            public bool IsDefault;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A study plan of a parallel: its hours by subject area, each with its lessons, and the
+        /// classes that study by it.
+        /// </summary>
+        public class StudyPlanRecord
+        {
+            public DtoStudyPlanForClass Plan;
+            public long OuId;
+            public long StudyYearId;
+            public bool IsFiveDay;
+            public long FederalPlanId;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A federal plan of a parallel: the federal and regional hours of each subject area, the
+        /// most a study plan made from it may give.
+        /// </summary>
+        public class FederalPlanRecord
+        {
+            public DtoFederalStudyPlan Plan;
+            public ClassType ClassType;
+            public List<DtoSubjectHours> Hours = new List<DtoSubjectHours>();
+        }
+
+        /// <summary>
+        /// A class complect or a UKP of the OU with the classes it holds.
+        /// </summary>
+        public class ClassComplectRecord
+        {
+            public long Id;
+            public long OuId;
+            public string Name;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        public class ProfileGroupRecord
+        {
+            public DtoProfileGroup Group;
+            public long OuId;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A pupil's mark in a lesson: the key is a standard mark type's number or a lesson's own
+        /// mark type's id.
+        /// </summary>
+        public class MarkRecord
+        {
+            public long LessonId;
+            public long StudentId;
+            public long Key;
+            public MarkValue Value;
+        }
+
+        /// <summary>
+        /// A pupil's absences in a lesson, by period ("lesson/student/period") and kind.
+        /// </summary>
+        public readonly Dictionary<string, Dictionary<AbsenceType, int>> Absences = new Dictionary<string, Dictionary<AbsenceType, int>>();
+
+        private static List<long> Ids(string field)
+        {
+            return field.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToList();
         }
 
         /// <summary>
@@ -276,6 +371,90 @@ namespace Server
                             data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
                         data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], string.Join(";", f.Skip(3))));
                         break;
+                    case "subject":
+                        data.Subjects.Add(new DtoSubject(long.Parse(f[1]), f[2], (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3])));
+                        break;
+                    case "studentgroup":
+                        data.StudentGroups.Add(new StudentGroupRecord
+                        {
+                            Id = long.Parse(f[1]), SchoolClassId = long.Parse(f[2]), Name = f[3], IsDefault = f[4] == "1", StudentIds = Ids(f[5])
+                        });
+                        break;
+                    case "studyplan":
+                        data.StudyPlans.Add(new StudyPlanRecord
+                        {
+                            Plan = new DtoStudyPlanForClass(long.Parse(f[1]))
+                            {
+                                ClassType = (ClassType)byte.Parse(f[4]), Text = f[5], MaxHours = double.Parse(f[7], CultureInfo.InvariantCulture),
+                                MaxOuHours = double.Parse(f[8], CultureInfo.InvariantCulture), Hours = new List<DtoSubjectHours>()
+                            },
+                            OuId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]), IsFiveDay = f[6] == "1", ClassIds = Ids(f[9]),
+                            FederalPlanId = long.Parse(f[10])
+                        });
+                        break;
+                    case "federalplan":
+                        var federal = new FederalPlanRecord {Plan = new DtoFederalStudyPlan(long.Parse(f[1]), f[3]), ClassType = (ClassType)byte.Parse(f[2])};
+                        foreach (var h in f[4].Split(','))
+                        {
+                            var parts = h.Split(':');
+                            federal.Hours.Add(new DtoSubjectHours(0, federal.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), parts[0]),
+                                double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture), 0));
+                        }
+                        data.FederalPlans.Add(federal);
+                        break;
+                    case "subjecthours":
+                        var plan = data.StudyPlans.Single(p => p.Plan.Id == long.Parse(f[2])).Plan;
+                        plan.Hours.Add(new DtoSubjectHours(long.Parse(f[1]), plan.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3]),
+                            double.Parse(f[4], CultureInfo.InvariantCulture), double.Parse(f[5], CultureInfo.InvariantCulture),
+                            double.Parse(f[6], CultureInfo.InvariantCulture)) {Lessons = new List<DtoLessonInStudyPlan>()});
+                        break;
+                    case "lesson":
+                        var hours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        hours.Lessons.Add(new DtoLessonInStudyPlan(long.Parse(f[1]), hours, data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker,
+                            Ids(f[6]).Select(id => new DtoStudentGroup(id, data.StudentGroups.Single(g => g.Id == id).SchoolClassId, null, 0)).ToList(),
+                            (LessonType)Enum.Parse(typeof(LessonType), f[5]), false, null, true));
+                        break;
+                    case "externlesson":
+                        var externHours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        externHours.Lessons.Add(new DtoExternLesson
+                        {
+                            Id = long.Parse(f[1]), SubjectHours = externHours, Subject = data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            Teacher = data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker, LessonType = LessonType.Extern,
+                            ClassType = externHours.ClassType.Value, Tariff = true,
+                            Students = Ids(f[5]).Select(id => data.Students.Single(x => x.Student.Id == id))
+                                .Select(x => new Contracts.DTO.SchoolClass.DtoStudentInLesson(x.Student.Id, "экстернат", Services.SchoolClassService.ToFio(x.Student.Fio))).ToList()
+                        });
+                        break;
+                    case "classcomplect":
+                    case "ukp":
+                        (f[0] == "ukp" ? data.Ukps : data.ClassComplects).Add(new ClassComplectRecord
+                        {
+                            Id = long.Parse(f[1]), OuId = long.Parse(f[2]), Name = f[3], ClassIds = Ids(f[4])
+                        });
+                        break;
+                    case "profilegroup":
+                        data.ProfileGroups.Add(new ProfileGroupRecord
+                        {
+                            Group = new DtoProfileGroup(long.Parse(f[1]), (ClassType)byte.Parse(f[3]), f[4], f[5]),
+                            OuId = long.Parse(f[2]), StudentIds = Ids(f[6])
+                        });
+                        break;
+                    case "extern":
+                        data.Externs[long.Parse(f[1])] = (ClassType)byte.Parse(f[2]);
+                        break;
+                    case "marktype":
+                        data.MarkTypes.Add(new DtoMarkType {Id = long.Parse(f[1]), LessonId = long.Parse(f[2]), ShortText = f[3], Description = f[4],
+                            StandardMarkType = StandardMarkType.NotStandard});
+                        break;
+                    case "mark":
+                        long key;
+                        data.Marks.Add(new MarkRecord
+                        {
+                            LessonId = long.Parse(f[1]), StudentId = long.Parse(f[2]), Value = (MarkValue)byte.Parse(f[4]),
+                            Key = long.TryParse(f[3], out key) ? key : (long)(StandardMarkType)Enum.Parse(typeof(StandardMarkType), f[3])
+                        });
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
@@ -396,6 +575,55 @@ namespace Server
         public static long NextId<T>(IEnumerable<T> items, Func<T, long> id)
         {
             return items.Select(id).DefaultIfEmpty(0).Max() + 1;
+        }
+
+        public long NewId()
+        {
+            lock (this)
+                return ++lastId;
+        }
+
+        private long lastId = 100000;
+
+        public SchoolClassRecord SchoolClass(long id)
+        {
+            return SchoolClasses.Single(c => c.SchoolClass.Id == id);
+        }
+
+        public IEnumerable<StudentRecord> ClassStudents(long schoolClassId)
+        {
+            return Students.Where(s => s.SchoolClassId == schoolClassId);
+        }
+
+        /// <summary>
+        /// The pupils of a group: the whole class for the default group.
+        /// </summary>
+        public IEnumerable<StudentRecord> GroupStudents(StudentGroupRecord group)
+        {
+            return ClassStudents(group.SchoolClassId).Where(s => group.IsDefault || group.StudentIds.Contains(s.Student.Id));
+        }
+
+        public StudentGroupRecord StudentGroup(long id)
+        {
+            return StudentGroups.Single(g => g.Id == id);
+        }
+
+        /// <summary>
+        /// Every lesson of every study plan, with the plan it belongs to.
+        /// </summary>
+        public IEnumerable<KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>> AllLessons()
+        {
+            return StudyPlans.SelectMany(p => p.Plan.Hours.SelectMany(h => h.Lessons)
+                .Select(l => new KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>(p, l)));
+        }
+
+        /// <summary>
+        /// The lessons that one of the class's groups takes.
+        /// </summary>
+        public IEnumerable<DtoLessonInStudyPlan> ClassLessons(long schoolClassId)
+        {
+            return AllLessons().Select(p => p.Value)
+                .Where(l => l.Groups.Any(g => StudentGroups.Any(r => r.Id == g.Id && r.SchoolClassId == schoolClassId)));
         }
     }
 }

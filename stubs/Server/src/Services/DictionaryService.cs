@@ -123,12 +123,28 @@ namespace Server.Services
             return Data.Strings(dictionaryTypeName).Select(text => NewItem(type, text)).ToList();
         }
 
+        /// <summary>
+        /// The subjects of the area, or all of them.
+        /// </summary>
+        public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject)
+        {
+            return Data.Subjects.Where(s => groupSubject == null || s.GroupSubject == groupSubject).OrderBy(s => s.Subject).ToList();
+        }
+
+        public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type)
+        {
+            return Data.FederalPlans.Where(f => f.ClassType == type).Select(f => f.Plan).ToList();
+        }
+
+        public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder)
+        {
+            var years = Data.StudyYears.OrderBy(y => y.Number);
+            return (ascendingOrder ? years : years.Reverse()).ToList();
+        }
+
         // Members nothing calls yet.
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
-        public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
-        public IList<DtoStudyYear> GetAllStudyYears(bool ascendingOrder) { throw new NotSupportedException(); }
         public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
         public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }
         public IList<MuoPropertyFolderEx> GetChildrenFolders(MuoPropertyFolder folder) { throw new NotSupportedException(); }

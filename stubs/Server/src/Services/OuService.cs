@@ -205,12 +205,64 @@ namespace Server.Services
 
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
-        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { throw new NotSupportedException(); }
-        public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
-        public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The UKPs of the session's OU with the classes each holds.
+        /// </summary>
+        public IList<DtoUkp> GetUkps()
+        {
+            return Data.Ukps.Where(u => u.OuId == Data.OuId).Select(u => new DtoUkp(u.Id, u.Name)
+                {
+                    Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
+                }).ToList();
+        }
+        /// <summary>
+        /// The subjects of the dictionary, by name: each can be given lessons.
+        /// </summary>
+        public IList<DtoSubject> GetUsedSubjects() { return Data.Subjects.OrderBy(x => x.Subject).ToList(); }
+
+        /// <summary>
+        /// The lessons of the subject in the OU's study plans of the current year.
+        /// </summary>
+        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
+        {
+            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
+                .Select(p =>
+                    {
+                        var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
+                        var lesson = new Contracts.DTO.WorkerCard.DtoLesson
+                            {
+                                Subject = p.Value.Subject.Subject, HoursFederal = p.Value.SubjectHours.HoursFederal,
+                                HoursRegional = p.Value.SubjectHours.HoursRegional, HoursSchool = p.Value.SubjectHours.HoursOu,
+                                TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
+                            };
+                        foreach (var group in groups)
+                            lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
+                        return new DtoLessonBySubject
+                            {
+                                LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = lesson, Teacher = p.Value.Teacher,
+                                LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
+                            };
+                    }).ToList();
+        }
+
+        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { return Data.Subjects.Where(x => x.GroupSubject == group).ToList(); }
+
+        public void AddNewSubject(string subjectName, string shortName, GroupSubject group)
+        {
+            if (Data.Subjects.Any(x => x.Subject == subjectName))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' уже есть", subjectName));
+            Data.Subjects.Add(new DtoSubject(Data.NewId(), subjectName, group) {ShortText = shortName});
+        }
+
+        /// <summary>
+        /// A subject that lessons are given in stays.
+        /// </summary>
+        public void DeleteSubject(DtoSubject subject)
+        {
+            if (Data.AllLessons().Any(p => p.Value.Subject.Id == subject.Id))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' нельзя удалить: по нему ведутся занятия", subject.Subject));
+            Data.Subjects.RemoveAll(x => x.Id == subject.Id);
+        }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
         public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId)
@@ -290,15 +342,34 @@ namespace Server.Services
             Data.SchoolPreparations.Add(record);
         }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
-        public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
+        public void RemoveUkp(long ukpId) { Data.Ukps.RemoveAll(u => u.Id == ukpId); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
-        public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A new UKP (id -1) joins the session's OU.
+        /// </summary>
+        public void SaveUkp(DtoUkp dto)
+        {
+            var record = Data.Ukps.SingleOrDefault(u => u.Id == dto.Id);
+            if (record == null)
+                Data.Ukps.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
+            record.Name = dto.Text;
+            record.ClassIds = dto.Classes.Select(c => c.Id).ToList();
+        }
         public IList<OuPropertyTypeEx> GetPropertyTypesForFolder(OuPropertyFolder key) { throw new NotSupportedException(); }
         public int GetPropertyAsInt(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public double GetPropertyAsDouble(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public long GetCountOfStudentsInOu(long ouId, System.DateTime date) { throw new NotSupportedException(); }
-        public string AddClassToUkp(long schoolClassId, long ukpId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A class belongs to one UKP at most: one in another is refused with a message.
+        /// </summary>
+        public string AddClassToUkp(long schoolClassId, long ukpId)
+        {
+            if (Data.Ukps.Any(u => u.ClassIds.Contains(schoolClassId)))
+                return "Класс уже приписан к УКП";
+            Data.Ukps.Single(u => u.Id == ukpId).ClassIds.Add(schoolClassId);
+            return null;
+        }
         public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds) { throw new NotSupportedException(); }
         public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list) { throw new NotSupportedException(); }
         public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }

@@ -1,0 +1,361 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Profile;
+using Contracts.DTO.SchoolClass;
+using Contracts.DTO.StudyPlan;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Documents;
+using GUI.Core.Services;
+using GUI.Core.Views;
+using GUI.Core.Views.AddSubject;
+using GUI.Core.Controls;
+using GUI.Core.Views.LessonsPad;
+using GUI.Core.Views.Marks;
+using GUI.Core.Views.SchoolClass;
+using GUI.Core.Views.SchoolClass.Lesson;
+using GUI.Core.Views.StudyPlan.StudyPlanPad;
+using VelneLin;
+using VelneLin.BODataGridView;
+using Spring.WinForms;
+using Xunit;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The school class and study jobs as the program runs them from its menu, against the
+    /// application server stand-in's data (ServerData.txt: school № 1 has 1 А, 5 Б and 9 А).
+    /// </summary>
+    [Collection("Spring context")]
+    public class SchoolClassTests
+    {
+        private static IViewService ViewService
+        {
+            get { return (IViewService)StartTests.Start()["ViewService"]; }
+        }
+
+        private static ISchoolClassService SchoolClassService
+        {
+            get { return (ISchoolClassService)StartTests.Start()["SchoolClassService"]; }
+        }
+
+        private static Control ShowClass(long id)
+        {
+            var show = StartTests.Command<ShowSchoolClassViewCommand>();
+            show.SchoolClassId = id;
+            show.Run();
+            return (Control)ViewService.ActiveDocumentView;
+        }
+
+        /// <summary>Picks the item shown with the text in whichever combo box of the view lists it.</summary>
+        private static void Choose(Control view, string text)
+        {
+            var comboBox = StartTests.Find<ComboBox>(view, c => Texts(c).Contains(text));
+            comboBox.SelectedIndex = Texts(comboBox).IndexOf(text);
+        }
+
+        private static List<string> Texts(ComboBox comboBox)
+        {
+            return comboBox.Items.Cast<object>().Select(comboBox.GetItemText).ToList();
+        }
+
+        /// <summary>The error the view's error provider shows beside the control.</summary>
+        private static string Error(Control view, Control control)
+        {
+            var provider = (ErrorProvider)typeof(EditableDocumentView)
+                .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(StartTests.Find<EditableDocumentView>(view));
+            return provider.GetError(control);
+        }
+
+        private static void Ok(Form form)
+        {
+            StartTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
+        }
+
+        private static void CloseActive()
+        {
+            StartTests.Command<CloseActiveDocumentCommand>().Run();
+        }
+
+        [Fact]
+        public void ClassPadShowsTheOusClassesComplectsUkpsProfileGroupsAndExterns()
+        {
+            StartTests.Command<ShowSchoolClassPadCommand>().Run();
+            var tree = StartTests.Find<SchoolClassesTreeView>(StartTests.Find<SchoolClassListView>((Form)App.Instance.Form));
+
+            Assert.Subset(new HashSet<string>(tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)), new HashSet<string> {"1 А (2)", "5 Б (1)", "9 А (1)"});
+            Assert.Equal("Класс-комплект 1-5  (0)", tree.Nodes[1].Nodes[0].Text);
+            Assert.Equal("УКП \"Посёлок Заречный\" (УКП) (0)", tree.Nodes[2].Nodes[0].Text);
+            Assert.Equal("Физико-математическая группа (1)", tree.Nodes[3].Nodes[0].Text);
+            Assert.Equal("Экстернат 9-й класс (1)", tree.Nodes[4].Nodes[0].Text);
+        }
+
+        [Fact]
+        public void ClassCardSavesItsClassMasterAndLanguage()
+        {
+            var card = ShowClass(1003);
+            try
+            {
+                var properties = StartTests.Find<SchoolClassPropertiesView>(card);
+                Choose(properties, "Волкова Т.П. (003)");
+                Choose(properties, "русский");
+                Assert.True(((ISchoolClassView)card).Document.IsDirty);
+
+                StartTests.Command<SaveActiveViewCommand>().Run();
+
+                Assert.False(((ISchoolClassView)card).Document.IsDirty);
+                var saved = SchoolClassService.GetDtoSchoolClassView(1003).Properties;
+                Assert.Equal(7003, saved.ClassMaster.WorkerId);
+                Assert.Equal("русский", saved.Language.Text);
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
+        public void NewClassWithoutParallelShowsTheMessageAndOnceFilledJoinsThePad()
+        {
+            string error = null;
+            var command = StartTests.Command<ShowNewSchoolClassViewCommand>();
+            StartTests.WithDialogs(() => { command.Run(); return 0; }, form =>
+                {
+                    Ok(form);
+                    error = Error(form, StartTests.Find<ComboBox>(form, c => Texts(c).Contains("подготовительный")));
+                    Choose(form, "7");
+                    Choose(form, "Г");
+                    Choose(form, "русский");
+                    Ok(form);
+                });
+
+            Assert.Equal("Поле должно быть заполнено", error);
+            Assert.Contains(SchoolClassService.GetSchoolClassesForPad(StartTests.ContextService.StudyPlanId, StartTests.ContextService.Now),
+                            c => c.SchoolClass.Title == "7 Г");
+        }
+
+        [Fact]
+        public void AddedSubjectIsInTheDictionaryAndTheLessonsPadAndOneWithLessonsStays()
+        {
+            var viewService = ViewService;
+            StartTests.Command<AddNewSubjectCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            try
+            {
+                var subjects = StartTests.Find<BODataGridView>(view);
+                var adding = (IAddNewSubjectView)view;
+                adding.GroupSubject = GroupSubject.Info;
+                adding.ShortText = "Инф";
+                adding.SubjectName = "Информатика";
+                StartTests.Find<Button>(view, b => b.Text == "Добавить").PerformClick();
+                Assert.Contains("Информатика", Texts(subjects));
+
+                adding.GroupSubject = GroupSubject.Math;
+                subjects.Rows[Texts(subjects).IndexOf("Математика")].Selected = true;
+                bool refused = false;
+                StartTests.WithDialogs(() =>
+                    {
+                        StartTests.Find<Button>(view, b => b.Text == "Удалить").PerformClick();
+                        return 0;
+                    }, form => { refused = true; form.Close(); });
+                Assert.True(refused);
+                Assert.Contains("Математика", Texts(subjects));
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            var dictionary = (IDictionaryService)StartTests.Start()["DictionaryService"];
+            Assert.Contains(dictionary.GetSubjectList(GroupSubject.Info), s => s.Subject == "Информатика");
+            StartTests.Command<ShowLessonsPadCommand>().Run();
+            var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
+            Assert.Contains("Информатика", Texts(StartTests.Find<BODataGridView>(pad)));
+        }
+
+        /// <summary>A double-click on the grid's row, as BaseGridView passes it on.</summary>
+        private static void DoubleClickRow(Control gridView, int row)
+        {
+            typeof(BaseGridView<DtoSchoolClassLesson, LessonSchoolClassViewPresenter>)
+                .GetMethod("DataGrid_OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(gridView, new object[] {null, new DataGridViewCellEventArgs(0, row)});
+        }
+
+        [Fact]
+        public void MarksOfALessonAreSavedAndShownOnReopening()
+        {
+            var card = ShowClass(1002);
+            var lessons = StartTests.Find<LessonSchoolClassView>(card);
+            var grid = StartTests.Find<BODataGridView>(lessons);
+            int russian = Texts(grid).IndexOf("Русский язык");
+            Func<DataGridView> openMarks = () =>
+                {
+                    DoubleClickRow(lessons, russian);
+                    Assert.IsType<SchoolClassMarksView>(ViewService.ActiveDocumentView);
+                    return StartTests.Find<DataGridView>((Control)ViewService.ActiveDocumentView);
+                };
+            try
+            {
+                var marks = openMarks();
+                Assert.Equal("5", marks.Rows[0].Cells["1 ч"].FormattedValue);
+                marks.Rows[0].Cells["2 ч"].Value = "4";
+                StartTests.Command<SaveActiveViewCommand>().Run();
+                CloseActive();
+
+                marks = openMarks();
+                Assert.Equal("4", marks.Rows[0].Cells["2 ч"].FormattedValue);
+                Assert.Equal("4", marks.Rows[0].Cells["К/р"].FormattedValue);
+                CloseActive();
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
+        public void StudyPlanPadAddsAPlanAndCopiesOneOfTheLastYear()
+        {
+            StartTests.Command<ShowStudyPlanPadCommand>().Run();
+            var pad = StartTests.Find<StudyPlanPadView>((Form)App.Instance.Form);
+            var grid = StartTests.Find<BODataGridView>(pad);
+            StartTests.WithDialogs(() => { pad.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    Choose(form, "3");
+                    Ok(form);
+                });
+            Assert.Contains("УП 3 класса", Texts(grid));
+
+            var copy = pad.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.ToolTipText == "Копировать учебный план");
+            StartTests.WithDialogs(() => { copy.PerformClick(); return 0; }, form =>
+                {
+                    var plans = StartTests.Find<BODataGridView>(form, g => g.CheckBoxes);
+                    plans.SetCheckState(plans.DataSource.Cast<DtoStudyPlanForClassPad>().Where(p => p.ClassNumber == 11).ToList(), ButtonState.Checked);
+                    Ok(form);
+                });
+            var plansOfTheYear = ((IStudyPlanService)StartTests.Start()["StudyPlanService"]).GetStudyPlansForClasses(StartTests.ContextService.StudyYear.Id);
+            Assert.Contains(plansOfTheYear, p => p.Name == "Учебный план 11 классов");
+        }
+
+        [Fact]
+        public void LessonAddedToAStudyPlanIsTheClasssLessonOnceSaved()
+        {
+            ViewService.ShowDocument("StudyPlanView", 503L);
+            var planView = (Control)ViewService.ActiveDocumentView;
+            try
+            {
+                var add = StartTests.Find<ToolStrip>(planView, t => t.Items.Cast<ToolStripItem>().Any(i => i.Text == "Добавить занятие"))
+                    .Items.Cast<ToolStripItem>().Single(i => i.Text == "Добавить занятие");
+                StartTests.WithDialogs(() => { add.PerformClick(); return 0; }, form =>
+                    {
+                        Choose(form, "Математика /5/0/0");
+                        Choose(form, "Математика");
+                        Choose(form, "Петрова Ольга Николаевна");
+                        var groups = StartTests.Find<Selector<DtoStudentGroup>>(form);
+                        groups.SelectedObjects = groups.AllObjects;
+                        Ok(form);
+                    });
+                Assert.True(((IEditableDocumentView)planView).Document.IsDirty);
+                StartTests.Command<SaveActiveViewCommand>().Run();
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            Assert.Contains(SchoolClassService.GetDtoSchoolClassView(1003).Lessons, l => l.LessonName == "Математика" && l.Fio.ShortFio == "Петрова О.Н.");
+        }
+
+        /// <summary>The class pad, shown, with its tree refreshed.</summary>
+        private static SchoolClassListView ClassPad()
+        {
+            StartTests.Command<ShowSchoolClassPadCommand>().Run();
+            var pad = StartTests.Find<SchoolClassListView>((Form)App.Instance.Form);
+            pad.Document.ReloadDocument();
+            return pad;
+        }
+
+        private static TreeNode Node(SchoolClassListView pad, int branch, string textStart)
+        {
+            return StartTests.Find<SchoolClassesTreeView>(pad).Nodes[branch].Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text.StartsWith(textStart));
+        }
+
+        /// <summary>Selects the node and clicks the pad's button, playing the dialog that opens.</summary>
+        private static void PadButton(SchoolClassListView pad, TreeNode node, string button, params Action<Form>[] dialog)
+        {
+            StartTests.Find<SchoolClassesTreeView>(pad).SelectedNode = node;
+            var item = StartTests.Find<ToolStrip>(pad).Items.Cast<ToolStripItem>().Single(i => i.Text == button);
+            StartTests.WithDialogs(() => { item.PerformClick(); return 0; }, dialog);
+        }
+
+        [Fact]
+        public void NewComplectAndUkpHoldTheChosenClassesAndAClassGoesToOneUkpOnly()
+        {
+            var pad = ClassPad();
+            var tree = StartTests.Find<SchoolClassesTreeView>(pad);
+            PadButton(pad, tree.Nodes[1], "Добавить", form =>
+                {
+                    var classes = StartTests.Find<Selector<DtoSchoolClass>>(form);
+                    classes.SelectedObjects = classes.AllObjects.Where(c => c.Title == "1 А" || c.Title == "5 Б").ToList();
+                    Ok(form);
+                });
+            Assert.NotNull(Node(pad, 1, "Новый класс-комплект  (2)"));
+
+            PadButton(pad, tree.Nodes[2], "Добавить", Ok);
+            var ukp = (UkpTreeNode)Node(pad, 2, "Новый УКП");
+            var nineA = ((SchoolClassTreeNode)Node(pad, 0, "9 А")).SchoolClass;
+            var tryAdd = (Action<DtoSchoolClassPad, DtoUkp>)typeof(SchoolClassListView)
+                .GetField("TryAddClassToUkp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
+            tryAdd(nineA, ukp.Ukp);
+            bool refused = false;
+            StartTests.WithDialogs(() => { tryAdd(nineA, ((UkpTreeNode)Node(pad, 2, "УКП \"Посёлок")).Ukp); return 0; },
+                                   form => { refused = true; form.Close(); });
+
+            Assert.True(refused);
+            Assert.NotNull(Node(pad, 2, "Новый УКП (УКП) (1)"));
+            Assert.NotNull(Node(pad, 2, "УКП \"Посёлок Заречный\" (УКП) (0)"));
+        }
+
+        [Fact]
+        public void ProfileGroupTakesThePupilsOfItsParallel()
+        {
+            var pad = ClassPad();
+            PadButton(pad, StartTests.Find<SchoolClassesTreeView>(pad).Nodes[3], "Добавить", form =>
+                {
+                    Choose(form, "9");
+                    Choose(form, "гуманитарный");
+                    var pupils = StartTests.Find<Selector<DtoStudentInProfile>>(form);
+                    pupils.SelectedObjects = pupils.AllObjects;
+                    Ok(form);
+                });
+
+            Assert.NotNull(Node(pad, 3, "Новая профильная группа (1)"));
+        }
+
+        [Fact]
+        public void ClassWithPupilsIsNotDeletedAndAnEmptyOneIs()
+        {
+            var pad = ClassPad();
+            bool refused = false;
+            PadButton(pad, Node(pad, 0, "1 А"), "Удалить", form => { refused = true; form.Close(); });
+            Assert.True(refused);
+            Assert.NotNull(Node(pad, 0, "1 А"));
+
+            var empty = new DtoNewSchoolClass {ClassType = ClassType._4, Letter = "Д", Schedule = StudyingSchedule.Year11, Properties = new DtoSchoolClassProperties()};
+            SchoolClassService.SaveNewSchoolClass(empty);
+            pad.Document.ReloadDocument();
+            PadButton(pad, Node(pad, 0, "4 Д"), "Удалить");
+            Assert.Null(Node(pad, 0, "4 Д"));
+        }
+
+        private static List<string> Texts(BODataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + "").ToList();
+        }
+    }
+}
