@@ -23,6 +23,7 @@ using GUI.Core.Views.StudyPlan.StudyPlanPad;
 using VelneLin;
 using VelneLin.BODataGridView;
 using Spring.WinForms;
+using GUI.Core.Views.StudyPlan.CopyStudyPlan;
 using Xunit;
 
 namespace Tests.GUI
@@ -234,6 +235,10 @@ namespace Tests.GUI
             var copy = pad.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.ToolTipText == "Копировать учебный план");
             StartTests.WithDialogs(() => { copy.PerformClick(); return 0; }, form =>
                 {
+                    // The dialog opens on the second newest year; another test may have made a newer one.
+                    var years = StartTests.Find<ICopyStudyPlanView>(form);
+                    years.StudyYear = ((IDictionaryService)StartTests.Start()["DictionaryService"]).GetAllStudyYears(false)
+                        .Single(y => y.Number == StartTests.ContextService.StudyYear.Number - 1);
                     var plans = StartTests.Find<BODataGridView>(form, g => g.CheckBoxes);
                     plans.SetCheckState(plans.DataSource.Cast<DtoStudyPlanForClassPad>().Where(p => p.ClassNumber == 11).ToList(), ButtonState.Checked);
                     Ok(form);
