@@ -31,6 +31,7 @@ namespace Contracts.DTO.WorkerCard
         public IList<DtoAttestation> Attestations { get; set; }
         public IList<DtoQualificationUpgrade> QualificationUpgrades { get; set; }
         public IList<DtoRetraining> Retrainings { get; set; }
+        public IList<DtoVacation> Vacations { get; set; }
         /// <summary>
         /// Version and IsMaster sit beside the same fields in the general data part.
         /// </summary>

@@ -9,6 +9,7 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.WorkerCard;
 using Contracts.Services;
 
 namespace Server
@@ -87,6 +88,17 @@ namespace Server
         {
             public DtoWorker Worker;
             public long OuId;
+            // The post (none for a new worker), birth date and sex, whether the worker is new
+            // (no orders yet) or dismissed, the service records and the card once it was asked for.
+            public long? JobId;
+            public string JobTitle;
+            public JobGroupType JobGroup;
+            public DateTime? BirthDate;
+            public Sex? Sex;
+            public bool IsNew;
+            public bool Dismissed;
+            public readonly List<DtoWorkerStazh> Stazh = new List<DtoWorkerStazh>();
+            public DtoWorkerCard Card;
         }
 
         /// <summary>
@@ -153,7 +165,14 @@ namespace Server
                         data.Workers.Add(new WorkerRecord
                         {
                             Worker = new DtoWorker(long.Parse(f[1]), new Fio(f[3], f[4], f[5]), f[6]),
-                            OuId = long.Parse(f[2])
+                            OuId = long.Parse(f[2]),
+                            JobId = f[7].Length == 0 ? (long?)null : long.Parse(f[7]),
+                            JobTitle = f[8],
+                            JobGroup = (JobGroupType)Enum.Parse(typeof(JobGroupType), f[9]),
+                            BirthDate = DateTime.Parse(f[10], CultureInfo.InvariantCulture),
+                            Sex = (Sex)Enum.Parse(typeof(Sex), f[11]),
+                            IsNew = f[12] == "new",
+                            Dismissed = f[12] == "dismissed"
                         });
                         break;
                     case "dict":
@@ -161,6 +180,10 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "workerstazh":
+                        data.Workers.Single(w => w.Worker.Id == long.Parse(f[1])).Stazh.Add(new DtoWorkerStazh(f[2],
+                            int.Parse(f[3]), int.Parse(f[4]), int.Parse(f[5]), DateTime.Parse(f[6], CultureInfo.InvariantCulture)));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

@@ -210,8 +210,8 @@ namespace GUI.Core.Views.NewWorkers
       view.Style = new ClassDisplayStyle(new object[]
       {
         "Fio: caption = ФИО",
-        new FieldDefinition("Sex", "Пол", true, CellStyle.Combo, sexTypes, "Key", "Text"),
-        new FieldDefinition("DocumentType", "Документ", true, CellStyle.Combo, documentTypes, "Key", "Text"),
+        new FieldDefinition("Sex", "Пол", true, CellStyle.Dictionary, sexTypes, "Key", "Text"),
+        new FieldDefinition("DocumentType", "Документ", true, CellStyle.Dictionary, documentTypes, "Key", "Text"),
         "DocumentSeria:caption = Серия",
         "DocumentNumber:caption = Номер"
       });

@@ -19,19 +19,19 @@ namespace GUI.Core.Views.StazhCalculate
             : base()
         {
             this.Style = new ClassDisplayStyle("Fio:Caption=Ф.И.О.",
-                new FieldDefinition("GeneralStazh.StazhDate", "Общий стаж(Дата)", false, CellStyle.Block, DateTimeFormat.HideTime),
+                new FieldDefinition("GeneralStazh.StazhDate", "Общий стаж(Дата)", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "GeneralStazh.StazhYears:Caption=лет.;r=false;Width =5",
                 "GeneralStazh.StazhMonths:Caption=мес.;r=false;Width =5",
                 "GeneralStazh.StazhDays:Caption=дн.;r=false;Width =5",
-                new FieldDefinition("ContinuousStazh.StazhDate", "Непрерывный стаж(Дата)", false, CellStyle.Block, DateTimeFormat.HideTime),
+                new FieldDefinition("ContinuousStazh.StazhDate", "Непрерывный стаж(Дата)", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "ContinuousStazh.StazhYears:Caption=лет.;r=false;Width =5",
                 "ContinuousStazh.StazhMonths:Caption=мес.;r=false;Width =5",
                 "ContinuousStazh.StazhDays:Caption=дн.;r=false;Width =5",
-                new FieldDefinition("ExtraPayStazh.StazhDate", "Стаж на надбавку(Дата)", false, CellStyle.Block, DateTimeFormat.HideTime),
+                new FieldDefinition("ExtraPayStazh.StazhDate", "Стаж на надбавку(Дата)", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "ExtraPayStazh.StazhYears:Caption=лет.;r=false;Width =5",
                 "ExtraPayStazh.StazhMonths:Caption=мес.;r=false;Width =5",
                 "ExtraPayStazh.StazhDays:Caption=дн..;r=false;Width =5",
-                new FieldDefinition("PedagogStazh.StazhDate", "Педагогический стаж(Дата)", false, CellStyle.Block, DateTimeFormat.HideTime),
+                new FieldDefinition("PedagogStazh.StazhDate", "Педагогический стаж(Дата)", false, CellStyle.Ordinal, DateTimeFormat.Date),
                 "PedagogStazh.StazhYears:Caption=лет.;r=false;Width =5",
                 "PedagogStazh.StazhMonths:Caption=мес.;r=false;Width =5",
                 "PedagogStazh.StazhDays:Caption=дн.;r=false;Width =5");

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using GUI.Core.Documents;
 using GUI.Core.Services;
-using GUI.Core.ViewService;
 using Contracts.Services;
 using Contracts.DTO;
-using Contracts.DocumentCodes;
 using Spring.Validation;
 using Contracts;
 

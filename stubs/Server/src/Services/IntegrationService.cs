@@ -4,6 +4,7 @@ using Contracts.DTO.ProverimCom;
 using Contracts.Services;
 using System.Collections.Generic;
 using System;
+using System.Linq;
 
 namespace Server.Services
 {
@@ -14,8 +15,21 @@ namespace Server.Services
         public ConflictingStudent CheckImportProverimComStudent(ConflictingStudent student, IList<long> excludeStudents) { throw new NotSupportedException(); }
         public IList<ConflictingStudent> CheckImportProverimComLesson(IList<ConflictingStudent> students) { throw new NotSupportedException(); }
         public string[] ExportStudents() { throw new NotSupportedException(); }
-        public string[] ExportWorkers() { throw new NotSupportedException(); }
         public IList<ConflictingStudentMark> ImportMarksFromProverimCom(ConflictingStudent student) { throw new NotSupportedException(); }
         public bool ImportMarksFromProverimCom(ConflictingStudentMark studentMark) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The OU's staff as tab-separated lines under a header: personnel number, name parts,
+        /// birth date and post; dismissed workers left out.
+        /// </summary>
+        public string[] ExportWorkers()
+        {
+            var lines = new List<string> { "Табельный номер\tФамилия\tИмя\tОтчество\tДата рождения\tДолжность" };
+            lines.AddRange(Data.Workers.Where(w => w.OuId == Data.OuId && !w.Dismissed)
+                .OrderBy(w => w.Worker.Fio.LongFio)
+                .Select(w => string.Join("\t", new[] { w.Worker.TabelNumber, w.Worker.Fio.Family, w.Worker.Fio.Name, w.Worker.Fio.Surname,
+                    w.BirthDate == null ? "" : w.BirthDate.Value.ToString("dd.MM.yyyy"), w.JobTitle ?? "" })));
+            return lines.ToArray();
+        }
     }
 }

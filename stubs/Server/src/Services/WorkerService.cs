@@ -9,32 +9,257 @@ using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
 using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using Contracts.DTO.Components;
 
 namespace Server.Services
 {
     public class WorkerService : ServiceBase, IWorkerService
     {
+        // The kinds of service length a card holds and the length calculation fills.
+        public const string GeneralStazh = "Общий";
+        public const string ContinuousStazh = "Непрерывный";
+        public const string ExtraPayStazh = "На надбавку";
+        public const string PedagogStazh = "Педагогический";
+
+        /// <summary>
+        /// The workers of the session's OU.
+        /// </summary>
+        private static IEnumerable<ServerData.WorkerRecord> OuWorkers
+        {
+            get { return Data.Workers.Where(w => w.OuId == Data.OuId); }
+        }
+
+        private static IList<DtoWorkerGridItem> GridItems(IEnumerable<ServerData.WorkerRecord> workers)
+        {
+            return workers.OrderBy(w => w.Worker.Fio.LongFio).Select(w => new DtoWorkerGridItem(w.Worker.Id, w.Worker.Fio)).ToList();
+        }
+
+        private static ServerData.WorkerRecord Record(long workerId)
+        {
+            return Data.Workers.Single(w => w.Worker.Id == workerId);
+        }
+
+        /// <summary>
+        /// What is handed out or taken in is a copy, as over the wire, so that an embedded client
+        /// changes the data only by saving.
+        /// </summary>
+        private static T Copy<T>(T obj)
+        {
+            var formatter = new BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, obj);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
+        public void SaveNewWorkers(IList<DtoNewWorker> newWorkers)
+        {
+            foreach (var newWorker in newWorkers)
+            {
+                long id = Data.Workers.Max(w => w.Worker.Id) + 1;
+                Data.Workers.Add(new ServerData.WorkerRecord
+                {
+                    Worker = new DtoWorker(id, new Fio(newWorker.Family, newWorker.Name, newWorker.Surname), newWorker.RegistryNumber),
+                    OuId = Data.OuId,
+                    BirthDate = newWorker.Birthdate,
+                    Sex = newWorker.Sex,
+                    IsNew = true
+                });
+            }
+        }
+
+        /// <summary>
+        /// One tree item per post of the OU's working staff, with its head count.
+        /// </summary>
+        public DtoWorkersPad GetWorkersSummary()
+        {
+            var jobs = OuWorkers.Where(w => !w.IsNew && !w.Dismissed && w.JobId != null)
+                .GroupBy(w => w.JobId.Value)
+                .Select(g => new DtoJobsTreeItem(JobType.Primary, g.First().JobGroup, g.Key, g.First().JobTitle, g.Count()))
+                .OrderBy(j => j.JobGroupType).ThenBy(j => j.JobTitle).ToList();
+            return new DtoWorkersPad(jobs, OuWorkers.Count(w => w.IsNew), OuWorkers.Count(w => w.Dismissed));
+        }
+
+        public IList<DtoWorkerGridItem> GetWorkersByJob(JobType jobType, long jobId)
+        {
+            return GridItems(OuWorkers.Where(w => !w.IsNew && !w.Dismissed && w.JobId == jobId && jobType == JobType.Primary));
+        }
+
+        public IList<DtoWorkerGridItem> GetOldWorkers()
+        {
+            return GridItems(OuWorkers.Where(w => w.Dismissed));
+        }
+
+        public IList<DtoWorkerGridItem> GetNewWorkers()
+        {
+            return GridItems(OuWorkers.Where(w => w.IsNew));
+        }
+
+        /// <summary>
+        /// The card is made from the worker's record the first time it is asked for, then kept as
+        /// it was last saved.
+        /// </summary>
+        public DtoWorkerCard GetWorkerCard(long workerId, DateTime now)
+        {
+            var record = Data.Workers.SingleOrDefault(w => w.Worker.Id == workerId);
+            if (record == null)
+                return null;
+            if (record.Card == null)
+            {
+                record.Card = new DtoWorkerCard
+                {
+                    Id = workerId,
+                    GeneralData = new DtoWorkerGeneralData
+                    {
+                        WorkerId = workerId,
+                        IxmenexCode = "С-" + workerId,
+                        LkNumber = record.Worker.TabelNumber,
+                        Fio = new Fio(record.Worker.Fio.Family, record.Worker.Fio.Name, record.Worker.Fio.Surname),
+                        BirthDate = record.BirthDate,
+                        Sex = record.Sex,
+                        BirthPlace = "",
+                        InnNumber = "",
+                        Pensionnoe = "",
+                        Citizenship = new DictionaryService().GetStrings<CitizenshipType>().FirstOrDefault(),
+                        MaritalStatus = new DictionaryService().GetStrings<MaritalStatusType>().FirstOrDefault()
+                    },
+                    Orders = new List<DtoOrderInfo>(),
+                    Stavka = new List<DtoStavka>(),
+                    Contacts = new List<DtoContact>(),
+                    EducationDocuments = new List<DtoEducationDocument>(),
+                    PostGraduateDocuments = new List<DtoPostGraduateDocument>(),
+                    PartTimeStudyings = new List<DtoPartTimeStudying>(),
+                    ForeignLanguages = new List<DtoForeignLanguage>(),
+                    Occupations = new List<DtoOccupation>(),
+                    Subjects = new List<DtoSubject>(),
+                    FamilyMembers = new List<DtoFamilyMember>(),
+                    MilitaryRegistration = new DtoMilitaryRegistration(),
+                    SocialPrivileges = new List<DtoSocialPrivilege>(),
+                    Bonuses = new List<DtoWorkerBonus>(),
+                    Awards = new List<DtoWorkerAward>(),
+                    Lessons = new List<DtoLesson>(),
+                    Stazh = new[] { GeneralStazh, ContinuousStazh, ExtraPayStazh, PedagogStazh }
+                        .Select(type => record.Stazh.FirstOrDefault(s => s.StazhType == type) ?? new DtoWorkerStazh(type)).ToList(),
+                    Attestations = new List<DtoAttestation>(),
+                    QualificationUpgrades = new List<DtoQualificationUpgrade>(),
+                    Retrainings = new List<DtoRetraining>(),
+                    Vacations = new List<DtoVacation>()
+                };
+            }
+            return Copy(record.Card);
+        }
+
+        /// <summary>
+        /// The saved card replaces the kept one, its name and service records become the worker's;
+        /// the new version is handed back.
+        /// </summary>
+        public long SaveWorkerCard(DtoWorkerCard workerCard)
+        {
+            var record = Record(workerCard.Id);
+            var card = Copy(workerCard);
+            card.Version++;
+            card.GeneralData.Version = card.Version;
+            // A card saved with no attitude to military service holds an empty registration.
+            if (card.MilitaryRegistration == null)
+                card.MilitaryRegistration = new DtoMilitaryRegistration();
+            record.Card = card;
+            record.Worker.Fio = new Fio(card.GeneralData.Fio.Family, card.GeneralData.Fio.Name, card.GeneralData.Fio.Surname);
+            record.BirthDate = card.GeneralData.BirthDate;
+            record.Sex = card.GeneralData.Sex;
+            record.Stazh.Clear();
+            record.Stazh.AddRange(card.Stazh.Where(s => !s.IsEmpty));
+            return card.Version;
+        }
+
+        /// <summary>
+        /// The working staff of the OU.
+        /// </summary>
+        public IList<DtoWorker> GetWorkers()
+        {
+            return OuWorkers.Where(w => !w.Dismissed).OrderBy(w => w.Worker.Fio.LongFio).Select(w => w.Worker).ToList();
+        }
+
+        /// <summary>
+        /// The OU's workers whose name parts begin with those given (case aside) and who were born
+        /// on the date given; a part left null is not compared.
+        /// </summary>
+        public IList<DtoFindWorker> FindWorkers(string family, string name, string patronymic, DateTime? date)
+        {
+            Func<string, string, bool> matches = (value, start) =>
+                start == null || (value ?? "").StartsWith(start, StringComparison.CurrentCultureIgnoreCase);
+            return OuWorkers.Where(w => matches(w.Worker.Fio.Family, family) && matches(w.Worker.Fio.Name, name)
+                                        && matches(w.Worker.Fio.Surname, patronymic)
+                                        && (date == null || w.BirthDate == date.Value.Date))
+                .OrderBy(w => w.Worker.Fio.LongFio)
+                .Select(w => new DtoFindWorker(w.BirthDate, w.Worker)).ToList();
+        }
+
+        private static DtoWorkerStazh StazhOf(ServerData.WorkerRecord record, string type)
+        {
+            var stazh = record.Stazh.FirstOrDefault(s => s.StazhType == type);
+            return stazh == null ? new DtoWorkerStazh(type) : Copy(stazh);
+        }
+
+        /// <summary>
+        /// The worker's four kinds of service length as his records hold them.
+        /// </summary>
+        public DtoStazhCalculate FillCalculateStazh(DtoStazhCalculate dto)
+        {
+            var record = Record(dto.WorkerId);
+            dto.GeneralStazh = StazhOf(record, GeneralStazh);
+            dto.ContinuousStazh = StazhOf(record, ContinuousStazh);
+            dto.ExtraPayStazh = StazhOf(record, ExtraPayStazh);
+            dto.PedagogStazh = StazhOf(record, PedagogStazh);
+            return dto;
+        }
+
+        /// <summary>
+        /// The recalculated lengths replace the workers' records of their kind (and their cards').
+        /// </summary>
+        public void SaveCalculateStazh(IList<DtoStazhCalculate> list)
+        {
+            foreach (var dto in list)
+            {
+                var record = Record(dto.WorkerId);
+                foreach (var stazh in new[] { dto.GeneralStazh, dto.ContinuousStazh, dto.ExtraPayStazh, dto.PedagogStazh })
+                {
+                    if (stazh == null || stazh.IsEmpty)
+                        continue;
+                    record.Stazh.RemoveAll(s => s.StazhType == stazh.StazhType);
+                    record.Stazh.Add(Copy(stazh));
+                    if (record.Card != null)
+                    {
+                        record.Card.Stazh.Remove(record.Card.Stazh.FirstOrDefault(s => s.StazhType == stazh.StazhType));
+                        record.Card.Stazh.Add(Copy(stazh));
+                    }
+                }
+            }
+        }
+
+        public void DeleteNewWorker(long workerId)
+        {
+            Data.Workers.Remove(Record(workerId));
+        }
+
+        public int GetWorkerOrderCount(long workerId)
+        {
+            var record = Record(workerId);
+            return record.Card == null ? 0 : record.Card.Orders.Count;
+        }
+
         // Members nothing calls yet.
-        public void SaveNewWorkers(IList<DtoNewWorker> newWorkers) { throw new NotSupportedException(); }
-        public DtoWorkersPad GetWorkersSummary() { throw new NotSupportedException(); }
-        public IList<DtoWorkerGridItem> GetWorkersByJob(JobType jobType, long jobId) { throw new NotSupportedException(); }
-        public IList<DtoWorkerGridItem> GetOldWorkers() { throw new NotSupportedException(); }
-        public IList<DtoWorkerGridItem> GetNewWorkers() { throw new NotSupportedException(); }
-        public DtoWorkerCard GetWorkerCard(long workerId, DateTime now) { throw new NotSupportedException(); }
-        public long SaveWorkerCard(DtoWorkerCard workerCard) { throw new NotSupportedException(); }
-        public IList<DtoWorker> GetWorkers() { throw new NotSupportedException(); }
         public IList<DtoWorker> GetTeachers(long subjectId) { throw new NotSupportedException(); }
         public IList<DtoWorker> GetTeachers() { throw new NotSupportedException(); }
         public IList<DtoSigner> GetSigners() { throw new NotSupportedException(); }
         public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now) { throw new NotSupportedException(); }
         public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now) { throw new NotSupportedException(); }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }
-        public IList<DtoFindWorker> FindWorkers(string family, string name, string patronymic, DateTime? date) { throw new NotSupportedException(); }
-        public DtoStazhCalculate FillCalculateStazh(DtoStazhCalculate dto) { throw new NotSupportedException(); }
-        public void SaveCalculateStazh(IList<DtoStazhCalculate> list) { throw new NotSupportedException(); }
         public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId) { throw new NotSupportedException(); }
-        public void DeleteNewWorker(long workerId) { throw new NotSupportedException(); }
-        public int GetWorkerOrderCount(long workerId) { throw new NotSupportedException(); }
         public DtoAttestation GetLastAttestation(long workerId) { throw new NotSupportedException(); }
         public void SaveStavka(DtoStavka s) { throw new NotSupportedException(); }
         public void SaveAttestation(DtoAttestation dtoAtt) { throw new NotSupportedException(); }

@@ -51,10 +51,10 @@ namespace GUI.Core.Views.Worker.Address
         {
             Style = new ClassDisplayStyle(
                new[] {
-                new FieldDefinition("ContactLocationType", "Месторасположение", true, CellStyle.ReadOnly),
-                new FieldDefinition("ContactType", "Вид контакта", true, CellStyle.ComboBox, DictionarySourceDelegate, "Key", "Text"),
-                new FieldDefinition("ContactResource", "Данные", false, CellStyle.ReadOnly),
-                new FieldDefinition("Description", "Коментарий", false, CellStyle.ReadOnly)
+                new FieldDefinition("ContactLocationType", "Месторасположение", true, CellStyle.Ordinal),
+                new FieldDefinition("ContactType", "Вид контакта", true, CellStyle.Dictionary, DictionarySourceDelegate, "Key", "Text"),
+                new FieldDefinition("ContactResource", "Данные", false, CellStyle.Ordinal),
+                new FieldDefinition("Description", "Коментарий", false, CellStyle.Ordinal)
             });
         }
 
@@ -176,7 +176,7 @@ namespace GUI.Core.Views.Worker.Address
                                      Name = "mobileContactTypeMenuItem",
                                      Size = new System.Drawing.Size(190, 22),
                                      Text = "Мобильный телефон",
-                                     Tag = ContactType.Cell
+                                     Tag = ContactType.MobilePhone
                                  };
             itemMobile.Click += OnItemClick;
 
@@ -196,7 +196,7 @@ namespace GUI.Core.Views.Worker.Address
                                   Name = "icqContactTypeMenuItem",
                                   Size = new System.Drawing.Size(190, 22),
                                   Text = "ICQ",
-                                  Tag = ContactType.ICQ
+                                  Tag = ContactType.Icq
                               };
             itemIcq.Click += OnItemClick;
 

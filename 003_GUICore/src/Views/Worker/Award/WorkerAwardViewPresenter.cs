@@ -30,7 +30,7 @@ namespace GUI.Core.Views.Worker.Award
 
 		public WorkerAwardViewPresenter()
 		{
-			Style = new ClassDisplayStyle(new FieldDefinition("AwardType", "Вид награды", true, CellStyle.DropDown,
+			Style = new ClassDisplayStyle(new FieldDefinition("AwardType", "Вид награды", true, CellStyle.Dictionary,
 				DictionarySourceDelegate, "Key", "Text"),
 
 				"AwardSubType: caption = Наименование награды", "AwardDate: caption = Дата", "DocumentName:caption=Документ ",

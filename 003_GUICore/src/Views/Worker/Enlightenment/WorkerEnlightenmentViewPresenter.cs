@@ -4,7 +4,6 @@ using Contracts;
 using Contracts.DTO.WorkerCard;
 
 using GUI.Core.Documents;
-using GUI.Core.Views.Worker.Common;
 
 namespace GUI.Core.Views.Worker.Enlightenment
 {

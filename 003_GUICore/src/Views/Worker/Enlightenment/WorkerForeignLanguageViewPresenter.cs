@@ -30,8 +30,8 @@ namespace GUI.Core.Views.Worker.Enlightenment
 		public WorkerForeignLanguageViewPresenter()
 		{
 			Style = new ClassDisplayStyle(new FieldDefinition("Language", "Иностранный язык", false,
-				CellStyle.TextBox, LanguagesDictionarySourceDelegate),
-				new FieldDefinition("Knowledge", "Уровень знания языка", false, CellStyle.TextBox, KnowledgeTypesDictionarySourceDelegate));
+				CellStyle.Dictionary, LanguagesDictionarySourceDelegate),
+				new FieldDefinition("Knowledge", "Уровень знания языка", false, CellStyle.Dictionary, KnowledgeTypesDictionarySourceDelegate));
 		}
 
 		private IEnumerable KnowledgeTypesDictionarySourceDelegate()

@@ -9,7 +9,6 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.WorkerCard;
 using Contracts.Services;
 
-using GUI.Core.Views.Worker.Common;
 
 using Spring.Validation;
 using Spring.WinForms.Events;
@@ -30,9 +29,9 @@ namespace GUI.Core.Views.Worker.Enlightenment
 		public WorkerOccupationViewPresenter()
 		{
 			Style = new ClassDisplayStyle(new FieldDefinition("OccupationType", "Профессия", false,
-				CellStyle.TextBox, DictionarySourceDelegate, System.Windows.Forms.ComboBoxStyle.DropDown),
+				CellStyle.Dictionary, DictionarySourceDelegate, System.Windows.Forms.ComboBoxStyle.DropDown),
 				"IsMain:Caption=Основная;r=false;Bool=CheckBox",
-				new FieldDefinition("Okpdtr", "ОКПДТР", true, CellStyle.Label));
+				new FieldDefinition("Okpdtr", "ОКПДТР", true, CellStyle.Ordinal));
 		}
 
 		private IEnumerable DictionarySourceDelegate()

@@ -5,7 +5,6 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Components;
 using Contracts.Services;
 using Client;
-using Spring.Collections.Generic;
 using Contracts.Exceptions;
 using System.Windows.Forms;
 using Contracts.DTO;
@@ -67,7 +66,7 @@ namespace GUI.Core.Views.Worker.GeneralData
         private void OnEditBirthCertificate(object sender, EventArgs e)
         {
             workerGeneralData.BirthCertificate = EditDocument(workerGeneralData.BirthCertificate,
-                DocumentType.БСвРожд, "Свидетельство о рождении");
+                DocumentType.BirthCertificate, "Свидетельство о рождении");
             SetAdvTextBoxTextFromObject(view.BirthCertificateAdvancedTextBox, workerGeneralData.BirthCertificate);
         }
 
@@ -139,7 +138,7 @@ namespace GUI.Core.Views.Worker.GeneralData
         private void OnEditOtherDocument(object sender, EventArgs e)
         {
             workerGeneralData.OtherDocument = EditDocument(workerGeneralData.OtherDocument,
-                DocumentType.ДругойДокумент, "Другой документ");
+                DocumentType.Other, "Другой документ");
             SetAdvTextBoxTextFromObject(view.OtherDocumentAdvancedTextBox, workerGeneralData.OtherDocument);
         }
 
@@ -154,7 +153,7 @@ namespace GUI.Core.Views.Worker.GeneralData
         private void OnEditPassport(object sender, EventArgs e)
         {
             workerGeneralData.Passport = EditDocument(workerGeneralData.Passport,
-                DocumentType.ПаспортРФ, "Паспорт РФ");
+                DocumentType.PassportRF, "Паспорт РФ");
             SetAdvTextBoxTextFromObject(view.PassportAdvancedTextBox, workerGeneralData.Passport);
         }
 
@@ -169,7 +168,7 @@ namespace GUI.Core.Views.Worker.GeneralData
         private void OnEditResidencePermit(object sender, EventArgs e)
         {
             workerGeneralData.ResidencePermit = EditDocument(workerGeneralData.ResidencePermit,
-                DocumentType.ВидНаЖительство, "Вид на жительство");
+                DocumentType.RegistrationCertificate, "Вид на жительство");
             SetAdvTextBoxTextFromObject(view.ResidencePermitAdvancedTextBox, workerGeneralData.ResidencePermit);
         }
 
@@ -184,7 +183,7 @@ namespace GUI.Core.Views.Worker.GeneralData
         private void OnEditTempIdDocument(object sender, EventArgs e)
         {
             workerGeneralData.TempIdDocument = EditDocument(workerGeneralData.TempIdDocument,
-                DocumentType.ВрУдостоверение, "Временно удостоверение личности");
+                DocumentType.TempIdentityCard, "Временно удостоверение личности");
             SetAdvTextBoxTextFromObject(view.TempIdDocumentAdvancedTextBox, workerGeneralData.TempIdDocument);
         }
 

@@ -26,10 +26,10 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             Style = new ClassDisplayStyle
                 (
-                new FieldDefinition("AttestationDate", "Дата", true, CellStyle.Date),
-                new FieldDefinition("Reason.Date", "Дата протокола", true, CellStyle.Date),
+                new FieldDefinition("AttestationDate", "Дата", true, CellStyle.Ordinal),
+                new FieldDefinition("Reason.Date", "Дата протокола", true, CellStyle.Ordinal),
                 "Reason.Number:Caption=Номер протокола",
-                new FieldDefinition("OrganType", "Орган, утвердивший решение аттестационной комиссии", true, CellStyle.ComboBox,
+                new FieldDefinition("OrganType", "Орган, утвердивший решение аттестационной комиссии", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(DictionarySourceDelegate)),
                 "CreatedByOrder:Caption=Создано приказом;Bool=да,",
                 "AttestationDecision:Caption=Решение комиссии",

@@ -25,17 +25,17 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             Style = new ClassDisplayStyle
                 (
-                new FieldDefinition("Period.BeginDate", "Дата начала", true, CellStyle.Date),
-                new FieldDefinition("Period.EndDate", "Дата окончания", true, CellStyle.Date),
-                new FieldDefinition("UpgradeType", "Вид повышения квалификации", true, CellStyle.ComboBox,
+                new FieldDefinition("Period.BeginDate", "Дата начала", true, CellStyle.Ordinal),
+                new FieldDefinition("Period.EndDate", "Дата окончания", true, CellStyle.Ordinal),
+                new FieldDefinition("UpgradeType", "Вид повышения квалификации", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(UpgradeTypeDictionarySourceDelegate)),
-                new FieldDefinition("Institution", "Учебное заведение", true, CellStyle.ComboBox,
+                new FieldDefinition("Institution", "Учебное заведение", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(UpgOrganisationTypeDictionarySourceDelegate)),
-                new FieldDefinition("DocumentType", "Наименование", true, CellStyle.ComboBox,
+                new FieldDefinition("DocumentType", "Наименование", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(EducationDocumentTypeDictionarySourceDelegate)),
                 "Document.Number:Caption=Номер",
                 "Document.Seria:Caption=Серия",
-                new FieldDefinition("Document.Date", "Дата", true, CellStyle.Date),
+                new FieldDefinition("Document.Date", "Дата", true, CellStyle.Ordinal),
                 "Reason:Caption=Основание"
                 );
         }

@@ -24,15 +24,15 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             Style = new ClassDisplayStyle
                 (
-                new FieldDefinition("Period.BeginDate", "Дата начала", true, CellStyle.Date),
-                new FieldDefinition("Period.EndDate", "Дата окончания", true, CellStyle.Date),
-                new FieldDefinition("Specialization", "Специализация", true, CellStyle.ComboBox,
+                new FieldDefinition("Period.BeginDate", "Дата начала", true, CellStyle.Ordinal),
+                new FieldDefinition("Period.EndDate", "Дата окончания", true, CellStyle.Ordinal),
+                new FieldDefinition("Specialization", "Специализация", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(SpecializationDictionarySourceDelegate)),
-                new FieldDefinition("RetrainingDocumentType", "Документ", true, CellStyle.ComboBox,
+                new FieldDefinition("RetrainingDocumentType", "Документ", true, CellStyle.Dictionary,
                     new FieldDefinition.ColumnSourceDelegate(RetrainingDocumentTypeDictionarySourceDelegate)),
                 "Document.Number:Caption=Номер",
                 "Document.Seria:Caption=Серия",
-                new FieldDefinition("Document.Date", "Дата", true, CellStyle.Date),
+                new FieldDefinition("Document.Date", "Дата", true, CellStyle.Ordinal),
                 "Reason:Caption=Основание"
                 );
         }

@@ -55,13 +55,13 @@ namespace GUI.Core.Views.Worker.SocialPrivileges
             // pass true.
             this.Style = new ClassDisplayStyle
                 (
-                new FieldDefinition("Name", "Наименование", false, CellStyle.Normal),
-                new FieldDefinition("Privilege.Number", "Номер", false, CellStyle.Normal),
-                new FieldDefinition("Privilege.Date", "Дата выдачи льготы", false, CellStyle.Date),
-                new FieldDefinition("Document.DocumentType", "Тип документа", false, CellStyle.ComboBox, 
+                new FieldDefinition("Name", "Наименование", false, CellStyle.Ordinal),
+                new FieldDefinition("Privilege.Number", "Номер", false, CellStyle.Ordinal),
+                new FieldDefinition("Privilege.Date", "Дата выдачи льготы", false, CellStyle.Ordinal),
+                new FieldDefinition("Document.DocumentType", "Тип документа", false, CellStyle.Dictionary, 
                     new FieldDefinition.ColumnSourceDelegate(DictionarySourceDelegate)),
-                new FieldDefinition("Document.Number", "Номер документа", false, CellStyle.Normal),
-                new FieldDefinition("Document.Date", "Дата выдачи документа", false, CellStyle.Date)
+                new FieldDefinition("Document.Number", "Номер документа", false, CellStyle.Ordinal),
+                new FieldDefinition("Document.Date", "Дата выдачи документа", false, CellStyle.Ordinal)
                 );
         }
 

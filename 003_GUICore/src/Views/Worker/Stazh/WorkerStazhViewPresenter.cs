@@ -28,7 +28,7 @@ namespace GUI.Core.Views.Worker.Stazh
         {
             Style = new ClassDisplayStyle(
                 "StazhType: caption = Тип стажа",
-                new FieldDefinition("StazhDate", "Дата записи", true, CellStyle.DateTime, DateTimeFormat.DayMonthYear),
+                new FieldDefinition("StazhDate", "Дата записи", true, CellStyle.Ordinal, DateTimeFormat.Date),
                 "StazhYears:caption=Лет",
                 "StazhMonths:caption=Месяцев",
                 "StazhDays:caption=Дней"

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Documents;
-using GUI.Core.Util;
 using VelneLin.NullableControls.Windows;
 
 namespace GUI.Core.Views.Worker.Vacation

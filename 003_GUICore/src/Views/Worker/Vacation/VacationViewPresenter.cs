@@ -1,6 +1,5 @@
 using System;
 using Contracts.DTO.WorkerCard;
-using GUI.Core.Util;
 using Spring.WinForms.Events;
 using VelneLin;
 
@@ -13,10 +12,10 @@ namespace GUI.Core.Views.Worker.Vacation
 		    // Field names are DtoVacation property names given as strings, so renaming a property
 		    // needs the matching change here.
 		    Style = new ClassDisplayStyle(
-                new FieldDefinition("VacationPeriodText", "Дата отпуска", true, CellStyle.TextStyle),
-                new FieldDefinition("TotalVacationDays", "Всего дней", true, CellStyle.TextStyle),
-                new FieldDefinition("MainVacationDays", "Основной отпуск, дней", true, CellStyle.TextStyle),
-                new FieldDefinition(("WorkPeriodEnd"), ("Период работы"), true, CellStyle.TextStyle));
+                new FieldDefinition("VacationPeriodText", "Дата отпуска", true, CellStyle.Ordinal),
+                new FieldDefinition("TotalVacationDays", "Всего дней", true, CellStyle.Ordinal),
+                new FieldDefinition("MainVacationDays", "Основной отпуск, дней", true, CellStyle.Ordinal),
+                new FieldDefinition(("WorkPeriodEnd"), ("Период работы"), true, CellStyle.Ordinal));
 	    }
 
         public override string Title

@@ -67,10 +67,10 @@ namespace GUI.Core.Views.Worker.WorkerBonus
         public WorkerBonusPresenter()
         {
             Style = new ClassDisplayStyle(
-                new FieldDefinition("BonusType", "Тип поощрения", false, CellStyle.ComboBox, DictionarySourceDelegate),
-                new FieldDefinition("BonusMotiv", "Мотив", false, CellStyle.SimpleText),
-                new FieldDefinition("BonusReason", "Основание", false, CellStyle.SimpleText),
-                new FieldDefinition("BonusSumm", "Сумма", false, CellStyle.SimpleText)
+                new FieldDefinition("BonusType", "Тип поощрения", false, CellStyle.Dictionary, DictionarySourceDelegate),
+                new FieldDefinition("BonusMotiv", "Мотив", false, CellStyle.Ordinal),
+                new FieldDefinition("BonusReason", "Основание", false, CellStyle.Ordinal),
+                new FieldDefinition("BonusSumm", "Сумма", false, CellStyle.Ordinal)
             );
         }
 
