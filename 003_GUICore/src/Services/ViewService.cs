@@ -210,10 +210,13 @@ namespace GUI.Core.Services
             ShowDocument(view, getter);
         }
 
+        /// <summary>
+        /// A document opened by its id alone is loaded with no argument, as a pad is, so that its
+        /// presenter fills it.
+        /// </summary>
         public void ShowDocument(string viewId)
         {
-            var view = ObjectFactory.GetObject<IDocumentView>(viewId);
-            ShowDocument(view);
+            ShowDocument(viewId, (object) null);
         }
 
         public void ShowDocument(IDocumentView view)

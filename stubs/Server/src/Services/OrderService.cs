@@ -21,7 +21,6 @@ namespace Server.Services
         public ErrorList CanEdit(DtoBaseOrder order) { throw new NotSupportedException(); }
         public IList<OrderType> GetAviableStudentOrders(IList<IHasId> students) { throw new NotSupportedException(); }
         public IList<DtoOrderInfo> GetOrderListByPeriod(DateTime beginDate, DateTime endDate) { throw new NotSupportedException(); }
-        public IList<OrderType> GetAviableWorkerOrders(IList<IHasId> workers) { throw new NotSupportedException(); }
         public IList<DtoOrderGroup> GetOrderGroups() { throw new NotSupportedException(); }
         public IList<DtoOrderStudent> GetDtoStudentForPad(IList<IHasId> ids) { throw new NotSupportedException(); }
         public ErrorList CanDoStudentOrder(OrderType? orderType, IList<IHasId> objectList) { throw new NotSupportedException(); }
@@ -32,5 +31,13 @@ namespace Server.Services
         public string GetNextOrderNumber(string prefix, DateTime orderDate) { throw new NotSupportedException(); }
         public ErrorList IsOrderNumberFree(string prefix, string number, DateTime orderDate) { throw new NotSupportedException(); }
         public void ChangeOrderInfo(DtoOrderInfo dto) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// Every worker order may be made for the chosen workers.
+        /// </summary>
+        public IList<OrderType> GetAviableWorkerOrders(IList<IHasId> workers)
+        {
+            return new List<OrderType>(OrderCategory.WorkerOrders);
+        }
     }
 }
