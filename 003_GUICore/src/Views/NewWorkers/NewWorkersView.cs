@@ -204,8 +204,8 @@ namespace GUI.Core.Views.NewWorkers
         {
             set
             {
-                educationComboBox.DataSource = value;
                 educationComboBox.ValueMember = "Key";
+                educationComboBox.DataSource = value;
             }
         }
 
@@ -260,8 +260,8 @@ namespace GUI.Core.Views.NewWorkers
         {
             set
             {
-                documentTypeComboBox.DataSource = value;
                 documentTypeComboBox.ValueMember = "Key";
+                documentTypeComboBox.DataSource = value;
             }
         }
 

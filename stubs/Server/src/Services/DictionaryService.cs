@@ -65,7 +65,6 @@ namespace Server.Services
 
         // Members nothing calls yet.
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass) { throw new NotSupportedException(); }
-        public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
         public IList<DtoFederalStudyPlan> GetFederalPlansByClassType(ClassType? type) { throw new NotSupportedException(); }
@@ -78,5 +77,13 @@ namespace Server.Services
         public IList<OuPropertyFolderEx> GetChildrenFolders(OuPropertyFolder ouPropertyFolder) { throw new NotSupportedException(); }
         public IList<DtoEnumDict> GetUntyped(Type type) { throw new NotSupportedException(); }
         public IList<BaseDtoDictionaryItem> GetStrings(string dictionaryTypeName) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The awards of a kind: the data file's strings "WorkerAwardSubType.kind".
+        /// </summary>
+        public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType)
+        {
+            return Data.Strings(typeof(WorkerAwardSubType).Name + "." + awardType).Select(text => new WorkerAwardSubType { Text = text }).ToList();
+        }
     }
 }

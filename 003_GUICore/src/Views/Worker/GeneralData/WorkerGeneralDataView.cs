@@ -230,8 +230,8 @@ namespace GUI.Core.Views.Worker.GeneralData
         {
             set
             {
-                educationComboBox.DataSource = value;
                 educationComboBox.ValueMember = "Key";
+                educationComboBox.DataSource = value;
             }
         }
 
