@@ -143,7 +143,6 @@ namespace Server.Services
         }
 
         // Members nothing calls yet.
-        public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
         public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
         public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }
@@ -151,5 +150,13 @@ namespace Server.Services
         public OuPropertyFolderEx GetRootOuFolder() { throw new NotSupportedException(); }
         public IList<OuPropertyFolderEx> GetChildrenFolders(OuPropertyFolder ouPropertyFolder) { throw new NotSupportedException(); }
         public IList<DtoEnumDict> GetUntyped(Type type) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The awards of a kind: the data file's strings "WorkerAwardSubType.kind".
+        /// </summary>
+        public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType)
+        {
+            return Data.Strings(typeof(WorkerAwardSubType).Name + "." + awardType).Select(text => new WorkerAwardSubType { Text = text }).ToList();
+        }
     }
 }
