@@ -9,6 +9,8 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Reports;
+using Contracts.DTO.Reports2009.Rik83;
 using Contracts.Services;
 
 namespace Server
@@ -51,6 +53,13 @@ namespace Server
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // Reports: the reports computed by the report jobs and their states, by MUO and report type;
+        // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation).
+        public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
+        public readonly Dictionary<long, Dictionary<ReportType, StatusType>> ReportStatuses = new Dictionary<long, Dictionary<ReportType, StatusType>>();
+        public readonly List<JobLog> JobLogs = new List<JobLog>();
+        public readonly List<DtoRik83DataHelper> Rik83DataHelpers = new List<DtoRik83DataHelper>();
+        public readonly List<DtoTask> Tasks = new List<DtoTask>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }

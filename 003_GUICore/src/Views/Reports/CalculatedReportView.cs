@@ -27,17 +27,22 @@ namespace GUI.Core.Views.Reports
             logButton.Click += (sender, e) => { if (ShowLog != null) ShowLog(); };
             bottom.Controls.Add(logTextBox);
             bottom.Controls.Add(logButton);
-            grid.CellContextMenuStripNeeded += gridCellContextMenuStripNeeded;
+            // Mono's grid raises no CellContextMenuStripNeeded, so a right click asks for the cell's menu.
+            grid.CellMouseDown += gridCellMouseDown;
             Controls.Add(grid);
             Controls.Add(legend);
             Controls.Add(bottom);
             Presenter = new CalculatedReportViewPresenter<T>(this);
         }
 
-        private void gridCellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
+        private void gridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex < 0 || grid.DataSource == null || CellContextMenuStripNeeded == null) return;
-            CellContextMenuStripNeeded((T) grid.DataSource[e.RowIndex], e);
+            if (e.Button != MouseButtons.Right || e.RowIndex < 0 || e.ColumnIndex < 0 || grid.DataSource == null || CellContextMenuStripNeeded == null) return;
+            var cell = grid[e.ColumnIndex, e.RowIndex];
+            if (!cell.Selected) grid.CurrentCell = cell;
+            var args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
+            CellContextMenuStripNeeded((T) grid.DataSource[e.RowIndex], args);
+            if (args.ContextMenuStrip != null) args.ContextMenuStrip.Show(grid, grid.PointToClient(Cursor.Position));
         }
 
         public BODataSource<T> DataSource

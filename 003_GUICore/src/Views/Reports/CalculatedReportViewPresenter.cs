@@ -127,7 +127,7 @@ namespace GUI.Core.Views.Reports
             {
                 // After any status change the document is reloaded so the colorer reflects the new
                 // states.
-                CalculatedReportService.MarkReportsAs(dict, StatusType.Completed);
+                CalculatedReportService.MarkReportsAs(dict, StatusType.Accepted);
                 ReloadDocument();
             }
         }

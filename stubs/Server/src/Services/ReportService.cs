@@ -1,6 +1,16 @@
-// Stand-in for the application server: ReportService.
+// Stand-in for the application server: ReportService. The reports it computes from the data file
+// (the ones GetReportList lists), the pupil card and the T-2 card, and the Rik83 data preview.
+// The data file knows no city or village, so every OU counts as a city one.
+using System.Linq;
 using Contracts;
+using Contracts.Exceptions;
 using Contracts.DTO.Components;
+using Contracts.DTO.Reports.Movement;
+using Contracts.DTO.Reports.PrintStudentCard;
+using Contracts.DTO.Reports.Rik76;
+using Contracts.DTO.Reports.StudentsInClass;
+using Contracts.DTO.Reports.T2;
+using Contracts.DTO.Reports2009.Rik76;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.DTO.Reports;
@@ -13,28 +23,250 @@ namespace Server.Services
 {
     public class ReportService : ServiceBase, IReportService
     {
-        // Members nothing calls yet.
-        public IList<ReportTypeEx> GetReportList(ReportGroupType reportGroupType) { throw new NotSupportedException(); }
-        public DtoReport GenerateGosReport(ReportType reportType, IList<DtoOu> ouList, long studyYearId) { throw new NotSupportedException(); }
-        public DtoReport GenerateGosReport2009(ReportType reportType, IList<DtoOu> ouList, DateTime date) { throw new NotSupportedException(); }
+        /// <summary>The reports of the group that the stand-in computes, named as the dictionary names them.</summary>
+        public IList<ReportTypeEx> GetReportList(ReportGroupType reportGroupType)
+        {
+            return Groups[reportGroupType].Select(t => new ReportTypeEx(t, Data.EnumText("ReportType", t.ToString()))).ToList();
+        }
+        public DtoReport GenerateGosReport(ReportType reportType, IList<DtoOu> ouList, long studyYearId)
+        {
+            return Compute(reportType, ouList, Data.StudyYears.Single(y => y.Id == studyYearId), Data.Now);
+        }
+        public DtoReport GenerateGosReport2009(ReportType reportType, IList<DtoOu> ouList, DateTime date)
+        {
+            return Compute(reportType, ouList, YearOf(date), date);
+        }
         public DtoReport GenerateOtherReport(ReportType reportType, IList<DtoOu> dtoOuList, long studyYearId) { throw new NotSupportedException(); }
         public DtoReport GeneratePeriodReport(ReportType reportType, IList<DtoOu> ouList, DateTime beginDate, DateTime endDate) { throw new NotSupportedException(); }
         public DtoReport GenerateDateReport(ReportType reportType, IList<DtoOu> ouList, DateTime date) { throw new NotSupportedException(); }
-        public DtoReport GenerateMovementReport(bool corClass, bool dayClass, bool evnClass, DateTime beginDate, DateTime endDate, IList<DtoOu> ouList) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The pupils of the chosen kinds of classes by grade. The data file holds no arrivals or
+        /// departures, so the period begins and ends with the pupils the classes hold.
+        /// </summary>
+        public DtoReport GenerateMovementReport(bool corClass, bool dayClass, bool evnClass, DateTime beginDate, DateTime endDate, IList<DtoOu> ouList)
+        {
+            Func<DtoSchoolClass, bool> kind = c => c.CorrectionType != null ? corClass
+                : c.EducationFormType == EducationFormType.Day ? dayClass : evnClass;
+            var year = YearOf(endDate);
+            var classes = Classes(ouList, year).Where(r => kind(r.SchoolClass)).ToList();
+            return new DtoMovementSerializableDate
+                {
+                    Table1 = new List<DtoMovement> {MovementRow("Состояло на начало периода", classes), MovementRow("Состоит на конец периода", classes)},
+                    Table2 = new List<DtoMovement>(),
+                    Period = new Period(beginDate, endDate)
+                };
+        }
         public DtoReport GenerateSubjectTeacherReport(long workerId, StandardMarkType standardMarkType, DateTime date) { throw new NotSupportedException(); }
         public DtoReport GenerateClassRukReport(bool group, long? signerStavkaId, DateTime date) { throw new NotSupportedException(); }
-        public DtoReport GeneratePrintValvalixCardReport(long studentId) { throw new NotSupportedException(); }
-        public DtoReport GenerateT2Report(long workerId) { throw new NotSupportedException(); }
-        public DtoReport GenerateStudentInClassReport(long? schoolClassId, Sex? sex, bool byBirthDate, Period birthPeriod, string mask) { throw new NotSupportedException(); }
+        public DtoReport GeneratePrintValvalixCardReport(long studentId)
+        {
+            var record = Data.Students.Single(s => s.Student.StudentId == studentId);
+            var student = record.Student;
+            var ou = Data.Ous.Single(o => o.Id == record.OuId);
+            var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+            return new PrintStudentCardReport
+                {
+                    Fio = ToFio(student.Fio),
+                    Sex = student.Sex.HasValue ? Data.EnumText("Sex", student.Sex.ToString()) : string.Empty,
+                    LkNumber = student.LkNumber,
+                    BirthDate = student.BirthDate.HasValue ? student.BirthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                    OuName = ou.Name,
+                    ClassText = schoolClass != null ? schoolClass.SchoolClass.Title : string.Empty,
+                    Parents = new List<DtoParentLight>(),
+                    Addresses = new List<string>(),
+                    Marks = new List<DtoStudentCardMark>(),
+                    Absence = new List<DtoStudentCardMark>()
+                };
+        }
+        public DtoReport GenerateT2Report(long workerId)
+        {
+            var record = Data.Workers.Single(w => w.Worker.WorkerId == workerId);
+            return new T2Report
+                {
+                    Fio = record.Worker.Fio,
+                    Now = Data.Now.ToString("dd.MM.yyyy"),
+                    RegistryNumber = record.Worker.TabelNumber,
+                    OuName = Data.Ous.Single(o => o.Id == record.OuId).Name
+                };
+        }
+        /// <summary>
+        /// The pupils of the class (every class of the OU without one), filtered by sex and birth
+        /// date. The mask's places are document, living address, parents, health and birth date;
+        /// the data file holds only the last, the others stay empty.
+        /// </summary>
+        public DtoReport GenerateStudentInClassReport(long? schoolClassId, Sex? sex, bool byBirthDate, Period birthPeriod, string mask)
+        {
+            var classes = Classes(new[] {Data.Ous.Single(o => o.Id == Data.OuId)}, Data.StudyYear)
+                .Where(c => schoolClassId == null || c.SchoolClass.Id == schoolClassId).ToList();
+            var table = new List<StudentsInClassInfo>();
+            foreach (var c in classes.OrderBy(c => c.SchoolClass.Number).ThenBy(c => c.SchoolClass.Letter))
+            {
+                var students = Data.Students.Where(s => s.SchoolClassId == c.SchoolClass.Id && (sex == null || s.Student.Sex == sex)
+                    && (!byBirthDate || s.Student.BirthDate.HasValue
+                        && (birthPeriod.BeginDate == null || s.Student.BirthDate >= birthPeriod.BeginDate.Value.Date)
+                        && (birthPeriod.EndDate == null || s.Student.BirthDate <= birthPeriod.EndDate.Value.Date)));
+                foreach (var s in students.OrderBy(s => s.Student.Fio))
+                {
+                    var info = new[] {string.Empty, string.Empty, string.Empty, string.Empty,
+                        s.Student.BirthDate.HasValue ? s.Student.BirthDate.Value.ToString("dd.MM.yyyy") : string.Empty};
+                    table.Add(new StudentsInClassInfo
+                        {
+                            SchoolClass = c.SchoolClass.Title,
+                            StudentFio = s.Student.Fio,
+                            AddInfo = info.Where((text, i) => i < mask.Length && mask[i] == '1').ToArray()
+                        });
+                }
+            }
+            return new StudentsInClassReportData {ReportType = ReportType.StudentsInClass, Table = table};
+        }
         public DtoReport GenerateClassMasterReport(long schoolClassId, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
         public DtoReport GenerateStudyPeriodResultReport(IList<DtoOu> ouList, DateTime date, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
         public DtoReport GenerateStudentTabelReport(long studentId) { throw new NotSupportedException(); }
         public DtoReport GenerateEgeReport(IList<DtoOu> ouList, bool bySubject) { throw new NotSupportedException(); }
         public DtoReport GenerateOtherTestReport(IList<DtoOu> ouList, bool bySubject, long testId) { throw new NotSupportedException(); }
-        public IList<DtoRik83DataHelper> GetRik83DataHelpers() { throw new NotSupportedException(); }
-        public IList<DtoRik83DataHelper> GetRik83DataHelpers(IList<long> workerIds) { throw new NotSupportedException(); }
-        public void SaveRik83DataPreview(IList<DtoRik83DataHelper> data) { throw new NotSupportedException(); }
+        /// <summary>The current OU's workers in this study year, as last saved.</summary>
+        public IList<DtoRik83DataHelper> GetRik83DataHelpers()
+        {
+            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker.WorkerId).ToList());
+        }
+        public IList<DtoRik83DataHelper> GetRik83DataHelpers(IList<long> workerIds)
+        {
+            var year = Data.StudyYear.Id;
+            var subjects = ((Rik83SubjectType[])Enum.GetValues(typeof(Rik83SubjectType)))
+                .Select(t => new Rik83SubjectTypeEx {Key = t, Text = Data.EnumText("Rik83SubjectType", t.ToString())}).ToList();
+            var result = new List<DtoRik83DataHelper>();
+            foreach (var workerId in workerIds)
+            {
+                var saved = Data.Rik83DataHelpers.SingleOrDefault(h => h.WorkerId == workerId && h.StudyYearId == year);
+                var worker = Data.Workers.Single(w => w.Worker.WorkerId == workerId).Worker;
+                var helper = new DtoRik83DataHelper {Id = workerId, WorkerId = workerId, StudyYearId = year, Fio = worker.Fio};
+                if (saved != null) helper.UpdateFrom(saved);
+                helper.AvailableProfileSubjects = subjects;
+                result.Add(helper);
+            }
+            return result;
+        }
+        public void SaveRik83DataPreview(IList<DtoRik83DataHelper> data)
+        {
+            foreach (var helper in data)
+            {
+                Data.Rik83DataHelpers.RemoveAll(h => h.WorkerId == helper.WorkerId && h.StudyYearId == helper.StudyYearId);
+                Data.Rik83DataHelpers.Add(helper);
+            }
+        }
         public T GetReportGenerator<T>(ReportType reportType) where T : class { throw new NotSupportedException(); }
         public DtoReport SumReports(IList<DtoReport> dtoReports) { throw new NotSupportedException(); }
+        /// <summary>The reports the stand-in computes, by the group that lists them.</summary>
+        internal static readonly IDictionary<ReportGroupType, ReportType[]> Groups = new Dictionary<ReportGroupType, ReportType[]>
+            {
+                {ReportGroupType.GosReports, new[] {ReportType.Rik76}},
+                {ReportGroupType.GosReports2009, new[] {ReportType.Rik76_2009}},
+                {ReportGroupType.OtherReports, new[] {ReportType.Movement, ReportType.StudentsInClass}}
+            };
+
+        /// <summary>A state report of the OUs in the study year (at the date, for the 2009 ones).</summary>
+        internal static DtoReport Compute(ReportType reportType, IList<DtoOu> ouList, DtoStudyYear year, DateTime date)
+        {
+            switch (reportType)
+            {
+                case ReportType.Rik76:
+                    return Rik76(ouList, year);
+                case ReportType.Rik76_2009:
+                    return Rik76For2009(ouList, year, date);
+            }
+            throw new IxmenexException(string.Format("Отчет '{0}' сервер-заглушка не рассчитывает", Data.EnumText("ReportType", reportType.ToString())));
+        }
+
+        /// <summary>Section 5: classes, pupils and girls by grade, and the total.</summary>
+        private static Rik76SerializableData Rik76(IList<DtoOu> ouList, DtoStudyYear year)
+        {
+            var classes = Classes(ouList, year);
+            var rows = new List<Rik76Info5>();
+            for (int grade = 1; grade <= 12; grade++)
+            {
+                var ofGrade = classes.Where(c => c.SchoolClass.Number == grade).ToList();
+                var pupils = Pupils(ofGrade);
+                rows.Add(new Rik76Info5
+                    {
+                        NumberOfRow = grade.ToString("00"),
+                        NameOfRow = grade + " класс",
+                        QuntityClassesCityOu = ofGrade.Count,
+                        QuntityStudentsCityOu = pupils.Count,
+                        Sex = pupils.Count(s => s.Student.Sex == Sex.Female)
+                    });
+            }
+            var total = new Rik76Info5 {NumberOfRow = "13", NameOfRow = "Всего"};
+            total.Sum(rows.ToArray());
+            rows.Add(total);
+            return new Rik76SerializableData {ReportType = ReportType.Rik76, ThisYear = year, Table5 = rows};
+        }
+
+        /// <summary>Section 5: pupils with a birth date, and girls, by age at the date (5 and under, 18 and over together) and their
+        /// total; row 16 counts all pupils.</summary>
+        private static DtoRik76Report Rik76For2009(IList<DtoOu> ouList, DtoStudyYear year, DateTime date)
+        {
+            var classes = Classes(ouList, year);
+            var all = Pupils(classes);
+            var pupils = all.Where(s => s.Student.BirthDate.HasValue).ToList();
+            Func<ServerData.StudentRecord, int> age = s => Math.Min(18, Math.Max(5, date.Year - s.Student.BirthDate.Value.Year
+                - (date.DayOfYear < s.Student.BirthDate.Value.DayOfYear ? 1 : 0)));
+            var high = new HashSet<long>(classes.Where(c => c.SchoolClass.Number >= 10).Select(c => c.SchoolClass.Id));
+            var rows = new List<Rik76Razdel5Data>();
+            for (int years = 5; years <= 18; years++)
+            {
+                var ofAge = pupils.Where(s => age(s) == years).ToList();
+                rows.Add(new Rik76Razdel5Data
+                    {
+                        RowNum = (years - 4).ToString("00"),
+                        Text = years == 5 ? "5 лет и младше" : years == 18 ? "18 лет и старше" : years + " лет",
+                        Years = years,
+                        BirthYear = (date.Year - years).ToString(),
+                        CityStudents = ofAge.Count,
+                        CityGirls = ofAge.Count(s => s.Student.Sex == Sex.Female),
+                        HighClassesCount = ofAge.Count(s => high.Contains(s.SchoolClassId.Value))
+                    });
+            }
+            rows.Add(Rik76Razdel5Data.Sum("Всего", "15", rows));
+            return new DtoRik76Report {ThisYear = year, Razdel5 = rows, Razdel516 = new Rik76OneValueData {RowNum = "16", Text = "Всего учащихся", Itogo = all.Count}};
+        }
+
+        private static List<ServerData.SchoolClassRecord> Classes(IEnumerable<DtoOu> ouList, DtoStudyYear year)
+        {
+            var ous = new HashSet<long>(ouList.Select(o => o.Id));
+            return Data.SchoolClasses.Where(c => ous.Contains(c.OuId) && c.StudyYearId == year.Id).ToList();
+        }
+
+        private static List<ServerData.StudentRecord> Pupils(IEnumerable<ServerData.SchoolClassRecord> classes)
+        {
+            var ids = new HashSet<long>(classes.Select(c => c.SchoolClass.Id));
+            return Data.Students.Where(s => s.SchoolClassId.HasValue && ids.Contains(s.SchoolClassId.Value)).ToList();
+        }
+
+        private static DtoMovement MovementRow(string reason, IList<ServerData.SchoolClassRecord> classes)
+        {
+            Func<int, int, int> count = (from, to) => Pupils(classes.Where(c => c.SchoolClass.Number >= from && c.SchoolClass.Number <= to)).Count;
+            return new DtoMovement
+                {
+                    Reason = reason,
+                    StudentCountClass1 = count(1, 1), StudentCountClass2 = count(2, 2), StudentCountClass3 = count(3, 3),
+                    StudentCountClass4 = count(4, 4), StudentCountClass1_4 = count(1, 4), StudentCountClass5 = count(5, 5),
+                    StudentCountClass6 = count(6, 6), StudentCountClass7 = count(7, 7), StudentCountClass8 = count(8, 8),
+                    StudentCountClass9 = count(9, 9), StudentCountClass5_9 = count(5, 9), StudentCountClass10 = count(10, 10),
+                    StudentCountClass11 = count(11, 11), StudentCountClass12 = count(12, 12), StudentCountClass10_12 = count(10, 12),
+                    StudentCountClass1_12 = count(1, 12)
+                };
+        }
+
+        /// <summary>The study year the date falls in; before the first one, the first.</summary>
+        private static DtoStudyYear YearOf(DateTime date)
+        {
+            return Data.StudyYears.Where(y => y.BeginDate <= date).OrderBy(y => y.BeginDate).LastOrDefault() ?? Data.StudyYears[0];
+        }
+
+        private static Fio ToFio(string fio)
+        {
+            var parts = fio.Split(' ');
+            return new Fio(parts[0], parts.Length > 1 ? parts[1] : string.Empty, parts.Length > 2 ? parts[2] : string.Empty);
+        }
     }
 }

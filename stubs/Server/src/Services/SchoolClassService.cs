@@ -1,4 +1,5 @@
 // Stand-in for the application server: SchoolClassService.
+using System.Linq;
 using Contracts;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Profile;
@@ -23,7 +24,11 @@ namespace Server.Services
         public long SaveSchoolClass(DtoSchoolClassView dto) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
         public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClass> GetSchoolClasses() { throw new NotSupportedException(); }
+        /// <summary>The current OU's classes in the current study year (the reports' class choice).</summary>
+        public IList<DtoSchoolClass> GetSchoolClasses()
+        {
+            return Data.SchoolClasses.Where(c => c.OuId == Data.OuId && c.StudyYearId == Data.StudyYear.Id).Select(c => c.SchoolClass).ToList();
+        }
         public IList<DtoClassComplect> GetClassComplectList() { throw new NotSupportedException(); }
         public void RemoveClassComplect(long id) { throw new NotSupportedException(); }
         public IList<DtoSchoolClassPad> GetSchoolClassesForPad(long id, DateTime date) { throw new NotSupportedException(); }

@@ -1,4 +1,5 @@
 // Stand-in for the application server: TestService.
+using System.Linq;
 using Contracts;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.MigrationMessages.Xml;
@@ -14,7 +15,11 @@ namespace Server.Services
     {
         // Members nothing calls yet.
         public IList<DtoTest> GetAll(long appServId) { throw new NotSupportedException(); }
-        public IList<DtoTest> GetAllForReport(long appServId) { throw new NotSupportedException(); }
+        /// <summary>The data file holds no tests yet: the reports' test choice lists none.</summary>
+        public IList<DtoTest> GetAllForReport(long appServId)
+        {
+            return new List<DtoTest>();
+        }
         public long Save(DtoTest dtoTest) { throw new NotSupportedException(); }
         public void Delete(long testId) { throw new NotSupportedException(); }
         public DtoTest Get(long testId) { throw new NotSupportedException(); }

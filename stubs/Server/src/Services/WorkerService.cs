@@ -1,4 +1,5 @@
 // Stand-in for the application server: WorkerService.
+using System.Linq;
 using Contracts;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
@@ -24,8 +25,17 @@ namespace Server.Services
         public long SaveWorkerCard(DtoWorkerCard workerCard) { throw new NotSupportedException(); }
         public IList<DtoWorker> GetWorkers() { throw new NotSupportedException(); }
         public IList<DtoWorker> GetTeachers(long subjectId) { throw new NotSupportedException(); }
-        public IList<DtoWorker> GetTeachers() { throw new NotSupportedException(); }
-        public IList<DtoSigner> GetSigners() { throw new NotSupportedException(); }
+        /// <summary>The current OU's workers: the data file holds no posts, so each may teach (the reports' teacher choice).</summary>
+        public IList<DtoWorker> GetTeachers()
+        {
+            return Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker).ToList();
+        }
+
+        /// <summary>The current OU's workers, each on the post (stavka) of its own id; the data file names no posts.</summary>
+        public IList<DtoSigner> GetSigners()
+        {
+            return GetTeachers().Select(w => new DtoSigner(w.WorkerId, string.Empty, w.Fio)).ToList();
+        }
         public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now) { throw new NotSupportedException(); }
         public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now) { throw new NotSupportedException(); }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }

@@ -1,6 +1,5 @@
 // Stand-in for the registration attribute of the reporting library (NineRays.Reporting), which
-// is not served: it only carries the key text given in the code. It belongs with the rest of
-// that library's stand-in (stubs/NineRays) once that project exists.
+// is not served: it only carries the key text given in the code.
 using System;
 
 namespace NineRays.Reporting
