@@ -12,7 +12,7 @@ namespace GUI.Core.Views.Reports
         {
             CheckOnClick = true;
             IntegralHeight = false;
-            DisplayMember = "Name";
+            DisplayMember = "ShortName";
         }
 
         public IList<DtoOu> All

@@ -9,10 +9,12 @@ namespace GUI.Core.Views.Reports
 {
     /// <summary>
     /// Shows the report that the view service's ShowReportForm hands in as its generator: the
-    /// report is made when the document loads, and again on refresh.
+    /// report is made when the document loads, and again on refresh. Each report shown is a
+    /// document of its own, numbered, so that one report type shows for several regions at once.
     /// </summary>
     public class ReportPrintViewPresenter : Document
     {
+        private static int shown;
         private readonly IReportPrintView view;
         private string title;
 
@@ -32,7 +34,8 @@ namespace GUI.Core.Views.Reports
         protected override void ReallyLoadDocument(object obj)
         {
             var report = ((Func<DtoReport>)obj)();
-            title = DictionaryService.GetEnum<ReportType, ReportTypeEx>()[report.ReportType].Text;
+            if (title == null)
+                title = string.Format("{0} ({1})", DictionaryService.GetEnum<ReportType, ReportTypeEx>()[report.ReportType].Text, ++shown);
             view.Template = ReportViewService.GetTemplate(report.ReportType);
             view.DtoReport = report;
         }

@@ -14,13 +14,18 @@ namespace GUI.Core.Views.Reports
         private readonly ListBox log = new ListBox { Dock = DockStyle.Top, Height = 100, IntegralHeight = false };
         private readonly DataGridView errors = new DataGridView
             {
-                Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
+                Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
             };
         private readonly Button button = new Button { Dock = DockStyle.Bottom };
 
         public ReportValidationView()
         {
             Size = new Size(700, 450);
+            errors.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Report", HeaderText = "Отчет" });
+            errors.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "RuleId", HeaderText = "Правило" });
+            errors.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Rule", HeaderText = "Условие" });
+            errors.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Remark", HeaderText = "Замечание" });
             button.Click += (sender, e) => { if (Abort != null) Abort(); };
             Disposed += (sender, e) => { if (ViewDisposed != null) ViewDisposed(); };
             Controls.Add(errors);
@@ -51,13 +56,7 @@ namespace GUI.Core.Views.Reports
 
         public IList<ReportValidationError> Errors
         {
-            set
-            {
-                errors.DataSource = value;
-                string[] captions = { "Отчет", "Правило", "Условие", "Замечание" };
-                for (int i = 0; i < errors.Columns.Count && i < captions.Length; i++)
-                    errors.Columns[i].HeaderText = captions[i];
-            }
+            set { errors.DataSource = value; }
         }
 
         public void AppendLog(string message)

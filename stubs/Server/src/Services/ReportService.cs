@@ -208,8 +208,13 @@ namespace Server.Services
             var classes = Classes(ouList, year);
             var all = Pupils(classes);
             var pupils = all.Where(s => s.Student.BirthDate.HasValue).ToList();
-            Func<ServerData.StudentRecord, int> age = s => Math.Min(18, Math.Max(5, date.Year - s.Student.BirthDate.Value.Year
-                - (date.DayOfYear < s.Student.BirthDate.Value.DayOfYear ? 1 : 0)));
+            Func<ServerData.StudentRecord, int> age = s =>
+                {
+                    var birth = s.Student.BirthDate.Value.Date;
+                    int years = date.Year - birth.Year;
+                    if (birth > date.Date.AddYears(-years)) years--;
+                    return Math.Min(18, Math.Max(5, years));
+                };
             var high = new HashSet<long>(classes.Where(c => c.SchoolClass.Number >= 10).Select(c => c.SchoolClass.Id));
             var rows = new List<Rik76Razdel5Data>();
             for (int years = 5; years <= 18; years++)
