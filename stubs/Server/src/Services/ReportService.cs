@@ -64,16 +64,22 @@ namespace Server.Services
             var student = record.Student;
             var ou = Data.Ous.Single(o => o.Id == record.OuId);
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+            // The card's general data as the client last saved it, else the data file's line.
+            var card = record.Card;
+            var sex = card != null ? card.Sex : student.Sex;
+            var birthDate = card != null ? card.BirthDate : student.BirthDate;
             return new PrintStudentCardReport
                 {
-                    Fio = ToFio(student.Fio),
-                    Sex = student.Sex.HasValue ? Data.EnumText("Sex", student.Sex.ToString()) : string.Empty,
-                    LkNumber = student.LkNumber,
-                    BirthDate = student.BirthDate.HasValue ? student.BirthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                    Fio = card != null ? card.Fio : ToFio(student.Fio),
+                    BirthCertificate = card != null ? card.BirthCertificate : null,
+                    Sex = sex.HasValue ? Data.EnumText("Sex", sex.ToString()) : string.Empty,
+                    LkNumber = card != null ? card.LkNumber : student.LkNumber,
+                    BirthDate = birthDate.HasValue ? birthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
                     OuName = ou.Name,
                     ClassText = schoolClass != null ? schoolClass.SchoolClass.Title : string.Empty,
                     Parents = new List<DtoParentLight>(),
                     Addresses = new List<string>(),
+                    Awards = card != null ? card.Awards : null,
                     Marks = new List<DtoStudentCardMark>(),
                     Absence = new List<DtoStudentCardMark>()
                 };

@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Components;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Orders;
+using Contracts.DTO.Reports;
+using Contracts.DTO.Reports2009;
+using Contracts.Exceptions;
+using GUI.Core.Commands;
+using GUI.Core.Documents;
+using GUI.Core.Services;
+using GUI.Core.Views.Lkarta.PrintStudentCard;
+using GUI.Core.Views.Orders;
+using GUI.Core.Views.Reports;
+using GUI.Core.Views.Worker.T2;
+using Server;
+using VelneLin.BODataGridView;
+using VelneLin.Generic;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The report screens from their menu commands as App.config joins them, against the server
+    /// stand-in: calculated reports and their states, state reports, other reports, movement,
+    /// Rik83 data, and the print forms of the pupil card, T-2 and orders.
+    /// </summary>
+    [Collection("Spring context")]
+    public class ReportsTests
+    {
+        private static ServerData Data
+        {
+            get { return ServerData.Instance; }
+        }
+
+        private static IViewService ViewService
+        {
+            get { return (IViewService)Start()["ViewService"]; }
+        }
+
+        private static string[] ReportLines()
+        {
+            return ((ReportDocumentView)ViewService.ActiveDocumentView).Lines;
+        }
+
+        /// <summary>The pupils in classes of the OUs in the current study year.</summary>
+        private static int Pupils(IEnumerable<long> ous)
+        {
+            var classes = Data.SchoolClasses.Where(c => ous.Contains(c.OuId) && c.StudyYearId == Data.StudyYear.Id).Select(c => c.SchoolClass.Id).ToList();
+            return Data.Students.Count(s => s.SchoolClassId.HasValue && classes.Contains(s.SchoolClassId.Value));
+        }
+
+        private static long[] OusOf(long muoId)
+        {
+            return Data.OusOfMuo(muoId).Select(o => o.Id).ToArray();
+        }
+
+        /// <summary>The cell menu the calculated reports' presenter makes for a cell, the cell selected as a right click selects it.</summary>
+        private static ToolStripItemCollection CellMenu<T>(CalculatedReportView<T> view, int row, string column) where T : DtoCalculatedReportsBase, new()
+        {
+            var grid = Find<BODataGridView>(view);
+            var source = (BODataSource<T>)grid.DataSource;
+            int col = column == null ? 0 : source.DisplayStyle.IndexOf(source.DisplayStyle[column]);
+            grid.ClearSelection();
+            grid.CurrentCell = grid[col, row];
+            var args = new DataGridViewCellContextMenuStripNeededEventArgs(col, row);
+            view.Document.GetType().GetMethod("cellContextMenuStripNeeded", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(view.Document, new object[] { source[row], args });
+            return args.ContextMenuStrip.Items;
+        }
+
+        private static void Click(ToolStripItemCollection menu, string text)
+        {
+            menu.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+        }
+
+        private static StatusType Status(long muoId, ReportType type)
+        {
+            return Data.ReportStatuses[muoId][type];
+        }
+
+        [Fact]
+        public void CalculatedReportsAreGeneratedShownAcceptedAndLogged()
+        {
+            Command<ShowCalculatedReportViewCommand>().Run();
+            var view = (CalculatedReportView<DtoCalculatedReportsInfo>)ViewService.ActiveDocumentView;
+            long muo = Data.Muos[0].Id;
+
+            Click(CellMenu(view, 0, "ReportRik76"), "Генерация отчета");
+            Assert.Equal(StatusType.Completed, Status(muo, ReportType.Rik76));
+            Assert.Equal(Data.JobLogs.Last().Message, Find<TextBox>(view).Text);
+
+            Click(CellMenu(view, 0, "ReportRik76"), "Просмотр отчета");
+            var total = ReportLines().Single(l => l.Contains("Всего")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(Pupils(OusOf(muo)).ToString(), total[3]);
+
+            Command<ShowCalculatedReportViewCommand>().Run();
+            Click(CellMenu(view, 0, "ReportRik76"), "Принять отчет");
+            Assert.Equal(StatusType.Accepted, Status(muo, ReportType.Rik76));
+
+            string[] log = null;
+            WithDialogs(() => { Find<Button>(view, b => b.Text == "Лог генерации").PerformClick(); return 0; }, form =>
+                {
+                    log = Find<ListBox>(form).Items.Cast<string>().ToArray();
+                    form.Close();
+                });
+            Assert.Contains(Data.JobLogs.Last().Message, log[0]);
+        }
+
+        /// <summary>
+        /// The total row stands for every region; a report the stand-in does not compute ends in
+        /// the error state with the reason logged; nothing computed is nothing to show.
+        /// </summary>
+        [Fact]
+        public void CalculatedReportsOfTheTotalRowAndTheirErrors()
+        {
+            Command<ShowCalculatedReportViewCommand>().Run();
+            var view = (CalculatedReportView<DtoCalculatedReportsInfo>)ViewService.ActiveDocumentView;
+            int total = Data.Muos.Count;
+
+            Click(CellMenu(view, total, "ReportD4"), "Генерация отчета");
+
+            Assert.All(Data.Muos, m => Assert.Equal(StatusType.Error, Status(m.Id, ReportType.D4)));
+            Assert.Contains("Д-4", Data.JobLogs.Last().Message);
+            Assert.Equal(new[] { "Просмотр отчета", "Генерация отчета" }, CellMenu(view, total, "ReportD4").Cast<ToolStripItem>().Select(i => i.Text));
+            Assert.Throws<IxmenexException>(() => Click(CellMenu(view, 1, "ReportD8"), "Просмотр отчета"));
+        }
+
+        [Fact]
+        public void CalculatedReports2009AreValidatedByRegion()
+        {
+            Command<ShowCalculatedReport2009ViewCommand>().Run();
+            var view = (CalculatedReportView<DtoCalculatedReports2009Info>)ViewService.ActiveDocumentView;
+            Data.CalculatedReports.Remove(Data.Muos[1].Id);
+            Click(CellMenu(view, 0, "ReportRik76_2009"), "Генерация отчета");
+
+            Click(CellMenu(view, 0, null), "Проверка отчетов");
+            var valid = (ReportValidationView)ViewService.ActiveDocumentView;
+            Assert.Equal(0, Find<DataGridView>(valid).Rows.Count);
+            Assert.Equal("Закрыть", Find<Button>(valid).Text);
+
+            Command<ShowCalculatedReport2009ViewCommand>().Run();
+            Click(CellMenu(view, 1, null), "Проверка отчетов");
+            var errors = (IList<ReportValidationError>)Find<DataGridView>((Control)ViewService.ActiveDocumentView).DataSource;
+            Assert.Equal("Контроль #1", errors.Single().RuleId);
+            Assert.Contains(Data.Muos[1].Name, errors.Single().Remark);
+
+            // The region's validation is on the 2009 grid alone.
+            Command<ShowCalculatedReportViewCommand>().Run();
+            var old = (CalculatedReportView<DtoCalculatedReportsInfo>)ViewService.ActiveDocumentView;
+            Assert.DoesNotContain(CellMenu(old, 0, null).Cast<ToolStripItem>(), i => i.Text == "Проверка отчетов");
+        }
+
+        [Fact]
+        public void GosReportsAreMadeForTheChosenOus()
+        {
+            Command<ShowGosReportViewCommand>().Run();
+            var view = (GosReportView)ViewService.ActiveDocumentView;
+            var ou = Data.Ous[0];
+            Assert.False(Find<Button>(view, b => b.Text == "Проверить").Visible);
+
+            view.OuSelectedList = new List<DtoOu>();
+            Find<Button>(view, b => b.Text == "Сформировать").PerformClick();
+            Assert.Same(view, ViewService.ActiveDocumentView);
+
+            view.OuSelectedList = new List<DtoOu> { ou };
+            Find<Button>(view, b => b.Text == "Сформировать").PerformClick();
+            var total = ReportLines().Single(l => l.Contains("Всего")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(Pupils(new[] { ou.Id }).ToString(), total[3]);
+        }
+
+        [Fact]
+        public void GosReports2009AreMadeAtTheirDateAndValidated()
+        {
+            Command<ShowGosReport2009ViewCommand>().Run();
+            var view = (GosReportView)ViewService.ActiveDocumentView;
+            Assert.Equal(ContextService.StudyYear.GosReportDate, view.Date);
+
+            Find<Button>(view, b => b.Text == "Сформировать").PerformClick();
+            Assert.Contains(ReportLines(), l => l.TrimEnd().EndsWith("Всего учащихся: " + Pupils(view.OuSelectedList.Select(o => o.Id))));
+
+            Command<ShowGosReport2009ViewCommand>().Run();
+            Find<Button>(view, b => b.Text == "Проверить").PerformClick();
+            var valid = (ReportValidationView)ViewService.ActiveDocumentView;
+            Assert.Contains(Find<ListBox>(valid).Items.Cast<string>(), l => l.StartsWith("Проверка завершена"));
+        }
+
+        [Fact]
+        public void OtherReportsShowTheInputsOfTheChosenReport()
+        {
+            Command<ShowOtherReportViewCommand>().Run();
+            IOtherReportView view = (OtherReportView)ViewService.ActiveDocumentView;
+            var reports = Find<ComboBox>((Control)view, c => c.Items.Count > 0 && c.Items[0] is KeyValuePair<string, ReportType>);
+            reports.SelectedItem = reports.Items.Cast<KeyValuePair<string, ReportType>>().Single(p => p.Value == ReportType.StudentsInClass);
+            var generate = Find<Button>((Control)view, b => b.Text == "Сформировать");
+
+            view.AddBirthDate = false;
+            generate.PerformClick();
+            Assert.Same(view, ViewService.ActiveDocumentView);
+
+            view.ByBirthDate = false;
+            view.AddBirthDate = true;
+            generate.PerformClick();
+            var lines = ReportLines();
+            var pupils = Data.Students.Where(s => s.OuId == ContextService.OuId && s.SchoolClassId.HasValue
+                && Data.SchoolClasses.Any(c => c.SchoolClass.Id == s.SchoolClassId && c.StudyYearId == ContextService.StudyYearId)).ToList();
+            Assert.All(pupils, p => Assert.Contains(lines, l => l.Contains(p.Student.Fio) && l.Contains(p.Student.BirthDate.Value.ToString("dd.MM.yyyy"))));
+            Assert.Equal(pupils.Count, lines.Count(l => pupils.Any(p => l.Contains(p.Student.Fio))));
+        }
+
+        [Fact]
+        public void MovementReportCountsTheChosenKindsOfClasses()
+        {
+            Command<ShowMovementReportCommand>().Run();
+            IMovementReportView view = (MovementReportView)ViewService.ActiveDocumentView;
+            var generate = Find<Button>((Control)view, b => b.Text == "Сформировать");
+
+            view.DayClass = false;
+            generate.PerformClick();
+            Assert.Same(view, ViewService.ActiveDocumentView);
+
+            view.DayClass = true;
+            generate.PerformClick();
+            var row = ReportLines().Single(l => l.StartsWith("Состоит на конец периода")).Split(' ').Last();
+            Assert.Equal(Pupils(view.OuSelectedList.Select(o => o.Id)).ToString(), row);
+        }
+
+        [Fact]
+        public void Rik83DataIsSavedForTheReport()
+        {
+            Command<ShowRik83DataHelperViewCommand>().Run();
+            IRik83DataHelperView view = (Rik83DataHelperView)ViewService.ActiveDocumentView;
+            var rows = view.Data;
+            Assert.Equal(Data.Workers.Where(w => w.OuId == ContextService.OuId).Select(w => w.Worker.WorkerId), rows.Select(r => r.WorkerId));
+
+            rows[0].Row36 = true;
+            rows[0].ProfileSubject = Rik83SubjectType.Math;
+            rows[0].Job = "Учитель";
+            Find<Button>((Control)view, b => b.Text == "Сохранить").PerformClick();
+
+            Command<RefreshActiveViewCommand>().Run();
+            var saved = view.Data[0];
+            Assert.True(saved.Row36);
+            Assert.Equal(Rik83SubjectType.Math, saved.ProfileSubject);
+            Assert.Equal("Учитель", saved.Job);
+        }
+
+        [Fact]
+        public void PupilCardIsPrintedFromItsGeneralData()
+        {
+            var record = Data.Students.First(s => s.SchoolClassId.HasValue);
+            ViewService.ShowDocument("PrintStudentCardView", record.Student.StudentId);
+
+            Assert.IsType<PrintStudentCardView>(ViewService.ActiveDocumentView);
+            Assert.Contains(ReportLines(), l => l.StartsWith("Фамилия:") && l.EndsWith(record.Student.Fio.Split(' ')[0]));
+            Assert.Contains(ReportLines(), l => l.EndsWith(record.Student.BirthDate.Value.ToString("dd.MM.yyyy")));
+        }
+
+        [Fact]
+        public void T2CardIsPrintedForTheWorker()
+        {
+            var record = Data.Workers[0];
+            ViewService.ShowDocument("T2View", record.Worker.WorkerId);
+
+            Assert.IsType<T2View>(ViewService.ActiveDocumentView);
+            Assert.Contains(ReportLines(), l => l.Contains("Фамилия: " + record.Worker.Fio.Family));
+            Assert.Contains(ReportLines(), l => l.Contains("Табельный номер: " + record.Worker.TabelNumber));
+        }
+
+        private static DtoStudentOrder Order()
+        {
+            return new DtoStudentOrder(1, new DtoOrderInfo { OrderType = new OrderTypeEx { Key = OrderType.EnterNewOrder, Text = "О зачислении" }, Date = new DateTime(2026, 9, 1), OuName = "Школа № 1" })
+                {
+                    Students = new List<DtoOrderStudent> { new DtoOrderStudent("5001", "Иванов Иван Петрович") { SchoolClass = "1 А" } }
+                };
+        }
+
+        [Fact]
+        public void OrderPrintFormShowsTheOrderAndIssuesIt()
+        {
+            string[] lines = null;
+            string caption = null;
+            var result = WithDialogs(() => ViewService.ShowOrderReportForm(Order(), OrderViewMode.Create), form =>
+                {
+                    var view = Find<OrderPrintFormView>(form);
+                    lines = view.Lines;
+                    var issue = Find<Button>(view, b => b.Text != "Печать");
+                    caption = issue.Text;
+                    issue.PerformClick();
+                });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(OrderPrintFormViewPresenter.CreateButtonCaption, caption);
+            Assert.Contains(lines, l => l.Trim() == "О зачислении");
+            Assert.Contains(lines, l => l.Contains("Иванов Иван Петрович") && l.Contains("1 А"));
+        }
+
+        /// <summary>The print form's caption follows its mode, and a form without a mode is refused.</summary>
+        [Fact]
+        public void OrderPrintFormNeedsItsMode()
+        {
+            Assert.Throws<ArgumentException>(() => ViewService.ShowModal("OrderPrintFormView", Order()));
+        }
+
+        [Fact]
+        public void ReportWithoutATemplateIsRefused()
+        {
+            var reportViewService = (IReportViewService)Start()["ReportViewService"];
+            var e = Assert.Throws<ArgumentException>(() => reportViewService.GetTemplate(ReportType.D4));
+            Assert.Contains("D4", e.Message);
+        }
+
+        [Fact]
+        public void StateColorerColoursOnlyTheReportCellsThatHaveAState()
+        {
+            var colorer = new ReportStateColorer();
+            var row = new DtoCalculatedReportsInfo { ReportStatus = new Dictionary<ReportType, StatusType> { { ReportType.D4, StatusType.Error } } };
+            Func<string, Color> back = property => ((SolidBrush)colorer.GetBrushes(row, property).BackBrush).Color;
+
+            Assert.Equal(Color.FromKnownColor(KnownColor.LightCoral), back("ReportD4"));
+            Assert.Equal(Color.White, back("ReportD6"));
+            Assert.Equal(Color.White, back("RegionName"));
+        }
+    }
+}
