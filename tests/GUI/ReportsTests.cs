@@ -251,15 +251,43 @@ namespace Tests.GUI
             Assert.Equal("Учитель", saved.Job);
         }
 
+        /// <summary>The pupil card's link of that text, clicked.</summary>
+        private static void ClickCardLink(ServerData.StudentRecord record, string text)
+        {
+            ViewService.ShowLKarta(record.Student.StudentId);
+            var link = Find<LinkLabel>((Control)ViewService.ActiveDocumentView, l => l.Text == text);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        }
+
         [Fact]
         public void PupilCardIsPrintedFromItsGeneralData()
         {
             var record = Data.Students.First(s => s.SchoolClassId.HasValue);
-            ViewService.ShowDocument("PrintStudentCardView", record.Student.StudentId);
+            ClickCardLink(record, "Личная карта");
 
             Assert.IsType<PrintStudentCardView>(ViewService.ActiveDocumentView);
             Assert.Contains(ReportLines(), l => l.StartsWith("Фамилия:") && l.EndsWith(record.Student.Fio.Split(' ')[0]));
             Assert.Contains(ReportLines(), l => l.EndsWith(record.Student.BirthDate.Value.ToString("dd.MM.yyyy")));
+        }
+
+        [Fact]
+        public void PupilMarksArePrintedFromTheCardsHistory()
+        {
+            var record = Data.Students.Last(s => s.SchoolClassId.HasValue);
+            var classType = Data.SchoolClasses.Single(c => c.SchoolClass.Id == record.SchoolClassId).SchoolClass.ClassType;
+            ClickCardLink(record, "Оценки");
+            record.Card.MarkHistory = new List<DtoMarkHistory>
+                {
+                    new DtoMarkHistory(classType, "Математика", "5", "4", "5", "5", "5", null, "5"),
+                    new DtoMarkHistory(classType == ClassType._1 ? ClassType._2 : ClassType._1, "Пение", "3", "3", "3", "3", "3", null, "3")
+                };
+
+            Command<RefreshActiveViewCommand>().Run();
+            var lines = ReportLines();
+            Assert.Contains(lines, l => l.StartsWith("Учащийся: " + record.Card.Fio.LongFio));
+            Assert.Contains(lines, l => l.Contains("Математика") && l.Contains("5    4    5    5    5"));
+            Assert.DoesNotContain(lines, l => l.Contains("Пение"));
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the application server: ReportService. The reports it computes from the data file
-// (the ones GetReportList lists), the pupil card and the T-2 card, and the Rik83 data preview.
+// (the ones GetReportList lists), the pupil card, its marks and the T-2 card, and the Rik83 data preview.
 // The data file knows no city or village, so every OU counts as a city one.
 using System.Linq;
 using Contracts;
@@ -11,6 +11,7 @@ using Contracts.DTO.Reports.Rik76;
 using Contracts.DTO.Reports.StudentsInClass;
 using Contracts.DTO.Reports.T2;
 using Contracts.DTO.Reports2009.Rik76;
+using Contracts.DTO.StudentCard;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.DTO.Reports;
@@ -127,7 +128,29 @@ namespace Server.Services
         }
         public DtoReport GenerateClassMasterReport(long schoolClassId, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
         public DtoReport GenerateStudyPeriodResultReport(IList<DtoOu> ouList, DateTime date, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
-        public DtoReport GenerateStudentTabelReport(long studentId) { throw new NotSupportedException(); }
+        /// <summary>The pupil's marks of this year's class by quarter, from the marks history of the card as last saved.</summary>
+        public DtoReport GenerateStudentTabelReport(long studentId)
+        {
+            var record = Data.Students.Single(s => s.Student.StudentId == studentId);
+            var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+            var history = record.Card != null && record.Card.MarkHistory != null ? record.Card.MarkHistory : new List<DtoMarkHistory>();
+            var lines = history.Where(m => schoolClass == null || m.ClassType == schoolClass.SchoolClass.ClassType)
+                .Select((m, i) => new StudentTabelLine
+                    {
+                        Number = (i + 1).ToString(), Subject = m.Subject, FirstQuarter = m.Ch1, SecondQuarter = m.Ch2,
+                        ThirdQuarter = m.Ch3, FourthQuarter = m.Ch4, Year = m.Year, Exam = m.Exam, Final = m.Final
+                    }).ToList();
+            return new StudentTabelReport
+                {
+                    ReportType = ReportType.StudentTabelQuarters,
+                    StudyPeriodType = StudyPeriodType.Quarter,
+                    StudentFio = record.Card != null ? record.Card.Fio.LongFio : record.Student.Fio,
+                    SchoolClass = schoolClass != null ? schoolClass.SchoolClass.Title : string.Empty,
+                    OuName = Data.Ous.Single(o => o.Id == record.OuId).Name,
+                    StudyYear = Data.StudyYear.YearText,
+                    Info = lines
+                };
+        }
         public DtoReport GenerateEgeReport(IList<DtoOu> ouList, bool bySubject) { throw new NotSupportedException(); }
         public DtoReport GenerateOtherTestReport(IList<DtoOu> ouList, bool bySubject, long testId) { throw new NotSupportedException(); }
         /// <summary>The current OU's workers in this study year, as last saved.</summary>
