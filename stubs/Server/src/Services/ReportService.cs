@@ -179,8 +179,11 @@ namespace Server.Services
         {
             foreach (var helper in data)
             {
+                // A copy is kept, so the embedded client's rows change the data only when saved.
+                var saved = new DtoRik83DataHelper {Id = helper.Id, WorkerId = helper.WorkerId, StudyYearId = helper.StudyYearId, Fio = helper.Fio};
+                saved.UpdateFrom(helper);
                 Data.Rik83DataHelpers.RemoveAll(h => h.WorkerId == helper.WorkerId && h.StudyYearId == helper.StudyYearId);
-                Data.Rik83DataHelpers.Add(helper);
+                Data.Rik83DataHelpers.Add(saved);
             }
         }
         public T GetReportGenerator<T>(ReportType reportType) where T : class { throw new NotSupportedException(); }
