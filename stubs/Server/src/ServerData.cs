@@ -55,6 +55,8 @@ namespace Server
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // KLADR: one street a line, with its region, district, settlement and post index.
+        public readonly List<string[]> Kladr = new List<string[]>();
         // Reports: the reports computed by the report jobs and their states, by MUO and report type;
         // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation).
         public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
@@ -97,6 +99,7 @@ namespace Server
             public bool IsNew;
             // A preschool child's group; null for a pupil.
             public string Group;
+            public DateTime? InDate;
         }
 
         public class WorkerRecord
@@ -182,6 +185,9 @@ namespace Server
                         break;
                     case "kindergroup":
                         data.KinderGroups.Add(new KeyValuePair<long, string>(long.Parse(f[1]), f[2]));
+                        break;
+                    case "kladr":
+                        data.Kladr.Add(f.Skip(1).ToArray());
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
