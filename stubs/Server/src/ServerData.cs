@@ -12,6 +12,8 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Profile;
 using Contracts.DTO.StudyPlan;
 using Contracts.DTO.WorkerCard;
+using Contracts.DTO.Reports;
+using Contracts.DTO.Reports2009.Rik83;
 using Contracts.Services;
 
 namespace Server
@@ -84,6 +86,13 @@ namespace Server
         public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
         public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
+        // Reports: the reports computed by the report jobs and their states, by MUO and report type;
+        // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation).
+        public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
+        public readonly Dictionary<long, Dictionary<ReportType, StatusType>> ReportStatuses = new Dictionary<long, Dictionary<ReportType, StatusType>>();
+        public readonly List<JobLog> JobLogs = new List<JobLog>();
+        public readonly List<DtoRik83DataHelper> Rik83DataHelpers = new List<DtoRik83DataHelper>();
+        public readonly List<DtoTask> Tasks = new List<DtoTask>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }

@@ -1,6 +1,8 @@
 // Stand-in for the application server: SchoolClassService, the classes of the session's OU with
 // their pupils, groups, lessons, complects and profile groups. The OU's study plan of a year is
 // known by the year's id (the context's StudyPlanId).
+// Stand-in for the application server: SchoolClassService.
+using System.Linq;
 using Contracts;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;

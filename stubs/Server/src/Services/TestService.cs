@@ -246,7 +246,11 @@ namespace Server.Services
         }
 
         // Members nothing calls yet.
-        public IList<DtoTest> GetAllForReport(long appServId) { throw new NotSupportedException(); }
+        /// <summary>The reports' test choice: the tests of the data file.</summary>
+        public IList<DtoTest> GetAllForReport(long appServId)
+        {
+            return GetAll(appServId);
+        }
         public bool CheckParticipants(long testId, long subjId) { throw new NotSupportedException(); }
     }
 }
