@@ -9,6 +9,7 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.QueryDesigner;
 using Contracts.Services;
 
 namespace Server
@@ -51,6 +52,9 @@ namespace Server
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // The query designer's saved diagrams, and the long operations (tasks) started in this run.
+        public readonly List<DtoXmlDiagram> Diagrams = new List<DtoXmlDiagram>();
+        public readonly List<DtoTask> Tasks = new List<DtoTask>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -161,6 +165,10 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "diagram":
+                        // The diagram's XML is the rest of the line.
+                        data.Diagrams.Add(new DtoXmlDiagram {Name = f[1], Description = f[2], Xml = string.Join(";", f.Skip(3))});
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

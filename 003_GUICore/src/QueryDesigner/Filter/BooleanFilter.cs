@@ -155,7 +155,8 @@ namespace GUI.Core.QueryDesigner.Filter
         public bool AllCorrect()//проверка правильности введения всех полей формы
         {
             bool flag = true;
-            foreach (Control control in Controls)
+            // Over a copy: Mono's GetError adds an icon control beside the control it is asked about.
+            foreach (Control control in new System.Collections.ArrayList(Controls))
             {
                 // GetError returns an empty string when a control has no error. A single error
                 // text makes the whole filter invalid.

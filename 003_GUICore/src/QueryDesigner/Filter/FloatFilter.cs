@@ -201,7 +201,8 @@ namespace GUI.Core.QueryDesigner.Filter
         public bool AllCorrect()
         {
             bool result = true;
-            foreach (Control cntrl in Controls)
+            // Over a copy: Mono's GetError adds an icon control beside the control it is asked about.
+            foreach (Control cntrl in new System.Collections.ArrayList(Controls))
             {
                 // ErrorProvider returns an empty string for a control with no error. Only
                 // twoTextBox ever gets an error set, so it alone decides the result.

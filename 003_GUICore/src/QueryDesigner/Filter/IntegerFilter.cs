@@ -184,7 +184,8 @@ namespace GUI.Core.QueryDesigner.Filter
         public bool AllCorrect()
         {
             bool result = true;
-            foreach (Control cntrl in Controls)
+            // Over a copy: Mono's GetError adds an icon control beside the control it is asked about.
+            foreach (Control cntrl in new System.Collections.ArrayList(Controls))
             {
                 // An empty string from ErrorProvider means no error. Only twoTextBox ever has one
                 // set.

@@ -3,6 +3,7 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
+using System.Threading;
 using System;
 
 namespace Server.Services
@@ -11,8 +12,61 @@ namespace Server.Services
     {
         // Members nothing calls yet.
         public IList<DtoTask> GetStartedTasks() { throw new NotSupportedException(); }
-        public long Start(Action<TaskAsyncResult> action, Action stopAction, IDictionary<string, double> percents) { throw new NotSupportedException(); }
-        public void Stop(long taskId) { throw new NotSupportedException(); }
-        public DtoTask GetTask(long taskId) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// Runs the action on a thread of the pool; the task is Started until it ends, then Success,
+        /// or Failed with the exception's message, unless it was stopped first.
+        /// </summary>
+        public long Start(Action<TaskAsyncResult> action, Action stopAction, IDictionary<string, double> percents)
+        {
+            var result = new TaskAsyncResult();
+            var userName = Data.CurrentUser == null ? null : Data.CurrentUser.Name;
+            long id;
+            lock (Data.Tasks)
+            {
+                id = Data.Tasks.Count + 1;
+                Data.Tasks.Add(new DtoTask(id, userName, TaskStatus.Started, result, null));
+            }
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                var status = TaskStatus.Success;
+                string error = null;
+                try
+                {
+                    action(result);
+                }
+                catch (Exception e)
+                {
+                    status = TaskStatus.Failed;
+                    error = e.Message;
+                }
+                SetStatus(id, status, error);
+            });
+            return id;
+        }
+
+        public void Stop(long taskId)
+        {
+            SetStatus(taskId, TaskStatus.Aborted, null);
+        }
+
+        public DtoTask GetTask(long taskId)
+        {
+            lock (Data.Tasks)
+                return Data.Tasks[(int)taskId - 1];
+        }
+
+        /// <summary>
+        /// A task that has ended keeps its status.
+        /// </summary>
+        private static void SetStatus(long taskId, TaskStatus status, string error)
+        {
+            lock (Data.Tasks)
+            {
+                var task = Data.Tasks[(int)taskId - 1];
+                if (task.Status == TaskStatus.Started)
+                    Data.Tasks[(int)taskId - 1] = new DtoTask(task.Id, task.UserName, status, task.Result, error);
+            }
+        }
     }
 }

@@ -24,17 +24,17 @@ namespace GUI.Core.QueryDesigner.Windows.UI
             // since only one soft join may reach a class.
             if (To is QDClassConnector && ((QDClassConnector)To).ConnectionsCount == 1)
             {
-                menu.Add(new ToolStripMenuItem("Мягкое соединение", null, (sender, e) => { JoinType = JoinType.Soft; }) { Checked = (JoinType == JoinType.Soft) });
+                menu.Add(new ToolStripMenuItem("Мягкое соединение", null, (sender, e) => { JoinType = JoinType.LeftOuterJoin; }) { Checked = (JoinType == JoinType.LeftOuterJoin) });
             }
             // Hard join is not offered when the source property is a list property.
             if (!(From is QDPropertyConnector) || !(((QDPropertyConnector)From).Property.Property is ListPropertyMetadata))
             {
-                menu.Add(new ToolStripMenuItem("Жесткое соединение", null, (sender, e) => { JoinType = JoinType.Hard; }) { Checked = (JoinType == JoinType.Hard) });
+                menu.Add(new ToolStripMenuItem("Жесткое соединение", null, (sender, e) => { JoinType = JoinType.InnerJoin; }) { Checked = (JoinType == JoinType.InnerJoin) });
             }
             return menu.ToArray();
         }
 
-        private JoinType joinType = JoinType.Hard;
+        private JoinType joinType = JoinType.InnerJoin;
 
         public JoinType JoinType
         {
@@ -74,7 +74,7 @@ namespace GUI.Core.QueryDesigner.Windows.UI
                 {
                     // An existing soft join on the target blocks every further connection to that
                     // class.
-                    if (connection.JoinType == JoinType.Soft)
+                    if (connection.JoinType == JoinType.LeftOuterJoin)
                     {
                         System.Windows.Forms.MessageBox.Show("При использовании мягкого соединения допустимо только одно соединение!");
                         return false;
@@ -88,8 +88,8 @@ namespace GUI.Core.QueryDesigner.Windows.UI
         {
             // Soft joins draw without an arrowhead in blue; hard joins use a filled triangle in
             // black.
-            LineEnd = (JoinType == JoinType.Soft) ? ConnectionEnd.None : ConnectionEnd.FilledTriangle;
-            LineColor = (JoinType == JoinType.Soft) ? System.Drawing.Color.Blue : Color.Black;
+            LineEnd = (JoinType == JoinType.LeftOuterJoin) ? ConnectionEnd.None : ConnectionEnd.FilledTriangle;
+            LineColor = (JoinType == JoinType.LeftOuterJoin) ? System.Drawing.Color.Blue : Color.Black;
         }
     }
 }
