@@ -18,7 +18,6 @@ namespace GUI.Core.QueryDesigner.Windows
         private readonly DataGridView grid = new DataGridView
         {
             Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
         };
 
         public QueryReportView()
@@ -27,7 +26,9 @@ namespace GUI.Core.QueryDesigner.Windows
             abortButton.Click += (sender, e) => { if (Abort != null) Abort(); };
             exportButton.Click += (sender, e) => { if (Export != null) Export(); };
             Controls.Add(grid);
-            Controls.Add(new ToolStrip(abortButton, exportButton));
+            var toolStrip = new ToolStrip();
+            toolStrip.Items.AddRange(new ToolStripItem[] {abortButton, exportButton});
+            Controls.Add(toolStrip);
             Presenter = new QueryReportViewPresenter(this);
         }
 
@@ -53,7 +54,11 @@ namespace GUI.Core.QueryDesigner.Windows
 
         public DataTable Data
         {
-            set { grid.DataSource = value; }
+            set
+            {
+                grid.DataSource = value;
+                grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            }
         }
 
         public event Action Abort;
