@@ -14,6 +14,7 @@ using Contracts.DTO.StudyPlan;
 using Contracts.DTO.WorkerCard;
 using Contracts.DTO.Reports;
 using Contracts.DTO.Reports2009.Rik83;
+using Contracts.QueryDesigner;
 using Contracts.Services;
 
 namespace Server
@@ -87,12 +88,14 @@ namespace Server
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
         public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
         // Reports: the reports computed by the report jobs and their states, by MUO and report type;
-        // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation).
+        // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation, queries).
         public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
         public readonly Dictionary<long, Dictionary<ReportType, StatusType>> ReportStatuses = new Dictionary<long, Dictionary<ReportType, StatusType>>();
         public readonly List<JobLog> JobLogs = new List<JobLog>();
         public readonly List<DtoRik83DataHelper> Rik83DataHelpers = new List<DtoRik83DataHelper>();
         public readonly List<DtoTask> Tasks = new List<DtoTask>();
+        // The query designer's saved diagrams.
+        public readonly List<DtoXmlDiagram> Diagrams = new List<DtoXmlDiagram>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -486,6 +489,10 @@ namespace Server
                     case "workerstazh":
                         data.Workers.Single(w => w.Worker.Id == long.Parse(f[1])).Stazh.Add(new DtoWorkerStazh(f[2],
                             int.Parse(f[3]), int.Parse(f[4]), int.Parse(f[5]), DateTime.Parse(f[6], CultureInfo.InvariantCulture)));
+                        break;
+                    case "diagram":
+                        // The diagram's XML is the rest of the line.
+                        data.Diagrams.Add(new DtoXmlDiagram {Name = f[1], Description = f[2], Xml = string.Join(";", f.Skip(3))});
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
