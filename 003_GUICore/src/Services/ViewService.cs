@@ -213,7 +213,7 @@ namespace GUI.Core.Services
         public void ShowDocument(string viewId)
         {
             var view = ObjectFactory.GetObject<IDocumentView>(viewId);
-            ShowDocument(view);
+            ShowDocument(view, (object)null);
         }
 
         public void ShowDocument(IDocumentView view)

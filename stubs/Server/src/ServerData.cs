@@ -48,6 +48,7 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
+        public readonly List<DtoAuditLog> AuditLog = new List<DtoAuditLog>();
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
@@ -212,6 +213,30 @@ namespace Server
             {
                 var now = Now;
                 return StudyYears.Where(y => y.BeginDate <= now).OrderBy(y => y.BeginDate).LastOrDefault() ?? StudyYears[0];
+            }
+        }
+
+        /// <summary>
+        /// Records an event of the session in the audit log, under the signed-in user and the
+        /// current OU's code (the MUO's when no OU is chosen).
+        /// </summary>
+        public void Audit(AuditEventType type, string text)
+        {
+            lock (AuditLog)
+            {
+                var ou = Ous.FirstOrDefault(o => o.Id == OuId);
+                AuditLog.Add(new DtoAuditLog
+                {
+                    Id = AuditLog.Count == 0 ? 1 : AuditLog.Max(l => l.Id) + 1,
+                    EventType = type,
+                    AppServerCode = AppServerCode,
+                    IxmenexCode = ou != null ? ou.IxmenexCode : AppServerCode,
+                    ServerTime = DateTime.Now,
+                    ClientTime = Now,
+                    UserName = CurrentUser != null ? CurrentUser.Name : string.Empty,
+                    ShortText = text,
+                    Text = text
+                });
             }
         }
     }

@@ -72,7 +72,7 @@ namespace GUI.Core.Views.RoleManager
 
             // The worker list is always filled, but it can only be chosen on a Local server.
             view.WorkerListEnabled =
-                ContextService.ServerType == ApplicationServerType.Local;
+                ContextService.ServerType == ApplicationServerType.Ou;
 
             if (!isNewUser)
             {

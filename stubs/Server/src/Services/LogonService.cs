@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using Contracts;
 using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
 using Contracts.Services;
 
 namespace Server.Services
@@ -19,11 +20,14 @@ namespace Server.Services
             if (record == null)
                 return null;
             Data.CurrentUser = record.User;
+            Data.Audit(AuditEventType.UserEnter, username);
             return record.User;
         }
 
         public void Logout()
         {
+            if (Data.CurrentUser != null)
+                Data.Audit(AuditEventType.UserExit, Data.CurrentUser.Name);
             Data.CurrentUser = null;
         }
 

@@ -9,6 +9,7 @@ using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
 using System;
+using System.Linq;
 
 namespace Server.Services
 {
@@ -22,7 +23,7 @@ namespace Server.Services
         public IList<DtoWorkerGridItem> GetNewWorkers() { throw new NotSupportedException(); }
         public DtoWorkerCard GetWorkerCard(long workerId, DateTime now) { throw new NotSupportedException(); }
         public long SaveWorkerCard(DtoWorkerCard workerCard) { throw new NotSupportedException(); }
-        public IList<DtoWorker> GetWorkers() { throw new NotSupportedException(); }
+        public IList<DtoWorker> GetWorkers() { return Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker).ToList(); }
         public IList<DtoWorker> GetTeachers(long subjectId) { throw new NotSupportedException(); }
         public IList<DtoWorker> GetTeachers() { throw new NotSupportedException(); }
         public IList<DtoSigner> GetSigners() { throw new NotSupportedException(); }
