@@ -9,6 +9,7 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Migration;
 using Contracts.Services;
 
 namespace Server
@@ -48,10 +49,20 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
-        public readonly List<DtoAuditLog> AuditLog = new List<DtoAuditLog>();
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // Administration: the audit log, the application servers below this one and the exchange with them.
+        public readonly List<DtoAuditLog> AuditLog = new List<DtoAuditLog>();
+        public readonly List<DtoAppServerForMigration> AppServers = new List<DtoAppServerForMigration>();
+        public readonly List<DtoMigrationRecord> MigrationRecords = new List<DtoMigrationRecord>();
+        public readonly Dictionary<long, byte[]> GeneratedContent = new Dictionary<long, byte[]>();
+        public readonly List<UpdateQueueItem> UpdateQueue = new List<UpdateQueueItem>();
+
+        /// <summary>
+        /// The data file the server was started with: its database, which a backup copies.
+        /// </summary>
+        public string FilePath { get; private set; }
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -96,7 +107,7 @@ namespace Server
         /// </summary>
         public static ServerData Load(string path)
         {
-            var data = new ServerData();
+            var data = new ServerData {FilePath = path};
             foreach (var line in File.ReadAllLines(path))
             {
                 if (line.Trim().Length == 0 || line.StartsWith("#"))
@@ -162,6 +173,13 @@ namespace Server
                         break;
                     case "enum":
                         data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        break;
+                    case "appserver":
+                        data.AppServers.Add(new DtoAppServerForMigration
+                        {
+                            Id = long.Parse(f[1]), Code = f[2], Name = f[3], ParentId = long.Parse(f[4]),
+                            NeedExtract = f[5] == "1", ChildAppServers = new List<string>()
+                        });
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
