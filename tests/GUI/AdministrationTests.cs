@@ -1,0 +1,273 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Client;
+using Contracts;
+using Contracts.DTO;
+using Contracts.DTO.Migration;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Security;
+using GUI.Core.Services;
+using GUI.Core.Views.AuditLogView;
+using GUI.Core.Views.Migration;
+using GUI.Core.Views.RoleManager;
+using Server;
+using VelneLin.BODataGridView;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The administration screens as the program opens them from its menu, against the
+    /// application server stand-in: users and roles, password, audit log, migration, backup.
+    /// </summary>
+    [Collection("Spring context")]
+    public class AdministrationTests
+    {
+        private static T Service<T>(string name)
+        {
+            return (T)Start()[name];
+        }
+
+        private static void Click(Control parent, string text)
+        {
+            Find<Button>(parent, b => b.Text == text).PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks once the dialog's timer step has returned: a click that opens another dialog
+        /// would hold the step, and the timer ticks no more while it runs.
+        /// </summary>
+        private static void Post(Form form, string text)
+        {
+            var button = Find<Button>(form, b => b.Text == text);
+            form.BeginInvoke((Action)button.PerformClick);
+        }
+
+        /// <summary>Types the path into a file dialog and accepts it.</summary>
+        private static void ChooseFile(Form form, string path)
+        {
+            Find<ComboBox>(form, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Post(form, Find<Button>(form, b => b.Text == "Save" || b.Text == "Open").Text);
+        }
+
+        /// <summary>
+        /// Lets the form's own timers run until its log tells that the work is over, then closes it.
+        /// </summary>
+        private static void CloseWhenLogged(Form form, string text)
+        {
+            var until = DateTime.Now.AddSeconds(20);
+            while (Find<TextBox>(form, t => t.Multiline && t.Text.Contains(text)) == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Post(form, "Закрыть");
+        }
+
+        private static void Ok(Form form)
+        {
+            Post(form, "OK");
+        }
+
+        [Fact]
+        public void RoleManagerAddsAUserWithARoleWhoSignsInWithoutItsScreens()
+        {
+            var roles = Service<IRoleManagerService>("RoleManagerService");
+            var viewService = Service<IViewService>("ViewService");
+            Command<ShowRoleManagerCommand>().Run();
+            var view = (RoleManagerView)viewService.ActiveDocumentView;
+            int users = roles.GetUserList().Count;
+            bool keptOpen = false;
+            try
+            {
+                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"); return 0; },
+                    form =>
+                    {
+                        Find<IAddNewUserView>(form).UserName = "";
+                        Ok(form);
+                    },
+                    form =>
+                    {
+                        keptOpen = form.Visible && roles.GetUserList().Count == users;
+                        Find<IAddNewUserView>(form).UserName = "Учитель1";
+                        foreach (var box in new[] { 0, 1 }.Select(i => Find<TextBox>(form, t => t.UseSystemPasswordChar && t.Text == "")))
+                            box.Text = "p1";
+                        Ok(form);
+                    });
+                Assert.True(keptOpen);
+                var user = roles.GetUserList().Single(u => u.Name == "Учитель1");
+                var usersList = Find<ListBox>(view, l => !(l is CheckedListBox));
+                usersList.SelectedItem = usersList.Items.Cast<DtoUser>().Single(u => u.Id == user.Id);
+                var rolesList = Find<CheckedListBox>(view);
+                rolesList.SetItemChecked(rolesList.Items.Cast<DtoRole>().ToList().FindIndex(r => r.Name == "Учитель"), true);
+                Assert.Contains(roles.GetUserList().Single(u => u.Id == user.Id).Roles, r => r.Name == "Учитель");
+
+                var signedIn = Service<ILogonService>("LogonService").Login("Учитель1", "p1");
+                Assert.NotNull(signedIn);
+                var command = new ShowRoleManagerCommand();
+                RemoteHostInfo.Instance.User = signedIn;
+                new SecurityPostProcessor().PostProcessAfterInitialization(command, "ShowRoleManagerCommand");
+                Assert.False(command.Enabled);
+            }
+            finally
+            {
+                RemoteHostInfo.Instance.User = Service<ILogonService>("LogonService").Login("Администратор", "admin");
+                foreach (var user in roles.GetUserList().Where(u => u.Name == "Учитель1"))
+                    roles.DeleteUser(user.Id);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordRefusesAWrongOldOneThenTheNextSignInNeedsTheNewOne()
+        {
+            var logon = Service<ILogonService>("LogonService");
+            string message = null;
+            try
+            {
+                var change = Command<ChangePasswordCommand>();
+                WithDialogs(() => { change.Run(); return 0; },
+                    form =>
+                    {
+                        var view = Find<IChangePasswordView>(form);
+                        view.OldPassword = "неверный";
+                        view.NewPassword = view.RetypeNewPassword = "новый";
+                        Ok(form);
+                    },
+                    form =>
+                    {
+                        message = form.Text;
+                        Ok(form);
+                    },
+                    form =>
+                    {
+                        Find<IChangePasswordView>(form).OldPassword = "admin";
+                        Ok(form);
+                    });
+
+                Assert.Equal("Смена пароля", message);
+                Assert.Null(logon.Login("Администратор", "admin"));
+                Assert.NotNull(logon.Login("Администратор", "новый"));
+            }
+            finally
+            {
+                Service<IRoleManagerService>("RoleManagerService").ChangePassword(RemoteHostInfo.Instance.User.Id, "admin");
+                logon.Login("Администратор", "admin");
+            }
+        }
+
+        [Fact]
+        public void AuditLogHoldsTheSignInsFiltersByDateAndClearsUpToADate()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            Service<ILogonService>("LogonService").Login("Администратор", "admin");
+            Command<ShowAuditLogViewCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            var grid = Find<BODataGridView>(view);
+            try
+            {
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["EventTypeRus"].Value == "Вход пользователя");
+
+                var dateFrom = Find<DateTimePicker>(view);
+                dateFrom.Value = DateTime.Today.AddDays(1);
+                dateFrom.Checked = true;
+                Click(view, "Применить");
+                Assert.Equal(0, grid.Rows.Count);
+                dateFrom.Checked = false;
+                Click(view, "Применить");
+                Assert.NotEqual(0, grid.Rows.Count);
+
+                WithDialogs(() => { Click(view, "Очистить журнал"); return 0; },
+                    form =>
+                    {
+                        Find<IDateQuestionView>(form).Date = DateTime.Today.AddDays(1);
+                        Ok(form);
+                    });
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Empty(Service<IAuditService>("AuditService").GetLog());
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void MigrationExtractsAServerBelowIntoTheChosenFile()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var replication = Service<IReplicationService>("ReplicationService");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            Command<ShowMigrationViewCommand>().Run();
+            try
+            {
+                var view = (IMigrationView)viewService.ActiveDocumentView;
+                var grid = Find<BODataGridView>((Control)view, g => g.DataSource is global::VelneLin.Generic.BODataSource<DtoAppServerForMigration>);
+                Assert.Equal(new[] { "0101", "0102", "0103" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((DtoAppServerForMigration)((System.Collections.IList)grid.DataSource)[r.Index]).Code));
+                grid.Rows[2].Selected = true;
+
+                WithDialogs(() => { Click((Control)view, "Выгрузить"); return 0; },
+                    Ok,
+                    form => ChooseFile(form, file),
+                    form => CloseWhenLogged(form, "Выгрузка сохранена"));
+
+                Assert.Contains("server;Ou;0103;103", File.ReadAllLines(file));
+                Assert.DoesNotContain(File.ReadAllLines(file), l => l.StartsWith("ou;101"));
+                Assert.False(replication.GetMigrationAppServerList().Single(s => s.Code == "0103").NeedExtract);
+            }
+            finally
+            {
+                File.Delete(file);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void BackupIsReadIntoPartsAndTheWholeFileRestoresTheServersDataFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string dataFile = ServerData.Instance.FilePath;
+            byte[] data = File.ReadAllBytes(dataFile);
+            try
+            {
+                var backup = Command<MakeDbBackupCommand>();
+                WithDialogs(() => { backup.Run(); return 0; },
+                    form =>
+                    {
+                        Find<CheckBox>(form).Checked = true;
+                        Find<TextBox>(form, t => !t.Multiline).Text = "0.001";
+                        Post(form, "Сохранить...");
+                    },
+                    form => ChooseFile(form, file),
+                    form => CloseWhenLogged(form, "Бэкап сохранён"));
+                var parts = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").OrderBy(f => f).ToList();
+                Assert.True(parts.Count > 1);
+                Assert.Equal(data, parts.SelectMany(File.ReadAllBytes).ToArray());
+
+                File.WriteAllText(dataFile, "# пусто\n");
+                File.WriteAllBytes(file, parts.SelectMany(File.ReadAllBytes).ToArray());
+                string message = null;
+                var restore = Command<MakeDbFromBackupCommand>();
+                WithDialogs(() => { restore.Run(); return 0; },
+                    form => ChooseFile(form, file),
+                    form =>
+                    {
+                        message = form.Text;
+                        Ok(form);
+                    });
+                Assert.Equal("КИАСУО", message);
+                Assert.Equal(data, File.ReadAllBytes(dataFile));
+                parts.ForEach(File.Delete);
+            }
+            finally
+            {
+                File.WriteAllBytes(dataFile, data);
+                File.Delete(file);
+            }
+        }
+    }
+}
