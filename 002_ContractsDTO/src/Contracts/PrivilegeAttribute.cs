@@ -317,6 +317,7 @@ namespace Contracts
         MarksExternLimitedRead = 1000064,
         MarksUnlimitedEdit = 1000065,
         MarksUnlimitedRead = 1000066,
+        MigrationMessageEdit = 1000154,
         MigrationView = 1000067,
         MuoMigration = 1000068,
         MuoWrite = 1000069,

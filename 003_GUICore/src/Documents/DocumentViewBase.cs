@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Spring.Context.Support;
+using Spring.WinForms;
 
 namespace GUI.Core.Documents
 {
@@ -17,6 +19,15 @@ namespace GUI.Core.Documents
         public IDocument Document
         {
             get { return Presenter; }
+        }
+
+        /// <summary>
+        /// Fills the presenter from the configuration's definition of that name, for properties
+        /// that its services by name do not give (lists, dictionaries).
+        /// </summary>
+        protected void AutoWire(object presenter, string objectName)
+        {
+            if (App.IsRuning) ContextRegistry.GetContext().ConfigureObject(presenter, objectName);
         }
 
         public event Action<IDocumentView> IconChanged;

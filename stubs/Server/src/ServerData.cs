@@ -10,6 +10,7 @@ using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Migration;
+using Contracts.DTO.MigrationMessages;
 using Contracts.Services;
 
 namespace Server
@@ -58,6 +59,8 @@ namespace Server
         public readonly List<DtoMigrationRecord> MigrationRecords = new List<DtoMigrationRecord>();
         public readonly Dictionary<long, byte[]> GeneratedContent = new Dictionary<long, byte[]>();
         public readonly List<UpdateQueueItem> UpdateQueue = new List<UpdateQueueItem>();
+        // Messages that came with the updates, by the id of the server they are for.
+        public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
 
         /// <summary>
         /// The data file the server was started with: its database, which a backup copies.
@@ -180,6 +183,13 @@ namespace Server
                             Id = long.Parse(f[1]), Code = f[2], Name = f[3], ParentId = long.Parse(f[4]),
                             NeedExtract = f[5] == "1", ChildAppServers = new List<string>()
                         });
+                        break;
+                    case "message":
+                        var message = f[3] == "StudentInformationMessage"
+                            ? new StudentInformationMessage(f[5], f[6], long.Parse(f[7]), f[8], null)
+                            : new SimpleMessage(f[5], f[6]);
+                        data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
+                            new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Contracts;
 using Contracts.Attributes;
-using Contracts.Core;
 using Contracts.DTO;
 using Contracts.Services;
 using Contracts.Utils;
@@ -32,7 +31,7 @@ namespace GUI.Core.Views.MigrationMessages {
         /// <summary>
         /// Конструктор представления.
         /// </summary>
-        public MigrationMessagesView() : base(false) {
+        public MigrationMessagesView() {
             InitializeComponent();
             Presenter = new MigrationMessagesViewPresenter(this);
             AutoWire(Presenter, "MigrationMessagesViewPresenter");

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using Client;
 using Client.Services;
-using Client.Support;
 using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
@@ -57,7 +56,7 @@ namespace GUI.Core.Views.MigrationMessages {
                     case "Contracts.DTO.MigrationMessages.StudentInformationMessage":
                         reload = AcceptStudentInformationMessage(lastSelectedMessage);
                         break;
-                    case "Contracts.DTO.MigrationMessages.SimpeMessage":
+                    case "Contracts.DTO.MigrationMessages.SimpleMessage":
                         MigrationMessageService.AcceptMessage(lastSelectedMessage.Id);
                         break;
                     case "Contracts.DTO.MigrationMessages.TestMarksMessage": {
