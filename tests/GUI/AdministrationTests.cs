@@ -6,6 +6,7 @@ using Client;
 using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Migration;
+using Contracts.Exceptions;
 using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Security;
@@ -267,6 +268,34 @@ namespace Tests.GUI
             {
                 File.WriteAllBytes(dataFile, data);
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MigrationMessagesOpenAndAcceptedMoveToTheReadOnes()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var messages = Service<IMigrationMessageService>("MigrationMessageService");
+            Command<ShowMigrationMessagesCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            try
+            {
+                var tree = Find<TreeView>(view);
+                Func<int, TreeNode> message = read => tree.Nodes[read].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).FirstOrDefault(n => ((DtoMigrationMessageLight)n.Tag).Id == 2);
+                Assert.NotNull(message(0));
+                tree.SelectedNode = message(0);
+                Assert.Equal("База детского сада № 3 выгружена", Find<TextBox>(view).Text);
+
+                Click(view, "Принять");
+
+                Assert.True(messages.Get(2).Read);
+                Assert.Null(message(0));
+                Assert.NotNull(message(1));
+                Assert.Throws<MigrationMessageAlreadyAcceptedException>(() => messages.AcceptMessage(2));
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
             }
         }
     }

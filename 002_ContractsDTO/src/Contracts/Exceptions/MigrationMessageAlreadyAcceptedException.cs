@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Contracts.Exceptions
 {
@@ -16,6 +17,14 @@ namespace Contracts.Exceptions
             : base(message)
         {
             
+        }
+
+        /// <summary>
+        /// The server's exception reaches the client serialized.
+        /// </summary>
+        protected MigrationMessageAlreadyAcceptedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
         }
     }
 }
