@@ -12,6 +12,7 @@ using GUI.Core.Commands;
 using GUI.Core.Security;
 using GUI.Core.Services;
 using GUI.Core.Views.AuditLogView;
+using GUI.Core.Views.GroupOu;
 using GUI.Core.Views.Migration;
 using GUI.Core.Views.RoleManager;
 using Server;
@@ -223,6 +224,44 @@ namespace Tests.GUI
             finally
             {
                 File.Delete(file);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        /// <summary>
+        /// The group items are in the grid's context menu on an OU's server; the stand-in is an
+        /// MUO's, so the test asks the view for the menu as the presenter does there.
+        /// </summary>
+        [Fact]
+        public void MigrationGroupsTheChosenServersUnderTheirMaster()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var replication = Service<IReplicationService>("ReplicationService");
+            Command<ShowMigrationViewCommand>().Run();
+            var view = (IMigrationView)viewService.ActiveDocumentView;
+            try
+            {
+                view.CreateContextMenu();
+                var grid = Find<BODataGridView>((Control)view, g => g.DataSource is global::VelneLin.Generic.BODataSource<DtoAppServerForMigration>);
+                grid.Rows[0].Selected = grid.Rows[1].Selected = true;
+
+                WithDialogs(() => { grid.ContextMenuStrip.Items[0].PerformClick(); return 0; },
+                    form =>
+                    {
+                        var groupView = Find<ICreateGroupOuView>(form);
+                        groupView.GroupMaster = groupView.CheckedServers.First(s => s.Code == "0101");
+                        Ok(form);
+                    },
+                    form => form.DialogResult = DialogResult.OK);
+
+                var servers = replication.GetMigrationAppServerList();
+                Assert.Equal(new[] { "0101", "0103" }, servers.Select(s => s.Code));
+                Assert.True(servers[0].GroupMaster);
+                Assert.Equal(new[] { "Гимназия № 2" }, servers[0].ChildAppServers);
+            }
+            finally
+            {
+                Service<IOuService>("OuService").UnGroupOuServers(101);
                 Command<CloseActiveDocumentCommand>().Run();
             }
         }

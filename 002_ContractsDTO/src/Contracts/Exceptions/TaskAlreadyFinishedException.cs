@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Contracts.DTO;
 
 namespace Contracts.Exceptions
@@ -18,6 +19,14 @@ namespace Contracts.Exceptions
         public TaskAlreadyFinishedException(DtoTask task)
         {
             Task = task;
+        }
+
+        /// <summary>
+        /// The server's exception reaches the client serialized; the task does not come with it.
+        /// </summary>
+        protected TaskAlreadyFinishedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
         }
     }
 }

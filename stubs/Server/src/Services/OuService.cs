@@ -69,10 +69,51 @@ namespace Server.Services
         public double GetPropertyAsDouble(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public long GetCountOfStudentsInOu(long ouId, System.DateTime date) { throw new NotSupportedException(); }
         public string AddClassToUkp(long schoolClassId, long ukpId) { throw new NotSupportedException(); }
-        public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds) { throw new NotSupportedException(); }
-        public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list) { throw new NotSupportedException(); }
-        public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }
-        public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The servers below this one that the migration view chose, each checked for grouping.
+        /// </summary>
+        public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds)
+        {
+            return CheckAppServersForGrouping(Data.AppServers.Where(s => appServerIds.Contains(s.Id))
+                .Select(s => new DtoAppServerForGrouping {Id = s.Id, Code = s.Code, Name = s.Name, AddByUser = true}).ToList());
+        }
+
+        /// <summary>
+        /// "OK" for a server that can join a group: extracted, below this server, in no group.
+        /// </summary>
+        public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list)
+        {
+            foreach (var server in list)
+            {
+                var appServer = Data.AppServers.Single(s => s.Id == server.Id);
+                server.Message = appServer.NeedExtract ? "База не выгружена"
+                    : appServer.GroupMaster || appServer.ParentId != Data.AppServerId ? "Уже в группе" : "OK";
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The master stands for the group in the migration list; the others go under it.
+        /// </summary>
+        public void GroupOuServers(IList<long> appServerIds, long masterAppServerId)
+        {
+            var master = Data.AppServers.Single(s => s.Id == masterAppServerId);
+            foreach (var server in Data.AppServers.Where(s => appServerIds.Contains(s.Id) && s.Id != masterAppServerId))
+            {
+                server.ParentId = master.Id;
+                master.ChildAppServers.Add(server.Name);
+            }
+            master.GroupMaster = true;
+        }
+
+        public void UnGroupOuServers(long appServerId)
+        {
+            var master = Data.AppServers.Single(s => s.Id == appServerId);
+            foreach (var server in Data.AppServers.Where(s => s.ParentId == master.Id))
+                server.ParentId = master.ParentId;
+            master.ChildAppServers.Clear();
+            master.GroupMaster = false;
+        }
         public void CopyProperties() { throw new NotSupportedException(); }
         public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
         public IList<DtoEgeStatistic> GetEgeStatistic() { throw new NotSupportedException(); }
