@@ -14,6 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Contracts.DTO.Components;
+using System.Linq;
 
 namespace Server.Services
 {
@@ -254,9 +255,6 @@ namespace Server.Services
         }
 
         // Members nothing calls yet.
-        /// <summary>
-        /// The workers of the session's OU.
-        /// </summary>
         public IList<DtoWorker> GetTeachers(long subjectId) { throw new NotSupportedException(); }
         /// <summary>The current OU's workers: the data file holds no posts, so each may teach (the reports' teacher choice).</summary>
         public IList<DtoWorker> GetTeachers()
