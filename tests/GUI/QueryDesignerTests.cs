@@ -202,7 +202,7 @@ namespace Tests.GUI
         [Fact]
         public void QueryRunsOnTheServerAndItsRowsShow()
         {
-            var grid = Run("выбрать У1.ФИО, К1.Параллель из Ученик У1, Класс К1 где К1.Параллель >= 5 и У1.Класс = К1 и К1.ОУ.Id = %%Текущее ОУ%%");
+            var grid = Run("выбрать У1.ФИО, К1.Параллель из Ученик У1, Класс К1 где К1.Параллель >= 5 и К1.Параллель <= 9 и У1.Класс = К1 и К1.ОУ.Id = %%Текущее ОУ%%");
 
             Assert.Equal(new[] {"У1.ФИО", "К1.Параллель"}, grid.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] {"Кузнецов Алексей Дмитриевич 5", "Попова Мария Андреевна 9"},

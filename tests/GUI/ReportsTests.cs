@@ -132,6 +132,17 @@ namespace Tests.GUI
             Assert.Throws<IxmenexException>(() => Click(CellMenu(view, 1, "ReportD8"), "Просмотр отчета"));
         }
 
+        /// <summary>The validation runs as a task on the server: its view is followed until the task ends.</summary>
+        private static void WaitForTheEnd(Control validation)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (Find<Button>(validation).Text != "Закрыть" && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
         [Fact]
         public void CalculatedReports2009AreValidatedByRegion()
         {
@@ -142,11 +153,13 @@ namespace Tests.GUI
 
             Click(CellMenu(view, 0, null), "Проверка отчетов");
             var valid = (ReportValidationView)ViewService.ActiveDocumentView;
+            WaitForTheEnd(valid);
             Assert.Equal(0, Find<DataGridView>(valid).Rows.Count);
             Assert.Equal("Закрыть", Find<Button>(valid).Text);
 
             Command<ShowCalculatedReport2009ViewCommand>().Run();
             Click(CellMenu(view, 1, null), "Проверка отчетов");
+            WaitForTheEnd((Control)ViewService.ActiveDocumentView);
             var errors = (IList<ReportValidationError>)Find<DataGridView>((Control)ViewService.ActiveDocumentView).DataSource;
             Assert.Equal("Контроль #1", errors.Single().RuleId);
             Assert.Contains(Data.Muos[1].Name, errors.Single().Remark);
