@@ -91,6 +91,16 @@ namespace GUI.Core.Views.NewStudents
             Presenter = new NewStudentsViewPresenter(this);
         }
 
+        /// <summary>
+        /// The command shows the view by its id without loading it, so the form fills its lists
+        /// when it is first shown.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Presenter.LoadDocument(null);
+        }
+
         private static TextBox box()
         {
             return new TextBox { Width = 200 };
@@ -117,12 +127,29 @@ namespace GUI.Core.Views.NewStudents
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        private static void setList(ComboBox comboBox, object list, string valueMember)
+        private static void setList(ComboBox comboBox, System.Collections.IEnumerable list)
         {
-            comboBox.DataSource = list;
+            comboBox.Items.Clear();
+            foreach (var item in list) comboBox.Items.Add(item);
             comboBox.DisplayMember = "Text";
-            if (valueMember != null) comboBox.ValueMember = valueMember;
+        }
+
+        /// <summary>
+        /// The key of the chosen dictionary entry, or null.
+        /// </summary>
+        private static object key(ComboBox comboBox)
+        {
+            var item = comboBox.SelectedItem;
+            return item == null ? null : item.GetType().GetProperty("Key").GetValue(item, null);
+        }
+
+        private static void select(ComboBox comboBox, object value)
+        {
             comboBox.SelectedIndex = -1;
+            foreach (var item in comboBox.Items)
+            {
+                if (Equals(item.GetType().GetProperty("Key").GetValue(item, null), value)) comboBox.SelectedItem = item;
+            }
         }
 
         public event EventHandler<EventArgs> SaveStudentsClick;
@@ -139,7 +166,7 @@ namespace GUI.Core.Views.NewStudents
 
         public IList<CitizenshipType> CitizenshipTypeList
         {
-            set { setList(citizenshipComboBox, value, null); }
+            set { setList(citizenshipComboBox, value); }
         }
 
         public string LkNumber
@@ -168,13 +195,13 @@ namespace GUI.Core.Views.NewStudents
 
         public DocumentType? DocumentType
         {
-            get { return (DocumentType?)documentTypeComboBox.SelectedValue; }
-            set { documentTypeComboBox.SelectedValue = value; if (value == null) documentTypeComboBox.SelectedIndex = -1; }
+            get { return (DocumentType?)key(documentTypeComboBox); }
+            set { select(documentTypeComboBox, value); }
         }
 
         public IList<DocumentTypeEx> DocumentTypes
         {
-            set { setList(documentTypeComboBox, value, "Key"); }
+            set { setList(documentTypeComboBox, value); }
         }
 
         public string DocumentNumber
@@ -221,13 +248,13 @@ namespace GUI.Core.Views.NewStudents
 
         public ClassType? ClassType
         {
-            get { return (ClassType?)classTypeComboBox.SelectedValue; }
-            set { classTypeComboBox.SelectedValue = value; if (value == null) classTypeComboBox.SelectedIndex = -1; }
+            get { return (ClassType?)key(classTypeComboBox); }
+            set { select(classTypeComboBox, value); }
         }
 
         public IList<ClassTypeEx> ClassTypes
         {
-            set { setList(classTypeComboBox, value, "Key"); }
+            set { setList(classTypeComboBox, value); }
         }
 
         public LanguageType LanguageType
@@ -238,7 +265,7 @@ namespace GUI.Core.Views.NewStudents
 
         public IList<LanguageType> LanguageTypes
         {
-            set { setList(languageComboBox, value, null); }
+            set { setList(languageComboBox, value); }
         }
 
         public bool IsDirty { get; set; }

@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudersPad;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Documents;
+using GUI.Core.Services;
+using GUI.Core.Views;
+using GUI.Core.Views.AlphabetBook;
+using GUI.Core.Views.FindStudentOrWorker;
+using GUI.Core.Views.Lkarta.GeneralData;
+using GUI.Core.Views.NewStudents;
+using GUI.Core.Views.StudersPad;
+using GUI.Core.Views.XmlCardFinder;
+using Spring.WinForms;
+using VelneLin.BODataGridView;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The students' jobs from their menu commands and context menu items, as Program.Main joins
+    /// them, against the server stand-in's pupils of "Школа № 1".
+    /// </summary>
+    [Collection("Spring context")]
+    public class StudentsTests
+    {
+        private static IViewService ViewService
+        {
+            get { return (IViewService)Start()["ViewService"]; }
+        }
+
+        private static IStudentService StudentService
+        {
+            get { return (IStudentService)Start()["StudentService"]; }
+        }
+
+        private static Control Active
+        {
+            get { return (Control)ViewService.ActiveDocumentView; }
+        }
+
+        private static void Click(Control parent, string text)
+        {
+            Find<Button>(parent, b => b.Text == text).PerformClick();
+        }
+
+        private static IList<DtoStudentBaseGridItem> Pupils()
+        {
+            return StudentService.GetStudentListByType(StudentType.InOu);
+        }
+
+        /// <summary>The pad's list of all the OU's pupils, opened by a double click on its line.</summary>
+        private static IBaseGridView<DtoStudentBaseGridItem> OpenPadList()
+        {
+            Command<ShowStudentPadCommand>().Run();
+            var tree = Find<TreeView>(Find<StudersPadView>((Form)App.Instance.Form));
+            var node = tree.Nodes.Cast<TreeNode>().Single(n => (StudentType)n.Tag == StudentType.InOu);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            return (IBaseGridView<DtoStudentBaseGridItem>)Active;
+        }
+
+        /// <summary>A step for a file dialog: the file name typed, then its Save or Open button.</summary>
+        private static Action<Form> FileDialog(string path, string button)
+        {
+            return form =>
+                {
+                    Find<ComboBox>(form, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    Click(form, button);
+                };
+        }
+
+        private static void Ok(Form form)
+        {
+            form.DialogResult = DialogResult.OK;
+        }
+
+        [Fact]
+        public void StudentPadListsTheOusPupilsAndInClassNoClassFilterThem()
+        {
+            var list = OpenPadList();
+            Assert.Contains(list.DataList, p => p.Fio.Family == "Иванов" && p.ClassOrYear == "1 А" && !p.IsGrey);
+            Assert.Contains(list.DataList, p => p.Fio.Family == "Васильев" && p.IsGrey);
+            Assert.DoesNotContain(list.DataList, p => p.Fio.Family == "Соколова" && p.ClassOrYear == "10 А");
+
+            Command<InClassCommand>().Run();
+            Assert.True(list.DataList.Count > 0 && list.DataList.All(p => p.IsGrey));
+            Command<NoClassCommand>().Run();
+            Assert.Empty(list.DataList);
+            Command<InClassCommand>().Run();
+            Assert.True(list.DataList.Count > 0 && list.DataList.All(p => !p.IsGrey));
+            Command<NoClassCommand>().Run();
+            Assert.Equal(Pupils().Count, list.DataList.Count);
+        }
+
+        [Fact]
+        public void PupilCardSavesItsGeneralDataAndShowsThemAgainAfterRefresh()
+        {
+            var pupil = Pupils().First(p => p.Fio.Family == "Кузнецов");
+            var grid = Find<BODataGridView>((Control)OpenPadList());
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupil.Id).Selected = true;
+            grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Открыть").PerformClick();
+            var general = (IGeneralDataView)Find<GeneralDataView>(Active);
+            Assert.Equal("Кузнецов", general.FioFamily);
+
+            general.BirthPlace = "г. Тверь";
+            var passport = new DtoDocument { DocumentType = DocumentType.PassportRF };
+            Assert.Equal(DialogResult.OK, WithDialogs(() => ViewService.ShowModal("EditStudentDocumentView", passport, "Паспорт РФ"),
+                form => Click(form, "OK"),
+                form => { Find<EditDocumentView>(form).Number = "123456"; Click(form, "OK"); }));
+            Assert.Equal("123456", passport.Number);
+            Command<SaveActiveViewCommand>().Run();
+            Assert.Equal("г. Тверь", StudentService.GetStudentCard(pupil.Id).BirthPlace);
+
+            general.BirthPlace = "другое";
+            Command<RefreshActiveViewCommand>().Run();
+            Assert.Equal("г. Тверь", general.BirthPlace);
+        }
+
+        [Fact]
+        public void PupilCardWithoutBirthDateIsNotSavedAndNamesTheTab()
+        {
+            var pupil = Pupils().First(p => p.Fio.Family == "Попова");
+            ViewService.ShowLKarta(pupil.Id);
+            var general = (IGeneralDataView)Find<GeneralDataView>(Active);
+            general.BirthDate = null;
+            WithDialogs(() => { Command<SaveActiveViewCommand>().Run(); return 0; }, form => form.Close());
+            Assert.Equal(pupil.BirthDate, StudentService.GetStudentCard(pupil.Id).BirthDate);
+            Assert.True(ViewService.ActiveDocumentView is IEditableDocumentView && ((IEditableDocumentView)Active).Document.IsDirty);
+            Command<RefreshActiveViewCommand>().Run();
+        }
+
+        [Fact]
+        public void NewStudentsAreAddedSavedAndDeletedFromTheContextMenu()
+        {
+            Command<ShowNewStudentsViewCommand>().Run();
+            var view = (NewStudentsView)Active;
+            Click(view, "Добавить");
+            var errors = (ErrorProvider)typeof(EditableDocumentView).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            var family = (Control)typeof(NewStudentsView).GetField("familyTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Assert.Equal("Поле должно быть заполнено", errors.GetError(family));
+
+            view.Family = "Новиков";
+            view.Name = "Павел";
+            view.Birthdate = new DateTime(2018, 4, 1);
+            view.Sex = Sex.Male;
+            view.ClassType = ClassType._2;
+            Click(view, "Добавить");
+            Assert.Equal("", errors.GetError(family));
+            Click(view, "Сохранить");
+            var pupil = Pupils().Single(p => p.Fio.Family == "Новиков");
+            Assert.True(pupil.IsGrey && pupil.IsYellow);
+            Assert.Equal(1, StudentService.GetStudentCountByType()[StudentType.ClassType2]);
+
+            var grid = Find<BODataGridView>((Control)OpenPadList());
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupil.Id).Selected = true;
+            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Удалить").PerformClick(); return 0; }, Ok);
+            Assert.DoesNotContain(Pupils(), p => p.Fio.Family == "Новиков");
+        }
+
+        [Fact]
+        public void NewStudentAlreadyInTheListIsNotAddedTwice()
+        {
+            Command<ShowNewStudentsViewCommand>().Run();
+            var view = (NewStudentsView)Active;
+            Action fill = () =>
+                {
+                    view.Family = "Орлова";
+                    view.Name = "Вера";
+                    view.Birthdate = new DateTime(2017, 2, 3);
+                    view.Sex = Sex.Female;
+                };
+            fill();
+            Click(view, "Добавить");
+            fill();
+            WithDialogs(() => { Click(view, "Добавить"); return 0; }, form => form.Close());
+            Assert.Equal("Орлова", view.Family);
+            Assert.Equal(1, Find<BODataGridView>(view).Rows.Count);
+        }
+
+        [Fact]
+        public void FindStudentFindsPupilsOfEveryOuAndOpensTheCard()
+        {
+            Command<FindStudentCommand>().Run();
+            var find = (IBaseFindView)Active;
+            find.Family = "Соколова";
+            Click(Active, "Искать");
+            var grid = Find<BODataGridView>(Active);
+            Assert.Equal("Гимназия № 2", ((DtoFindStudent)grid.Rows[0].DataBoundItem).Ou);
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+            Assert.Equal("Елена", ((IGeneralDataView)Find<GeneralDataView>(Active)).FioName);
+        }
+
+        [Fact]
+        public void AlphabetBookListsThePupilsOfALetter()
+        {
+            Command<AlphabetCommand>().Run();
+            var book = (AlphabetBookView)Active;
+            Click(book, "К");
+            var rows = Find<BODataGridView>(book).Rows.Cast<DataGridViewRow>().Select(r => (DtoAlphabetBook)r.DataBoundItem).ToList();
+            Assert.Equal(new[] { "Кузнецов Алексей Дмитриевич" }, rows.Select(r => r.Fio));
+            Assert.Equal("5 Б", rows[0].CurrentClass);
+        }
+
+        [Fact]
+        public void XmlCardIsSavedFromTheContextMenuAndLoadedBackAsANewPupil()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "students-test.kcard");
+            File.Delete(path);
+            var grid = Find<BODataGridView>((Control)OpenPadList());
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == "Смирнова").Selected = true;
+            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Сохранить личную карту")).PerformClick(); return 0; },
+                FileDialog(path, "Save"), form => form.Close());
+            Assert.True(File.Exists(path));
+
+            int before = Pupils().Count(p => p.Fio.Family == "Смирнова");
+            WithDialogs(() => { Command<LoadXmlCard>().Run(); return 0; }, FileDialog(path, "Open"), form => form.Close());
+            var loaded = Pupils().Where(p => p.Fio.Family == "Смирнова").ToList();
+            Assert.Equal(before + 1, loaded.Count);
+            Assert.Contains(loaded, p => p.IsYellow && p.Fio.Name == "Анна");
+        }
+
+        [Fact]
+        public void XmlFinderLoadsTheCardThePortalFinds()
+        {
+            Command<ShowXmlFinderViewCommand>().Run();
+            var finder = (XmlFinderView)Active;
+            var boxes = new List<TextBox>();
+            foreach (Control control in finder.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()))
+                if (control is TextBox) boxes.Add((TextBox)control);
+            boxes[0].Text = "Соколова";
+            boxes[1].Text = "Елена";
+            Click(finder, "Найти");
+            var grid = Find<BODataGridView>(finder);
+            Assert.Equal(1, grid.Rows.Count);
+
+            int before = Pupils().Count(p => p.Fio.Family == "Соколова");
+            WithDialogs(() =>
+                {
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    return 0;
+                }, form => form.Close());
+            Assert.Equal(before + 1, Pupils().Count(p => p.Fio.Family == "Соколова"));
+        }
+
+        [Fact]
+        public void ExportStudentsWritesTheOusPupils()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "students-test.xls");
+            File.Delete(path);
+            WithDialogs(() => { Command<ExportStudentsCommand>().Run(); return 0; }, FileDialog(path, "Save"), form => form.Close());
+            var lines = File.ReadAllLines(path);
+            Assert.Equal(Pupils().Count + 1, lines.Length);
+            Assert.Contains("Иванов\tИван\tПетрович", lines.First(l => l.StartsWith("Иванов")));
+            Assert.DoesNotContain(lines, l => l.StartsWith("Соколова\tЕлена\tВикторовна\t") && l.EndsWith("10 А"));
+        }
+    }
+}
