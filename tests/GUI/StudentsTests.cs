@@ -186,6 +186,7 @@ namespace Tests.GUI
             WithDialogs(() => { Click(view, "Добавить"); return 0; }, form => form.Close());
             Assert.Equal("Орлова", view.Family);
             Assert.Equal(1, Find<BODataGridView>(view).Rows.Count);
+            view.Document.IsDirty = false;
         }
 
         [Fact]

@@ -53,6 +53,8 @@ namespace Server
         public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
+        // The pupils' marks of past years, by pupil id.
+        public readonly List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>> MarkHistory = new List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>>();
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -170,6 +172,10 @@ namespace Server
                         break;
                     case "kladr":
                         data.Kladr.Add(f.Skip(1).ToArray());
+                        break;
+                    case "markhistory":
+                        data.MarkHistory.Add(new KeyValuePair<long, Contracts.DTO.DtoMarkHistory>(long.Parse(f[1]),
+                            new Contracts.DTO.DtoMarkHistory((ClassType)byte.Parse(f[2]), f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10])));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

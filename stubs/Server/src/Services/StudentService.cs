@@ -51,7 +51,7 @@ namespace Server.Services
                     Sex = record.Student.Sex, Newbie = record.IsNew, Family = new DtoFamily(), Deviation = new DtoDeviation(),
                     AfterSchoolActivities = new DtoAfterSchoolActivities(), Orders = new List<DtoOrderInfo>(),
                     Groups = new List<DtoStudentGroup>(), StudentLessons = new List<DtoStudentLesson>(),
-                    MarkHistory = new List<DtoMarkHistory>(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
+                    MarkHistory = Data.MarkHistory.Where(m => m.Key == record.Student.Id).Select(m => m.Value).ToList(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
                     OutClassActivities = new List<DtoOutClassActivity>(), Achievements = new List<DtoAchievment>(),
                     Contacts = new List<DtoContact>(),
                     NativeLanguage = new LanguageType(Data.Strings("LanguageType").First()),
