@@ -15,7 +15,10 @@ namespace GUI.Core.Views.Lkarta.GeneralData
     /// </summary>
     public class GeneralDataView : EditableDocumentView, IGeneralDataView
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+        // A plain panel: the error marks are put beside their controls in it, where a layout panel
+        // would take them for cells of its own.
+        private readonly Panel table = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+        private int nextTop = 3;
         private readonly ComboBox classTypeComboBox = combo();
         private readonly ComboBox citizenshipComboBox = combo();
         private readonly ComboBox nativeLanguageComboBox = combo();
@@ -42,8 +45,6 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public GeneralDataView()
         {
             Size = new Size(650, 620);
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
             row(classTypeLabel, classTypeComboBox);
             row("Код", ixmenexCodeTextBox);
@@ -101,13 +102,15 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         }
 
         /// <summary>
-        /// Each pair in its own row, so a hidden pair (the class type) shifts no other.
+        /// Each pair in its own row, the caption on the left.
         /// </summary>
         private void row(Control left, Control right)
         {
-            table.Controls.Add(left, 0, table.RowCount);
-            table.Controls.Add(right, 1, table.RowCount);
-            table.RowCount++;
+            left.Location = new Point(3, nextTop + 3);
+            right.Location = new Point(190, nextTop);
+            table.Controls.Add(left);
+            table.Controls.Add(right);
+            nextTop += Math.Max(left.Height, right.Height) + 4;
         }
 
         public IList<ClassTypeEx> ClassTypes
