@@ -16,6 +16,7 @@ using GUI.Core.Views.AlphabetBook;
 using GUI.Core.Views.FindStudentOrWorker;
 using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.NewStudents;
+using GUI.Core.Views.SelectClassType;
 using GUI.Core.Views.StudersPad;
 using GUI.Core.Views.XmlCardFinder;
 using Spring.WinForms;
@@ -166,6 +167,24 @@ namespace Tests.GUI
             grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupil.Id).Selected = true;
             WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Удалить").PerformClick(); return 0; }, Ok);
             Assert.DoesNotContain(Pupils(), p => p.Fio.Family == "Новиков");
+        }
+
+        [Fact]
+        public void ChangeClassTypeFromTheContextMenuMovesAPupilWithoutClass()
+        {
+            int before = StudentService.GetStudentCountByType()[StudentType.ClassType3];
+            var grid = Find<BODataGridView>((Control)OpenPadList());
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == "Васильев").Selected = true;
+            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Изменить параллель").PerformClick(); return 0; },
+                form =>
+                    {
+                        ((ISelectClassTypeView)Find<SelectClassTypeView>(form)).ClassType = ClassType._3;
+                        // Clicked after this step, so the timer can close the message the save shows.
+                        form.BeginInvoke((Action)(() => Click(form, "OK")));
+                    },
+                form => form.Close());
+            Assert.Equal(before + 1, StudentService.GetStudentCountByType()[StudentType.ClassType3]);
         }
 
         [Fact]
