@@ -150,7 +150,7 @@ namespace Tests.GUI
             var family = (Control)typeof(NewStudentsView).GetField("familyTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
             Assert.Equal("Поле должно быть заполнено", errors.GetError(family));
 
-            view.Family = "Новиков";
+            view.Family = "Жуков";
             view.Name = "Павел";
             view.Birthdate = new DateTime(2018, 4, 1);
             view.Sex = Sex.Male;
@@ -158,7 +158,7 @@ namespace Tests.GUI
             Click(view, "Добавить");
             Assert.Equal("", errors.GetError(family));
             Click(view, "Сохранить");
-            var pupil = Pupils().Single(p => p.Fio.Family == "Новиков");
+            var pupil = Pupils().Single(p => p.Fio.Family == "Жуков");
             Assert.True(pupil.IsGrey && pupil.IsYellow);
             Assert.Equal(1, StudentService.GetStudentCountByType()[StudentType.ClassType2]);
 
@@ -166,7 +166,7 @@ namespace Tests.GUI
             grid.ClearSelection();
             grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupil.Id).Selected = true;
             WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Удалить").PerformClick(); return 0; }, Ok);
-            Assert.DoesNotContain(Pupils(), p => p.Fio.Family == "Новиков");
+            Assert.DoesNotContain(Pupils(), p => p.Fio.Family == "Жуков");
         }
 
         [Fact]
