@@ -73,6 +73,8 @@ namespace Server
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
+        // The pupils' marks of past years, by pupil id.
+        public readonly List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>> MarkHistory = new List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>>();
         // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id) and their documents.
         public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
         public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
@@ -341,6 +343,10 @@ namespace Server
                         break;
                     case "kladr":
                         data.Kladr.Add(f.Skip(1).ToArray());
+                        break;
+                    case "markhistory":
+                        data.MarkHistory.Add(new KeyValuePair<long, Contracts.DTO.DtoMarkHistory>(long.Parse(f[1]),
+                            new Contracts.DTO.DtoMarkHistory((ClassType)byte.Parse(f[2]), f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10])));
                         break;
                     case "egesubject":
                     case "test":
