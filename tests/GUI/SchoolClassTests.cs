@@ -19,6 +19,7 @@ using GUI.Core.Views.LessonsPad;
 using GUI.Core.Views.Marks;
 using GUI.Core.Views.SchoolClass;
 using GUI.Core.Views.SchoolClass.Lesson;
+using GUI.Core.Views.SchoolClass.MoveStructure;
 using GUI.Core.Views.StudyPlan.StudyPlanPad;
 using VelneLin;
 using VelneLin.BODataGridView;
@@ -234,6 +235,8 @@ namespace Tests.GUI
             var copy = pad.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.ToolTipText == "Копировать учебный план");
             StartTests.WithDialogs(() => { copy.PerformClick(); return 0; }, form =>
                 {
+                    int last = StartTests.ContextService.StudyYear.Number - 1;
+                    Choose(form, last + "/" + (last + 1));
                     var plans = StartTests.Find<BODataGridView>(form, g => g.CheckBoxes);
                     plans.SetCheckState(plans.DataSource.Cast<DtoStudyPlanForClassPad>().Where(p => p.ClassNumber == 11).ToList(), ButtonState.Checked);
                     Ok(form);
@@ -351,6 +354,55 @@ namespace Tests.GUI
             pad.Document.ReloadDocument();
             PadButton(pad, Node(pad, 0, "4 Д"), "Удалить");
             Assert.Null(Node(pad, 0, "4 Д"));
+        }
+
+        [Fact]
+        public void ClassStructureMovesToTheNextYearButNotWithARepeatedLetter()
+        {
+            var studyPlans = (IStudyPlanService)StartTests.Start()["StudyPlanService"];
+            int next = StartTests.ContextService.StudyYear.Number + 1;
+            if (studyPlans.GetStudyYear(next) == null)
+                ((IDictionaryService)StartTests.Start()["DictionaryService"]).CreateNewStudyYear(next);
+            StartTests.Command<ShowMoveSchoolClassStructureCommand>().Run();
+            var view = (MoveSchoolClassStructureView)ViewService.ActiveDocumentView;
+            try
+            {
+                StartTests.Find<ListBox>(view).SelectedIndex = 6;
+                Assert.Equal(new[] {"Б"}, view.DataList.Select(c => c.Letter));
+                view.AddRecordToolStripItem.PerformClick();
+                view.DataList[1].Letter = "Б";
+                StartTests.Command<SaveActiveViewCommand>().Run();
+                Assert.True(view.Document.IsDirty);
+                Assert.NotEqual("", StartTests.Find<BODataGridView>(view)[1, 1].ErrorText);
+
+                view.DataList[1].Letter = "В";
+                StartTests.Command<SaveActiveViewCommand>().Run();
+                Assert.False(view.Document.IsDirty);
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            Assert.Equal("Б В", SchoolClassService.GetClassStructure(studyPlans.GetStudyYear(next).Id)[6].Letters);
+        }
+
+        [Fact]
+        public void ExternLessonsOfAParallelAreListed()
+        {
+            var command = StartTests.Command<ShowExternLessonsViewCommand>();
+            command.ClassType = ClassType._9;
+            command.Run();
+            var view = (Control)ViewService.ActiveDocumentView;
+            try
+            {
+                Assert.Equal("Экстернат 9-й класс", ((IDocumentView)view).Document.Title);
+                Assert.Equal(new[] {"Математика"}, Texts(StartTests.Find<BODataGridView>(view)));
+            }
+            finally
+            {
+                CloseActive();
+            }
         }
 
         private static List<string> Texts(BODataGridView grid)

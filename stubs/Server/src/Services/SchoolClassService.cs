@@ -183,14 +183,9 @@ namespace Server.Services
         /// </summary>
         public void SaveNewSchoolClass(DtoNewSchoolClass dtoNewSchoolClass)
         {
-            var schoolClass = new DtoSchoolClass(Data.NewId(), dtoNewSchoolClass.ClassType.Value, dtoNewSchoolClass.Letter ?? string.Empty);
-            Data.SchoolClasses.Add(new ServerData.SchoolClassRecord
-                {
-                    SchoolClass = schoolClass, OuId = Data.OuId, StudyYearId = Data.StudyYear.Id, Properties = dtoNewSchoolClass.Properties
-                });
-            Data.StudentGroups.Add(new ServerData.StudentGroupRecord {Id = Data.NewId(), SchoolClassId = schoolClass.Id, Name = "весь класс", IsDefault = true});
+            AddClass(dtoNewSchoolClass.ClassType.Value, dtoNewSchoolClass.Letter, Data.StudyYear.Id, dtoNewSchoolClass.Properties);
             if (dtoNewSchoolClass.Ukp != null)
-                Data.Ukps.Single(u => u.Id == dtoNewSchoolClass.Ukp.Id).ClassIds.Add(schoolClass.Id);
+                Data.Ukps.Single(u => u.Id == dtoNewSchoolClass.Ukp.Id).ClassIds.Add(Data.SchoolClasses.Last().SchoolClass.Id);
         }
 
         /// <summary>
@@ -278,11 +273,38 @@ namespace Server.Services
             return Data.ProfileGroups.Any(p => p.OuId == Data.OuId && p.Group.Id != profileGroupId && p.Group.Text == text);
         }
 
+        /// <summary>
+        /// Every parallel with the OU's classes of the study year in it.
+        /// </summary>
+        public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId)
+        {
+            var classes = OuClasses(studyYearId).ToList();
+            return Enum.GetValues(typeof(ClassType)).Cast<ClassType>().Select(t =>
+                {
+                    var parallel = new DtoSchoolClassParallel(new ClassTypeEx(t, Data.EnumText("ClassType", t.ToString())));
+                    foreach (var c in classes.Where(c => c.SchoolClass.ClassType == t))
+                        parallel.SchoolClasses.Add(new DtoNewSchoolClass {ClassType = t, Letter = c.SchoolClass.Letter});
+                    return parallel;
+                }).ToList();
+        }
+
+        /// <summary>
+        /// Adds a class of the OU in the study year, with its whole-class group.
+        /// </summary>
+        public static void AddClass(ClassType classType, string letter, long studyYearId, DtoSchoolClassProperties properties)
+        {
+            var schoolClass = new DtoSchoolClass(Data.NewId(), classType, letter ?? string.Empty);
+            Data.SchoolClasses.Add(new ServerData.SchoolClassRecord
+                {
+                    SchoolClass = schoolClass, OuId = Data.OuId, StudyYearId = studyYearId, Properties = properties ?? new DtoSchoolClassProperties()
+                });
+            Data.StudentGroups.Add(new ServerData.StudentGroupRecord {Id = Data.NewId(), SchoolClassId = schoolClass.Id, Name = "весь класс", IsDefault = true});
+        }
+
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
         public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClassParallel> GetClassStructure(long studyYearId) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountWithOutCorrByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
     }

@@ -171,11 +171,32 @@ namespace Server.Services
             return Record(studyPlanForClassId).Plan.Hours;
         }
 
+        /// <summary>
+        /// The OU's classes of the study year become the structure's: missing ones are added, the
+        /// others leave. The year's plan is known by the year's id.
+        /// </summary>
+        public long CreateStudyPlan(long studyYearId, IList<DtoSchoolClassParallel> schoolClassParallels)
+        {
+            var wanted = schoolClassParallels.SelectMany(p => p.SchoolClasses).ToList();
+            var existing = Data.SchoolClasses.Where(c => c.OuId == Data.OuId && c.StudyYearId == studyYearId).ToList();
+            foreach (var gone in existing.Where(c => !wanted.Any(w => w.ClassType == c.SchoolClass.ClassType && w.Letter == c.SchoolClass.Letter)))
+            {
+                Data.SchoolClasses.Remove(gone);
+                Data.StudentGroups.RemoveAll(g => g.SchoolClassId == gone.SchoolClass.Id);
+            }
+            foreach (var schoolClass in wanted.Where(w => !existing.Any(c => w.ClassType == c.SchoolClass.ClassType && w.Letter == c.SchoolClass.Letter)))
+                SchoolClassService.AddClass(schoolClass.ClassType.Value, schoolClass.Letter, studyYearId, null);
+            return studyYearId;
+        }
+
+        public DtoStudyYear GetStudyYear(int yearNumber)
+        {
+            return Data.StudyYears.SingleOrDefault(y => y.Number == yearNumber);
+        }
+
         // Members nothing calls yet.
         public IList<DtoStudyPlanForClassPad> GetStudyPlans() { throw new NotSupportedException(); }
         public bool DeleteStudyPlan(long studyPlanForClassId) { throw new NotSupportedException(); }
         public DtoStudyPlan Get(long ouId, long studyYearId) { throw new NotSupportedException(); }
-        public long CreateStudyPlan(long studyYearId, IList<DtoSchoolClassParallel> schoolClassParallels) { throw new NotSupportedException(); }
-        public DtoStudyYear GetStudyYear(int yearNumber) { throw new NotSupportedException(); }
     }
 }
