@@ -18,6 +18,7 @@ using GUI.Core.Controls;
 using GUI.Core.Views.LessonsPad;
 using GUI.Core.Views.Marks;
 using GUI.Core.Views.SchoolClass;
+using GUI.Core.Views.SchoolClass.Groups;
 using GUI.Core.Views.SchoolClass.Lesson;
 using GUI.Core.Views.SchoolClass.MoveStructure;
 using GUI.Core.Views.StudyPlan.StudyPlanPad;
@@ -78,9 +79,11 @@ namespace Tests.GUI
             StartTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
         }
 
+        /// <summary>Closes the active view; a view left unsaved is closed without saving.</summary>
         private static void CloseActive()
         {
-            StartTests.Command<CloseActiveDocumentCommand>().Run();
+            StartTests.WithDialogs(() => { StartTests.Command<CloseActiveDocumentCommand>().Run(); return 0; },
+                                   form => form.DialogResult = DialogResult.No);
         }
 
         [Fact]
@@ -398,6 +401,72 @@ namespace Tests.GUI
             {
                 Assert.Equal("Экстернат 9-й класс", ((IDocumentView)view).Document.Title);
                 Assert.Equal(new[] {"Математика"}, Texts(StartTests.Find<BODataGridView>(view)));
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
+        public void ChoosingTheMasterOfAnotherClassAsksAndCancelKeepsTheFormerMaster()
+        {
+            var other = SchoolClassService.GetDtoSchoolClassView(1002);
+            other.Properties.ClassMasterType = ClassMasterType.Exist;
+            other.Properties.ClassMaster = ((IWorkerService)StartTests.Start()["WorkerService"]).GetWorkers().Single(w => w.WorkerId == 7001);
+            SchoolClassService.SaveSchoolClass(other);
+            var card = ShowClass(1001);
+            try
+            {
+                var properties = StartTests.Find<SchoolClassPropertiesView>(card);
+                var master = StartTests.Find<ComboBox>(properties, c => Texts(c).Contains("Петрова О.Н. (001)"));
+                string former = master.Text, asked = null;
+                StartTests.WithDialogs(() => { Choose(properties, "Петрова О.Н. (001)"); return 0; }, form =>
+                    {
+                        asked = form.Text;
+                        form.DialogResult = DialogResult.Cancel;
+                    });
+
+                Assert.Equal("Установить классным руководителем?", asked);
+                Assert.Equal(former, master.Text);
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
+        public void GroupsOfTheClassCardKeepAGroupWithLessonsAndRefuseARepeatedName()
+        {
+            var card = ShowClass(1001);
+            try
+            {
+                var groupsView = StartTests.Find<GroupsView>(card);
+                var groups = StartTests.Find<BODataGridView>(groupsView, g => !g.CheckBoxes);
+                var buttons = StartTests.Find<ToolStrip>(groupsView).Items.Cast<ToolStripItem>().ToList();
+                int second = Texts(groups).IndexOf("1А.2 группа");
+                groups.CurrentCell = groups[0, second];
+                groups.Rows[second].Selected = true;
+                bool warned = false;
+                StartTests.WithDialogs(() => { buttons.Single(b => b.Text == "Удалить").PerformClick(); return 0; },
+                                       form => { warned = true; form.Close(); });
+                Assert.True(warned);
+                Assert.Contains("1А.2 группа", Texts(groups));
+
+                string error = null;
+                StartTests.WithDialogs(() => { buttons.Single(b => b.Text == "Создать").PerformClick(); return 0; }, form =>
+                    {
+                        var edit = StartTests.Find<EditGroupView>(form);
+                        Choose(edit, "1 А");
+                        ((IEditGroupView)edit).GroupName = "1 группа";
+                        Ok(form);
+                        error = Error(form, StartTests.Find<TextBox>(edit));
+                        ((IEditGroupView)edit).GroupName = "3 группа";
+                        Ok(form);
+                    });
+                Assert.Equal("Группа с таким названием уже есть", error);
+                Assert.Contains("1А.3 группа", Texts(groups));
             }
             finally
             {
