@@ -181,13 +181,13 @@ namespace GUI.Core.Services
         public void ShowDocument(IDocumentView view, object obj)
         {
             view.Document.LoadDocument(obj);
-            ShowDocument(view);
+            ShowInWorkspace(documentWorkspace, view);
         }
 
         public void ShowDocument(IDocumentView view, Func<object> getter)
         {
             view.Document.LoadDocument(getter);
-            ShowDocument(view);
+            ShowInWorkspace(documentWorkspace, view);
         }
 
         public void ShowDocument(string viewId, object obj)
@@ -210,15 +210,24 @@ namespace GUI.Core.Services
             ShowDocument(view, getter);
         }
 
+        /// <summary>
+        /// A document opened by its id alone is loaded with no argument, as a pad is, so that its
+        /// presenter fills it.
+        /// </summary>
         public void ShowDocument(string viewId)
         {
-            var view = ObjectFactory.GetObject<IDocumentView>(viewId);
-            ShowDocument(view);
+            ShowDocument(viewId, (object) null);
         }
 
+        /// <summary>
+        /// A document shown without an argument is loaded with none.
+        /// </summary>
+        /// <summary>
+        /// A document shown without an object is loaded with none.
+        /// </summary>
         public void ShowDocument(IDocumentView view)
         {
-            ShowInWorkspace(documentWorkspace, view);
+            ShowDocument(view, (object)null);
         }
 
         /// <summary>
