@@ -90,9 +90,14 @@ namespace Server.Services
                 }).ToList();
         }
 
+        /// <summary>
+        /// Null for a class that is not there.
+        /// </summary>
         public DtoSchoolClassView GetDtoSchoolClassView(long id)
         {
-            var record = Data.SchoolClass(id);
+            var record = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == id);
+            if (record == null)
+                return null;
             var schoolClass = record.SchoolClass;
             var students = Data.ClassStudents(id).ToList();
             var lessons = Data.ClassLessons(id).Select(l => ToClassLesson(l, id)).ToList();
