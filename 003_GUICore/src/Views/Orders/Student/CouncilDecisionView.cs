@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using GUI.Core.Documents;
+using VelneLin;
+
+namespace GUI.Core.Views.Orders.Student
+{
+    /// <summary>
+    /// The pedagogical council's decision (date and number), embedded in the move orders' views.
+    /// </summary>
+    public class CouncilDecisionView : EditableDocumentView, ICouncilDecisionView
+    {
+        private readonly DateTimePicker dateTimePicker = new DateTimePicker();
+        private readonly TextBox numberTextBox = new TextBox();
+
+        public CouncilDecisionView()
+        {
+            Controls.Add(new Label { Text = "Решение педсовета от", Location = new Point(3, 6), AutoSize = true });
+            dateTimePicker.SetBounds(150, 3, 130, 20);
+            dateTimePicker.Format = DateTimePickerFormat.Short;
+            dateTimePicker.ShowCheckBox = true;
+            Controls.Add(new Label { Text = "№", Location = new Point(290, 6), AutoSize = true });
+            numberTextBox.SetBounds(310, 3, 100, 20);
+            Controls.Add(dateTimePicker);
+            Controls.Add(numberTextBox);
+            Size = new Size(420, 28);
+            Presenter = new CouncilDecisionViewPresenter(this);
+            errorProvider.BindControl("DecisionDate", dateTimePicker);
+            errorProvider.BindControl("DecisionNumber", numberTextBox);
+            dateTimePicker.ValueChanged += delegate { FireValidate(); };
+            numberTextBox.TextChanged += delegate { FireValidate(); };
+        }
+
+        public ClassDisplayStyle ListDisplayStyle
+        {
+            get { return null; }
+        }
+
+        public DateTime? DecisionDate
+        {
+            get { return dateTimePicker.Checked ? dateTimePicker.Value.Date : (DateTime?)null; }
+            set
+            {
+                dateTimePicker.Checked = value.HasValue;
+                if (value.HasValue) dateTimePicker.Value = value.Value;
+            }
+        }
+
+        public string DecisionNumber
+        {
+            get { return numberTextBox.Text; }
+            set { numberTextBox.Text = value; }
+        }
+
+        protected override void ReadOnlyChanged()
+        {
+            dateTimePicker.Enabled = numberTextBox.Enabled = !readOnly;
+        }
+    }
+}
