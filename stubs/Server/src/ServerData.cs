@@ -107,6 +107,8 @@ namespace Server
         public readonly List<UpdateQueueItem> UpdateQueue = new List<UpdateQueueItem>();
         // Messages that came with the updates, by the id of the server they are for.
         public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
+        // The published orders (OrderService), each with its OrderInfo's OuId.
+        public readonly List<Contracts.DTO.Orders.DtoBaseOrder> Orders = new List<Contracts.DTO.Orders.DtoBaseOrder>();
 
         /// <summary>
         /// The data file the server was started with: its database, which a backup copies.

@@ -144,7 +144,13 @@ namespace Server.Services
 
         // Members nothing calls yet.
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
-        public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The places a pupil may leave for: the data file has no link of place to reason, so every place.
+        /// </summary>
+        public EnumDict<LeavingPlaceType, LeavingPlaceTypeEx> GetLeavingPlaceList(LeavingReasonType reason)
+        {
+            return GetEnum<LeavingPlaceType, LeavingPlaceTypeEx>();
+        }
         public MuoPropertyFolderEx GetRootMuoFolder() { throw new NotSupportedException(); }
         public IList<MuoPropertyFolderEx> GetChildrenFolders(MuoPropertyFolder folder) { throw new NotSupportedException(); }
         public OuPropertyFolderEx GetRootOuFolder() { throw new NotSupportedException(); }

@@ -1,36 +1,264 @@
 // Stand-in for the application server: OrderService.
 using Contracts;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
 using Contracts.DTO;
 using Contracts.Services;
 using Contracts.Validation;
 using System.Collections.Generic;
+using System.Linq;
 using System;
 
 namespace Server.Services
 {
     public class OrderService : ServiceBase, IOrderService
     {
-        // Members nothing calls yet.
-        public DtoBaseOrder Get(long id) { throw new NotSupportedException(); }
-        public DtoBaseOrder GetEmptyOrder(OrderType orderType, IList<IHasId> orderItems) { throw new NotSupportedException(); }
-        public ErrorList CanDo(DtoBaseOrder dto) { throw new NotSupportedException(); }
-        public DtoBaseOrder PublishOrder(DtoBaseOrder dto) { throw new NotSupportedException(); }
-        public void SaveEditedOrder(DtoBaseOrder order) { throw new NotSupportedException(); }
-        public ErrorList CanEdit(DtoBaseOrder order) { throw new NotSupportedException(); }
-        public IList<OrderType> GetAviableStudentOrders(IList<IHasId> students) { throw new NotSupportedException(); }
-        public IList<DtoOrderInfo> GetOrderListByPeriod(DateTime beginDate, DateTime endDate) { throw new NotSupportedException(); }
-        public IList<DtoOrderGroup> GetOrderGroups() { throw new NotSupportedException(); }
-        public IList<DtoOrderStudent> GetDtoStudentForPad(IList<IHasId> ids) { throw new NotSupportedException(); }
-        public ErrorList CanDoStudentOrder(OrderType? orderType, IList<IHasId> objectList) { throw new NotSupportedException(); }
-        public IList<DtoWorker> GetDtoWorkerForPad(IList<IHasId> ids) { throw new NotSupportedException(); }
-        public ErrorList CanDoWorkerOrder(OrderType? orderType, IList<IHasId> objectList) { throw new NotSupportedException(); }
-        public void AnnulateOrder(long orderId) { throw new NotSupportedException(); }
-        public ErrorList CanCancel(DtoOrderInfo order) { throw new NotSupportedException(); }
-        public string GetNextOrderNumber(string prefix, DateTime orderDate) { throw new NotSupportedException(); }
-        public ErrorList IsOrderNumberFree(string prefix, string number, DateTime orderDate) { throw new NotSupportedException(); }
-        public void ChangeOrderInfo(DtoOrderInfo dto) { throw new NotSupportedException(); }
+        // The order kinds the stand-in makes: each order type's DTO class.
+        private static readonly Dictionary<OrderType, Type> OrderClasses = new Dictionary<OrderType, Type>
+        {
+            { OrderType.AssignClassOrder, typeof(DtoAssignClassOrder) },
+            { OrderType.LeaveOuOrder, typeof(DtoLeaveOuOrder) },
+            { OrderType.NameChangeOrder, typeof(DtoNameChangeOrder) },
+            { OrderType.MoveToNextClassOrder, typeof(DtoMoveToNextClassOrder) },
+            { OrderType.TrialMoveToNextClassOrder, typeof(DtoTrialMoveToNextClassOrder) },
+            { OrderType.ChangeToExternatStudyTypeOrder, typeof(DtoChangeToExternatSTOrder) },
+            { OrderType.ChangeToFamilyStudyTypeOrder, typeof(DtoChangeToFamilySTOrder) },
+            { OrderType.ChangeToIndividualStudyTypeOrder, typeof(DtoChangeToIndividualSTOrder) },
+            { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
+            { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
+        };
+
+        private static IEnumerable<DtoBaseOrder> OuOrders
+        {
+            get { return Data.Orders.Where(o => o.OrderInfo.OuId == Data.OuId); }
+        }
+
+        private static OrderTypeEx TypeEx(OrderType type)
+        {
+            return new DictionaryService().GetEnum<OrderType, OrderTypeEx>()[type];
+        }
+
+        private static DtoOrderStudent OrderStudent(ServerData.StudentRecord record)
+        {
+            var schoolClass = Data.SchoolClasses.FirstOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+            return new DtoOrderStudent(record.Student.IxmenexCode, record.Student.Fio)
+            {
+                Id = record.Student.Id, LkNumber = record.Student.LkNumber, BirthDate = record.Student.BirthDate,
+                Sex = record.Student.Sex, SchoolClass = schoolClass == null ? null : schoolClass.SchoolClass.Title
+            };
+        }
+
+        public DtoBaseOrder Get(long id)
+        {
+            return ServerData.Copy(Data.Orders.Single(o => o.Id == id));
+        }
+
+        /// <summary>
+        /// A new order of the type for the chosen pupils (or, for a cancel order, the chosen order),
+        /// numbered next in its prefix and dated today.
+        /// </summary>
+        public DtoBaseOrder GetEmptyOrder(OrderType orderType, IList<IHasId> orderItems)
+        {
+            Type orderClass;
+            if (!OrderClasses.TryGetValue(orderType, out orderClass))
+                throw new NotSupportedException(string.Format("Приказ {0} не поддерживается", orderType));
+            var order = (DtoBaseOrder)Activator.CreateInstance(orderClass);
+            var info = new DtoOrderInfo { OuId = Data.OuId, OrderType = TypeEx(orderType), Date = Data.Now.Date, StudyYear = Data.StudyYear.ToString() };
+            info.Prefix = info.OrderType.Prefix;
+            info.NumberWithoutPrefix = GetNextOrderNumber(info.Prefix, info.Date);
+            order.OrderInfo = info;
+            var studentOrder = order as DtoStudentOrder;
+            if (studentOrder != null)
+            {
+                studentOrder.Students = GetDtoStudentForPad(orderItems);
+                var assign = order as DtoAssignClassOrder;
+                if (assign != null)
+                {
+                    var record = Data.Students.First(s => s.Student.Id == orderItems[0].Id);
+                    var grade = record.Card != null ? record.Card.TempClassType : null;
+                    assign.ClassType = grade ?? Data.SchoolClasses.Where(c => c.OuId == Data.OuId).Min(c => c.SchoolClass.ClassType);
+                }
+                var nameChange = order as DtoNameChangeOrder;
+                if (nameChange != null)
+                {
+                    var names = (studentOrder.Students[0].Fio + "  ").Split(new[] { ' ' }, 3);
+                    nameChange.OldFio = new Fio(names[0].Trim(), names[1].Trim(), names[2].Trim());
+                    nameChange.NewFio = new Fio(nameChange.OldFio.Family, nameChange.OldFio.Name, nameChange.OldFio.Surname);
+                }
+            }
+            var cancel = order as DtoOrderCancelOrder;
+            if (cancel != null)
+                cancel.CancelledOrderInfo = Get(orderItems[0].Id).OrderInfo;
+            return order;
+        }
+
+        /// <summary>
+        /// The order may be published when its number is free.
+        /// </summary>
+        public ErrorList CanDo(DtoBaseOrder dto)
+        {
+            return IsOrderNumberFree(dto.OrderInfo.Prefix, dto.OrderInfo.NumberWithoutPrefix, dto.OrderInfo.Date);
+        }
+
+        /// <summary>
+        /// Keeps the order and does to the pupils' records what it says.
+        /// </summary>
+        public DtoBaseOrder PublishOrder(DtoBaseOrder dto)
+        {
+            dto.Id = dto.OrderInfo.Id = Data.Orders.Count == 0 ? 1 : Data.Orders.Max(o => o.Id) + 1;
+            var studentOrder = dto as DtoStudentOrder;
+            if (studentOrder != null)
+                foreach (var student in studentOrder.Students)
+                {
+                    var record = Data.Students.Single(s => s.Student.Id == student.Id);
+                    Apply(dto, record);
+                    if (record.Card != null)
+                        record.Card.Orders.Add(ServerData.Copy(dto.OrderInfo));
+                }
+            var cancel = dto as DtoOrderCancelOrder;
+            if (cancel != null)
+                Data.Orders.Single(o => o.Id == cancel.CancelledOrderInfo.Id).OrderInfo.CanceledBy = ServerData.Copy(dto.OrderInfo);
+            Data.Orders.Add(ServerData.Copy(dto));
+            return dto;
+        }
+
+        private static void Apply(DtoBaseOrder dto, ServerData.StudentRecord record)
+        {
+            var assign = dto as DtoAssignClassOrder;
+            if (assign != null)
+            {
+                record.SchoolClassId = assign.SchoolClass.Id;
+                record.IsNew = false;
+                if (record.Card != null) record.Card.Newbie = false;
+            }
+            if (dto is DtoLeaveOuOrder)
+            {
+                record.SchoolClassId = null;
+                record.OuId = 0;
+            }
+            var nameChange = dto as DtoNameChangeOrder;
+            if (nameChange != null)
+            {
+                record.Student.Fio = nameChange.NewFio.LongFio;
+                if (record.Card != null)
+                    record.Card.Fio = new Fio(nameChange.NewFio.Family, nameChange.NewFio.Name, nameChange.NewFio.Surname);
+            }
+        }
+
+        public void SaveEditedOrder(DtoBaseOrder order)
+        {
+            var index = Data.Orders.FindIndex(o => o.Id == order.Id);
+            Data.Orders[index] = ServerData.Copy(order);
+        }
+
+        public ErrorList CanEdit(DtoBaseOrder order)
+        {
+            var errors = new ErrorList();
+            if (order.OrderInfo.IsCanceled)
+                errors.AddError("Приказ отменён");
+            return errors;
+        }
+
+        /// <summary>
+        /// The student orders the stand-in makes.
+        /// </summary>
+        public IList<OrderType> GetAviableStudentOrders(IList<IHasId> students)
+        {
+            return OrderCategory.StudentOrders.Where(OrderClasses.ContainsKey).ToList();
+        }
+
+        public IList<DtoOrderInfo> GetOrderListByPeriod(DateTime beginDate, DateTime endDate)
+        {
+            return OuOrders.Where(o => o.OrderInfo.Date >= beginDate && o.OrderInfo.Date <= endDate)
+                .Select(o => ServerData.Copy(o.OrderInfo)).ToList();
+        }
+
+        /// <summary>
+        /// The pad's groups: student, worker and other orders, each with its types.
+        /// </summary>
+        public IList<DtoOrderGroup> GetOrderGroups()
+        {
+            var types = new DictionaryService().GetEnum<OrderType, OrderTypeEx>();
+            Func<IList<OrderType>, IList<OrderTypeEx>> texts = list => list.Where(types.ContainsKey).Select(t => types[t]).ToList();
+            return new List<DtoOrderGroup>
+            {
+                new DtoOrderGroup("Приказы по ученикам", OrderGroupType.StudentOrders) { OrderTypes = texts(OrderCategory.StudentOrders) },
+                new DtoOrderGroup("Приказы по сотрудникам", OrderGroupType.WorkerOrders) { OrderTypes = texts(OrderCategory.WorkerOrders) },
+            };
+        }
+
+        public IList<DtoOrderStudent> GetDtoStudentForPad(IList<IHasId> ids)
+        {
+            return ids.Select(id => OrderStudent(Data.Students.Single(s => s.Student.Id == id.Id))).ToList();
+        }
+
+        /// <summary>
+        /// An assign class order is for pupils without a class, the others for pupils in a class.
+        /// </summary>
+        public ErrorList CanDoStudentOrder(OrderType? orderType, IList<IHasId> objectList)
+        {
+            var errors = new ErrorList();
+            foreach (var item in objectList)
+            {
+                var record = Data.Students.Single(s => s.Student.Id == item.Id);
+                if (orderType == OrderType.AssignClassOrder && record.SchoolClassId != null)
+                    errors.AddError(item.Id, string.Format("{0} уже учится в классе", record.Student.Fio));
+            }
+            return errors;
+        }
+
+        public IList<DtoWorker> GetDtoWorkerForPad(IList<IHasId> ids)
+        {
+            return ids.Select(id => ServerData.Copy(Data.Workers.Single(w => w.Worker.Id == id.Id).Worker)).ToList();
+        }
+
+        public ErrorList CanDoWorkerOrder(OrderType? orderType, IList<IHasId> objectList)
+        {
+            return new ErrorList();
+        }
+
+        /// <summary>
+        /// Annulling a cancelled order removes it.
+        /// </summary>
+        public void AnnulateOrder(long orderId)
+        {
+            Data.Orders.RemoveAll(o => o.Id == orderId);
+        }
+
+        public ErrorList CanCancel(DtoOrderInfo order)
+        {
+            var errors = new ErrorList();
+            if (Data.Orders.Single(o => o.Id == order.Id).OrderInfo.IsCanceled)
+                errors.AddError("Приказ уже отменён");
+            return errors;
+        }
+
+        /// <summary>
+        /// One more than the largest number of the prefix in the OU's orders of the date's year.
+        /// </summary>
+        public string GetNextOrderNumber(string prefix, DateTime orderDate)
+        {
+            int number;
+            var numbers = OuOrders.Where(o => o.OrderInfo.Prefix == prefix && o.OrderInfo.Date.Year == orderDate.Year)
+                .Select(o => int.TryParse(o.OrderInfo.NumberWithoutPrefix, out number) ? number : 0);
+            return (numbers.DefaultIfEmpty(0).Max() + 1).ToString();
+        }
+
+        public ErrorList IsOrderNumberFree(string prefix, string number, DateTime orderDate)
+        {
+            var errors = new ErrorList();
+            if (OuOrders.Any(o => o.OrderInfo.Prefix == prefix && o.OrderInfo.NumberWithoutPrefix == number && o.OrderInfo.Date.Year == orderDate.Year))
+                errors.AddError(string.Format("Номер приказа {0}{1} уже занят", prefix, number));
+            return errors;
+        }
+
+        public void ChangeOrderInfo(DtoOrderInfo dto)
+        {
+            var order = Data.Orders.Single(o => o.Id == dto.Id);
+            order.OrderInfo.NumberWithoutPrefix = dto.NumberWithoutPrefix;
+            order.OrderInfo.Signer = dto.Signer;
+        }
 
         /// <summary>
         /// Every worker order may be made for the chosen workers.
