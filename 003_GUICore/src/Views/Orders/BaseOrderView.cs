@@ -39,6 +39,12 @@ namespace GUI.Core.Views.Orders
             top.Controls.Add(new Label { Text = "Подписал", Location = new Point(270, 10), AutoSize = true });
             signerComboBox.SetBounds(340, 6, 260, 20);
             signerComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            signerComboBox.FormattingEnabled = true;
+            signerComboBox.Format += (sender, e) =>
+                {
+                    var signer = (DtoSigner)e.ListItem;
+                    e.Value = string.Format("{0} {1}", signer.Fio == null ? null : signer.Fio.ShortFio, signer.JobName).Trim();
+                };
             previewButton.SetBounds(8, 34, 120, 24);
             previewButton.Text = "Просмотр";
             saveEditedButton.SetBounds(136, 34, 160, 24);

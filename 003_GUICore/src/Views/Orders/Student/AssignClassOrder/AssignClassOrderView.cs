@@ -15,7 +15,7 @@ namespace GUI.Core.Views.Orders.Student.AssignClassOrder
     /// </summary>
     public class AssignClassOrderView : EditableDocumentView, IAssignClassOrderView
     {
-        private readonly ComboBox schoolClassComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox schoolClassComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Title" };
 
         public AssignClassOrderView()
         {

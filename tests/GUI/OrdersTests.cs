@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudersPad;
+using Contracts.Services;
+using GUI.Core.Commands;
+using GUI.Core.Services;
+using GUI.Core.Views;
+using GUI.Core.Views.Orders;
+using GUI.Core.Views.Orders.Student.AssignClassOrder;
+using GUI.Core.Views.StudersPad;
+using Spring.WinForms;
+using VelneLin.BODataGridView;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The orders' jobs from the pupils' context menu, the orders pad and the order list, as
+    /// Program.Main joins them, against the server stand-in's pupils of "Школа № 1".
+    /// </summary>
+    [Collection("Spring context")]
+    public class OrdersTests
+    {
+        private static IViewService ViewService
+        {
+            get { return (IViewService)Start()["ViewService"]; }
+        }
+
+        private static IStudentService StudentService
+        {
+            get { return (IStudentService)Start()["StudentService"]; }
+        }
+
+        private static Control Active
+        {
+            get { return (Control)ViewService.ActiveDocumentView; }
+        }
+
+        private static void Click(Control parent, string text)
+        {
+            Find<Button>(parent, b => b.Text == text).PerformClick();
+        }
+
+        private static DtoStudentBaseGridItem Pupil(string family)
+        {
+            return StudentService.GetStudentListByType(StudentType.InOu).FirstOrDefault(p => p.Fio.Family == family);
+        }
+
+        /// <summary>The pupil chosen in the pad's list of the OU's pupils, his "Приказы" item opened, the order type's item clicked.</summary>
+        private static BaseOrderView NewStudentOrder(string family, string orderText)
+        {
+            Command<ShowStudentPadCommand>().Run();
+            var tree = Find<TreeView>(Find<StudersPadView>((Form)App.Instance.Form));
+            var node = tree.Nodes.Cast<TreeNode>().Single(n => (StudentType)n.Tag == StudentType.InOu);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            var grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
+            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
+            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(orders, new object[] { EventArgs.Empty });
+            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
+            return (BaseOrderView)Active;
+        }
+
+        private static void Publish(BaseOrderView view)
+        {
+            WithDialogs(() => { Click(view, "Издать"); return 0; }, form => form.DialogResult = DialogResult.OK);
+        }
+
+        [Fact]
+        public void AssignClassOrderFromThePupilsMenuPutsHimInTheClass()
+        {
+            var view = NewStudentOrder("Васильев", "О зачислении в класс");
+            var data = Find<AssignClassOrderView>(view);
+            ((IAssignClassOrderView)data).SchoolClass = null;
+            Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+
+            var schoolClass = StudentService.GetStudentListByType(StudentType.InOu).First(p => p.Fio.Family == "Иванов").ClassOrYear;
+            var combo = Find<ComboBox>(data);
+            combo.SelectedItem = combo.Items.Cast<DtoSchoolClass>().Single(c => c.Title == schoolClass);
+            Assert.True(Find<Button>(view, b => b.Text == "Издать").Enabled);
+            Publish(view);
+
+            Assert.Equal(schoolClass, Pupil("Васильев").ClassOrYear);
+        }
+    }
+}
