@@ -222,14 +222,14 @@ namespace Tests.GUI
         [Fact]
         public void QueryTheServerCannotReadShowsAMessageAndNoRows()
         {
-            string caption = null;
+            bool shown = false;
             var rows = StartTests.WithDialogs(() => Run("выбрать Н1.Имя из Неизвестно Н1"), form =>
                 {
-                    caption = form.Text;
+                    shown = true;
                     form.DialogResult = DialogResult.OK;
                 });
 
-            Assert.Equal("КИАСУО", caption);
+            Assert.True(shown);
             Assert.Null(rows);
         }
 

@@ -72,7 +72,7 @@ namespace GUI.Core.QueryDesigner.Windows
 
         public void ShowMessage(string message)
         {
-            MessageBox.Show(message, "КИАСУО");
+            MessageBox.Show(message);
         }
 
         public IEnumerable<string[]> GetDataForExport()
