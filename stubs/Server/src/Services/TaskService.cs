@@ -1,4 +1,6 @@
-// Stand-in for the application server: TaskService.
+// Stand-in for the application server: TaskService. The tasks are the server's own long operations
+// (report validation, queries): kept in the data for the run.
+using System.Linq;
 using Contracts;
 using Contracts.DTO;
 using Contracts.Services;
@@ -24,7 +26,7 @@ namespace Server.Services
             long id;
             lock (Data.Tasks)
             {
-                id = Data.Tasks.Count + 1;
+                id = Data.Tasks.Count == 0 ? 1 : Data.Tasks.Max(t => t.Id) + 1;
                 Data.Tasks.Add(new DtoTask(id, userName, TaskStatus.Started, result, null));
             }
             ThreadPool.QueueUserWorkItem(state =>
@@ -53,7 +55,7 @@ namespace Server.Services
         public DtoTask GetTask(long taskId)
         {
             lock (Data.Tasks)
-                return Data.Tasks[(int)taskId - 1];
+                return Data.Tasks.Single(t => t.Id == taskId);
         }
 
         /// <summary>
@@ -63,9 +65,10 @@ namespace Server.Services
         {
             lock (Data.Tasks)
             {
-                var task = Data.Tasks[(int)taskId - 1];
+                int index = Data.Tasks.FindIndex(t => t.Id == taskId);
+                var task = Data.Tasks[index];
                 if (task.Status == TaskStatus.Started)
-                    Data.Tasks[(int)taskId - 1] = new DtoTask(task.Id, task.UserName, status, task.Result, error);
+                    Data.Tasks[index] = new DtoTask(task.Id, task.UserName, status, task.Result, error);
             }
         }
     }
