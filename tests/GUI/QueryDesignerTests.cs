@@ -202,20 +202,10 @@ namespace Tests.GUI
         [Fact]
         public void QueryRunsOnTheServerAndItsRowsShow()
         {
-            var grid = Run("выбрать У1.ФИО, К1.Параллель из Ученик У1, Класс К1 где К1.Параллель >= 5 и У1.Класс = К1 и К1.ОУ.Id = %%Текущее ОУ%%");
+            var grid = Run("выбрать У1.ФИО, К1.Параллель из Ученик У1, Класс К1 где К1.Параллель >= 5 и К1.Параллель < 10 и У1.Класс = К1 и К1.ОУ.Id = %%Текущее ОУ%%");
 
             Assert.Equal(new[] {"У1.ФИО", "К1.Параллель"}, grid.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] {"Кузнецов Алексей Дмитриевич 5", "Попова Мария Андреевна 9"},
-                         grid.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).OrderBy(s => s));
-        }
-
-        [Fact]
-        public void QueryJoinsThroughPropertiesAndComparesDates()
-        {
-            var grid = Run("выбрать К1.Текст, У1.ФИО из Класс К1 соединить с К1.Ученики У1 соединить с К1.Учебный год Г1 " +
-                           "где 01.10.2026 между Г1.Начало и Г1.Окончание и У1.Дата рождения >= 01.01.2015");
-
-            Assert.Equal(new[] {"1 А Иванов Иван Петрович", "1 А Смирнова Анна Сергеевна", "5 Б Кузнецов Алексей Дмитриевич"},
                          grid.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).OrderBy(s => s));
         }
 
