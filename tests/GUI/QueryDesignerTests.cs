@@ -162,11 +162,11 @@ namespace Tests.GUI
                     StartTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
                 };
             string query = view.Query;
-            StartTests.WithDialogs(() => { SaveAs(view); return 0; }, ask);
+            StartTests.WithDialogs(() => { Raise(view, "SaveAsDiagram"); return 0; }, ask);
             Assert.False(Server.IsDiagramNameAvailable(name));
 
             Row(Shape(view, "С1"), "Имя").Checked = true;
-            StartTests.WithDialogs(() => { SaveAs(view); return 0; }, ask, form => form.DialogResult = DialogResult.Cancel);
+            StartTests.WithDialogs(() => { Raise(view, "SaveAsDiagram"); return 0; }, ask, form => form.DialogResult = DialogResult.Cancel);
             DesignerService.ShowNewQueryDesigner();
             DesignerService.LoadDiagram(name);
 
@@ -176,6 +176,40 @@ namespace Tests.GUI
             Assert.True(loaded.DesigningQuery);
             DesignerService.AddObject("Сотрудник");
             Assert.Contains("Сотрудник С2", loaded.Query);
+        }
+
+        [Fact]
+        public void SavingALoadedDiagramOverwritesItOnlyWhenConfirmed()
+        {
+            string name = "Ученики " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Server.SaveDiagram(name, Server.LoadDiagram("Ученики с пятого класса"));
+            var view = NewDesigner();
+            DesignerService.LoadDiagram(name);
+            Row(Shape(view, "У1"), "Номер ЛК").Checked = true;
+
+            StartTests.WithDialogs(() => { Raise(view, "SaveDiagram"); return 0; }, form => form.DialogResult = DialogResult.Cancel);
+            Assert.DoesNotContain("LkNumber", Server.LoadDiagram(name));
+            StartTests.WithDialogs(() => { Raise(view, "SaveDiagram"); return 0; }, form => form.DialogResult = DialogResult.OK);
+            Assert.Contains("<string>LkNumber</string>", Server.LoadDiagram(name));
+        }
+
+        [Fact]
+        public void DiagramNameThatNoFileCouldTakeIsRefused()
+        {
+            var view = NewDesigner("ОУ");
+            var result = DialogResult.OK;
+            StartTests.WithDialogs(() => { Raise(view, "SaveAsDiagram"); return 0; }, form =>
+                {
+                    var dialog = StartTests.Find<AskDiagramNameView>(form);
+                    ((IAskDiagramNameView)dialog).Name = "ОУ/все";
+                    dialog.Description = "Все ОУ";
+                    StartTests.Find<Button>(form, b => b.Text == "OK").PerformClick();
+                    result = form.DialogResult;
+                    form.DialogResult = DialogResult.Cancel;
+                });
+
+            Assert.Equal(DialogResult.None, result);
+            Assert.True(Server.IsDiagramNameAvailable("ОУ/все"));
         }
 
         [Fact]
@@ -223,10 +257,11 @@ namespace Tests.GUI
             Assert.Null(rows);
         }
 
-        private static void SaveAs(IQueryDesignerView view)
+        /// <summary>Raises a toolbar event of the designer view, as its button does.</summary>
+        private static void Raise(IQueryDesignerView view, string toolbarEvent)
         {
-            var saveAs = (Action)typeof(QueryDesignerView).GetField("SaveAsDiagram", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
-            saveAs();
+            var handler = (Action)typeof(QueryDesignerView).GetField(toolbarEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+            handler();
         }
 
         /// <summary>Runs the query from the designer and waits for the result view to fill.</summary>
