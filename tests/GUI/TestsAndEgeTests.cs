@@ -281,6 +281,25 @@ namespace Tests.GUI
             }
         }
 
+        /// <summary>
+        /// The test's dates: another day picked in the drop-down of an empty picker sets it (Mono
+        /// closes the drop-down without CloseUp), clearing it keeps it empty.
+        /// </summary>
+        [Fact]
+        public void AnEmptyDatePickerTakesThePickedDay()
+        {
+            var picker = new global::VelneLin.NullableControls.Windows.NullableDateTimePicker {Value = null};
+            int changes = 0;
+            picker.ValueChanged += delegate { changes++; };
+
+            ((DateTimePicker)picker).Value = new DateTime(2027, 5, 20);
+            Assert.Equal(new DateTime(2027, 5, 20), picker.Value);
+            picker.Value = null;
+
+            Assert.Null(picker.Value);
+            Assert.Equal(2, changes);
+        }
+
         [Fact]
         public void PastedMarksTakeTheirColumnsFromTheFirstLine()
         {

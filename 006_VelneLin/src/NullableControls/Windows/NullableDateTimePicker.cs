@@ -10,6 +10,7 @@ namespace VelneLin.NullableControls.Windows
     public class NullableDateTimePicker : DateTimePicker
     {
         private bool isNull;
+        private bool setting;
         private DateTimePickerFormat format = DateTimePickerFormat.Long;
 
         /// <summary>
@@ -33,10 +34,18 @@ namespace VelneLin.NullableControls.Windows
                 bool wasNull = isNull;
                 isNull = value == null;
                 ApplyFormat();
-                if (value != null && base.Value != value.Value)
-                    base.Value = value.Value; // raises ValueChanged itself
-                else if (wasNull != isNull)
-                    OnValueChanged(EventArgs.Empty);
+                setting = true;
+                try
+                {
+                    if (value != null && base.Value != value.Value)
+                        base.Value = value.Value; // raises ValueChanged itself
+                    else if (wasNull != isNull)
+                        OnValueChanged(EventArgs.Empty);
+                }
+                finally
+                {
+                    setting = false;
+                }
             }
         }
 
@@ -59,6 +68,20 @@ namespace VelneLin.NullableControls.Windows
             if (isNull)
                 Value = base.Value;
             base.OnCloseUp(eventargs);
+        }
+
+        /// <summary>
+        /// Another date picked in the drop-down while empty sets the value too: Mono's picker
+        /// closes its drop-down without CloseUp.
+        /// </summary>
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            if (isNull && !setting)
+            {
+                Value = base.Value;
+                return;
+            }
+            base.OnValueChanged(eventargs);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
