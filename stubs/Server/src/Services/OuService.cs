@@ -35,22 +35,235 @@ namespace Server.Services
             return Data.OusOfMuo(Data.MuoId);
         }
 
+        /// <summary>
+        /// The OU's vacancies open at dateTime (all of them with includeClosedVacancy): opened by
+        /// then and not closed before it.
+        /// </summary>
+        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, DateTime? dateTime)
+        {
+            return ServerData.Copy(Data.Vacancies.Where(v => v.OuId == ouId && (includeClosedVacancy ||
+                dateTime == null || v.Period == null ||
+                (v.Period.BeginDate == null || v.Period.BeginDate <= dateTime) &&
+                (v.Period.EndDate == null || v.Period.EndDate >= dateTime))).ToList());
+        }
+
+        /// <summary>
+        /// New vacancies (id 0) are added to the current OU, the others replace theirs; the deleted
+        /// ones go.
+        /// </summary>
+        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted)
+        {
+            foreach (var vacancy in deleted.Where(v => v.Id != 0))
+                Data.Vacancies.RemoveAll(v => v.Id == vacancy.Id);
+            foreach (var vacancy in ServerData.Copy(list))
+            {
+                if (vacancy.Id == 0)
+                {
+                    vacancy.Id = ServerData.NextId(Data.Vacancies, v => v.Id);
+                    vacancy.OuId = Data.OuId;
+                    Data.Vacancies.Add(vacancy);
+                }
+                else
+                    Data.Vacancies[Data.Vacancies.FindIndex(v => v.Id == vacancy.Id)] = vacancy;
+            }
+        }
+
+        /// <summary>
+        /// The new OU belongs to the current MUO and is open; its code is left to the passport.
+        /// </summary>
+        public long SaveNewOu(DtoNewOu ou)
+        {
+            var id = ServerData.NextId(Data.Ous, o => o.Id);
+            Data.Ous.Add(new DtoOu(id, ou.OuName, ou.OuShortName, null, true));
+            Data.OuMuo[id] = Data.MuoId;
+            return id;
+        }
+
+        public IList<DtoOuStatus> GetStatuses(long ouId)
+        {
+            return ServerData.Copy(Data.OuStatuses.Where(s => s.OuId == ouId).OrderBy(s => s.ChangeDate).ToList());
+        }
+
+        /// <summary>
+        /// The list replaces the OU's statuses; the OU's status is then its latest.
+        /// </summary>
+        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId)
+        {
+            Data.OuStatuses.RemoveAll(s => s.OuId == ouId);
+            foreach (var status in ServerData.Copy(statuses))
+            {
+                status.OuId = ouId;
+                status.Id = ServerData.NextId(Data.OuStatuses, s => s.Id);
+                Data.OuStatuses.Add(status);
+            }
+            Data.SetOuStatus(ouId);
+        }
+
+        /// <summary>
+        /// The folder tree of the data file's OU folders, from the one without a parent.
+        /// </summary>
+        public DtoPropertyFolder GetRootPropertyFolder()
+        {
+            return Folder(Data.OuFolders.Single(f => f.Parent == null));
+        }
+
+        private static DtoPropertyFolder Folder(OuPropertyFolderEx folder)
+        {
+            return new DtoPropertyFolder(folder.Key)
+            {
+                Text = folder.Text,
+                Children = Data.OuFolders.Where(f => f.Parent == folder.Key).Select(Folder).ToList()
+            };
+        }
+
+        /// <summary>
+        /// One property of each type of the folder, holding the OU's value of the study year (or
+        /// none, id 0).
+        /// </summary>
+        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId)
+        {
+            var result = new List<DtoOuProperty>();
+            foreach (var type in Data.OuPropertyTypes.Where(t => t.Folder == folder).OrderBy(t => t.OrderBy))
+            {
+                var value = Data.OuProperties.SingleOrDefault(p => p.OwnerId == ouId && p.StudyYearId == studyYearId && p.Type == (long)type.Key);
+                result.Add(new DtoOuProperty(folder, type, type.DataType, value == null ? 0 : value.Id, value == null ? null : value.Data) {OuId = ouId});
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The changed properties are stored; a new one belongs to the current study year.
+        /// </summary>
+        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties)
+        {
+            foreach (var property in dtoOuProperties.Where(p => p.Changed))
+                Data.SaveProperty(Data.OuProperties, property.PropertyId, property.OuId, (long)property.OuPropertyType.Key, property.Data);
+        }
+
+        /// <summary>
+        /// The current OU's properties of this study year become those of the year before.
+        /// </summary>
+        public void TempMethod_CopyProperties()
+        {
+            Data.CopyPropertiesFromLastYear(Data.OuProperties, Data.OuId);
+        }
+
+        /// <summary>
+        /// The OU's passport; one never saved holds the OU's names and code, empty sections, the
+        /// study schedules of its classes of the current study year and, for a filial, its
+        /// document.
+        /// </summary>
+        public DtoOuPassport GetPassport(long ouId)
+        {
+            DtoOuPassport passport;
+            if (!Data.OuPassports.TryGetValue(ouId, out passport))
+            {
+                var ou = Data.Ous.Single(o => o.Id == ouId);
+                passport = new DtoOuPassport(ouId, ou.Name, ou.ShortName, ou.IxmenexCode, 0)
+                {
+                    Codes = new DtoCodes(),
+                    AdditionalInfo = new DtoAdditionalInfo(),
+                    OuControl = new DtoOuControl
+                    {
+                        ControlForms = ((SelfGovernmentType[])Enum.GetValues(typeof(SelfGovernmentType)))
+                            .ToDictionary(type => type, type => new DtoOuControlForm(type))
+                    },
+                    Documents = new List<DtoOuDocument>(),
+                    Organizations = new List<DtoOrganizationInOu>(),
+                    StudyingSchedule = new DtoStudyingSchedule
+                    {
+                        ClassStudyingSchedules = Data.SchoolClasses
+                            .Where(c => c.OuId == ouId && c.StudyYearId == Data.StudyYear.Id)
+                            .Select(c => new DtoSchoolClassStudyingShedule(c.SchoolClass.Id, c.SchoolClass.Title, null, c.SchoolClass.ClassType))
+                            .ToList()
+                    }
+                };
+            }
+            passport = ServerData.Copy(passport);
+            if (Data.FilialOu.ContainsKey(ouId))
+                passport.FilialInfo = new MuoService().GetFilialDocument(ouId);
+            return passport;
+        }
+
+        /// <summary>
+        /// Each save is a new version; the OU takes the passport's names and code, a filial its
+        /// document.
+        /// </summary>
+        public long SavePassport(DtoOuPassport p)
+        {
+            var passport = ServerData.Copy(p);
+            passport.Version++;
+            Data.OuPassports[passport.OuId] = passport;
+            var ou = Data.Ous.Single(o => o.Id == passport.OuId);
+            ou.Name = passport.GeneralData.Name;
+            ou.ShortName = passport.GeneralData.ShortName;
+            ou.IxmenexCode = passport.GeneralData.IxmenexCode;
+            if (passport.FilialInfo != null)
+                new MuoService().SaveFilialDocument(passport.FilialInfo);
+            return passport.OuId;
+        }
+
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public DtoPropertyFolder GetRootPropertyFolder() { throw new NotSupportedException(); }
-        public IList<DtoOuProperty> GetPropertiesForFolder(long ouId, OuPropertyFolder folder, long studyYearId) { throw new NotSupportedException(); }
-        public void SaveProperties(IList<DtoOuProperty> dtoOuProperties) { throw new NotSupportedException(); }
-        public DtoOuPassport GetPassport(long ouId) { throw new NotSupportedException(); }
-        public long SavePassport(DtoOuPassport p) { throw new NotSupportedException(); }
-        public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
-        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { throw new NotSupportedException(); }
-        public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
-        public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The UKPs of the session's OU with the classes each holds.
+        /// </summary>
+        public IList<DtoUkp> GetUkps()
+        {
+            return Data.Ukps.Where(u => u.OuId == Data.OuId).Select(u => new DtoUkp(u.Id, u.Name)
+                {
+                    Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
+                }).ToList();
+        }
+        /// <summary>
+        /// The subjects of the dictionary, by name: each can be given lessons.
+        /// </summary>
+        public IList<DtoSubject> GetUsedSubjects() { return Data.Subjects.OrderBy(x => x.Subject).ToList(); }
+
+        /// <summary>
+        /// The lessons of the subject in the OU's study plans of the current year.
+        /// </summary>
+        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
+        {
+            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
+                .Select(p =>
+                    {
+                        var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
+                        var lesson = new Contracts.DTO.WorkerCard.DtoLesson
+                            {
+                                Subject = p.Value.Subject.Subject, HoursFederal = p.Value.SubjectHours.HoursFederal,
+                                HoursRegional = p.Value.SubjectHours.HoursRegional, HoursSchool = p.Value.SubjectHours.HoursOu,
+                                TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
+                            };
+                        foreach (var group in groups)
+                            lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
+                        return new DtoLessonBySubject
+                            {
+                                LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = lesson, Teacher = p.Value.Teacher,
+                                LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
+                            };
+                    }).ToList();
+        }
+
+        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { return Data.Subjects.Where(x => x.GroupSubject == group).ToList(); }
+
+        public void AddNewSubject(string subjectName, string shortName, GroupSubject group)
+        {
+            if (Data.Subjects.Any(x => x.Subject == subjectName))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' уже есть", subjectName));
+            Data.Subjects.Add(new DtoSubject(Data.NewId(), subjectName, group) {ShortText = shortName});
+        }
+
+        /// <summary>
+        /// A subject that lessons are given in stays.
+        /// </summary>
+        public void DeleteSubject(DtoSubject subject)
+        {
+            if (Data.AllLessons().Any(p => p.Value.Subject.Id == subject.Id))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' нельзя удалить: по нему ведутся занятия", subject.Subject));
+            Data.Subjects.RemoveAll(x => x.Id == subject.Id);
+        }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateVacancyList(IList<DtoVacancy> list, List<DtoVacancy> deleted) { throw new NotSupportedException(); }
-        public IList<DtoVacancy> GetVacanctList(long ouId, bool includeClosedVacancy, System.DateTime? dateTime) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
         public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId)
         {
@@ -129,22 +342,39 @@ namespace Server.Services
             Data.SchoolPreparations.Add(record);
         }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
-        public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
-        public long SaveNewOu(DtoNewOu ou) { throw new NotSupportedException(); }
+        public void RemoveUkp(long ukpId) { Data.Ukps.RemoveAll(u => u.Id == ukpId); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
-        public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A new UKP (id -1) joins the session's OU.
+        /// </summary>
+        public void SaveUkp(DtoUkp dto)
+        {
+            var record = Data.Ukps.SingleOrDefault(u => u.Id == dto.Id);
+            if (record == null)
+                Data.Ukps.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
+            record.Name = dto.Text;
+            record.ClassIds = dto.Classes.Select(c => c.Id).ToList();
+        }
         public IList<OuPropertyTypeEx> GetPropertyTypesForFolder(OuPropertyFolder key) { throw new NotSupportedException(); }
         public int GetPropertyAsInt(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public double GetPropertyAsDouble(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public long GetCountOfStudentsInOu(long ouId, System.DateTime date) { throw new NotSupportedException(); }
-        public string AddClassToUkp(long schoolClassId, long ukpId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A class belongs to one UKP at most: one in another is refused with a message.
+        /// </summary>
+        public string AddClassToUkp(long schoolClassId, long ukpId)
+        {
+            if (Data.Ukps.Any(u => u.ClassIds.Contains(schoolClassId)))
+                return "Класс уже приписан к УКП";
+            Data.Ukps.Single(u => u.Id == ukpId).ClassIds.Add(schoolClassId);
+            return null;
+        }
         public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds) { throw new NotSupportedException(); }
         public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list) { throw new NotSupportedException(); }
         public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }
         public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
         public void CopyProperties() { throw new NotSupportedException(); }
-        public void TempMethod_CopyProperties() { throw new NotSupportedException(); }
         /// <summary>
         /// The current OU's statistic, a row for every EGE subject (zeros where none is saved).
         /// </summary>
@@ -169,8 +399,6 @@ namespace Server.Services
                 Data.EgeStatistics.Add(new ServerData.EgeStatisticRecord {Statistic = row, OuId = Data.OuId});
             }
         }
-        public IList<DtoOuStatus> GetStatuses(long ouId) { throw new NotSupportedException(); }
-        public void SaveOuStatuses(IList<DtoOuStatus> statuses, long ouId) { throw new NotSupportedException(); }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
     }
 }
