@@ -15,6 +15,8 @@ using Contracts.DTO.WorkerCard;
 using Contracts.DTO.Reports;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.QueryDesigner;
+using Contracts.DTO.Migration;
+using Contracts.DTO.MigrationMessages;
 using Contracts.Services;
 
 namespace Server
@@ -71,6 +73,8 @@ namespace Server
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
+        // The pupils' marks of past years, by pupil id.
+        public readonly List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>> MarkHistory = new List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>>();
         // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id) and their documents.
         public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
         public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
@@ -88,14 +92,26 @@ namespace Server
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
         public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
         // Reports: the reports computed by the report jobs and their states, by MUO and report type;
-        // the jobs' log, the Rik83 data preview as saved, and the server's tasks (report validation, queries).
+        // the jobs' log, and the Rik83 data preview as saved.
         public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
         public readonly Dictionary<long, Dictionary<ReportType, StatusType>> ReportStatuses = new Dictionary<long, Dictionary<ReportType, StatusType>>();
         public readonly List<JobLog> JobLogs = new List<JobLog>();
         public readonly List<DtoRik83DataHelper> Rik83DataHelpers = new List<DtoRik83DataHelper>();
-        public readonly List<DtoTask> Tasks = new List<DtoTask>();
         // The query designer's saved diagrams.
         public readonly List<DtoXmlDiagram> Diagrams = new List<DtoXmlDiagram>();
+        // Administration: the audit log, the application servers below this one and the exchange with them.
+        public readonly List<DtoAuditLog> AuditLog = new List<DtoAuditLog>();
+        public readonly List<DtoAppServerForMigration> AppServers = new List<DtoAppServerForMigration>();
+        public readonly List<DtoMigrationRecord> MigrationRecords = new List<DtoMigrationRecord>();
+        public readonly Dictionary<long, byte[]> GeneratedContent = new Dictionary<long, byte[]>();
+        public readonly List<UpdateQueueItem> UpdateQueue = new List<UpdateQueueItem>();
+        // Messages that came with the updates, by the id of the server they are for.
+        public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
+
+        /// <summary>
+        /// The data file the server was started with: its database, which a backup copies.
+        /// </summary>
+        public string FilePath { get; private set; }
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -249,7 +265,7 @@ namespace Server
         /// </summary>
         public static ServerData Load(string path)
         {
-            var data = new ServerData();
+            var data = new ServerData {FilePath = path};
             foreach (var line in File.ReadAllLines(path))
             {
                 if (line.Trim().Length == 0 || line.StartsWith("#"))
@@ -327,6 +343,10 @@ namespace Server
                         break;
                     case "kladr":
                         data.Kladr.Add(f.Skip(1).ToArray());
+                        break;
+                    case "markhistory":
+                        data.MarkHistory.Add(new KeyValuePair<long, Contracts.DTO.DtoMarkHistory>(long.Parse(f[1]),
+                            new Contracts.DTO.DtoMarkHistory((ClassType)byte.Parse(f[2]), f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10])));
                         break;
                     case "egesubject":
                     case "test":
@@ -493,6 +513,20 @@ namespace Server
                     case "diagram":
                         // The diagram's XML is the rest of the line.
                         data.Diagrams.Add(new DtoXmlDiagram {Name = f[1], Description = f[2], Xml = string.Join(";", f.Skip(3))});
+                        break;
+                    case "appserver":
+                        data.AppServers.Add(new DtoAppServerForMigration
+                        {
+                            Id = long.Parse(f[1]), Code = f[2], Name = f[3], ParentId = long.Parse(f[4]),
+                            NeedExtract = f[5] == "1", ChildAppServers = new List<string>()
+                        });
+                        break;
+                    case "message":
+                        var message = f[3] == "StudentInformationMessage"
+                            ? new StudentInformationMessage(f[5], f[6], long.Parse(f[7]), f[8], null)
+                            : new SimpleMessage(f[5], f[6]);
+                        data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
+                            new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
@@ -663,6 +697,30 @@ namespace Server
         {
             return AllLessons().Select(p => p.Value)
                 .Where(l => l.Groups.Any(g => StudentGroups.Any(r => r.Id == g.Id && r.SchoolClassId == schoolClassId)));
+        }
+
+        /// <summary>
+        /// Records an event of the session in the audit log, under the signed-in user and the
+        /// current OU's code (the MUO's when no OU is chosen).
+        /// </summary>
+        public void Audit(AuditEventType type, string text)
+        {
+            lock (AuditLog)
+            {
+                var ou = Ous.FirstOrDefault(o => o.Id == OuId);
+                AuditLog.Add(new DtoAuditLog
+                {
+                    Id = AuditLog.Count == 0 ? 1 : AuditLog.Max(l => l.Id) + 1,
+                    EventType = type,
+                    AppServerCode = AppServerCode,
+                    IxmenexCode = ou != null ? ou.IxmenexCode : AppServerCode,
+                    ServerTime = DateTime.Now,
+                    ClientTime = Now,
+                    UserName = CurrentUser != null ? CurrentUser.Name : string.Empty,
+                    ShortText = text,
+                    Text = text
+                });
+            }
         }
     }
 }

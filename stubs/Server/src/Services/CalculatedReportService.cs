@@ -129,39 +129,38 @@ namespace Server.Services
         /// </summary>
         private static long Validate(IList<string> names, IList<Dictionary<string, DtoReport>> sets)
         {
-            var result = new TaskAsyncResult();
-            var errors = new List<ReportValidationError>();
-            for (int i = 0; i < sets.Count; i++)
+            return new TaskService().Start(result =>
             {
-                var found = new List<ReportValidationError>();
-                var container = new ValidableReportsContainer {Reports = new Dictionary<ReportType, IValidableReport>(), Errors = found};
-                foreach (var report in sets[i])
+                var errors = new List<ReportValidationError>();
+                for (int i = 0; i < sets.Count; i++)
                 {
-                    if (report.Value == null)
-                        found.Add(new ReportValidationError {Report = report.Key, RuleId = "Контроль #1", Rule = "Отчет рассчитан", Remark = names[i] + ": отчет не рассчитан"});
-                    else
-                        container.Reports[ValidableReportsContainer.Report2Report[report.Key]] = (IValidableReport)report.Value;
-                }
-                if (container.Reports.ContainsKey(ReportType.Rik76_2009))
-                {
-                    decimal sum = 0;
-                    for (int row = 1; row <= 14; row++)
+                    var found = new List<ReportValidationError>();
+                    var container = new ValidableReportsContainer {Reports = new Dictionary<ReportType, IValidableReport>(), Errors = found};
+                    foreach (var report in sets[i])
                     {
-                        sum += container.GetValue("76rik", "5", row.ToString(), "7");
-                        if (container.GetValue("76rik", "5", row.ToString(), "8") > container.GetValue("76rik", "5", row.ToString(), "7"))
-                            found.Add(new ReportValidationError {Report = "76rik", RuleId = "Контроль #3", Rule = "р.5 гр.8 <= гр.7", Remark = names[i] + ": строка " + row});
+                        if (report.Value == null)
+                            found.Add(new ReportValidationError {Report = report.Key, RuleId = "Контроль #1", Rule = "Отчет рассчитан", Remark = names[i] + ": отчет не рассчитан"});
+                        else
+                            container.Reports[ValidableReportsContainer.Report2Report[report.Key]] = (IValidableReport)report.Value;
                     }
-                    var all = container.GetValue("76rik", "5", "16", "3");
-                    if (all != sum)
-                        found.Add(new ReportValidationError {Report = "76rik", RuleId = "Контроль #2", Rule = "р.5 стр.16 = сумма стр.1-14 гр.7", Remark = names[i] + ": " + all + " <> " + sum});
+                    if (container.Reports.ContainsKey(ReportType.Rik76_2009))
+                    {
+                        decimal sum = 0;
+                        for (int row = 1; row <= 14; row++)
+                        {
+                            sum += container.GetValue("76rik", "5", row.ToString(), "7");
+                            if (container.GetValue("76rik", "5", row.ToString(), "8") > container.GetValue("76rik", "5", row.ToString(), "7"))
+                                found.Add(new ReportValidationError {Report = "76rik", RuleId = "Контроль #3", Rule = "р.5 гр.8 <= гр.7", Remark = names[i] + ": строка " + row});
+                        }
+                        var all = container.GetValue("76rik", "5", "16", "3");
+                        if (all != sum)
+                            found.Add(new ReportValidationError {Report = "76rik", RuleId = "Контроль #2", Rule = "р.5 стр.16 = сумма стр.1-14 гр.7", Remark = names[i] + ": " + all + " <> " + sum});
+                    }
+                    errors.AddRange(found);
+                    result.AddResult(string.Format("{0}: ошибок {1}", names[i], found.Count), (i + 1) / (double)sets.Count);
                 }
-                errors.AddRange(found);
-                result.AddResult(string.Format("{0}: ошибок {1}", names[i], found.Count), (i + 1) / (double)sets.Count);
-            }
-            result.FinalResult = new ValidableReportsContainer {Errors = errors};
-            long id = Data.Tasks.Count == 0 ? 1 : Data.Tasks.Max(t => t.Id) + 1;
-            Data.Tasks.Add(new DtoTask(id, Data.CurrentUser != null ? Data.CurrentUser.Name : string.Empty, TaskStatus.Success, result, null));
-            return id;
+                result.FinalResult = new ValidableReportsContainer {Errors = errors};
+            }, null, null);
         }
     }
 }

@@ -1,10 +1,10 @@
-// Stand-in for the application server: TaskService. The tasks are the server's own long operations
-// (report validation, queries): kept in the data for the run.
-using System.Linq;
+// Stand-in for the application server: TaskService, the long operations the client follows by id.
 using Contracts;
 using Contracts.DTO;
+using Contracts.Exceptions;
 using Contracts.Services;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System;
 
@@ -12,64 +12,101 @@ namespace Server.Services
 {
     public class TaskService : ServiceBase, ITaskService
     {
-        // Members nothing calls yet.
-        public IList<DtoTask> GetStartedTasks() { throw new NotSupportedException(); }
+        private class TaskRecord
+        {
+            public long Id;
+            public string UserName;
+            public TaskStatus Status;
+            public readonly TaskAsyncResult Result = new TaskAsyncResult();
+            public string Error;
+            public Action StopAction;
+        }
+
+        private static readonly Dictionary<long, TaskRecord> tasks = new Dictionary<long, TaskRecord>();
+
+        public IList<DtoTask> GetStartedTasks()
+        {
+            lock (tasks)
+            {
+                return tasks.Values.Where(t => t.Status == TaskStatus.Started).Select(ToDto).ToList();
+            }
+        }
 
         /// <summary>
-        /// Runs the action on a thread of the pool; the task is Started until it ends, then Success,
-        /// or Failed with the exception's message, unless it was stopped first.
+        /// Runs the action on a thread of its own. The action reports its progress through the
+        /// result it is given and leaves its outcome in FinalResult; it ends early once the result
+        /// names who aborted it.
         /// </summary>
         public long Start(Action<TaskAsyncResult> action, Action stopAction, IDictionary<string, double> percents)
         {
-            var result = new TaskAsyncResult();
-            var userName = Data.CurrentUser == null ? null : Data.CurrentUser.Name;
-            long id;
-            lock (Data.Tasks)
+            TaskRecord task;
+            lock (tasks)
             {
-                id = Data.Tasks.Count == 0 ? 1 : Data.Tasks.Max(t => t.Id) + 1;
-                Data.Tasks.Add(new DtoTask(id, userName, TaskStatus.Started, result, null));
+                task = new TaskRecord
+                {
+                    Id = tasks.Count + 1,
+                    UserName = Data.CurrentUser != null ? Data.CurrentUser.Name : string.Empty,
+                    Status = TaskStatus.Started,
+                    StopAction = stopAction
+                };
+                tasks.Add(task.Id, task);
             }
-            ThreadPool.QueueUserWorkItem(state =>
+            ThreadPool.QueueUserWorkItem(_ =>
             {
-                var status = TaskStatus.Success;
-                string error = null;
                 try
                 {
-                    action(result);
+                    action(task.Result);
+                    lock (tasks)
+                        if (task.Status == TaskStatus.Started) task.Status = TaskStatus.Success;
                 }
                 catch (Exception e)
                 {
-                    status = TaskStatus.Failed;
-                    error = e.Message;
+                    lock (tasks)
+                    {
+                        task.Status = TaskStatus.Failed;
+                        task.Error = task.Result.Error = e.Message;
+                    }
                 }
-                SetStatus(id, status, error);
             });
-            return id;
+            return task.Id;
         }
 
         public void Stop(long taskId)
         {
-            SetStatus(taskId, TaskStatus.Aborted, null);
+            TaskRecord task = Find(taskId);
+            lock (tasks)
+            {
+                if (task.Status != TaskStatus.Started)
+                    throw new TaskAlreadyFinishedException();
+                task.Status = TaskStatus.Aborted;
+                task.Result.AbortedByUsername = Data.CurrentUser != null ? Data.CurrentUser.Name : string.Empty;
+            }
+            if (task.StopAction != null) task.StopAction();
         }
 
         public DtoTask GetTask(long taskId)
         {
-            lock (Data.Tasks)
-                return Data.Tasks.Single(t => t.Id == taskId);
+            TaskRecord task = Find(taskId);
+            lock (tasks)
+            {
+                return ToDto(task);
+            }
         }
 
-        /// <summary>
-        /// A task that has ended keeps its status.
-        /// </summary>
-        private static void SetStatus(long taskId, TaskStatus status, string error)
+        private static TaskRecord Find(long taskId)
         {
-            lock (Data.Tasks)
+            lock (tasks)
             {
-                int index = Data.Tasks.FindIndex(t => t.Id == taskId);
-                var task = Data.Tasks[index];
-                if (task.Status == TaskStatus.Started)
-                    Data.Tasks[index] = new DtoTask(task.Id, task.UserName, status, task.Result, error);
+                TaskRecord task;
+                if (!tasks.TryGetValue(taskId, out task))
+                    throw new TaskUnknownException(taskId);
+                return task;
             }
+        }
+
+        private static DtoTask ToDto(TaskRecord task)
+        {
+            return new DtoTask(task.Id, task.UserName, task.Status, task.Result, task.Error);
         }
     }
 }
