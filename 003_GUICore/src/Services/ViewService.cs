@@ -210,12 +210,18 @@ namespace GUI.Core.Services
             ShowDocument(view, getter);
         }
 
+        /// <summary>
+        /// A document opened by its id alone is loaded with no argument, as a pad is, so that its
+        /// presenter fills it.
+        /// </summary>
         public void ShowDocument(string viewId)
         {
-            var view = ObjectFactory.GetObject<IDocumentView>(viewId);
-            ShowDocument(view);
+            ShowDocument(viewId, (object) null);
         }
 
+        /// <summary>
+        /// A document shown without an argument is loaded with none.
+        /// </summary>
         /// <summary>
         /// A document shown without an object is loaded with none.
         /// </summary>

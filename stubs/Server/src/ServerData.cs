@@ -48,22 +48,28 @@ namespace Server
         public readonly List<SchoolClassRecord> SchoolClasses = new List<SchoolClassRecord>();
         public readonly List<StudentRecord> Students = new List<StudentRecord>();
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
-        // The OU and MUO screens: OU statuses, vacancies, string dictionaries by their type's name,
-        // the filials' OU (filial id -> its OU id) and their documents.
+        // The preschool groups of each OU: OU id and group name.
+        public readonly List<KeyValuePair<long, string>> KinderGroups = new List<KeyValuePair<long, string>>();
+        // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
+        public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
+        public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
+        // KLADR: one street a line, with its region, district, settlement and post index.
+        public readonly List<string[]> Kladr = new List<string[]>();
+        // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id)
+        // and their documents.
         public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
         public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
-        public readonly Dictionary<string, List<string>> DictionaryStrings = new Dictionary<string, List<string>>();
         public readonly Dictionary<long, long> FilialOu = new Dictionary<long, long>();
         public readonly Dictionary<long, DtoOuDocument> FilialDocuments = new Dictionary<long, DtoOuDocument>();
         // The OU and MUO properties: their folders, their types and their values by study year;
-        // the texts of enum dictionaries by the enum's name.
+        // the further fields of an "enum" line ("Name=value"), by enum and member.
         public readonly List<OuPropertyFolderEx> OuFolders = new List<OuPropertyFolderEx>();
         public readonly List<OuPropertyTypeEx> OuPropertyTypes = new List<OuPropertyTypeEx>();
         public readonly List<PropertyRecord> OuProperties = new List<PropertyRecord>();
         public readonly List<MuoPropertyFolderEx> MuoFolders = new List<MuoPropertyFolderEx>();
         public readonly List<MuoPropertyTypeEx> MuoPropertyTypes = new List<MuoPropertyTypeEx>();
         public readonly List<PropertyRecord> MuoProperties = new List<PropertyRecord>();
-        public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
+        public readonly Dictionary<string, string[]> EnumFields = new Dictionary<string, string[]>();
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
         public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
 
@@ -96,6 +102,12 @@ namespace Server
             public DtoStudent Student;
             public long OuId;
             public long? SchoolClassId;
+            // The pupil card as the client last saved it; a new pupil (IsNew) is not yet enrolled by an order.
+            public Contracts.DTO.StudentCard.DtoStudentCard Card;
+            public bool IsNew;
+            // A preschool child's group; null for a pupil.
+            public string Group;
+            public DateTime? InDate;
         }
 
         public class WorkerRecord
@@ -171,7 +183,9 @@ namespace Server
                             Student = new DtoStudent(f[7], null, f[4], long.Parse(f[1]),
                                 DateTime.Parse(f[5], CultureInfo.InvariantCulture), (Sex)Enum.Parse(typeof(Sex), f[6])),
                             OuId = long.Parse(f[2]),
-                            SchoolClassId = f[3].Length == 0 ? (long?)null : long.Parse(f[3])
+                            SchoolClassId = f[3].Length == 0 ? (long?)null : long.Parse(f[3]),
+                            Group = f.Length > 8 ? f[8] : null,
+                            IsNew = f.Length > 8
                         });
                         break;
                     case "worker":
@@ -180,6 +194,19 @@ namespace Server
                             Worker = new DtoWorker(long.Parse(f[1]), new Fio(f[3], f[4], f[5]), f[6]),
                             OuId = long.Parse(f[2])
                         });
+                        break;
+                    case "dict":
+                        data.Dictionaries.Add(new KeyValuePair<string, string>(f[1], f[2]));
+                        break;
+                    case "enum":
+                        data.EnumTexts[f[1] + "." + f[2]] = f[3];
+                        data.EnumFields[f[1] + "." + f[2]] = f.Skip(4).ToArray();
+                        break;
+                    case "kindergroup":
+                        data.KinderGroups.Add(new KeyValuePair<long, string>(long.Parse(f[1]), f[2]));
+                        break;
+                    case "kladr":
+                        data.Kladr.Add(f.Skip(1).ToArray());
                         break;
                     case "oustatus":
                         data.OuStatuses.Add(new DtoOuStatus
@@ -194,11 +221,6 @@ namespace Server
                             long.Parse(f[2]), int.Parse(f[8]), f[4],
                             new Period(DateTime.Parse(f[3], CultureInfo.InvariantCulture),
                                 f[10].Length == 0 ? (DateTime?)null : DateTime.Parse(f[10], CultureInfo.InvariantCulture))));
-                        break;
-                    case "dictionary":
-                        if (!data.DictionaryStrings.ContainsKey(f[1]))
-                            data.DictionaryStrings[f[1]] = new List<string>();
-                        data.DictionaryStrings[f[1]].Add(f[2]);
                         break;
                     case "filial":
                         data.FilialOu[long.Parse(f[1])] = long.Parse(f[2]);
@@ -245,11 +267,6 @@ namespace Server
                             Type = (long)Parse<MuoPropertyType>(f[4]), Data = f[5]
                         });
                         break;
-                    case "enum":
-                        if (!data.EnumTexts.ContainsKey(f[1]))
-                            data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
-                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], string.Join(";", f.Skip(3))));
-                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
@@ -258,6 +275,17 @@ namespace Server
                 data.SetOuStatus(ou.Id);
             data.ChangeMuo(data.Muos[0].Id);
             return data;
+        }
+
+        public IEnumerable<string> Strings(string typeName)
+        {
+            return Dictionaries.Where(d => d.Key == typeName).Select(d => d.Value);
+        }
+
+        public string EnumText(string typeName, string member)
+        {
+            string text;
+            return EnumTexts.TryGetValue(typeName + "." + member, out text) ? text : member;
         }
 
         public IList<DtoOu> OusOfMuo(long muoId)

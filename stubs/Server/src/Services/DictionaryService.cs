@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.StudyPlan;
@@ -29,29 +30,26 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The items of a string dictionary: the data file's "dictionary" lines of its type's name.
+        /// The data file's "dict" lines of the type, in their order.
         /// </summary>
         public IList<T> GetStrings<T>() where T : BaseDtoDictionaryItem
         {
-            List<string> texts;
-            return Data.DictionaryStrings.TryGetValue(typeof(T).Name, out texts)
-                ? texts.Select(text => (T)NewItem(typeof(T), text)).ToList()
-                : new List<T>();
+            return Data.Strings(typeof(T).Name).Select(text =>
+                {
+                    var item = (T)Activator.CreateInstance(typeof(T));
+                    item.Text = text;
+                    return item;
+                }).ToList();
         }
 
-        /// <summary>An item of a string dictionary, made by its text or empty and given it.</summary>
-        private static BaseDtoDictionaryItem NewItem(Type type, string text)
+        public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem
         {
-            var item = (BaseDtoDictionaryItem)(type.GetConstructor(new[] {typeof(string)}) != null
-                ? Activator.CreateInstance(type, text)
-                : Activator.CreateInstance(type, true));
-            item.Text = text;
-            return item;
+            return GetStrings<T>().OrderBy(item => item.Text).ToList();
         }
 
         /// <summary>
-        /// An enum dictionary: the OU and MUO property types of the data file, or the data file's
-        /// "enum" lines of the enum's name.
+        /// Every member of the enum, with its text from the data file's "enum" lines (else its name)
+        /// and the further fields of its line; the OU and MUO property types are the data file's.
         /// </summary>
         public EnumDict<TKey, TValue> GetEnum<TKey, TValue>() where TValue : BaseDtoEnumDictionaryItem<TKey>
         {
@@ -59,19 +57,18 @@ namespace Server.Services
                 return new EnumDict<TKey, TValue>(ServerData.Copy(Data.OuPropertyTypes).Cast<TValue>());
             if (typeof(TValue) == typeof(MuoPropertyTypeEx))
                 return new EnumDict<TKey, TValue>(ServerData.Copy(Data.MuoPropertyTypes).Cast<TValue>());
-            List<KeyValuePair<string, string>> texts;
             var result = new EnumDict<TKey, TValue>();
-            if (Data.EnumTexts.TryGetValue(typeof(TKey).Name, out texts))
-                foreach (var text in texts)
-                {
-                    var fields = text.Value.Split(';');
-                    var item = Activator.CreateInstance<TValue>();
-                    item.Key = (TKey)Enum.Parse(typeof(TKey), text.Key);
-                    item.Text = fields[0];
-                    foreach (var field in fields.Skip(1))
+            foreach (TKey key in Enum.GetValues(typeof(TKey)))
+            {
+                var item = (TValue)FormatterServices.GetUninitializedObject(typeof(TValue));
+                item.Key = key;
+                item.Text = Data.EnumText(typeof(TKey).Name, key.ToString());
+                string[] fields;
+                if (Data.EnumFields.TryGetValue(typeof(TKey).Name + "." + key, out fields))
+                    foreach (var field in fields)
                         SetField(item, field.Substring(0, field.IndexOf('=')), field.Substring(field.IndexOf('=') + 1));
-                    result.Add(item);
-                }
+                result.Add(item);
+            }
             return result;
         }
 
@@ -96,7 +93,7 @@ namespace Server.Services
             property.SetValue(item, result);
         }
 
-        /// <summary>The subclasses of an OU class: the OuSubclass items whose OuClass is it.</summary>
+        /// <summary>The subclasses of an OU class: the OuSubclass members whose line names it.</summary>
         public EnumDict<OuSubclass, OuSubclassEx> GetSubclassList(OuClass ouClass)
         {
             return new EnumDict<OuSubclass, OuSubclassEx>(GetEnum<OuSubclass, OuSubclassEx>().Where(s => s.OuClass != null && s.OuClass.Key == ouClass));
@@ -107,15 +104,16 @@ namespace Server.Services
         /// </summary>
         public IList<BaseDtoDictionaryItem> GetStrings(string dictionaryTypeName)
         {
-            List<string> texts;
             var type = typeof(BaseDtoDictionaryItem).Assembly.GetType("Contracts.DTO.Dictionaries." + dictionaryTypeName);
-            return Data.DictionaryStrings.TryGetValue(dictionaryTypeName, out texts)
-                ? texts.Select(text => NewItem(type, text)).ToList()
-                : new List<BaseDtoDictionaryItem>();
+            return Data.Strings(dictionaryTypeName).Select(text =>
+                {
+                    var item = (BaseDtoDictionaryItem)Activator.CreateInstance(type);
+                    item.Text = text;
+                    return item;
+                }).ToList();
         }
 
         // Members nothing calls yet.
-        public IList<T> GetStringsOrdered<T>() where T : BaseDtoDictionaryItem { throw new NotSupportedException(); }
         public IList<WorkerAwardSubType> GetAwardSubList(WorkerAwardType awardType) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetSubjectList(GroupSubject? groupSubject) { throw new NotSupportedException(); }
         public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }

@@ -100,10 +100,14 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             row(new Label { Text = caption, AutoSize = true }, control);
         }
 
+        /// <summary>
+        /// Each pair in its own row, so a hidden pair (the class type) shifts no other.
+        /// </summary>
         private void row(Control left, Control right)
         {
-            table.Controls.Add(left);
-            table.Controls.Add(right);
+            table.Controls.Add(left, 0, table.RowCount);
+            table.Controls.Add(right, 1, table.RowCount);
+            table.RowCount++;
         }
 
         public IList<ClassTypeEx> ClassTypes
@@ -118,7 +122,12 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public ClassType? ClassType
         {
             get { return (ClassType?) classTypeComboBox.SelectedValue; }
-            set { classTypeComboBox.SelectedValue = value; }
+            set
+            {
+                // A preschool child has no class type: nothing is selected.
+                if (value == null) classTypeComboBox.SelectedIndex = -1;
+                else classTypeComboBox.SelectedValue = value;
+            }
         }
 
         public CitizenshipType Citizenship
