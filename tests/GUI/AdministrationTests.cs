@@ -267,6 +267,35 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void MigrationAcceptsAnUpdateFromAServerBelow()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var replication = Service<IReplicationService>("ReplicationService");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".upd");
+            File.WriteAllText(file, "КИАСУО обновление\nfrom;0102\nfor;RONO01\ngeneration;3\ncreated;2026-12-01T10:00:00\n");
+            Command<ShowMigrationViewCommand>().Run();
+            try
+            {
+                Click((Control)viewService.ActiveDocumentView, "Открыть");
+                var view = (Control)viewService.ActiveDocumentView;
+                WithDialogs(() => { Click(view, "Открыть..."); return 0; }, form => ChooseFile(form, file));
+                Assert.StartsWith("Обновление 3 от 0102 для RONO01", Find<TextBox>(view).Text);
+                WithDialogs(() => { Click(view, "Принять"); return 0; }, Ok);
+
+                var received = replication.GetLastQueuedMigrationsList(1).Single();
+                Assert.Equal("0102", received.Sender);
+                Assert.Null(received.Errors);
+                Assert.Contains(replication.GetMigrationList(102), r => r.Generation == 3 && r.Status == MigrationStatus.Accepted);
+            }
+            finally
+            {
+                File.Delete(file);
+                Command<CloseActiveDocumentCommand>().Run();
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
         public void BackupIsReadIntoPartsAndTheWholeFileRestoresTheServersDataFile()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");

@@ -3,11 +3,12 @@ using System;
 namespace Contracts.DTO.Replication
 {
     /// <summary>
-    /// A student carried by an order of a replica that is being accepted. No caller reads its
-    /// fields yet.
+    /// A student carried by an order of a replica that is being accepted.
     /// </summary>
     [Serializable]
     public class DtoReplicaStudentInfo
     {
+        public string OrderNumber { get; set; }
+        public string Fio { get; set; }
     }
 }

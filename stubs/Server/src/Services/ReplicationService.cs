@@ -84,7 +84,22 @@ namespace Server.Services
             return Data.AppServers.Single(s => s.Id == id).Code;
         }
 
-        public DtoReplicaInfo GetReplicaInfo(byte[] bytes) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The header of an update; the stand-in keeps no orders, so it carries none.
+        /// </summary>
+        public DtoReplicaInfo GetReplicaInfo(byte[] bytes)
+        {
+            var fields = ReadHeader(bytes);
+            if (fields.Count == 0)
+                throw new IxmenexException("Файл не является обновлением КИАСУО");
+            return new DtoReplicaInfo
+            {
+                Sender = fields["from"],
+                Receiver = fields["for"],
+                Generation = int.Parse(fields["generation"]),
+                CreateDate = DateTime.Parse(fields["created"])
+            };
+        }
         public IList<UpdateQueueItem> GetQueuedMigrationList(string ixmenexCode, int first, int max) { throw new NotSupportedException(); }
 
         public KeyValuePair<DtoMigrationRecord, byte[]> GetGeneratedContent(long generatedId)
