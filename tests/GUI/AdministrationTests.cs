@@ -124,6 +124,57 @@ namespace Tests.GUI
             }
         }
 
+        /// <summary>
+        /// A password unlike its repeat keeps the user dialog open; a role that a user holds is
+        /// not deleted, and the role manager says so.
+        /// </summary>
+        [Fact]
+        public void RoleManagerKeepsAUserWithoutMatchingPasswordsAndARoleInUse()
+        {
+            var roles = Service<IRoleManagerService>("RoleManagerService");
+            var viewService = Service<IViewService>("ViewService");
+            var teacher = roles.GetRoleList().Single(r => r.Name == "Учитель");
+            var holder = roles.AddRole(roles.AddUser(new DtoUser("Учитель2", ""), "p"), teacher);
+            Command<ShowRoleManagerCommand>().Run();
+            var view = (RoleManagerView)viewService.ActiveDocumentView;
+            int users = roles.GetUserList().Count;
+            bool keptOpen = false;
+            string caption = null;
+            try
+            {
+                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"); return 0; },
+                    form =>
+                    {
+                        Find<IAddNewUserView>(form).UserName = "Учитель3";
+                        Find<TextBox>(form, t => t.UseSystemPasswordChar).Text = "p1";
+                        Ok(form);
+                    },
+                    form =>
+                    {
+                        keptOpen = form.Visible && Find<IAddNewUserView>(form) != null;
+                        form.DialogResult = DialogResult.Cancel;
+                    });
+                Assert.True(keptOpen);
+                Assert.Equal(users, roles.GetUserList().Count);
+
+                var rolesList = Find<CheckedListBox>(view);
+                rolesList.SelectedItem = rolesList.Items.Cast<DtoRole>().Single(r => r.Id == teacher.Id);
+                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel2, "Удалить"); return 0; },
+                    form =>
+                    {
+                        caption = form.Text;
+                        Ok(form);
+                    });
+                Assert.Equal("Роли и пользователи", caption);
+                Assert.Contains(roles.GetRoleList(), r => r.Id == teacher.Id);
+            }
+            finally
+            {
+                roles.DeleteUser(holder.Id);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
         [Fact]
         public void ChangePasswordRefusesAWrongOldOneThenTheNextSignInNeedsTheNewOne()
         {
