@@ -34,6 +34,18 @@ namespace Tests.GUI
     [Collection("Spring context")]
     public class OuMuoTests
     {
+        /// <summary>
+        /// Each test starts in the first MUO's first school at the machine's time with no view
+        /// open (unsaved changes dropped): other tests of the collection may leave them changed.
+        /// </summary>
+        public OuMuoTests()
+        {
+            ContextService.ResetNow();
+            ContextService.ChangeOu(101);
+            Action<Form> no = form => form.DialogResult = DialogResult.No;
+            WithDialogs(() => ViewService.CloseAllViews(), no, no, no, no);
+        }
+
         private static IViewService ViewService
         {
             get { return (IViewService)Start()["ViewService"]; }
