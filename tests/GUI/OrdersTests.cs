@@ -10,8 +10,13 @@ using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Services;
 using GUI.Core.Views;
+using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.Orders;
+using GUI.Core.Views.Orders.OrderList;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
+using GUI.Core.Views.Orders.Student.LeaveOuOrder;
+using GUI.Core.Views.Orders.Student.NameChangeOrder;
+using GUI.Core.Views.OrdersPad;
 using GUI.Core.Views.StudersPad;
 using Spring.WinForms;
 using VelneLin.BODataGridView;
@@ -70,6 +75,11 @@ namespace Tests.GUI
             return (BaseOrderView)Active;
         }
 
+        private static void Sign(BaseOrderView view)
+        {
+            Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
+        }
+
         private static void Publish(BaseOrderView view)
         {
             WithDialogs(() => { Click(view, "Издать"); return 0; }, form => form.DialogResult = DialogResult.OK);
@@ -81,7 +91,7 @@ namespace Tests.GUI
             var view = NewStudentOrder("Васильев", "О зачислении в класс");
             var data = Find<AssignClassOrderView>(view);
             ((IAssignClassOrderView)data).SchoolClass = null;
-            Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
+            Sign(view);
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
 
             var schoolClass = StudentService.GetStudentListByType(StudentType.InOu).First(p => p.Fio.Family == "Иванов").ClassOrYear;
@@ -91,6 +101,68 @@ namespace Tests.GUI
             Publish(view);
 
             Assert.Equal(schoolClass, Pupil("Васильев").ClassOrYear);
+        }
+
+        [Fact]
+        public void OrdersPadMakesANameChangeOrderThatRenamesThePupil()
+        {
+            var pupil = Pupil("Смирнова");
+            ViewService.AddStudentsToOrdersPad(new List<IHasId> { pupil });
+            var pad = Find<OrdersPadView>((Form)App.Instance.Form);
+            var groups = Find<ComboBox>(pad, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.DtoOrderGroup);
+            Assert.Equal(new[] { "Приказы по ученикам" }, groups.Items.Cast<global::Contracts.DTO.DtoOrderGroup>().Select(g => g.Text));
+            var types = Find<ComboBox>(pad, c => c.Items.Count > 0 && c.Items[0] is OrderTypeEx);
+            types.SelectedItem = types.Items.Cast<OrderTypeEx>().Single(t => t.Key == OrderType.NameChangeOrder);
+            Click(pad, "Создать приказ");
+
+            var view = (BaseOrderView)Active;
+            var data = (INameChangeOrderView)Find<NameChangeOrderView>(view);
+            Assert.Equal("Смирнова", data.FioFamily);
+            Sign(view);
+            data.FioFamily = "Орлова";
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+            Find<EditDocumentView>(view).Number = "123456";
+            Publish(view);
+
+            Assert.Equal("Орлова Анна Сергеевна", StudentService.GetStudentListByType(StudentType.InOu).Single(p => p.Id == pupil.Id).Fio.LongFio);
+        }
+
+        [Fact]
+        public void LeaveOuOrderTakesThePupilOutAndTheOrderListCancelsAndAnnulsIt()
+        {
+            var view = NewStudentOrder("Кузнецов", "О выбытии из ОУ");
+            var data = Find<LeaveOuOrderView>(view);
+            Sign(view);
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+            Find<ComboBox>(data, c => c.SelectedIndex < 0).SelectedIndex = 0;
+            Publish(view);
+            Assert.Null(Pupil("Кузнецов"));
+
+            Command<OrderListCommand>().Run();
+            var list = Active;
+            var grid = Find<BODataGridView>(list);
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).OrderType.Key == OrderType.LeaveOuOrder);
+            grid.ClearSelection();
+            row.Selected = true;
+            grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Отменить").PerformClick();
+            var cancel = (BaseOrderView)Active;
+            var cancellor = Find<OrderCancelOrderView>(cancel);
+            Sign(cancel);
+            ((IOrderCancelOrderView)cancellor).CancellorFamily = "Петрова";
+            ((IOrderCancelOrderView)cancellor).CancellorName = "Ольга";
+            Publish(cancel);
+
+            var orders = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue);
+            var leave = orders.Single(o => o.OrderType.Key == OrderType.LeaveOuOrder);
+            Assert.True(leave.IsCanceled);
+
+            ViewService.ShowDocument("OrderListView", null);
+            grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).Id == leave.Id).Selected = true;
+            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Аннулировать").PerformClick(); return 0; },
+                form => form.DialogResult = DialogResult.Yes);
+            Assert.DoesNotContain(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue), o => o.Id == leave.Id);
         }
     }
 }

@@ -79,6 +79,9 @@ namespace Server.Services
                     var grade = record.Card != null ? record.Card.TempClassType : null;
                     assign.ClassType = grade ?? Data.SchoolClasses.Where(c => c.OuId == Data.OuId).Min(c => c.SchoolClass.ClassType);
                 }
+                var leave = order as DtoLeaveOuOrder;
+                if (leave != null)
+                    leave.LeavingReason = new DictionaryService().GetEnum<LeavingReasonType, LeavingReasonTypeEx>().First();
                 var nameChange = order as DtoNameChangeOrder;
                 if (nameChange != null)
                 {

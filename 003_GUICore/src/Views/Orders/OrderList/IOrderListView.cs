@@ -48,9 +48,9 @@ namespace GUI.Core.Views.Orders.OrderList
         /// <summary>
         /// Order types currently visible; it is a set, so each type appears at most once.
         /// </summary>
-        Iesi.Collections.Generic.ISet<OrderType> VisibleOrderTypes { get; set; }
+        ISet<OrderType> VisibleOrderTypes { get; set; }
 
-        Iesi.Collections.Generic.ISet<OrderType> CheckedOrders { get; set; }
+        ISet<OrderType> CheckedOrders { get; set; }
 
         /// <summary>
         /// The indeterminate state shows a partial selection across the groups.

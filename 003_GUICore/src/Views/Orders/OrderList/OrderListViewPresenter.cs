@@ -60,7 +60,7 @@ namespace GUI.Core.Views.Orders.OrderList
                 return;
             }
 
-            view.CheckedOrders = obj ? new HashedSet<OrderType>(allOrderTypes.Keys) : new HashedSet<OrderType>();
+            view.CheckedOrders = obj ? new LinkedHashSet<OrderType>(allOrderTypes.Keys) : new LinkedHashSet<OrderType>();
             OnOrderListChanged();
         }
 
@@ -148,11 +148,11 @@ namespace GUI.Core.Views.Orders.OrderList
 
             if (isSelected.Value)
             {
-                newVisibleOrderTypes.AddAll(orderList);
+                newVisibleOrderTypes.UnionWith(orderList);
             }
             else
             {
-                newVisibleOrderTypes.RemoveAll(orderList);
+                newVisibleOrderTypes.ExceptWith(orderList);
             }
 
             view.VisibleOrderTypes = newVisibleOrderTypes;
@@ -186,7 +186,7 @@ namespace GUI.Core.Views.Orders.OrderList
 
             allOrderTypes = DictionaryService.GetEnum<OrderType, OrderTypeEx>();
             view.AllOrderTypes = allOrderTypes;
-            view.CheckedOrders = new HashedSet<OrderType>(OrderCategory.AllOrders.ToArray());
+            view.CheckedOrders = new LinkedHashSet<OrderType>(OrderCategory.AllOrders.ToArray());
             view.StudentOrdersMarked = true;
             view.WorkerOrdersMarked = true;
             view.OtherOrdersMarked = true;
