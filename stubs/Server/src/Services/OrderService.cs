@@ -79,6 +79,22 @@ namespace Server.Services
                     var grade = record.Card != null ? record.Card.TempClassType : null;
                     assign.ClassType = grade ?? Data.SchoolClasses.Where(c => c.OuId == Data.OuId).Min(c => c.SchoolClass.ClassType);
                 }
+                var record0 = Data.Students.First(s => s.Student.Id == orderItems[0].Id);
+                var class0 = Data.SchoolClasses.FirstOrDefault(c => c.SchoolClass.Id == record0.SchoolClassId);
+                var grades = new DictionaryService().GetEnum<ClassType, ClassTypeEx>();
+                var next = order as DtoMoveToNextClassOrder;
+                if (next != null && class0 != null)
+                {
+                    next.OldClassType = grades[class0.SchoolClass.ClassType];
+                    next.NewClassType = grades.FirstOrDefault(g => g.Key > class0.SchoolClass.ClassType);
+                }
+                var trial = order as DtoTrialMoveToNextClassOrder;
+                if (trial != null && class0 != null)
+                {
+                    trial.SourceClass = class0.SchoolClass;
+                    trial.DestinantionClassType = grades.FirstOrDefault(g => g.Key > class0.SchoolClass.ClassType);
+                    trial.StudentSubjects = ServerData.Copy(Data.Subjects);
+                }
                 var leave = order as DtoLeaveOuOrder;
                 if (leave != null)
                     leave.LeavingReason = new DictionaryService().GetEnum<LeavingReasonType, LeavingReasonTypeEx>().First();
@@ -134,6 +150,17 @@ namespace Server.Services
                 record.SchoolClassId = assign.SchoolClass.Id;
                 record.IsNew = false;
                 if (record.Card != null) record.Card.Newbie = false;
+            }
+            var next = dto as DtoMoveToNextClassOrder;
+            var trial = dto as DtoTrialMoveToNextClassOrder;
+            var grade = next != null ? next.NewClassType : trial != null ? trial.DestinantionClassType : null;
+            if (grade != null)
+            {
+                // The class of the new grade with the pupil's letter, or none until a class is assigned.
+                var old = Data.SchoolClasses.FirstOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
+                var target = old == null ? null : Data.SchoolClasses.FirstOrDefault(c => c.OuId == old.OuId && c.StudyYearId == old.StudyYearId
+                    && c.SchoolClass.ClassType == grade.Key && c.SchoolClass.Letter == old.SchoolClass.Letter);
+                record.SchoolClassId = target == null ? (long?)null : target.SchoolClass.Id;
             }
             if (dto is DtoLeaveOuOrder)
             {

@@ -13,6 +13,7 @@ namespace GUI.Core.Views.Orders.Student
     {
         private readonly DateTimePicker dateTimePicker = new DateTimePicker();
         private readonly TextBox numberTextBox = new TextBox();
+        private bool settingData;
 
         public CouncilDecisionView()
         {
@@ -28,8 +29,9 @@ namespace GUI.Core.Views.Orders.Student
             Presenter = new CouncilDecisionViewPresenter(this);
             errorProvider.BindControl("DecisionDate", dateTimePicker);
             errorProvider.BindControl("DecisionNumber", numberTextBox);
-            dateTimePicker.ValueChanged += delegate { FireValidate(); };
-            numberTextBox.TextChanged += delegate { FireValidate(); };
+            // Only the user's edits ask for validation; the setters run before a decision is loaded.
+            dateTimePicker.ValueChanged += delegate { if (!settingData) FireValidate(); };
+            numberTextBox.TextChanged += delegate { if (!settingData) FireValidate(); };
         }
 
         public ClassDisplayStyle ListDisplayStyle
@@ -42,15 +44,22 @@ namespace GUI.Core.Views.Orders.Student
             get { return dateTimePicker.Checked ? dateTimePicker.Value.Date : (DateTime?)null; }
             set
             {
+                settingData = true;
                 dateTimePicker.Checked = value.HasValue;
                 if (value.HasValue) dateTimePicker.Value = value.Value;
+                settingData = false;
             }
         }
 
         public string DecisionNumber
         {
             get { return numberTextBox.Text; }
-            set { numberTextBox.Text = value; }
+            set
+            {
+                settingData = true;
+                numberTextBox.Text = value;
+                settingData = false;
+            }
         }
 
         protected override void ReadOnlyChanged()
