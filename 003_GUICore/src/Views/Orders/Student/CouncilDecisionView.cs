@@ -18,14 +18,14 @@ namespace GUI.Core.Views.Orders.Student
         public CouncilDecisionView()
         {
             Controls.Add(new Label { Text = "Решение педсовета от", Location = new Point(3, 6), AutoSize = true });
-            dateTimePicker.SetBounds(150, 3, 130, 20);
+            dateTimePicker.SetBounds(140, 3, 110, 20);
             dateTimePicker.Format = DateTimePickerFormat.Short;
             dateTimePicker.ShowCheckBox = true;
-            Controls.Add(new Label { Text = "№", Location = new Point(290, 6), AutoSize = true });
-            numberTextBox.SetBounds(310, 3, 100, 20);
+            Controls.Add(new Label { Text = "№", Location = new Point(255, 6), AutoSize = true });
+            numberTextBox.SetBounds(275, 3, 70, 20);
             Controls.Add(dateTimePicker);
             Controls.Add(numberTextBox);
-            Size = new Size(420, 28);
+            Size = new Size(350, 28);
             Presenter = new CouncilDecisionViewPresenter(this);
             errorProvider.BindControl("DecisionDate", dateTimePicker);
             errorProvider.BindControl("DecisionNumber", numberTextBox);
