@@ -16,6 +16,9 @@ using GUI.Core.Views.Orders.OrderList;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
 using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Orders.Student.NameChangeOrder;
+using GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder;
+using GUI.Core.Views.WorkersPad;
+using Contracts.DTO.WorkersPad;
 using GUI.Core.Views.OrdersPad;
 using GUI.Core.Views.StudersPad;
 using Spring.WinForms;
@@ -163,6 +166,35 @@ namespace Tests.GUI
             WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Аннулировать").PerformClick(); return 0; },
                 form => form.DialogResult = DialogResult.Yes);
             Assert.DoesNotContain(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue), o => o.Id == leave.Id);
+        }
+
+        [Fact]
+        public void BusinessTripOrderFromTheWorkersMenuIsPublished()
+        {
+            Command<ShowWorkersPadCommand>().Run();
+            var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
+            var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                .First(n => n.Tag is DtoJobsTreeItem && ((DtoJobsTreeItem)n.Tag).JobTitle == "Учитель");
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            var grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == "Сидоров").Selected = true;
+            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
+            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(orders, new object[] { EventArgs.Empty });
+            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "О командировке").PerformClick();
+
+            var view = (BaseOrderView)Active;
+            var data = (IWorkerBusinessTripOrderView)Find<WorkerBusinessTripOrderView>(view);
+            Sign(view);
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+            data.Destination = "Тверь";
+            data.StartDate = new DateTime(2026, 12, 14);
+            Publish(view);
+
+            Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
+                o => o.OrderType.Key == OrderType.BusinessTripOrder);
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Server.Services
             { OrderType.ChangeToIndividualStudyTypeOrder, typeof(DtoChangeToIndividualSTOrder) },
             { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
             { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
+            { OrderType.BusinessTripOrder, typeof(DtoWorkerBusinessTripOrder) },
         };
 
         private static IEnumerable<DtoBaseOrder> OuOrders
@@ -106,6 +107,9 @@ namespace Server.Services
                     nameChange.NewFio = new Fio(nameChange.OldFio.Family, nameChange.OldFio.Name, nameChange.OldFio.Surname);
                 }
             }
+            var workerOrder = order as DtoWorkerOrder;
+            if (workerOrder != null)
+                workerOrder.Workers = GetDtoWorkerForPad(orderItems);
             var cancel = order as DtoOrderCancelOrder;
             if (cancel != null)
                 cancel.CancelledOrderInfo = Get(orderItems[0].Id).OrderInfo;
@@ -291,11 +295,11 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// Every worker order may be made for the chosen workers.
+        /// The worker orders the stand-in makes.
         /// </summary>
         public IList<OrderType> GetAviableWorkerOrders(IList<IHasId> workers)
         {
-            return new List<OrderType>(OrderCategory.WorkerOrders);
+            return OrderCategory.WorkerOrders.Where(OrderClasses.ContainsKey).ToList();
         }
     }
 }

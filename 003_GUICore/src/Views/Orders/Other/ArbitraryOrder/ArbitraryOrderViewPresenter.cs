@@ -16,7 +16,7 @@ namespace GUI.Core.Views.Orders.Other.ArbitraryOrder
             new ClassDisplayStyle("Fio:Caption=ФИО;r", "SchoolClass:Caption=Класс;r");
 
         public static readonly ClassDisplayStyle WorkersListDisplayStyle =
-            new ClassDisplayStyle("Fio:Caption=ФИО;r");
+            new ClassDisplayStyle("Fio.LongFio:Caption=ФИО;r");
 
         private readonly IArbitraryOrderView view;
         private IDtoArbitraryOrder dto;
