@@ -14,6 +14,7 @@ using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.Orders;
 using GUI.Core.Views.Orders.OrderList;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
+using GUI.Core.Views.Orders.Student.ChangeToExtenatSTOrder;
 using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Orders.Student.NameChangeOrder;
 using GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder;
@@ -91,7 +92,7 @@ namespace Tests.GUI
         [Fact]
         public void AssignClassOrderFromThePupilsMenuPutsHimInTheClass()
         {
-            var view = NewStudentOrder("Васильев", "О зачислении в класс");
+            var view = NewStudentOrder("Фёдоров", "О зачислении в класс");
             var data = Find<AssignClassOrderView>(view);
             ((IAssignClassOrderView)data).SchoolClass = null;
             Sign(view);
@@ -103,13 +104,13 @@ namespace Tests.GUI
             Assert.True(Find<Button>(view, b => b.Text == "Издать").Enabled);
             Publish(view);
 
-            Assert.Equal(schoolClass, Pupil("Васильев").ClassOrYear);
+            Assert.Equal(schoolClass, Pupil("Фёдоров").ClassOrYear);
         }
 
         [Fact]
         public void OrdersPadMakesANameChangeOrderThatRenamesThePupil()
         {
-            var pupil = Pupil("Смирнова");
+            var pupil = Pupil("Алексеева");
             ViewService.AddStudentsToOrdersPad(new List<IHasId> { pupil });
             var pad = Find<OrdersPadView>((Form)App.Instance.Form);
             var groups = Find<ComboBox>(pad, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.DtoOrderGroup);
@@ -120,26 +121,26 @@ namespace Tests.GUI
 
             var view = (BaseOrderView)Active;
             var data = (INameChangeOrderView)Find<NameChangeOrderView>(view);
-            Assert.Equal("Смирнова", data.FioFamily);
+            Assert.Equal("Алексеева", data.FioFamily);
             Sign(view);
             data.FioFamily = "Орлова";
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
             Find<EditDocumentView>(view).Number = "123456";
             Publish(view);
 
-            Assert.Equal("Орлова Анна Сергеевна", StudentService.GetStudentListByType(StudentType.InOu).Single(p => p.Id == pupil.Id).Fio.LongFio);
+            Assert.Equal("Орлова Ольга Петровна", StudentService.GetStudentListByType(StudentType.InOu).Single(p => p.Id == pupil.Id).Fio.LongFio);
         }
 
         [Fact]
         public void LeaveOuOrderTakesThePupilOutAndTheOrderListCancelsAndAnnulsIt()
         {
-            var view = NewStudentOrder("Кузнецов", "О выбытии из ОУ");
+            var view = NewStudentOrder("Григорьев", "О выбытии из ОУ");
             var data = Find<LeaveOuOrderView>(view);
             Sign(view);
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
             Find<ComboBox>(data, c => c.SelectedIndex < 0).SelectedIndex = 0;
             Publish(view);
-            Assert.Null(Pupil("Кузнецов"));
+            Assert.Null(Pupil("Григорьев"));
 
             Command<OrderListCommand>().Run();
             var list = Active;
@@ -195,6 +196,26 @@ namespace Tests.GUI
 
             Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
                 o => o.OrderType.Key == OrderType.BusinessTripOrder);
+        }
+
+        [Fact]
+        public void ANewOrderTakesTheNextNumberAndATakenNumberIsRefusedWithTheOrderLeftOpen()
+        {
+            var first = NewStudentOrder("Захарова", "О переводе на экстернат");
+            Sign(first);
+            ((IChangeToExternatSTOrderView)Find<ChangeToExternatSTOrderView>(first)).Person = "Захаров И.П.";
+            var number = ((IOrderInfoView)first).Number;
+            Publish(first);
+
+            var second = NewStudentOrder("Захарова", "О переводе на экстернат");
+            Assert.Equal((int.Parse(number) + 1).ToString(), ((IOrderInfoView)second).Number);
+            Sign(second);
+            ((IChangeToExternatSTOrderView)Find<ChangeToExternatSTOrderView>(second)).Person = "Захаров И.П.";
+            ((IOrderInfoView)second).Number = number;
+            WithDialogs(() => { Click(second, "Издать"); return 0; }, form => form.DialogResult = DialogResult.Cancel);
+
+            Assert.Same(second, Active);
+            Assert.Contains("Номер приказа У-" + number + " уже занят", Find<ListBox>(second).Items.Cast<string>());
         }
     }
 }
