@@ -9,11 +9,19 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Profile;
+using Contracts.DTO.StudyPlan;
+using Contracts.DTO.WorkerCard;
+using Contracts.DTO.Reports;
+using Contracts.DTO.Reports2009.Rik83;
+using Contracts.QueryDesigner;
+using Contracts.DTO.Migration;
+using Contracts.DTO.MigrationMessages;
 using Contracts.Services;
 
 namespace Server
 {
-    public class ServerData
+    public partial class ServerData
     {
         public const string FileName = "ServerData.txt";
 
@@ -50,28 +58,60 @@ namespace Server
         public readonly List<WorkerRecord> Workers = new List<WorkerRecord>();
         // The preschool groups of each OU: OU id and group name.
         public readonly List<KeyValuePair<long, string>> KinderGroups = new List<KeyValuePair<long, string>>();
+        // The texts of each string dictionary, by its type's name.
+        public readonly List<DtoSubject> Subjects = new List<DtoSubject>();
+        public readonly List<StudentGroupRecord> StudentGroups = new List<StudentGroupRecord>();
+        public readonly List<StudyPlanRecord> StudyPlans = new List<StudyPlanRecord>();
+        public readonly List<FederalPlanRecord> FederalPlans = new List<FederalPlanRecord>();
+        public readonly List<ClassComplectRecord> ClassComplects = new List<ClassComplectRecord>();
+        public readonly List<ClassComplectRecord> Ukps = new List<ClassComplectRecord>();
+        public readonly List<ProfileGroupRecord> ProfileGroups = new List<ProfileGroupRecord>();
+        public readonly Dictionary<long, ClassType> Externs = new Dictionary<long, ClassType>();
+        public readonly List<DtoMarkType> MarkTypes = new List<DtoMarkType>();
+        public readonly List<MarkRecord> Marks = new List<MarkRecord>();
         // Dictionaries: texts of a string dictionary and of an enum's members, by type name.
         public readonly List<KeyValuePair<string, string>> Dictionaries = new List<KeyValuePair<string, string>>();
-        public readonly Dictionary<string, string> EnumTexts = new Dictionary<string, string>();
         // KLADR: one street a line, with its region, district, settlement and post index.
         public readonly List<string[]> Kladr = new List<string[]>();
-        // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id)
-        // and their documents.
+        // The pupils' marks of past years, by pupil id.
+        public readonly List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>> MarkHistory = new List<KeyValuePair<long, Contracts.DTO.DtoMarkHistory>>();
+        // The OU and MUO screens: OU statuses, vacancies, the filials' OU (filial id -> its OU id) and their documents.
         public readonly List<DtoOuStatus> OuStatuses = new List<DtoOuStatus>();
         public readonly List<DtoVacancy> Vacancies = new List<DtoVacancy>();
         public readonly Dictionary<long, long> FilialOu = new Dictionary<long, long>();
         public readonly Dictionary<long, DtoOuDocument> FilialDocuments = new Dictionary<long, DtoOuDocument>();
         // The OU and MUO properties: their folders, their types and their values by study year;
-        // the further fields of an "enum" line ("Name=value"), by enum and member.
+        // the texts of enum dictionaries by the enum's name.
         public readonly List<OuPropertyFolderEx> OuFolders = new List<OuPropertyFolderEx>();
         public readonly List<OuPropertyTypeEx> OuPropertyTypes = new List<OuPropertyTypeEx>();
         public readonly List<PropertyRecord> OuProperties = new List<PropertyRecord>();
         public readonly List<MuoPropertyFolderEx> MuoFolders = new List<MuoPropertyFolderEx>();
         public readonly List<MuoPropertyTypeEx> MuoPropertyTypes = new List<MuoPropertyTypeEx>();
         public readonly List<PropertyRecord> MuoProperties = new List<PropertyRecord>();
-        public readonly Dictionary<string, string[]> EnumFields = new Dictionary<string, string[]>();
+        public readonly Dictionary<string, List<KeyValuePair<string, string>>> EnumTexts = new Dictionary<string, List<KeyValuePair<string, string>>>();
         public readonly Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport> MuoPassports = new Dictionary<long, Contracts.DTO.Muo.DtoMuoPassport>();
         public readonly Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport> OuPassports = new Dictionary<long, Contracts.DTO.OuPassport.DtoOuPassport>();
+        // Reports: the reports computed by the report jobs and their states, by MUO and report type;
+        // the jobs' log, and the Rik83 data preview as saved.
+        public readonly Dictionary<long, Dictionary<ReportType, DtoReport>> CalculatedReports = new Dictionary<long, Dictionary<ReportType, DtoReport>>();
+        public readonly Dictionary<long, Dictionary<ReportType, StatusType>> ReportStatuses = new Dictionary<long, Dictionary<ReportType, StatusType>>();
+        public readonly List<JobLog> JobLogs = new List<JobLog>();
+        public readonly List<DtoRik83DataHelper> Rik83DataHelpers = new List<DtoRik83DataHelper>();
+        // The query designer's saved diagrams.
+        public readonly List<DtoXmlDiagram> Diagrams = new List<DtoXmlDiagram>();
+        // Administration: the audit log, the application servers below this one and the exchange with them.
+        public readonly List<DtoAuditLog> AuditLog = new List<DtoAuditLog>();
+        public readonly List<DtoAppServerForMigration> AppServers = new List<DtoAppServerForMigration>();
+        public readonly List<DtoMigrationRecord> MigrationRecords = new List<DtoMigrationRecord>();
+        public readonly Dictionary<long, byte[]> GeneratedContent = new Dictionary<long, byte[]>();
+        public readonly List<UpdateQueueItem> UpdateQueue = new List<UpdateQueueItem>();
+        // Messages that came with the updates, by the id of the server they are for.
+        public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
+
+        /// <summary>
+        /// The data file the server was started with: its database, which a backup copies.
+        /// </summary>
+        public string FilePath { get; private set; }
 
         // The session: one signed-in user, the chosen MUO and OU and the shift of the clock.
         public DtoUser CurrentUser { get; set; }
@@ -95,6 +135,11 @@ namespace Server
             public DtoSchoolClass SchoolClass;
             public long OuId;
             public long StudyYearId;
+            // What the class card saves: its properties and the pupils' load range.
+            public DtoSchoolClassProperties Properties = new DtoSchoolClassProperties { ClassMasterType = ClassMasterType.None };
+            public int MinLoad;
+            public int MaxLoad = 40;
+            public long Version;
         }
 
         public class StudentRecord
@@ -114,6 +159,17 @@ namespace Server
         {
             public DtoWorker Worker;
             public long OuId;
+            // The post (none for a new worker), birth date and sex, whether the worker is new
+            // (no orders yet) or dismissed, the service records and the card once it was asked for.
+            public long? JobId;
+            public string JobTitle;
+            public JobGroupType JobGroup;
+            public DateTime? BirthDate;
+            public Sex? Sex;
+            public bool IsNew;
+            public bool Dismissed;
+            public readonly List<DtoWorkerStazh> Stazh = new List<DtoWorkerStazh>();
+            public DtoWorkerCard Card;
         }
 
         /// <summary>A property's value: of an OU (or an MUO passport) in a study year.</summary>
@@ -127,12 +183,89 @@ namespace Server
         }
 
         /// <summary>
+        /// A group of a class's pupils; the default group is the whole class.
+        /// </summary>
+        public class StudentGroupRecord
+        {
+            public long Id;
+            public long SchoolClassId;
+            public string Name;
+            public bool IsDefault;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A study plan of a parallel: its hours by subject area, each with its lessons, and the
+        /// classes that study by it.
+        /// </summary>
+        public class StudyPlanRecord
+        {
+            public DtoStudyPlanForClass Plan;
+            public long OuId;
+            public long StudyYearId;
+            public bool IsFiveDay;
+            public long FederalPlanId;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A federal plan of a parallel: the federal and regional hours of each subject area, the
+        /// most a study plan made from it may give.
+        /// </summary>
+        public class FederalPlanRecord
+        {
+            public DtoFederalStudyPlan Plan;
+            public ClassType ClassType;
+            public List<DtoSubjectHours> Hours = new List<DtoSubjectHours>();
+        }
+
+        /// <summary>
+        /// A class complect or a UKP of the OU with the classes it holds.
+        /// </summary>
+        public class ClassComplectRecord
+        {
+            public long Id;
+            public long OuId;
+            public string Name;
+            public List<long> ClassIds = new List<long>();
+        }
+
+        public class ProfileGroupRecord
+        {
+            public DtoProfileGroup Group;
+            public long OuId;
+            public List<long> StudentIds = new List<long>();
+        }
+
+        /// <summary>
+        /// A pupil's mark in a lesson: the key is a standard mark type's number or a lesson's own
+        /// mark type's id.
+        /// </summary>
+        public class MarkRecord
+        {
+            public long LessonId;
+            public long StudentId;
+            public long Key;
+            public MarkValue Value;
+        }
+
+        /// <summary>
+        /// A pupil's absences in a lesson, by period ("lesson/student/period") and kind.
+        /// </summary>
+        public readonly Dictionary<string, Dictionary<AbsenceType, int>> Absences = new Dictionary<string, Dictionary<AbsenceType, int>>();
+
+        private static List<long> Ids(string field)
+        {
+            return field.Split(new[] {','}, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToList();
+        }
+
+        /// <summary>
         /// Each line is a kind and its fields separated by ';'; empty lines and lines starting with
         /// '#' are skipped. The session starts in the first MUO and its first OU.
         /// </summary>
         public static ServerData Load(string path)
         {
-            var data = new ServerData();
+            var data = new ServerData {FilePath = path};
             foreach (var line in File.ReadAllLines(path))
             {
                 if (line.Trim().Length == 0 || line.StartsWith("#"))
@@ -192,21 +325,38 @@ namespace Server
                         data.Workers.Add(new WorkerRecord
                         {
                             Worker = new DtoWorker(long.Parse(f[1]), new Fio(f[3], f[4], f[5]), f[6]),
-                            OuId = long.Parse(f[2])
+                            OuId = long.Parse(f[2]),
+                            JobId = f[7].Length == 0 ? (long?)null : long.Parse(f[7]),
+                            JobTitle = f[8],
+                            JobGroup = (JobGroupType)Enum.Parse(typeof(JobGroupType), f[9]),
+                            BirthDate = DateTime.Parse(f[10], CultureInfo.InvariantCulture),
+                            Sex = (Sex)Enum.Parse(typeof(Sex), f[11]),
+                            IsNew = f[12] == "new",
+                            Dismissed = f[12] == "dismissed"
                         });
                         break;
                     case "dict":
                         data.Dictionaries.Add(new KeyValuePair<string, string>(f[1], f[2]));
-                        break;
-                    case "enum":
-                        data.EnumTexts[f[1] + "." + f[2]] = f[3];
-                        data.EnumFields[f[1] + "." + f[2]] = f.Skip(4).ToArray();
                         break;
                     case "kindergroup":
                         data.KinderGroups.Add(new KeyValuePair<long, string>(long.Parse(f[1]), f[2]));
                         break;
                     case "kladr":
                         data.Kladr.Add(f.Skip(1).ToArray());
+                        break;
+                    case "markhistory":
+                        data.MarkHistory.Add(new KeyValuePair<long, Contracts.DTO.DtoMarkHistory>(long.Parse(f[1]),
+                            new Contracts.DTO.DtoMarkHistory((ClassType)byte.Parse(f[2]), f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10])));
+                        break;
+                    case "egesubject":
+                    case "test":
+                    case "testparticipant":
+                    case "cabinet":
+                    case "schoolbus":
+                    case "schoolpreparation":
+                    case "schoolrepair":
+                    case "egestatistic":
+                        data.ReadTestsAndOuLine(f);
                         break;
                     case "oustatus":
                         data.OuStatuses.Add(new DtoOuStatus
@@ -267,6 +417,117 @@ namespace Server
                             Type = (long)Parse<MuoPropertyType>(f[4]), Data = f[5]
                         });
                         break;
+                    case "enum":
+                        if (!data.EnumTexts.ContainsKey(f[1]))
+                            data.EnumTexts[f[1]] = new List<KeyValuePair<string, string>>();
+                        data.EnumTexts[f[1]].Add(new KeyValuePair<string, string>(f[2], string.Join(";", f.Skip(3))));
+                        break;
+                    case "subject":
+                        data.Subjects.Add(new DtoSubject(long.Parse(f[1]), f[2], (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3])));
+                        break;
+                    case "studentgroup":
+                        data.StudentGroups.Add(new StudentGroupRecord
+                        {
+                            Id = long.Parse(f[1]), SchoolClassId = long.Parse(f[2]), Name = f[3], IsDefault = f[4] == "1", StudentIds = Ids(f[5])
+                        });
+                        break;
+                    case "studyplan":
+                        data.StudyPlans.Add(new StudyPlanRecord
+                        {
+                            Plan = new DtoStudyPlanForClass(long.Parse(f[1]))
+                            {
+                                ClassType = (ClassType)byte.Parse(f[4]), Text = f[5], MaxHours = double.Parse(f[7], CultureInfo.InvariantCulture),
+                                MaxOuHours = double.Parse(f[8], CultureInfo.InvariantCulture), Hours = new List<DtoSubjectHours>()
+                            },
+                            OuId = long.Parse(f[2]), StudyYearId = long.Parse(f[3]), IsFiveDay = f[6] == "1", ClassIds = Ids(f[9]),
+                            FederalPlanId = long.Parse(f[10])
+                        });
+                        break;
+                    case "federalplan":
+                        var federal = new FederalPlanRecord {Plan = new DtoFederalStudyPlan(long.Parse(f[1]), f[3]), ClassType = (ClassType)byte.Parse(f[2])};
+                        foreach (var h in f[4].Split(','))
+                        {
+                            var parts = h.Split(':');
+                            federal.Hours.Add(new DtoSubjectHours(0, federal.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), parts[0]),
+                                double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture), 0));
+                        }
+                        data.FederalPlans.Add(federal);
+                        break;
+                    case "subjecthours":
+                        var plan = data.StudyPlans.Single(p => p.Plan.Id == long.Parse(f[2])).Plan;
+                        plan.Hours.Add(new DtoSubjectHours(long.Parse(f[1]), plan.ClassType, (GroupSubject)Enum.Parse(typeof(GroupSubject), f[3]),
+                            double.Parse(f[4], CultureInfo.InvariantCulture), double.Parse(f[5], CultureInfo.InvariantCulture),
+                            double.Parse(f[6], CultureInfo.InvariantCulture)) {Lessons = new List<DtoLessonInStudyPlan>()});
+                        break;
+                    case "lesson":
+                        var hours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        hours.Lessons.Add(new DtoLessonInStudyPlan(long.Parse(f[1]), hours, data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker,
+                            Ids(f[6]).Select(id => new DtoStudentGroup(id, data.StudentGroups.Single(g => g.Id == id).SchoolClassId, null, 0)).ToList(),
+                            (LessonType)Enum.Parse(typeof(LessonType), f[5]), false, null, true));
+                        break;
+                    case "externlesson":
+                        var externHours = data.StudyPlans.SelectMany(p => p.Plan.Hours).Single(h => h.Id == long.Parse(f[2]));
+                        externHours.Lessons.Add(new DtoExternLesson
+                        {
+                            Id = long.Parse(f[1]), SubjectHours = externHours, Subject = data.Subjects.Single(x => x.Id == long.Parse(f[3])),
+                            Teacher = data.Workers.Single(w => w.Worker.Id == long.Parse(f[4])).Worker, LessonType = LessonType.Extern,
+                            ClassType = externHours.ClassType.Value, Tariff = true,
+                            Students = Ids(f[5]).Select(id => data.Students.Single(x => x.Student.Id == id))
+                                .Select(x => new Contracts.DTO.SchoolClass.DtoStudentInLesson(x.Student.Id, "экстернат", Services.SchoolClassService.ToFio(x.Student.Fio))).ToList()
+                        });
+                        break;
+                    case "classcomplect":
+                    case "ukp":
+                        (f[0] == "ukp" ? data.Ukps : data.ClassComplects).Add(new ClassComplectRecord
+                        {
+                            Id = long.Parse(f[1]), OuId = long.Parse(f[2]), Name = f[3], ClassIds = Ids(f[4])
+                        });
+                        break;
+                    case "profilegroup":
+                        data.ProfileGroups.Add(new ProfileGroupRecord
+                        {
+                            Group = new DtoProfileGroup(long.Parse(f[1]), (ClassType)byte.Parse(f[3]), f[4], f[5]),
+                            OuId = long.Parse(f[2]), StudentIds = Ids(f[6])
+                        });
+                        break;
+                    case "extern":
+                        data.Externs[long.Parse(f[1])] = (ClassType)byte.Parse(f[2]);
+                        break;
+                    case "marktype":
+                        data.MarkTypes.Add(new DtoMarkType {Id = long.Parse(f[1]), LessonId = long.Parse(f[2]), ShortText = f[3], Description = f[4],
+                            StandardMarkType = StandardMarkType.NotStandard});
+                        break;
+                    case "mark":
+                        long key;
+                        data.Marks.Add(new MarkRecord
+                        {
+                            LessonId = long.Parse(f[1]), StudentId = long.Parse(f[2]), Value = (MarkValue)byte.Parse(f[4]),
+                            Key = long.TryParse(f[3], out key) ? key : (long)(StandardMarkType)Enum.Parse(typeof(StandardMarkType), f[3])
+                        });
+                        break;
+                    case "workerstazh":
+                        data.Workers.Single(w => w.Worker.Id == long.Parse(f[1])).Stazh.Add(new DtoWorkerStazh(f[2],
+                            int.Parse(f[3]), int.Parse(f[4]), int.Parse(f[5]), DateTime.Parse(f[6], CultureInfo.InvariantCulture)));
+                        break;
+                    case "diagram":
+                        // The diagram's XML is the rest of the line.
+                        data.Diagrams.Add(new DtoXmlDiagram {Name = f[1], Description = f[2], Xml = string.Join(";", f.Skip(3))});
+                        break;
+                    case "appserver":
+                        data.AppServers.Add(new DtoAppServerForMigration
+                        {
+                            Id = long.Parse(f[1]), Code = f[2], Name = f[3], ParentId = long.Parse(f[4]),
+                            NeedExtract = f[5] == "1", ChildAppServers = new List<string>()
+                        });
+                        break;
+                    case "message":
+                        var message = f[3] == "StudentInformationMessage"
+                            ? new StudentInformationMessage(f[5], f[6], long.Parse(f[7]), f[8], null)
+                            : new SimpleMessage(f[5], f[6]);
+                        data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
+                            new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
+                        break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");
                 }
@@ -284,8 +545,9 @@ namespace Server
 
         public string EnumText(string typeName, string member)
         {
-            string text;
-            return EnumTexts.TryGetValue(typeName + "." + member, out text) ? text : member;
+            List<KeyValuePair<string, string>> texts;
+            var text = EnumTexts.TryGetValue(typeName, out texts) ? texts.FirstOrDefault(x => x.Key == member).Value : null;
+            return text == null ? member : text.Split(';')[0];
         }
 
         public IList<DtoOu> OusOfMuo(long muoId)
@@ -334,20 +596,6 @@ namespace Server
             ou.IsActive = last == null || last.Status == Contracts.DTO.OuStatuses.Opened;
         }
 
-        /// <summary>
-        /// A deep copy, as remoting hands a serialized object over: the embedded sign-in then
-        /// gives the client no objects of the data to change before it saves them.
-        /// </summary>
-        public static T Copy<T>(T value)
-        {
-            using (var stream = new MemoryStream())
-            {
-                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                formatter.Serialize(stream, value);
-                stream.Position = 0;
-                return (T)formatter.Deserialize(stream);
-            }
-        }
 
         private static T Parse<T>(string name)
         {
@@ -400,6 +648,79 @@ namespace Server
         public static long NextId<T>(IEnumerable<T> items, Func<T, long> id)
         {
             return items.Select(id).DefaultIfEmpty(0).Max() + 1;
+        }
+
+        public long NewId()
+        {
+            lock (this)
+                return ++lastId;
+        }
+
+        private long lastId = 100000;
+
+        public SchoolClassRecord SchoolClass(long id)
+        {
+            return SchoolClasses.Single(c => c.SchoolClass.Id == id);
+        }
+
+        public IEnumerable<StudentRecord> ClassStudents(long schoolClassId)
+        {
+            return Students.Where(s => s.SchoolClassId == schoolClassId);
+        }
+
+        /// <summary>
+        /// The pupils of a group: the whole class for the default group.
+        /// </summary>
+        public IEnumerable<StudentRecord> GroupStudents(StudentGroupRecord group)
+        {
+            return ClassStudents(group.SchoolClassId).Where(s => group.IsDefault || group.StudentIds.Contains(s.Student.Id));
+        }
+
+        public StudentGroupRecord StudentGroup(long id)
+        {
+            return StudentGroups.Single(g => g.Id == id);
+        }
+
+        /// <summary>
+        /// Every lesson of every study plan, with the plan it belongs to.
+        /// </summary>
+        public IEnumerable<KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>> AllLessons()
+        {
+            return StudyPlans.SelectMany(p => p.Plan.Hours.SelectMany(h => h.Lessons)
+                .Select(l => new KeyValuePair<StudyPlanRecord, DtoLessonInStudyPlan>(p, l)));
+        }
+
+        /// <summary>
+        /// The lessons that one of the class's groups takes.
+        /// </summary>
+        public IEnumerable<DtoLessonInStudyPlan> ClassLessons(long schoolClassId)
+        {
+            return AllLessons().Select(p => p.Value)
+                .Where(l => l.Groups.Any(g => StudentGroups.Any(r => r.Id == g.Id && r.SchoolClassId == schoolClassId)));
+        }
+
+        /// <summary>
+        /// Records an event of the session in the audit log, under the signed-in user and the
+        /// current OU's code (the MUO's when no OU is chosen).
+        /// </summary>
+        public void Audit(AuditEventType type, string text)
+        {
+            lock (AuditLog)
+            {
+                var ou = Ous.FirstOrDefault(o => o.Id == OuId);
+                AuditLog.Add(new DtoAuditLog
+                {
+                    Id = AuditLog.Count == 0 ? 1 : AuditLog.Max(l => l.Id) + 1,
+                    EventType = type,
+                    AppServerCode = AppServerCode,
+                    IxmenexCode = ou != null ? ou.IxmenexCode : AppServerCode,
+                    ServerTime = DateTime.Now,
+                    ClientTime = Now,
+                    UserName = CurrentUser != null ? CurrentUser.Name : string.Empty,
+                    ShortText = text,
+                    Text = text
+                });
+            }
         }
     }
 }

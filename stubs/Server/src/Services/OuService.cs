@@ -205,37 +205,241 @@ namespace Server.Services
 
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
-        public IList<DtoUkp> GetUkps() { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetUsedSubjects() { throw new NotSupportedException(); }
-        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId) { throw new NotSupportedException(); }
-        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { throw new NotSupportedException(); }
-        public void AddNewSubject(string subjectName, string shortName, GroupSubject group) { throw new NotSupportedException(); }
-        public void DeleteSubject(DtoSubject subject) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The UKPs of the session's OU with the classes each holds.
+        /// </summary>
+        public IList<DtoUkp> GetUkps()
+        {
+            return Data.Ukps.Where(u => u.OuId == Data.OuId).Select(u => new DtoUkp(u.Id, u.Name)
+                {
+                    Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
+                }).ToList();
+        }
+        /// <summary>
+        /// The subjects of the dictionary, by name: each can be given lessons.
+        /// </summary>
+        public IList<DtoSubject> GetUsedSubjects() { return Data.Subjects.OrderBy(x => x.Subject).ToList(); }
+
+        /// <summary>
+        /// The lessons of the subject in the OU's study plans of the current year.
+        /// </summary>
+        public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
+        {
+            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
+                .Select(p =>
+                    {
+                        var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
+                        var lesson = new Contracts.DTO.WorkerCard.DtoLesson
+                            {
+                                Subject = p.Value.Subject.Subject, HoursFederal = p.Value.SubjectHours.HoursFederal,
+                                HoursRegional = p.Value.SubjectHours.HoursRegional, HoursSchool = p.Value.SubjectHours.HoursOu,
+                                TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
+                            };
+                        foreach (var group in groups)
+                            lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
+                        return new DtoLessonBySubject
+                            {
+                                LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = lesson, Teacher = p.Value.Teacher,
+                                LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
+                            };
+                    }).ToList();
+        }
+
+        public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { return Data.Subjects.Where(x => x.GroupSubject == group).ToList(); }
+
+        public void AddNewSubject(string subjectName, string shortName, GroupSubject group)
+        {
+            if (Data.Subjects.Any(x => x.Subject == subjectName))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' уже есть", subjectName));
+            Data.Subjects.Add(new DtoSubject(Data.NewId(), subjectName, group) {ShortText = shortName});
+        }
+
+        /// <summary>
+        /// A subject that lessons are given in stays.
+        /// </summary>
+        public void DeleteSubject(DtoSubject subject)
+        {
+            if (Data.AllLessons().Any(p => p.Value.Subject.Id == subject.Id))
+                throw new Contracts.Exceptions.IxmenexException(string.Format("Предмет '{0}' нельзя удалить: по нему ведутся занятия", subject.Subject));
+            Data.Subjects.RemoveAll(x => x.Id == subject.Id);
+        }
         public IList<DtoVacancy> GetVacanctList(long ouId) { throw new NotSupportedException(); }
         public IList<DtoOu> GetCurrentForReportView() { throw new NotSupportedException(); }
-        public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateCabinetSecurityList(IList<DtoCabinetSecurity> list, IList<DtoCabinetSecurity> deleted) { throw new NotSupportedException(); }
-        public IList<DtoSchoolBus> GetSchoolBusList(long ouId) { throw new NotSupportedException(); }
-        public void UpdateSchoolBusList(IList<DtoSchoolBus> list, IList<DtoSchoolBus> deleted) { throw new NotSupportedException(); }
-        public DtoSchoolPreparation GetSchoolPreparation(long ouId, long studyYearId) { throw new NotSupportedException(); }
-        public void SaveSchoolPreparation(DtoSchoolPreparation dto) { throw new NotSupportedException(); }
+        public IList<DtoCabinetSecurity> GetCabinetSecurityList(long ouId)
+        {
+            return ServerData.Copy(Data.CabinetSecurities.Where(c => c.OuId == ouId).ToList());
+        }
+
+        /// <summary>
+        /// The list is the whole grid of the current OU: it takes the place of the OU's rows, new
+        /// rows (id 0) get an id, so saving the same grid twice adds nothing; the deleted ones go.
+        /// </summary>
+        public void UpdateCabinetSecurityList(IList<DtoCabinetSecurity> list, IList<DtoCabinetSecurity> deleted)
+        {
+            var rows = ServerData.Copy(list.ToList());
+            Data.CabinetSecurities.RemoveAll(c => c.OuId == Data.OuId || deleted.Any(d => d.Id != 0 && d.Id == c.Id));
+            foreach (var row in rows)
+            {
+                row.OuId = Data.OuId;
+                if (row.Id == 0)
+                    row.Id = Data.NewId(Data.CabinetSecurities.Concat(rows), c => c.Id);
+                Data.CabinetSecurities.Add(row);
+            }
+        }
+
+        public IList<DtoSchoolBus> GetSchoolBusList(long ouId)
+        {
+            return ServerData.Copy(Data.SchoolBuses.Where(b => b.OuId == ouId).Select(b => b.Bus).ToList());
+        }
+
+        /// <summary>
+        /// As the cabinets: the list takes the place of the current OU's buses; a new bus gets the
+        /// next free number.
+        /// </summary>
+        public void UpdateSchoolBusList(IList<DtoSchoolBus> list, IList<DtoSchoolBus> deleted)
+        {
+            var buses = ServerData.Copy(list.ToList());
+            Data.SchoolBuses.RemoveAll(b => b.OuId == Data.OuId || deleted.Any(d => d.Id != 0 && d.Id == b.Bus.Id));
+            foreach (var bus in buses)
+            {
+                if (bus.Id == 0)
+                    bus.Id = Data.NewId(Data.SchoolBuses.Select(b => b.Bus).Concat(buses), b => b.Id);
+                Data.SchoolBuses.Add(new ServerData.SchoolBusRecord {Bus = bus, OuId = Data.OuId});
+            }
+        }
+
+        /// <summary>
+        /// The OU's record for the study year; a new, empty one (id 0) when none is saved yet.
+        /// </summary>
+        public DtoSchoolPreparation GetSchoolPreparation(long ouId, long studyYearId)
+        {
+            var saved = Data.SchoolPreparations.FirstOrDefault(p => p.OuId == ouId && p.StudyYear.Id == studyYearId);
+            return saved != null
+                ? ServerData.Copy(saved)
+                : new DtoSchoolPreparation
+                  {
+                      OuId = ouId, StudyYear = Data.StudyYears.Single(y => y.Id == studyYearId),
+                      JobList = new List<DtoSchoolPreparationRepair>()
+                  };
+        }
+
+        /// <summary>
+        /// Takes the place of the OU's record for its study year; it and its new repair jobs get ids.
+        /// </summary>
+        public void SaveSchoolPreparation(DtoSchoolPreparation dto)
+        {
+            var record = ServerData.Copy(dto);
+            var saved = Data.SchoolPreparations.FirstOrDefault(p => p.OuId == record.OuId && p.StudyYear.Id == record.StudyYear.Id);
+            record.Id = saved != null ? saved.Id : Data.NewId(Data.SchoolPreparations, p => p.Id);
+            Data.SchoolPreparations.Remove(saved);
+            var jobs = Data.SchoolPreparations.SelectMany(p => p.JobList).Concat(record.JobList);
+            foreach (var job in record.JobList)
+            {
+                job.SchoolPreparationId = record.Id;
+                if (job.Id == 0)
+                    job.Id = Data.NewId(jobs, j => j.Id);
+            }
+            Data.SchoolPreparations.Add(record);
+        }
         public void UpdateSchoolPreparationList(IList<DtoSchoolPreparation> list, List<DtoSchoolPreparation> deleted) { throw new NotSupportedException(); }
-        public void RemoveUkp(long ukpId) { throw new NotSupportedException(); }
+        public void RemoveUkp(long ukpId) { Data.Ukps.RemoveAll(u => u.Id == ukpId); }
         public DtoOu GetOwner() { throw new NotSupportedException(); }
         public long GetAppServerCodeByOu(long ouId) { throw new NotSupportedException(); }
-        public void SaveUkp(DtoUkp dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A new UKP (id -1) joins the session's OU.
+        /// </summary>
+        public void SaveUkp(DtoUkp dto)
+        {
+            var record = Data.Ukps.SingleOrDefault(u => u.Id == dto.Id);
+            if (record == null)
+                Data.Ukps.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
+            record.Name = dto.Text;
+            record.ClassIds = dto.Classes.Select(c => c.Id).ToList();
+        }
         public IList<OuPropertyTypeEx> GetPropertyTypesForFolder(OuPropertyFolder key) { throw new NotSupportedException(); }
         public int GetPropertyAsInt(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public double GetPropertyAsDouble(long ouId, OuPropertyType propType, long studyYearId) { throw new NotSupportedException(); }
         public long GetCountOfStudentsInOu(long ouId, System.DateTime date) { throw new NotSupportedException(); }
-        public string AddClassToUkp(long schoolClassId, long ukpId) { throw new NotSupportedException(); }
-        public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds) { throw new NotSupportedException(); }
-        public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list) { throw new NotSupportedException(); }
-        public void GroupOuServers(IList<long> appServerIds, long masterAppServerId) { throw new NotSupportedException(); }
-        public void UnGroupOuServers(long appServerId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// A class belongs to one UKP at most: one in another is refused with a message.
+        /// </summary>
+        public string AddClassToUkp(long schoolClassId, long ukpId)
+        {
+            if (Data.Ukps.Any(u => u.ClassIds.Contains(schoolClassId)))
+                return "Класс уже приписан к УКП";
+            Data.Ukps.Single(u => u.Id == ukpId).ClassIds.Add(schoolClassId);
+            return null;
+        }
+        /// <summary>
+        /// The servers below this one that the migration view chose, each checked for grouping.
+        /// </summary>
+        public IList<DtoAppServerForGrouping> GetAppServersForGrouping(IList<long> appServerIds)
+        {
+            return CheckAppServersForGrouping(Data.AppServers.Where(s => appServerIds.Contains(s.Id))
+                .Select(s => new DtoAppServerForGrouping {Id = s.Id, Code = s.Code, Name = s.Name, AddByUser = true}).ToList());
+        }
+
+        /// <summary>
+        /// "OK" for a server that can join a group: extracted, below this server, in no group.
+        /// </summary>
+        public IList<DtoAppServerForGrouping> CheckAppServersForGrouping(IList<DtoAppServerForGrouping> list)
+        {
+            foreach (var server in list)
+            {
+                var appServer = Data.AppServers.Single(s => s.Id == server.Id);
+                server.Message = appServer.NeedExtract ? "База не выгружена"
+                    : appServer.GroupMaster || appServer.ParentId != Data.AppServerId ? "Уже в группе" : "OK";
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The master stands for the group in the migration list; the others go under it.
+        /// </summary>
+        public void GroupOuServers(IList<long> appServerIds, long masterAppServerId)
+        {
+            var master = Data.AppServers.Single(s => s.Id == masterAppServerId);
+            foreach (var server in Data.AppServers.Where(s => appServerIds.Contains(s.Id) && s.Id != masterAppServerId))
+            {
+                server.ParentId = master.Id;
+                master.ChildAppServers.Add(server.Name);
+            }
+            master.GroupMaster = true;
+        }
+
+        public void UnGroupOuServers(long appServerId)
+        {
+            var master = Data.AppServers.Single(s => s.Id == appServerId);
+            foreach (var server in Data.AppServers.Where(s => s.ParentId == master.Id))
+                server.ParentId = master.ParentId;
+            master.ChildAppServers.Clear();
+            master.GroupMaster = false;
+        }
         public void CopyProperties() { throw new NotSupportedException(); }
-        public IList<DtoEgeStatistic> GetEgeStatistic() { throw new NotSupportedException(); }
-        public void SaveEgeStatistic(IList<DtoEgeStatistic> dto) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The current OU's statistic, a row for every EGE subject (zeros where none is saved).
+        /// </summary>
+        public IList<DtoEgeStatistic> GetEgeStatistic()
+        {
+            return Data.EgeSubjects.Select(subject =>
+                {
+                    var saved = Data.EgeStatistics.FirstOrDefault(s => s.OuId == Data.OuId && s.Statistic.EgeSubjectId == subject.Id);
+                    var row = saved != null ? ServerData.Copy(saved.Statistic) : new DtoEgeStatistic {EgeSubjectId = subject.Id};
+                    row.Subject = subject.Text;
+                    return row;
+                }).ToList();
+        }
+
+        public void SaveEgeStatistic(IList<DtoEgeStatistic> dto)
+        {
+            foreach (var row in ServerData.Copy(dto.ToList()))
+            {
+                var saved = Data.EgeStatistics.FirstOrDefault(s => s.OuId == Data.OuId && s.Statistic.EgeSubjectId == row.EgeSubjectId);
+                row.Id = saved != null ? saved.Statistic.Id : Data.NewId(Data.EgeStatistics, s => s.Statistic.Id);
+                Data.EgeStatistics.Remove(saved);
+                Data.EgeStatistics.Add(new ServerData.EgeStatisticRecord {Statistic = row, OuId = Data.OuId});
+            }
+        }
         public string GetParentAppServerNameForOu(long ouId) { throw new NotSupportedException(); }
     }
 }

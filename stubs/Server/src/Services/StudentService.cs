@@ -51,7 +51,7 @@ namespace Server.Services
                     Sex = record.Student.Sex, Newbie = record.IsNew, Family = new DtoFamily(), Deviation = new DtoDeviation(),
                     AfterSchoolActivities = new DtoAfterSchoolActivities(), Orders = new List<DtoOrderInfo>(),
                     Groups = new List<DtoStudentGroup>(), StudentLessons = new List<DtoStudentLesson>(),
-                    MarkHistory = new List<DtoMarkHistory>(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
+                    MarkHistory = Data.MarkHistory.Where(m => m.Key == record.Student.Id).Select(m => m.Value).ToList(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
                     OutClassActivities = new List<DtoOutClassActivity>(), Achievements = new List<DtoAchievment>(),
                     Contacts = new List<DtoContact>(),
                     NativeLanguage = new LanguageType(Data.Strings("LanguageType").First()),
@@ -347,7 +347,28 @@ namespace Server.Services
         public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
-        public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType) { throw new NotSupportedException(); }
-        public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The pupils of the OU's classes of the parallel in the current study year.
+        /// </summary>
+        public IList<DtoStudentInProfile> GetStudentsForClassType(ClassType classType)
+        {
+            var classes = new SchoolClassService().GetSchoolClasses(classType);
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.SelectMany(classes, c => System.Linq.Enumerable.Select(Data.ClassStudents(c.Id),
+                s => new DtoStudentInProfile {Id = s.Student.Id, Fio = SchoolClassService.ToFio(s.Student.Fio), SchoolClass = c.Title})));
+        }
+        public IList<DtoStudentInProfile> GetStudentsForProfileGroup(long profileGroupId)
+        {
+            var group = System.Linq.Enumerable.Single(Data.ProfileGroups, p => p.Group.Id == profileGroupId);
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GetStudentsForClassType(group.Group.ClassType.Value), s => group.StudentIds.Contains(s.Id)));
+        }
+        /// <summary>
+        /// The externs of the session's OU in the parallel.
+        /// </summary>
+        public IList<Contracts.DTO.SchoolClass.DtoStudentInLesson> GetExterns(ClassType classType)
+        {
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(Data.Students,
+                s => s.OuId == Data.OuId && Data.Externs.ContainsKey(s.Student.Id) && Data.Externs[s.Student.Id] == classType),
+                s => new Contracts.DTO.SchoolClass.DtoStudentInLesson(s.Student.Id, "экстернат", SchoolClassService.ToFio(s.Student.Fio))));
+        }
     }
 }
