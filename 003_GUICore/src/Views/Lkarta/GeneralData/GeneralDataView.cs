@@ -15,7 +15,10 @@ namespace GUI.Core.Views.Lkarta.GeneralData
     /// </summary>
     public class GeneralDataView : EditableDocumentView, IGeneralDataView
     {
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+        // A plain panel: the error marks are put beside their controls in it, where a layout panel
+        // would take them for cells of its own.
+        private readonly Panel table = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+        private int nextTop = 3;
         private readonly ComboBox classTypeComboBox = combo();
         private readonly ComboBox citizenshipComboBox = combo();
         private readonly ComboBox nativeLanguageComboBox = combo();
@@ -42,8 +45,6 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public GeneralDataView()
         {
             Size = new Size(650, 620);
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
             row(classTypeLabel, classTypeComboBox);
             row("Код", ixmenexCodeTextBox);
@@ -100,10 +101,16 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             row(new Label { Text = caption, AutoSize = true }, control);
         }
 
+        /// <summary>
+        /// Each pair in its own row, the caption on the left.
+        /// </summary>
         private void row(Control left, Control right)
         {
+            left.Location = new Point(3, nextTop + 3);
+            right.Location = new Point(190, nextTop);
             table.Controls.Add(left);
             table.Controls.Add(right);
+            nextTop += Math.Max(left.Height, right.Height) + 4;
         }
 
         public IList<ClassTypeEx> ClassTypes
@@ -118,7 +125,12 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public ClassType? ClassType
         {
             get { return (ClassType?) classTypeComboBox.SelectedValue; }
-            set { classTypeComboBox.SelectedValue = value; }
+            set
+            {
+                // A preschool child has no class type: nothing is selected.
+                if (value == null) classTypeComboBox.SelectedIndex = -1;
+                else classTypeComboBox.SelectedValue = value;
+            }
         }
 
         public CitizenshipType Citizenship
