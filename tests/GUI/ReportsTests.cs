@@ -304,14 +304,21 @@ namespace Tests.GUI
         }
 
         [Fact]
-        public void T2CardIsPrintedForTheWorker()
+        public void T2CardIsPrintedFromTheWorkersGeneralData()
         {
             var record = Data.Workers[0];
-            ViewService.ShowDocument("T2View", record.Worker.WorkerId);
+            ViewService.ShowWorker(record.Worker.WorkerId);
+            var link = Find<LinkLabel>((Control)ViewService.ActiveDocumentView, l => l.Text == "Личная карточка (Т-2)");
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
 
             Assert.IsType<T2View>(ViewService.ActiveDocumentView);
             Assert.Contains(ReportLines(), l => l.Contains("Фамилия: " + record.Worker.Fio.Family));
             Assert.Contains(ReportLines(), l => l.Contains("Табельный номер: " + record.Worker.TabelNumber));
+
+            record.Card.GeneralData.BirthPlace = "Казань";
+            Command<RefreshActiveViewCommand>().Run();
+            Assert.Contains(ReportLines(), l => l.Contains("Место рождения: Казань"));
         }
 
         private static DtoStudentOrder Order()

@@ -88,12 +88,26 @@ namespace Server.Services
         public DtoReport GenerateT2Report(long workerId)
         {
             var record = Data.Workers.Single(w => w.Worker.WorkerId == workerId);
+            // The card's general data as the client last saved it, else the data file's line.
+            var general = record.Card != null ? record.Card.GeneralData : null;
+            var sex = general != null ? general.Sex : record.Sex;
+            var birthDate = general != null ? general.BirthDate : record.BirthDate;
             return new T2Report
                 {
-                    Fio = record.Worker.Fio,
+                    Fio = general != null ? general.Fio : record.Worker.Fio,
                     Now = Data.Now.ToString("dd.MM.yyyy"),
                     RegistryNumber = record.Worker.TabelNumber,
-                    OuName = Data.Ous.Single(o => o.Id == record.OuId).Name
+                    OuName = Data.Ous.Single(o => o.Id == record.OuId).Name,
+                    Sex = sex.HasValue ? Data.EnumText("Sex", sex.ToString()) : string.Empty,
+                    BirthDate = birthDate.HasValue ? birthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                    BirthPlace = general != null ? general.BirthPlace : null,
+                    INN = general != null ? general.InnNumber : null,
+                    Pensionnoe = general != null ? general.Pensionnoe : null,
+                    Citizenship = general != null && general.Citizenship != null ? general.Citizenship.Text : null,
+                    Education = general != null && general.Education.HasValue ? Data.EnumText("EducationType", general.Education.ToString()) : null,
+                    MaritalStatus = general != null && general.MaritalStatus != null ? general.MaritalStatus.Text : null,
+                    PassportRF = general != null ? general.Passport : null,
+                    JobType = record.JobTitle
                 };
         }
         /// <summary>
