@@ -98,13 +98,12 @@ namespace Tests.GUI
             Sign(view);
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
 
-            var schoolClass = StudentService.GetStudentListByType(StudentType.InOu).First(p => p.Fio.Family == "Иванов").ClassOrYear;
             var combo = Find<ComboBox>(data);
-            combo.SelectedItem = combo.Items.Cast<DtoSchoolClass>().Single(c => c.Title == schoolClass);
+            combo.SelectedItem = combo.Items.Cast<DtoSchoolClass>().Single(c => c.Title == "1 В");
             Assert.True(Find<Button>(view, b => b.Text == "Издать").Enabled);
             Publish(view);
 
-            Assert.Equal(schoolClass, Pupil("Фёдоров").ClassOrYear);
+            Assert.Equal("1 В", Pupil("Фёдоров").ClassOrYear);
         }
 
         [Fact]
