@@ -9,12 +9,14 @@ using Contracts.DTO.Migration;
 using Contracts.Exceptions;
 using Contracts.Services;
 using GUI.Core.Commands;
+using GUI.Core.Documents;
 using GUI.Core.Security;
 using GUI.Core.Services;
 using GUI.Core.Views.AuditLogView;
 using GUI.Core.Views.GroupOu;
 using GUI.Core.Views.Migration;
 using GUI.Core.Views.RoleManager;
+using GUI.Core.Views.Service;
 using Server;
 using VelneLin.BODataGridView;
 using Xunit;
@@ -70,6 +72,62 @@ namespace Tests.GUI
             Post(form, "Закрыть");
         }
 
+        /// <summary>
+        /// Like WithDialogs, but each step waits for the dialog it is meant for: it gives false,
+        /// and is tried again at the next tick, while another dialog is the last one open.
+        /// </summary>
+        private static void Play(Action run, params Func<Form, bool>[] steps)
+        {
+            int step = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+                {
+                    var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (form != null && step < steps.Length && steps[step](form)) step++;
+                };
+            timer.Start();
+            try
+            {
+                run();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>A step on the dialog that shows a view of that kind.</summary>
+        private static Func<Form, bool> On<TView>(Action<Form> act) where TView : class
+        {
+            return form =>
+                {
+                    if (Find<TView>(form) == null) return false;
+                    act(form);
+                    return true;
+                };
+        }
+
+        /// <summary>A step on a message box: a dialog with no view and no file name box.</summary>
+        private static Func<Form, bool> OnMessage(Action<Form> act)
+        {
+            return form =>
+                {
+                    if (Find<Control>(form, c => c is IDocumentView || c is ComboBox) != null) return false;
+                    act(form);
+                    return true;
+                };
+        }
+
+        private static Func<Form, bool> OnFile(string path)
+        {
+            return form =>
+                {
+                    if (Find<Button>(form, b => b.Text == "Save" || b.Text == "Open") == null) return false;
+                    ChooseFile(form, path);
+                    return true;
+                };
+        }
+
         private static void Ok(Form form)
         {
             Post(form, "OK");
@@ -86,20 +144,20 @@ namespace Tests.GUI
             bool keptOpen = false;
             try
             {
-                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"); return 0; },
-                    form =>
+                Play(() => Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"),
+                    On<IAddNewUserView>(form =>
                     {
                         Find<IAddNewUserView>(form).UserName = "";
                         Ok(form);
-                    },
-                    form =>
+                    }),
+                    On<IAddNewUserView>(form =>
                     {
                         keptOpen = form.Visible && roles.GetUserList().Count == users;
                         Find<IAddNewUserView>(form).UserName = "Учитель1";
                         foreach (var box in new[] { 0, 1 }.Select(i => Find<TextBox>(form, t => t.UseSystemPasswordChar && t.Text == "")))
                             box.Text = "p1";
                         Ok(form);
-                    });
+                    }));
                 Assert.True(keptOpen);
                 var user = roles.GetUserList().Single(u => u.Name == "Учитель1");
                 var usersList = Find<ListBox>(view, l => !(l is CheckedListBox));
@@ -142,29 +200,29 @@ namespace Tests.GUI
             string caption = null;
             try
             {
-                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"); return 0; },
-                    form =>
+                Play(() => Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"),
+                    On<IAddNewUserView>(form =>
                     {
                         Find<IAddNewUserView>(form).UserName = "Учитель3";
                         Find<TextBox>(form, t => t.UseSystemPasswordChar).Text = "p1";
                         Ok(form);
-                    },
-                    form =>
+                    }),
+                    On<IAddNewUserView>(form =>
                     {
-                        keptOpen = form.Visible && Find<IAddNewUserView>(form) != null;
+                        keptOpen = form.Visible;
                         form.DialogResult = DialogResult.Cancel;
-                    });
+                    }));
                 Assert.True(keptOpen);
                 Assert.Equal(users, roles.GetUserList().Count);
 
                 var rolesList = Find<CheckedListBox>(view);
                 rolesList.SelectedItem = rolesList.Items.Cast<DtoRole>().Single(r => r.Id == teacher.Id);
-                WithDialogs(() => { Click(((SplitContainer)view.Controls[0]).Panel2, "Удалить"); return 0; },
-                    form =>
+                Play(() => Click(((SplitContainer)view.Controls[0]).Panel2, "Удалить"),
+                    OnMessage(form =>
                     {
                         caption = form.Text;
                         Ok(form);
-                    });
+                    }));
                 Assert.Equal("Роли и пользователи", caption);
                 Assert.Contains(roles.GetRoleList(), r => r.Id == teacher.Id);
             }
@@ -179,28 +237,29 @@ namespace Tests.GUI
         public void ChangePasswordRefusesAWrongOldOneThenTheNextSignInNeedsTheNewOne()
         {
             var logon = Service<ILogonService>("LogonService");
+            logon.Login("Администратор", "admin");
             string message = null;
             try
             {
                 var change = Command<ChangePasswordCommand>();
-                WithDialogs(() => { change.Run(); return 0; },
-                    form =>
+                Play(change.Run,
+                    On<IChangePasswordView>(form =>
                     {
                         var view = Find<IChangePasswordView>(form);
                         view.OldPassword = "неверный";
                         view.NewPassword = view.RetypeNewPassword = "новый";
                         Ok(form);
-                    },
-                    form =>
+                    }),
+                    OnMessage(form =>
                     {
                         message = form.Text;
                         Ok(form);
-                    },
-                    form =>
+                    }),
+                    On<IChangePasswordView>(form =>
                     {
                         Find<IChangePasswordView>(form).OldPassword = "admin";
                         Ok(form);
-                    });
+                    }));
 
                 Assert.Equal("Смена пароля", message);
                 Assert.Null(logon.Login("Администратор", "admin"));
@@ -234,12 +293,12 @@ namespace Tests.GUI
                 Click(view, "Применить");
                 Assert.NotEqual(0, grid.Rows.Count);
 
-                WithDialogs(() => { Click(view, "Очистить журнал"); return 0; },
-                    form =>
+                Play(() => Click(view, "Очистить журнал"),
+                    On<IDateQuestionView>(form =>
                     {
                         Find<IDateQuestionView>(form).Date = DateTime.Today.AddDays(1);
                         Ok(form);
-                    });
+                    }));
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Empty(Service<IAuditService>("AuditService").GetLog());
             }
@@ -263,10 +322,10 @@ namespace Tests.GUI
                 Assert.Equal(new[] { "0101", "0102", "0103" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((DtoAppServerForMigration)((System.Collections.IList)grid.DataSource)[r.Index]).Code));
                 grid.Rows[2].Selected = true;
 
-                WithDialogs(() => { Click((Control)view, "Выгрузить"); return 0; },
-                    Ok,
-                    form => ChooseFile(form, file),
-                    form => CloseWhenLogged(form, "Выгрузка сохранена"));
+                Play(() => Click((Control)view, "Выгрузить"),
+                    OnMessage(Ok),
+                    OnFile(file),
+                    On<IExtractProgressView>(form => CloseWhenLogged(form, "Выгрузка сохранена")));
 
                 Assert.Contains("server;Ou;0103;103", File.ReadAllLines(file));
                 Assert.DoesNotContain(File.ReadAllLines(file), l => l.StartsWith("ou;101"));
@@ -296,14 +355,14 @@ namespace Tests.GUI
                 var grid = Find<BODataGridView>((Control)view, g => g.DataSource is global::VelneLin.Generic.BODataSource<DtoAppServerForMigration>);
                 grid.Rows[0].Selected = grid.Rows[1].Selected = true;
 
-                WithDialogs(() => { grid.ContextMenuStrip.Items[0].PerformClick(); return 0; },
-                    form =>
+                Play(() => grid.ContextMenuStrip.Items[0].PerformClick(),
+                    On<ICreateGroupOuView>(form =>
                     {
                         var groupView = Find<ICreateGroupOuView>(form);
                         groupView.GroupMaster = groupView.CheckedServers.First(s => s.Code == "0101");
                         Ok(form);
-                    },
-                    form => form.DialogResult = DialogResult.OK);
+                    }),
+                    On<ICreateGroupOuConfirmView>(form => form.DialogResult = DialogResult.OK));
 
                 var servers = replication.GetMigrationAppServerList();
                 Assert.Equal(new[] { "0101", "0103" }, servers.Select(s => s.Code));
@@ -329,9 +388,9 @@ namespace Tests.GUI
             {
                 Click((Control)viewService.ActiveDocumentView, "Открыть");
                 var view = (Control)viewService.ActiveDocumentView;
-                WithDialogs(() => { Click(view, "Открыть..."); return 0; }, form => ChooseFile(form, file));
+                Play(() => Click(view, "Открыть..."), OnFile(file));
                 Assert.StartsWith("Обновление 3 от 0102 для RONO01", Find<TextBox>(view).Text);
-                WithDialogs(() => { Click(view, "Принять"); return 0; }, Ok);
+                Play(() => Click(view, "Принять"), OnMessage(Ok));
 
                 var received = replication.GetLastQueuedMigrationsList(1).Single();
                 Assert.Equal("0102", received.Sender);
@@ -355,15 +414,15 @@ namespace Tests.GUI
             try
             {
                 var backup = Command<MakeDbBackupCommand>();
-                WithDialogs(() => { backup.Run(); return 0; },
-                    form =>
+                Play(backup.Run,
+                    On<IMakeDbBackupView>(form =>
                     {
                         Find<CheckBox>(form).Checked = true;
                         Find<TextBox>(form, t => !t.Multiline).Text = "0.001";
                         Post(form, "Сохранить...");
-                    },
-                    form => ChooseFile(form, file),
-                    form => CloseWhenLogged(form, "Бэкап сохранён"));
+                    }),
+                    OnFile(file),
+                    On<IMakeDbBackupView>(form => CloseWhenLogged(form, "Бэкап сохранён")));
                 var parts = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").OrderBy(f => f).ToList();
                 Assert.True(parts.Count > 1);
                 Assert.Equal(data, parts.SelectMany(File.ReadAllBytes).ToArray());
@@ -372,13 +431,13 @@ namespace Tests.GUI
                 File.WriteAllBytes(file, parts.SelectMany(File.ReadAllBytes).ToArray());
                 string message = null;
                 var restore = Command<MakeDbFromBackupCommand>();
-                WithDialogs(() => { restore.Run(); return 0; },
-                    form => ChooseFile(form, file),
-                    form =>
+                Play(restore.Run,
+                    OnFile(file),
+                    OnMessage(form =>
                     {
                         message = form.Text;
                         Ok(form);
-                    });
+                    }));
                 Assert.Equal("КИАСУО", message);
                 Assert.Equal(data, File.ReadAllBytes(dataFile));
                 parts.ForEach(File.Delete);

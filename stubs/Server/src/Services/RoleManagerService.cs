@@ -94,6 +94,8 @@ namespace Server.Services
 
         public void ChangeOwnPassword(string oldPsw, string newPsw)
         {
+            if (Data.CurrentUser == null)
+                throw new UserNotLoggedInException();
             var record = FindUser(Data.CurrentUser.Id);
             if (record.Password != (oldPsw ?? string.Empty))
                 throw new RoleManagerException("Неверный старый пароль");
