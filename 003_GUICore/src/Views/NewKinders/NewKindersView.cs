@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 using VelneLin;
@@ -26,17 +27,17 @@ namespace GUI.Core.Views.NewKinders
         private readonly TextBox familyTextBox = new TextBox { Width = 200 };
         private readonly TextBox nameTextBox = new TextBox { Width = 200 };
         private readonly TextBox surnameTextBox = new TextBox { Width = 200 };
-        private readonly ComboBox sexComboBox = combo();
-        private readonly DateTimePicker birthdatePicker = date();
+        private readonly ComboBox sexComboBox = FormFields.Combo(200);
+        private readonly DateTimePicker birthdatePicker = FormFields.Date(200);
         private readonly TextBox birthplaceTextBox = new TextBox { Width = 200 };
-        private readonly ComboBox groupComboBox = combo();
-        private readonly ComboBox citizenshipComboBox = combo();
-        private readonly ComboBox languageComboBox = combo();
-        private readonly ComboBox documentTypeComboBox = combo();
+        private readonly ComboBox groupComboBox = FormFields.Combo(200);
+        private readonly ComboBox citizenshipComboBox = FormFields.Combo(200);
+        private readonly ComboBox languageComboBox = FormFields.Combo(200);
+        private readonly ComboBox documentTypeComboBox = FormFields.Combo(200);
         private readonly TextBox documentSeriaTextBox = new TextBox { Width = 200 };
         private readonly TextBox documentNumberTextBox = new TextBox { Width = 200 };
         private readonly TextBox documentGivenByTextBox = new TextBox { Width = 200 };
-        private readonly DateTimePicker documentGivenDatePicker = date();
+        private readonly DateTimePicker documentGivenDatePicker = FormFields.Date(200);
         private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
         private readonly Button saveEditedButton = new Button { Text = "Изменить", AutoSize = true };
         private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
@@ -68,9 +69,9 @@ namespace GUI.Core.Views.NewKinders
             errorProvider.BindControl("Birthdate", birthdatePicker);
             errorProvider.BindControl("Group", groupComboBox);
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
-            addButton.Click += (sender, e) => raise(AddNewStudentClick);
-            saveEditedButton.Click += (sender, e) => raise(SaveEditedStundentClick);
-            saveButton.Click += (sender, e) => raise(SaveStudentsClick);
+            addButton.Click += (sender, e) => FormFields.Raise(this, AddNewStudentClick);
+            saveEditedButton.Click += (sender, e) => FormFields.Raise(this, SaveEditedStundentClick);
+            saveButton.Click += (sender, e) => FormFields.Raise(this, SaveStudentsClick);
             removeButton.Click += (sender, e) =>
                 {
                     if (RemoveStudentClick != null)
@@ -84,42 +85,11 @@ namespace GUI.Core.Views.NewKinders
             Presenter = new NewKindersViewPresenter(this);
         }
 
-        private static ComboBox combo()
-        {
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, DisplayMember = "Text" };
-        }
-
-        private static DateTimePicker date()
-        {
-            return new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 200 };
-        }
-
         private void row(string leftCaption, Control left, string rightCaption, Control right)
         {
             int top = 5 + table.Controls.Count / 4 * 26;
-            table.Controls.Add(new Label { Text = leftCaption, AutoSize = true, Location = new Point(5, top + 3) });
-            table.Controls.Add(left);
-            left.Location = new Point(130, top);
-            table.Controls.Add(new Label { Text = rightCaption, AutoSize = true, Location = new Point(360, top + 3) });
-            if (right == null) return;
-            table.Controls.Add(right);
-            right.Location = new Point(500, top);
-        }
-
-        private void raise(EventHandler<EventArgs> handler)
-        {
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        private static DateTime? getDate(DateTimePicker picker)
-        {
-            return picker.Checked ? picker.Value.Date : (DateTime?) null;
-        }
-
-        private static void setDate(DateTimePicker picker, DateTime? value)
-        {
-            picker.Checked = value != null;
-            if (value != null) picker.Value = value.Value;
+            FormFields.Field(table, top, 5, leftCaption, 130, left);
+            FormFields.Field(table, top, 360, rightCaption, 500, right);
         }
 
         public event EventHandler<EventArgs> SaveStudentsClick;
@@ -198,14 +168,14 @@ namespace GUI.Core.Views.NewKinders
 
         public DateTime? DocumentGivenDate
         {
-            get { return getDate(documentGivenDatePicker); }
-            set { setDate(documentGivenDatePicker, value); }
+            get { return FormFields.GetDate(documentGivenDatePicker); }
+            set { FormFields.SetDate(documentGivenDatePicker, value); }
         }
 
         public DateTime? Birthdate
         {
-            get { return getDate(birthdatePicker); }
-            set { setDate(birthdatePicker, value); }
+            get { return FormFields.GetDate(birthdatePicker); }
+            set { FormFields.SetDate(birthdatePicker, value); }
         }
 
         public string Birthplace

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 using VelneLin;
@@ -75,9 +76,9 @@ namespace GUI.Core.Views.NewStudents
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
             errorProvider.BindControl("DocumentSeria", documentSeriaTextBox);
 
-            addButton.Click += (sender, e) => raise(AddNewStudentClick);
-            saveEditedButton.Click += (sender, e) => raise(SaveEditedStundentClick);
-            saveButton.Click += (sender, e) => raise(SaveStudentsClick);
+            addButton.Click += (sender, e) => FormFields.Raise(this, AddNewStudentClick);
+            saveEditedButton.Click += (sender, e) => FormFields.Raise(this, SaveEditedStundentClick);
+            saveButton.Click += (sender, e) => FormFields.Raise(this, SaveStudentsClick);
             removeButton.Click += (sender, e) =>
                 {
                     if (RemoveStudentClick != null)
@@ -114,17 +115,8 @@ namespace GUI.Core.Views.NewStudents
         private void row(string leftCaption, Control left, string rightCaption, Control right)
         {
             int top = 8 + 26 * rows++;
-            form.Controls.Add(new Label { Text = leftCaption, AutoSize = true, Location = new Point(10, top + 3) });
-            left.Location = new Point(140, top);
-            form.Controls.Add(left);
-            form.Controls.Add(new Label { Text = rightCaption, AutoSize = true, Location = new Point(370, top + 3) });
-            right.Location = new Point(470, top);
-            form.Controls.Add(right);
-        }
-
-        private void raise(EventHandler<EventArgs> handler)
-        {
-            if (handler != null) handler(this, EventArgs.Empty);
+            FormFields.Field(form, top, 10, leftCaption, 140, left);
+            FormFields.Field(form, top, 370, rightCaption, 470, right);
         }
 
         private static void setList(ComboBox comboBox, System.Collections.IEnumerable list)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 using VelneLin;
@@ -26,18 +27,18 @@ namespace GUI.Core.Views.NewWorkers
         private readonly TextBox familyTextBox = new TextBox { Width = 200 };
         private readonly TextBox nameTextBox = new TextBox { Width = 200 };
         private readonly TextBox surnameTextBox = new TextBox { Width = 200 };
-        private readonly ComboBox sexComboBox = combo();
-        private readonly DateTimePicker birthdatePicker = date();
+        private readonly ComboBox sexComboBox = FormFields.Combo(200);
+        private readonly DateTimePicker birthdatePicker = FormFields.Date(200);
         private readonly TextBox birthplaceTextBox = new TextBox { Width = 200 };
-        private readonly ComboBox maritalStatusComboBox = combo();
-        private readonly ComboBox educationComboBox = combo();
-        private readonly ComboBox citizenshipComboBox = combo();
+        private readonly ComboBox maritalStatusComboBox = FormFields.Combo(200);
+        private readonly ComboBox educationComboBox = FormFields.Combo(200);
+        private readonly ComboBox citizenshipComboBox = FormFields.Combo(200);
         private readonly CheckBox youngWorkerCheckBox = new CheckBox { AutoSize = true };
-        private readonly ComboBox documentTypeComboBox = combo();
+        private readonly ComboBox documentTypeComboBox = FormFields.Combo(200);
         private readonly TextBox documentSeriaTextBox = new TextBox { Width = 200 };
         private readonly TextBox documentNumberTextBox = new TextBox { Width = 200 };
         private readonly TextBox documentGivenByTextBox = new TextBox { Width = 200 };
-        private readonly DateTimePicker documentGivenDatePicker = date();
+        private readonly DateTimePicker documentGivenDatePicker = FormFields.Date(200);
         private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
         private readonly Button saveEditedButton = new Button { Text = "Изменить", AutoSize = true, Enabled = false };
         private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
@@ -69,9 +70,9 @@ namespace GUI.Core.Views.NewWorkers
             errorProvider.BindControl("Birthdate", birthdatePicker);
             errorProvider.BindControl("RegistryNumber", registryNumberTextBox);
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
-            addButton.Click += (sender, e) => raise(AddNewWorkerClick);
-            saveEditedButton.Click += (sender, e) => raise(SaveEditedWorkerClick);
-            saveButton.Click += (sender, e) => raise(SaveWorkersClick);
+            addButton.Click += (sender, e) => FormFields.Raise(this, AddNewWorkerClick);
+            saveEditedButton.Click += (sender, e) => FormFields.Raise(this, SaveEditedWorkerClick);
+            saveButton.Click += (sender, e) => FormFields.Raise(this, SaveWorkersClick);
             removeButton.Click += (sender, e) =>
                 {
                     if (RemoveWorkerClick != null)
@@ -85,41 +86,11 @@ namespace GUI.Core.Views.NewWorkers
             Presenter = new NewWorkersViewPresenter(this);
         }
 
-        private static ComboBox combo()
-        {
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, DisplayMember = "Text" };
-        }
-
-        private static DateTimePicker date()
-        {
-            return new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 200 };
-        }
-
         private void row(string leftCaption, Control left, string rightCaption, Control right)
         {
             int top = 5 + table.Controls.Count / 4 * 28;
-            table.Controls.Add(new Label { Text = leftCaption, AutoSize = true, Location = new Point(5, top + 3) });
-            table.Controls.Add(left);
-            left.Location = new Point(130, top);
-            table.Controls.Add(new Label { Text = rightCaption, AutoSize = true, Location = new Point(360, top + 3) });
-            table.Controls.Add(right);
-            right.Location = new Point(510, top);
-        }
-
-        private void raise(EventHandler handler)
-        {
-            if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        private static DateTime? getDate(DateTimePicker picker)
-        {
-            return picker.Checked ? picker.Value.Date : (DateTime?) null;
-        }
-
-        private static void setDate(DateTimePicker picker, DateTime? value)
-        {
-            picker.Checked = value != null;
-            if (value != null) picker.Value = value.Value;
+            FormFields.Field(table, top, 5, leftCaption, 130, left);
+            FormFields.Field(table, top, 360, rightCaption, 510, right);
         }
 
         private static object selectedKey(ComboBox comboBox)
@@ -167,8 +138,8 @@ namespace GUI.Core.Views.NewWorkers
 
         public DateTime? Birthdate
         {
-            get { return getDate(birthdatePicker); }
-            set { setDate(birthdatePicker, value); }
+            get { return FormFields.GetDate(birthdatePicker); }
+            set { FormFields.SetDate(birthdatePicker, value); }
         }
 
         public string Birthplace
@@ -240,8 +211,8 @@ namespace GUI.Core.Views.NewWorkers
 
         public DateTime? DocumentGivenDate
         {
-            get { return getDate(documentGivenDatePicker); }
-            set { setDate(documentGivenDatePicker, value); }
+            get { return FormFields.GetDate(documentGivenDatePicker); }
+            set { FormFields.SetDate(documentGivenDatePicker, value); }
         }
 
         public string DocumentGivenBy

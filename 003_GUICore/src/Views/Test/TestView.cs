@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using VelneLin.NullableControls.Windows;
 
@@ -54,10 +55,8 @@ namespace GUI.Core.Views.Test
 
         private void AddField(string caption, Control control, int top)
         {
-            Controls.Add(new Label {Text = caption, Location = new Point(10, top + 3), AutoSize = true});
-            control.Location = new Point(170, top);
+            FormFields.Field(this, top, 10, caption, 170, control);
             control.Width = 320;
-            Controls.Add(control);
         }
 
         private void Validate(object sender, EventArgs e)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Award
@@ -12,17 +13,17 @@ namespace GUI.Core.Views.Worker.Award
     /// </summary>
     public class EditAwardView : EditableDocumentView, IEditAwardView
     {
-        private readonly ComboBox awardTypeComboBox = WorkerPages.Combo();
-        private readonly ComboBox awardSubTypeComboBox = WorkerPages.Combo();
-        private readonly DateTimePicker awardDatePicker = WorkerPages.Date();
-        private readonly TextBox documentNameTextBox = WorkerPages.Text();
-        private readonly TextBox documentSeriaTextBox = WorkerPages.Text();
-        private readonly TextBox documentNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker documentDatePicker = WorkerPages.Date();
+        private readonly ComboBox awardTypeComboBox = FormFields.Combo();
+        private readonly ComboBox awardSubTypeComboBox = FormFields.Combo();
+        private readonly DateTimePicker awardDatePicker = FormFields.Date();
+        private readonly TextBox documentNameTextBox = FormFields.Text();
+        private readonly TextBox documentSeriaTextBox = FormFields.Text();
+        private readonly TextBox documentNumberTextBox = FormFields.Text();
+        private readonly DateTimePicker documentDatePicker = FormFields.Date();
 
         public EditAwardView()
         {
-            WorkerPages.Rows(this, "Вид награды", awardTypeComboBox, "Награда", awardSubTypeComboBox, "Дата награждения", awardDatePicker,
+            FormFields.Rows(this, "Вид награды", awardTypeComboBox, "Награда", awardSubTypeComboBox, "Дата награждения", awardDatePicker,
                              "Документ", documentNameTextBox, "Серия", documentSeriaTextBox, "Номер", documentNumberTextBox,
                              "Дата документа", documentDatePicker);
             errorProvider.BindControl("AwardType", awardTypeComboBox);
@@ -31,7 +32,7 @@ namespace GUI.Core.Views.Worker.Award
             errorProvider.BindControl("DocumentName", documentNameTextBox);
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
             awardTypeComboBox.SelectedIndexChanged += (sender, e) => { if (AwardTypeChanged != null) AwardTypeChanged(this, e); };
-            WorkerPages.OnChange(FireValidate, awardTypeComboBox, awardSubTypeComboBox, awardDatePicker, documentNameTextBox,
+            FormFields.OnChange(FireValidate, awardTypeComboBox, awardSubTypeComboBox, awardDatePicker, documentNameTextBox,
                                  documentSeriaTextBox, documentNumberTextBox, documentDatePicker);
             Presenter = new EditAwardViewPresenter(this);
         }
@@ -70,8 +71,8 @@ namespace GUI.Core.Views.Worker.Award
 
         public DateTime? AwardDate
         {
-            get { return WorkerPages.GetDate(awardDatePicker); }
-            set { WorkerPages.SetDate(awardDatePicker, value); }
+            get { return FormFields.GetDate(awardDatePicker); }
+            set { FormFields.SetDate(awardDatePicker, value); }
         }
 
         public string DocumentName
@@ -82,8 +83,8 @@ namespace GUI.Core.Views.Worker.Award
 
         public DateTime? DocumentDate
         {
-            get { return WorkerPages.GetDate(documentDatePicker); }
-            set { WorkerPages.SetDate(documentDatePicker, value); }
+            get { return FormFields.GetDate(documentDatePicker); }
+            set { FormFields.SetDate(documentDatePicker, value); }
         }
 
         public string DocumentSeria

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Contracts.DTO.WorkerCard;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Education
@@ -16,7 +17,7 @@ namespace GUI.Core.Views.Worker.Education
 
         public EducationView()
         {
-            Controls.Add(WorkerPages.Stack(new Control[] { educationDocumentsView, postGraduateDocumentView, partTimeStudyingView },
+            Controls.Add(FormFields.Stack(new Control[] { educationDocumentsView, postGraduateDocumentView, partTimeStudyingView },
                                            new[] { "Образование", "Послевузовское образование", "Обучение без отрыва от работы" }));
             Presenter = new EducationViewPresenter(this);
         }

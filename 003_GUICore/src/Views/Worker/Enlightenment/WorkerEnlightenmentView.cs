@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Contracts.DTO.WorkerCard;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Enlightenment
@@ -15,7 +16,7 @@ namespace GUI.Core.Views.Worker.Enlightenment
 
         public WorkerEnlightenmentView()
         {
-            Controls.Add(WorkerPages.Stack(new Control[] { occupationView, foreignLanguageView },
+            Controls.Add(FormFields.Stack(new Control[] { occupationView, foreignLanguageView },
                                            new[] { "Профессии", "Иностранные языки" }));
             Presenter = new WorkerEnlightenmentViewPresenter(this);
         }

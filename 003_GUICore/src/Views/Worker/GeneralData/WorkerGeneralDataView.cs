@@ -17,10 +17,10 @@ namespace GUI.Core.Views.Worker.GeneralData
     public class WorkerGeneralDataView : EditableDocumentView, IWorkerGeneralDataView
     {
         private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
-        private readonly ComboBox citizenshipComboBox = combo();
-        private readonly ComboBox educationComboBox = combo();
-        private readonly ComboBox maritalStatusComboBox = combo();
-        private readonly ComboBox sexComboBox = combo();
+        private readonly ComboBox citizenshipComboBox = FormFields.Combo(200);
+        private readonly ComboBox educationComboBox = FormFields.Combo(200);
+        private readonly ComboBox maritalStatusComboBox = FormFields.Combo(200);
+        private readonly ComboBox sexComboBox = FormFields.Combo(200);
         private readonly TextBox ixmenexCodeTextBox = new TextBox { ReadOnly = true, Width = 200 };
         private readonly TextBox lkNumberTextBox = new TextBox { Width = 200 };
         private readonly TextBox familyTextBox = new TextBox { Width = 200 };
@@ -92,11 +92,6 @@ namespace GUI.Core.Views.Worker.GeneralData
             Presenter = new WorkerGeneralDataViewPresenter(this);
         }
 
-        private static ComboBox combo()
-        {
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, DisplayMember = "Text" };
-        }
-
         private static DateTimePicker date()
         {
             return new DateTimePicker { ShowCheckBox = true, Format = DateTimePickerFormat.Short, Width = 200 };
@@ -112,17 +107,6 @@ namespace GUI.Core.Views.Worker.GeneralData
             table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, table.RowCount);
             table.Controls.Add(control, 1, table.RowCount);
             table.RowCount++;
-        }
-
-        private static DateTime? getDate(DateTimePicker picker)
-        {
-            return picker.Checked ? picker.Value.Date : (DateTime?) null;
-        }
-
-        private static void setDate(DateTimePicker picker, DateTime? value)
-        {
-            picker.Checked = value != null;
-            if (value != null) picker.Value = value.Value;
         }
 
         public bool PersonalDataReadOnly
@@ -193,14 +177,14 @@ namespace GUI.Core.Views.Worker.GeneralData
 
         public DateTime? BirthDate
         {
-            get { return getDate(birthDatePicker); }
-            set { setDate(birthDatePicker, value); }
+            get { return FormFields.GetDate(birthDatePicker); }
+            set { FormFields.SetDate(birthDatePicker, value); }
         }
 
         public DateTime? LivingPlaceRegistrationDate
         {
-            get { return getDate(registrationDatePicker); }
-            set { setDate(registrationDatePicker, value); }
+            get { return FormFields.GetDate(registrationDatePicker); }
+            set { FormFields.SetDate(registrationDatePicker, value); }
         }
 
         public CitizenshipType Citizenship

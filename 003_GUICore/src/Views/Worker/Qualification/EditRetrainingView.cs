@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Qualification
@@ -12,20 +13,20 @@ namespace GUI.Core.Views.Worker.Qualification
     /// </summary>
     public class EditRetrainingView : EditableDocumentView, IEditRetrainingView
     {
-        private readonly TextBox specializationTextBox = WorkerPages.Text();
-        private readonly DateTimePicker periodBeginPicker = WorkerPages.Date();
-        private readonly DateTimePicker periodEndPicker = WorkerPages.Date();
-        private readonly ComboBox documentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox documentSeriaTextBox = WorkerPages.Text();
-        private readonly TextBox documentNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker documentDatePicker = WorkerPages.Date();
-        private readonly ComboBox reasonDocumentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox reasonNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker reasonDatePicker = WorkerPages.Date();
+        private readonly TextBox specializationTextBox = FormFields.Text();
+        private readonly DateTimePicker periodBeginPicker = FormFields.Date();
+        private readonly DateTimePicker periodEndPicker = FormFields.Date();
+        private readonly ComboBox documentTypeComboBox = FormFields.Combo();
+        private readonly TextBox documentSeriaTextBox = FormFields.Text();
+        private readonly TextBox documentNumberTextBox = FormFields.Text();
+        private readonly DateTimePicker documentDatePicker = FormFields.Date();
+        private readonly ComboBox reasonDocumentTypeComboBox = FormFields.Combo();
+        private readonly TextBox reasonNumberTextBox = FormFields.Text();
+        private readonly DateTimePicker reasonDatePicker = FormFields.Date();
 
         public EditRetrainingView()
         {
-            WorkerPages.Rows(this, "Специализация", specializationTextBox, "Начало", periodBeginPicker, "Окончание", periodEndPicker,
+            FormFields.Rows(this, "Специализация", specializationTextBox, "Начало", periodBeginPicker, "Окончание", periodEndPicker,
                              "Документ", documentTypeComboBox, "Серия", documentSeriaTextBox, "Номер", documentNumberTextBox,
                              "Дата выдачи", documentDatePicker, "Основание", reasonDocumentTypeComboBox,
                              "Номер основания", reasonNumberTextBox, "Дата основания", reasonDatePicker);
@@ -34,7 +35,7 @@ namespace GUI.Core.Views.Worker.Qualification
             errorProvider.BindControl("Period.EndDate", periodEndPicker);
             errorProvider.BindControl("RetrainingDocumentType", documentTypeComboBox);
             errorProvider.BindControl("Document.Number", documentNumberTextBox);
-            WorkerPages.OnChange(FireValidate, specializationTextBox, periodBeginPicker, periodEndPicker, documentTypeComboBox, documentSeriaTextBox,
+            FormFields.OnChange(FireValidate, specializationTextBox, periodBeginPicker, periodEndPicker, documentTypeComboBox, documentSeriaTextBox,
                                  documentNumberTextBox, documentDatePicker, reasonDocumentTypeComboBox, reasonNumberTextBox, reasonDatePicker);
             Presenter = new EditRetrainingViewPresenter(this);
         }
@@ -64,8 +65,8 @@ namespace GUI.Core.Views.Worker.Qualification
 
         public DateTime? DocumentDate
         {
-            get { return WorkerPages.GetDate(documentDatePicker); }
-            set { WorkerPages.SetDate(documentDatePicker, value); }
+            get { return FormFields.GetDate(documentDatePicker); }
+            set { FormFields.SetDate(documentDatePicker, value); }
         }
 
         public string DocumentSeria
@@ -76,14 +77,14 @@ namespace GUI.Core.Views.Worker.Qualification
 
         public DateTime? PeriodBeginDate
         {
-            get { return WorkerPages.GetDate(periodBeginPicker); }
-            set { WorkerPages.SetDate(periodBeginPicker, value); }
+            get { return FormFields.GetDate(periodBeginPicker); }
+            set { FormFields.SetDate(periodBeginPicker, value); }
         }
 
         public DateTime? PeriodEndDate
         {
-            get { return WorkerPages.GetDate(periodEndPicker); }
-            set { WorkerPages.SetDate(periodEndPicker, value); }
+            get { return FormFields.GetDate(periodEndPicker); }
+            set { FormFields.SetDate(periodEndPicker, value); }
         }
 
         public string ReasonNumber
@@ -94,8 +95,8 @@ namespace GUI.Core.Views.Worker.Qualification
 
         public DateTime? ReasonDate
         {
-            get { return WorkerPages.GetDate(reasonDatePicker); }
-            set { WorkerPages.SetDate(reasonDatePicker, value); }
+            get { return FormFields.GetDate(reasonDatePicker); }
+            set { FormFields.SetDate(reasonDatePicker, value); }
         }
 
         public IList<ReasonDocumentType> ReasonDocumentTypes

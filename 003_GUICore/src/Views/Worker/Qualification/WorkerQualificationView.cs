@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Contracts.DTO.WorkerCard;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Qualification
@@ -16,7 +17,7 @@ namespace GUI.Core.Views.Worker.Qualification
 
         public WorkerQualificationView()
         {
-            Controls.Add(WorkerPages.Stack(new Control[] { attestationView, qualificationUpgradeView, retrainingView },
+            Controls.Add(FormFields.Stack(new Control[] { attestationView, qualificationUpgradeView, retrainingView },
                                            new[] { "Аттестации", "Повышение квалификации", "Переподготовка" }));
             Presenter = new WorkerQualificationViewPresenter(this);
         }

@@ -2,14 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GUI.Core.Views.Worker
+namespace GUI.Core.Controls
 {
     /// <summary>
-    /// Lays out the worker card's pages that hold several grids (each grid under its caption, in
-    /// rows of equal height) and the card's editing dialogs (a caption beside each field, placed
-    /// by hand so that the error marks stay beside their fields).
+    /// Builds the plain views' forms: pages that hold several grids (each grid under its caption, in
+    /// rows of equal height) and editing forms (a caption beside each field, placed by hand so that
+    /// the error marks stay beside their fields), their fields, nullable dates and events.
     /// </summary>
-    internal static class WorkerPages
+    internal static class FormFields
     {
         /// <summary>
         /// Places the fields one under another, each after its caption, and sizes the dialog.
@@ -28,14 +28,35 @@ namespace GUI.Core.Views.Worker
             dialog.Size = new Size(440, top + 5);
         }
 
+        /// <summary>
+        /// Adds a caption at the left given and the field (if any) beside it at the row's top.
+        /// </summary>
+        public static void Field(Control form, int top, int captionLeft, string caption, int fieldLeft, Control field)
+        {
+            form.Controls.Add(new Label { Text = caption, AutoSize = true, Location = new Point(captionLeft, top + 3) });
+            if (field == null) return;
+            field.Location = new Point(fieldLeft, top);
+            form.Controls.Add(field);
+        }
+
         public static ComboBox Combo()
         {
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 220, DisplayMember = "Text" };
+            return Combo(220);
+        }
+
+        public static ComboBox Combo(int width)
+        {
+            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = width, DisplayMember = "Text" };
         }
 
         public static DateTimePicker Date()
         {
-            return new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 220 };
+            return Date(220);
+        }
+
+        public static DateTimePicker Date(int width)
+        {
+            return new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = width };
         }
 
         public static TextBox Text()
@@ -52,6 +73,16 @@ namespace GUI.Core.Views.Worker
         {
             picker.Checked = value != null;
             if (value != null) picker.Value = value.Value;
+        }
+
+        public static void Raise(object sender, EventHandler handler)
+        {
+            if (handler != null) handler(sender, EventArgs.Empty);
+        }
+
+        public static void Raise(object sender, EventHandler<EventArgs> handler)
+        {
+            if (handler != null) handler(sender, EventArgs.Empty);
         }
 
         /// <summary>
