@@ -39,6 +39,17 @@ namespace GUI.Core.Controls
             form.Controls.Add(field);
         }
 
+        /// <summary>
+        /// Places the fields one under another, each after its caption, from the form's top.
+        /// </summary>
+        public static void Column(Control form, int fieldLeft, params object[] captionsAndFields)
+        {
+            for (int i = 0; i < captionsAndFields.Length; i += 2)
+            {
+                Field(form, 10 + i / 2 * 30, 10, (string) captionsAndFields[i], fieldLeft, (Control) captionsAndFields[i + 1]);
+            }
+        }
+
         public static ComboBox Combo()
         {
             return Combo(220);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using Spring.Context.Support;
 using Spring.WinForms;
@@ -14,23 +15,17 @@ namespace GUI.Core.Views.Lkarta.GeneralData
     /// </summary>
     public class EditDocumentView : EditableDocumentView, IEditDocumentView
     {
-        private readonly TextBox documentNameTextBox = new TextBox { Location = new Point(120, 10), Width = 250 };
-        private readonly TextBox seriaTextBox = new TextBox { Location = new Point(120, 40), Width = 100 };
-        private readonly TextBox numberTextBox = new TextBox { Location = new Point(120, 70), Width = 150 };
-        private readonly TextBox givenByTextBox = new TextBox { Location = new Point(120, 100), Width = 250 };
-        private readonly NullableDateTimePicker givenDatePicker = new NullableDateTimePicker { Location = new Point(120, 130), Width = 150 };
+        private readonly TextBox documentNameTextBox = new TextBox { Width = 250 };
+        private readonly TextBox seriaTextBox = new TextBox { Width = 100 };
+        private readonly TextBox numberTextBox = new TextBox { Width = 150 };
+        private readonly TextBox givenByTextBox = new TextBox { Width = 250 };
+        private readonly NullableDateTimePicker givenDatePicker = new NullableDateTimePicker { Width = 150 };
 
         public EditDocumentView(string presenterName)
         {
             Size = new Size(400, 170);
-            Controls.AddRange(new Control[]
-                {
-                    new Label { Text = "Документ", Location = new Point(10, 13), AutoSize = true }, documentNameTextBox,
-                    new Label { Text = "Серия", Location = new Point(10, 43), AutoSize = true }, seriaTextBox,
-                    new Label { Text = "Номер", Location = new Point(10, 73), AutoSize = true }, numberTextBox,
-                    new Label { Text = "Кем выдан", Location = new Point(10, 103), AutoSize = true }, givenByTextBox,
-                    new Label { Text = "Дата выдачи", Location = new Point(10, 133), AutoSize = true }, givenDatePicker
-                });
+            FormFields.Column(this, 120, "Документ", documentNameTextBox, "Серия", seriaTextBox, "Номер", numberTextBox,
+                              "Кем выдан", givenByTextBox, "Дата выдачи", givenDatePicker);
             errorProvider.BindControl("DocumentName", documentNameTextBox);
             errorProvider.BindControl("Seria", seriaTextBox);
             errorProvider.BindControl("Number", numberTextBox);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using VelneLin.NullableControls.Windows;
 
@@ -11,23 +12,17 @@ namespace GUI.Core.Views.Lkarta.GeneralData
     /// </summary>
     public class EditMedicalInsuranceView : EditableDocumentView, IEditMedicalInsuranceView
     {
-        private readonly TextBox companyTextBox = new TextBox { Location = new Point(140, 10), Width = 230 };
-        private readonly TextBox seriaTextBox = new TextBox { Location = new Point(140, 40), Width = 100 };
-        private readonly TextBox numberTextBox = new TextBox { Location = new Point(140, 70), Width = 150 };
-        private readonly NullableDateTimePicker dateOfIssuePicker = new NullableDateTimePicker { Location = new Point(140, 100), Width = 150 };
-        private readonly NullableDateTimePicker expiryDatePicker = new NullableDateTimePicker { Location = new Point(140, 130), Width = 150 };
+        private readonly TextBox companyTextBox = new TextBox { Width = 230 };
+        private readonly TextBox seriaTextBox = new TextBox { Width = 100 };
+        private readonly TextBox numberTextBox = new TextBox { Width = 150 };
+        private readonly NullableDateTimePicker dateOfIssuePicker = new NullableDateTimePicker { Width = 150 };
+        private readonly NullableDateTimePicker expiryDatePicker = new NullableDateTimePicker { Width = 150 };
 
         public EditMedicalInsuranceView()
         {
             Size = new Size(400, 170);
-            Controls.AddRange(new Control[]
-                {
-                    new Label { Text = "Страховая компания", Location = new Point(10, 13), AutoSize = true }, companyTextBox,
-                    new Label { Text = "Серия", Location = new Point(10, 43), AutoSize = true }, seriaTextBox,
-                    new Label { Text = "Номер", Location = new Point(10, 73), AutoSize = true }, numberTextBox,
-                    new Label { Text = "Дата выдачи", Location = new Point(10, 103), AutoSize = true }, dateOfIssuePicker,
-                    new Label { Text = "Действителен до", Location = new Point(10, 133), AutoSize = true }, expiryDatePicker
-                });
+            FormFields.Column(this, 140, "Страховая компания", companyTextBox, "Серия", seriaTextBox, "Номер", numberTextBox,
+                              "Дата выдачи", dateOfIssuePicker, "Действителен до", expiryDatePicker);
             errorProvider.BindControl("Company", companyTextBox);
             errorProvider.BindControl("Seria", seriaTextBox);
             errorProvider.BindControl("Number", numberTextBox);

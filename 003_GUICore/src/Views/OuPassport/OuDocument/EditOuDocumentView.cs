@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using VelneLin.NullableControls.Windows;
 
@@ -11,23 +12,17 @@ namespace GUI.Core.Views.OuPassport.OuDocument
     /// </summary>
     public class EditOuDocumentView : EditableDocumentView, IEditOuDocumentView
     {
-        private readonly TextBox givenByTextBox = new TextBox { Location = new Point(130, 10), Width = 260 };
-        private readonly TextBox seriaTextBox = new TextBox { Location = new Point(130, 40), Width = 120 };
-        private readonly TextBox numberTextBox = new TextBox { Location = new Point(130, 70), Width = 120 };
-        private readonly NullableDateTimePicker beginDatePicker = new NullableDateTimePicker { Location = new Point(130, 100), Width = 120 };
-        private readonly NullableDateTimePicker endDatePicker = new NullableDateTimePicker { Location = new Point(130, 130), Width = 120 };
+        private readonly TextBox givenByTextBox = new TextBox { Width = 260 };
+        private readonly TextBox seriaTextBox = new TextBox { Width = 120 };
+        private readonly TextBox numberTextBox = new TextBox { Width = 120 };
+        private readonly NullableDateTimePicker beginDatePicker = new NullableDateTimePicker { Width = 120 };
+        private readonly NullableDateTimePicker endDatePicker = new NullableDateTimePicker { Width = 120 };
 
         public EditOuDocumentView()
         {
             Size = new Size(400, 160);
-            Controls.AddRange(new Control[]
-                              {
-                                  new Label { Text = "Кем выдан", Location = new Point(10, 13), AutoSize = true }, givenByTextBox,
-                                  new Label { Text = "Серия", Location = new Point(10, 43), AutoSize = true }, seriaTextBox,
-                                  new Label { Text = "Номер", Location = new Point(10, 73), AutoSize = true }, numberTextBox,
-                                  new Label { Text = "Дата выдачи", Location = new Point(10, 103), AutoSize = true }, beginDatePicker,
-                                  new Label { Text = "Действителен до", Location = new Point(10, 133), AutoSize = true }, endDatePicker
-                              });
+            FormFields.Column(this, 130, "Кем выдан", givenByTextBox, "Серия", seriaTextBox, "Номер", numberTextBox,
+                              "Дата выдачи", beginDatePicker, "Действителен до", endDatePicker);
             Presenter = new EditOuDocumentViewPresenter(this);
         }
 
