@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Controls;
-using GUI.Core.Documents;
 
 namespace GUI.Core.Views.Worker.Qualification
 {
@@ -11,19 +9,11 @@ namespace GUI.Core.Views.Worker.Qualification
     /// Editor of one qualification upgrade of the worker card: its kind and institution, the
     /// period, the document received and the order it rests on.
     /// </summary>
-    public class EditQualificationUpgradeView : EditableDocumentView, IEditQualificationUpgradeView
+    public class EditQualificationUpgradeView : EditQualificationDocumentView, IEditQualificationUpgradeView
     {
         private readonly ComboBox upgradeTypeComboBox = FormFields.Combo();
         private readonly ComboBox institutionComboBox = FormFields.Combo();
-        private readonly DateTimePicker periodBeginPicker = FormFields.Date();
-        private readonly DateTimePicker periodEndPicker = FormFields.Date();
         private readonly ComboBox documentTypeComboBox = FormFields.Combo();
-        private readonly TextBox documentSeriaTextBox = FormFields.Text();
-        private readonly TextBox documentNumberTextBox = FormFields.Text();
-        private readonly DateTimePicker documentDatePicker = FormFields.Date();
-        private readonly ComboBox reasonDocumentTypeComboBox = FormFields.Combo();
-        private readonly TextBox reasonNumberTextBox = FormFields.Text();
-        private readonly DateTimePicker reasonDatePicker = FormFields.Date();
 
         public EditQualificationUpgradeView()
         {
@@ -74,59 +64,6 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             get { return (EducationDocumentType) documentTypeComboBox.SelectedItem; }
             set { documentTypeComboBox.SelectedItem = value; }
-        }
-
-        public string DocumentNumber
-        {
-            get { return documentNumberTextBox.Text; }
-            set { documentNumberTextBox.Text = value; }
-        }
-
-        public DateTime? DocumentDate
-        {
-            get { return FormFields.GetDate(documentDatePicker); }
-            set { FormFields.SetDate(documentDatePicker, value); }
-        }
-
-        public string DocumentSeria
-        {
-            get { return documentSeriaTextBox.Text; }
-            set { documentSeriaTextBox.Text = value; }
-        }
-
-        public DateTime? PeriodBeginDate
-        {
-            get { return FormFields.GetDate(periodBeginPicker); }
-            set { FormFields.SetDate(periodBeginPicker, value); }
-        }
-
-        public DateTime? PeriodEndDate
-        {
-            get { return FormFields.GetDate(periodEndPicker); }
-            set { FormFields.SetDate(periodEndPicker, value); }
-        }
-
-        public string ReasonNumber
-        {
-            get { return reasonNumberTextBox.Text; }
-            set { reasonNumberTextBox.Text = value; }
-        }
-
-        public DateTime? ReasonDate
-        {
-            get { return FormFields.GetDate(reasonDatePicker); }
-            set { FormFields.SetDate(reasonDatePicker, value); }
-        }
-
-        public IList<ReasonDocumentType> ReasonDocumentTypes
-        {
-            set { reasonDocumentTypeComboBox.DataSource = value; }
-        }
-
-        public ReasonDocumentType ReasonDocumentType
-        {
-            get { return (ReasonDocumentType) reasonDocumentTypeComboBox.SelectedItem; }
-            set { reasonDocumentTypeComboBox.SelectedItem = value; }
         }
     }
 }
