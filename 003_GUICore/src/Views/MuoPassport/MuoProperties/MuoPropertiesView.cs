@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
-using GUI.Core.Documents;
+using GUI.Core.Views.OuPassport;
 using Spring.WinForms.Events;
 
 namespace GUI.Core.Views.MuoPassport.MuoProperties
@@ -14,41 +14,16 @@ namespace GUI.Core.Views.MuoPassport.MuoProperties
     /// The MUO's properties: the tree of their folders and a grid of the chosen folder's
     /// properties, whose values are edited in place. A folder holding a wrong value is red.
     /// </summary>
-    public class MuoPropertiesView : EditableDocumentView, IMuoPropertiesView
+    public class MuoPropertiesView : PropertyFoldersView, IMuoPropertiesView
     {
-        private readonly TreeView folderTree = new TreeView { Dock = DockStyle.Left, Width = 220, HideSelection = false };
-        private readonly DataGridView grid = new DataGridView
-            {
-                Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
-            };
         private DtoMuoPropertyFolder propertyFolder;
         private ICollection<DtoMuoProperty> currentProperties;
         private EnumDict<MuoPropertyType, MuoPropertyTypeEx> propertyTypes;
         private EnumDict<MuoPropertyTypeDataType, MuoPropertyTypeDataTypeEx> dataTypes;
-        private bool filling;
         private readonly Dictionary<MuoPropertyFolder, bool> wrongFolders = new Dictionary<MuoPropertyFolder, bool>();
 
         public MuoPropertiesView()
         {
-            grid.Columns.Add("Name", "Характеристика");
-            grid.Columns.Add("Data", "Значение");
-            grid.Columns.Add("DataType", "Тип данных");
-            grid.Columns[0].ReadOnly = grid.Columns[2].ReadOnly = true;
-            Controls.Add(grid);
-            Controls.Add(folderTree);
-            folderTree.AfterSelect += (sender, e) =>
-                {
-                    if (!filling && PropertyFolderChanged != null)
-                        PropertyFolderChanged(this, new EventArgs<DtoMuoPropertyFolder>((DtoMuoPropertyFolder)e.Node.Tag));
-                };
-            grid.CellValueChanged += (sender, e) =>
-                {
-                    if (filling || e.RowIndex < 0) return;
-                    var value = grid.Rows[e.RowIndex].Cells[1].Value;
-                    ((DtoMuoProperty)grid.Rows[e.RowIndex].Tag).Data = value == null ? null : value.ToString();
-                    FireValidate();
-                };
             Presenter = new MuoPropertiesViewPresenter(this);
         }
 
@@ -59,16 +34,19 @@ namespace GUI.Core.Views.MuoPassport.MuoProperties
             {
                 propertyFolder = value;
                 wrongFolders.Clear();
-                filling = true;
-                folderTree.Nodes.Clear();
-                if (value != null)
-                {
-                    folderTree.Nodes.Add(Node(value));
-                    folderTree.ExpandAll();
-                    folderTree.SelectedNode = folderTree.Nodes[0];
-                }
-                filling = false;
+                ShowFolders(value == null ? null : Node(value));
             }
+        }
+
+        protected override void FolderSelected(object folder)
+        {
+            if (PropertyFolderChanged != null)
+                PropertyFolderChanged(this, new EventArgs<DtoMuoPropertyFolder>((DtoMuoPropertyFolder)folder));
+        }
+
+        protected override void DataChanged(object property, string data)
+        {
+            ((DtoMuoProperty)property).Data = data;
         }
 
         private static TreeNode Node(DtoMuoPropertyFolder folder)
@@ -125,21 +103,6 @@ namespace GUI.Core.Views.MuoPassport.MuoProperties
             }
         }
 
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (var child in Nodes(node.Nodes)) yield return child;
-            }
-        }
-
         public event EventHandler<EventArgs<DtoMuoPropertyFolder>> PropertyFolderChanged;
-
-        public override void OnSaving()
-        {
-            grid.EndEdit();
-            base.OnSaving();
-        }
     }
 }
