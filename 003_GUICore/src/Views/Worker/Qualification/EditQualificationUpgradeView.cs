@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
-using GUI.Core.Documents;
+using GUI.Core.Controls;
 
 namespace GUI.Core.Views.Worker.Qualification
 {
@@ -10,23 +9,15 @@ namespace GUI.Core.Views.Worker.Qualification
     /// Editor of one qualification upgrade of the worker card: its kind and institution, the
     /// period, the document received and the order it rests on.
     /// </summary>
-    public class EditQualificationUpgradeView : EditableDocumentView, IEditQualificationUpgradeView
+    public class EditQualificationUpgradeView : EditQualificationDocumentView, IEditQualificationUpgradeView
     {
-        private readonly ComboBox upgradeTypeComboBox = WorkerPages.Combo();
-        private readonly ComboBox institutionComboBox = WorkerPages.Combo();
-        private readonly DateTimePicker periodBeginPicker = WorkerPages.Date();
-        private readonly DateTimePicker periodEndPicker = WorkerPages.Date();
-        private readonly ComboBox documentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox documentSeriaTextBox = WorkerPages.Text();
-        private readonly TextBox documentNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker documentDatePicker = WorkerPages.Date();
-        private readonly ComboBox reasonDocumentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox reasonNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker reasonDatePicker = WorkerPages.Date();
+        private readonly ComboBox upgradeTypeComboBox = FormFields.Combo();
+        private readonly ComboBox institutionComboBox = FormFields.Combo();
+        private readonly ComboBox documentTypeComboBox = FormFields.Combo();
 
         public EditQualificationUpgradeView()
         {
-            WorkerPages.Rows(this, "Вид повышения квалификации", upgradeTypeComboBox, "Учебное заведение", institutionComboBox,
+            FormFields.Rows(this, "Вид повышения квалификации", upgradeTypeComboBox, "Учебное заведение", institutionComboBox,
                              "Начало", periodBeginPicker, "Окончание", periodEndPicker, "Документ", documentTypeComboBox,
                              "Серия", documentSeriaTextBox, "Номер", documentNumberTextBox, "Дата выдачи", documentDatePicker,
                              "Основание", reasonDocumentTypeComboBox, "Номер основания", reasonNumberTextBox,
@@ -37,7 +28,7 @@ namespace GUI.Core.Views.Worker.Qualification
             errorProvider.BindControl("Period.EndDate", periodEndPicker);
             errorProvider.BindControl("DocumentType", documentTypeComboBox);
             errorProvider.BindControl("Document.Number", documentNumberTextBox);
-            WorkerPages.OnChange(FireValidate, upgradeTypeComboBox, institutionComboBox, periodBeginPicker, periodEndPicker, documentTypeComboBox,
+            FormFields.OnChange(FireValidate, upgradeTypeComboBox, institutionComboBox, periodBeginPicker, periodEndPicker, documentTypeComboBox,
                                  documentSeriaTextBox, documentNumberTextBox, documentDatePicker, reasonDocumentTypeComboBox, reasonNumberTextBox, reasonDatePicker);
             Presenter = new EditQualificationUpgradeViewPresenter(this);
         }
@@ -73,59 +64,6 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             get { return (EducationDocumentType) documentTypeComboBox.SelectedItem; }
             set { documentTypeComboBox.SelectedItem = value; }
-        }
-
-        public string DocumentNumber
-        {
-            get { return documentNumberTextBox.Text; }
-            set { documentNumberTextBox.Text = value; }
-        }
-
-        public DateTime? DocumentDate
-        {
-            get { return WorkerPages.GetDate(documentDatePicker); }
-            set { WorkerPages.SetDate(documentDatePicker, value); }
-        }
-
-        public string DocumentSeria
-        {
-            get { return documentSeriaTextBox.Text; }
-            set { documentSeriaTextBox.Text = value; }
-        }
-
-        public DateTime? PeriodBeginDate
-        {
-            get { return WorkerPages.GetDate(periodBeginPicker); }
-            set { WorkerPages.SetDate(periodBeginPicker, value); }
-        }
-
-        public DateTime? PeriodEndDate
-        {
-            get { return WorkerPages.GetDate(periodEndPicker); }
-            set { WorkerPages.SetDate(periodEndPicker, value); }
-        }
-
-        public string ReasonNumber
-        {
-            get { return reasonNumberTextBox.Text; }
-            set { reasonNumberTextBox.Text = value; }
-        }
-
-        public DateTime? ReasonDate
-        {
-            get { return WorkerPages.GetDate(reasonDatePicker); }
-            set { WorkerPages.SetDate(reasonDatePicker, value); }
-        }
-
-        public IList<ReasonDocumentType> ReasonDocumentTypes
-        {
-            set { reasonDocumentTypeComboBox.DataSource = value; }
-        }
-
-        public ReasonDocumentType ReasonDocumentType
-        {
-            get { return (ReasonDocumentType) reasonDocumentTypeComboBox.SelectedItem; }
-            set { reasonDocumentTypeComboBox.SelectedItem = value; }
         }
     }
 }
