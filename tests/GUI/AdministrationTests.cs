@@ -476,5 +476,30 @@ namespace Tests.GUI
                 Command<CloseActiveDocumentCommand>().Run();
             }
         }
+
+        [Fact]
+        public void MigrationMessagesShowTheTestMarksOfAMessageAndAcceptThem()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var messages = Service<IMigrationMessageService>("MigrationMessageService");
+            Command<ShowMigrationMessagesCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            try
+            {
+                var tree = Find<TreeView>(view);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => ((DtoMigrationMessageLight)n.Tag).Id == 4);
+                var pane = Find<global::GUI.Core.Views.MigrationMessages.TestMarksMessageView>(view);
+                Assert.NotNull(Find<TextBox>(pane, t => t.Text == "Математика"));
+                Assert.Equal(new[] { "Новиков", "Лебедев" }, Find<DataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Family"].Value));
+
+                WithDialogs(() => { Click(view, "Принять"); return 0; }, form => form.Close());
+
+                Assert.True(messages.Get(4).Read);
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
     }
 }

@@ -526,6 +526,7 @@ namespace Server
                     case "message":
                         var message = f[3] == "StudentInformationMessage"
                             ? new StudentInformationMessage(f[5], f[6], long.Parse(f[7]), f[8], null)
+                            : f[3] == "TestMarksMessage" ? data.TestMarksMessage(f)
                             : new SimpleMessage(f[5], f[6]);
                         data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
                             new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));

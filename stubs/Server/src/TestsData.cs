@@ -165,5 +165,27 @@ namespace Server
                     break;
             }
         }
+
+        /// <summary>
+        /// A test marks message (line: ...;test id;subject id;pupil id:mark5:mark100,...): the marks of the
+        /// pupils named, with the document of their registration on the test where they have one.
+        /// </summary>
+        public Contracts.DTO.MigrationMessages.TestMarksMessage TestMarksMessage(string[] f)
+        {
+            long testId = long.Parse(f[7]), subjectId = long.Parse(f[8]);
+            var marks = new List<Contracts.DTO.MigrationMessages.Xml.XmlTestMark>();
+            foreach (var p in f[9].Split(',').Select(m => m.Split(':')))
+            {
+                var fio = Students.Single(s => s.Student.Id == long.Parse(p[0])).Student.Fio.Split(' ');
+                var reg = TestParticipants.FirstOrDefault(t => t.TestId == testId && t.SubjectId == subjectId && t.StudentId == long.Parse(p[0]));
+                marks.Add(new Contracts.DTO.MigrationMessages.Xml.XmlTestMark
+                {
+                    Family = fio[0], Name = fio[1], Surname = fio[2], Mark5 = int.Parse(p[1]), Mark100 = int.Parse(p[2]),
+                    DocSeria = reg == null ? "" : reg.DocumentSeria, DocNumber = reg == null ? "" : reg.DocumentNumber
+                });
+            }
+            var xml = new Contracts.DTO.MigrationMessages.Xml.XmlTestMarkInfo {Marks = marks}.GetXmlString();
+            return new Contracts.DTO.MigrationMessages.TestMarksMessage(f[5], f[6], xml) {TestId = testId, SubjectId = subjectId};
+        }
     }
 }

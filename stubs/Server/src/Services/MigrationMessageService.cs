@@ -33,7 +33,29 @@ namespace Server.Services
             message.Read = true;
         }
 
-        public IList<XmlTestMark> AcceptTestMarksMessage(long id) { throw new NotSupportedException(); }
+        /// <summary>
+        /// Puts the marks on the pupils registered on the test by their document; returns the marks of
+        /// those not registered.
+        /// </summary>
+        public IList<XmlTestMark> AcceptTestMarksMessage(long id)
+        {
+            var message = (Contracts.DTO.MigrationMessages.TestMarksMessage) Get(id).Message;
+            AcceptMessage(id);
+            var result = new List<XmlTestMark>();
+            foreach (var mark in XmlClassInfo.GetData<XmlTestMarkInfo>(message.XmlMarks).Marks)
+            {
+                var reg = Data.TestParticipants.FirstOrDefault(t => t.TestId == message.TestId && t.SubjectId == message.SubjectId
+                    && t.DocumentSeria == mark.DocSeria && t.DocumentNumber == mark.DocNumber);
+                if (reg == null)
+                    result.Add(mark);
+                else
+                {
+                    reg.Mark5 = mark.Mark5;
+                    reg.Mark100 = mark.Mark100;
+                }
+            }
+            return result;
+        }
 
         /// <summary>
         /// The pupil's card is not kept here: accepting marks the message read.
