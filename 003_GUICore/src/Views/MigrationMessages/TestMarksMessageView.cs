@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using Contracts.DTO.MigrationMessages.Xml;
 using GUI.Core.Controls;
@@ -21,6 +20,10 @@ namespace GUI.Core.Views.MigrationMessages
             foreach (var box in new[] { code, text, shortText, subject }) box.ReadOnly = true;
             FormFields.Column(fields, 150, "Код", code, "Название", text, "Краткое название", shortText, "Предмет", subject);
             marks.Dock = DockStyle.Fill;
+            marks.AutoGenerateColumns = false;
+            string[] columns = { "Family", "Фамилия", "Name", "Имя", "Surname", "Отчество", "DocSeria", "Серия документа", "DocNumber", "Номер документа", "Mark5", "Оценка", "Mark100", "Балл" };
+            for (int i = 0; i < columns.Length; i += 2)
+                marks.Columns.Add(new DataGridViewTextBoxColumn { Name = columns[i], DataPropertyName = columns[i], HeaderText = columns[i + 1], Width = 120 });
             Controls.Add(marks);
             Controls.Add(fields);
             Presenter = new TestMarksMessageViewPresenter(this);
