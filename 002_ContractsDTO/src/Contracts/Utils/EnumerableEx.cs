@@ -97,6 +97,14 @@ namespace Contracts.Utils
             }
         }
 
+        /// <summary>
+        /// StringJoin with no separator unless one is given.
+        /// </summary>
+        public static string Join(this IEnumerable<string> src, string separator = "")
+        {
+            return StringJoin(src, separator);
+        }
+
         public static string StringJoin<T>(
             this IEnumerable<T> src, Func<T, string> convertor, string separator)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the application server: IntegrationService (so far the export of the OU's pupils).
+// Stand-in for the application server: IntegrationService (the export of the OU's pupils and workers, and for ProverimCom).
 using Contracts;
 using Contracts.DTO.ProverimCom;
 using Contracts.DTO.StudersPad;
@@ -22,8 +22,31 @@ namespace Server.Services
             return lines.ToArray();
         }
 
+        /// <summary>
+        /// The OU's pupils in classes on that date, as UTF-8 tab-separated lines: a line
+        /// "student" with id, name parts, class type and letter, then a line "lesson" with its id,
+        /// subject, lesson type and group for each lesson one of the pupil's groups takes.
+        /// </summary>
+        public byte[] ExportForProverim(DateTime date)
+        {
+            var lines = new List<string> { "date\t" + date.ToString("yyyy-MM-dd") };
+            foreach (var s in Data.Students.Where(s => s.OuId == Data.OuId && s.SchoolClassId != null && !s.IsNew && s.Group == null)
+                .OrderBy(s => s.Student.Fio))
+            {
+                var c = Data.SchoolClasses.Single(r => r.SchoolClass.Id == s.SchoolClassId).SchoolClass;
+                var fio = (s.Student.Fio + "  ").Split(' ');
+                lines.Add(string.Join("\t", "student", s.Student.Id, fio[0], fio[1], fio[2], c.ClassType, c.Letter));
+                var groups = Data.StudentGroups.Where(g => g.SchoolClassId == c.Id && (g.IsDefault || g.StudentIds.Contains(s.Student.Id))).ToList();
+                foreach (var l in Data.ClassLessons(c.Id))
+                {
+                    var g = groups.FirstOrDefault(r => l.Groups.Any(x => x.Id == r.Id));
+                    if (g != null) lines.Add(string.Join("\t", "lesson", l.Id, l.Subject.Subject, l.LessonType, g.Name));
+                }
+            }
+            return System.Text.Encoding.UTF8.GetBytes(string.Join("\n", lines) + "\n");
+        }
+
         // Members nothing calls yet.
-        public byte[] ExportForProverim(DateTime date) { throw new NotSupportedException(); }
         public ConflictingStudent CheckImportProverimComStudent(ConflictingStudent student, IList<long> excludeStudents) { throw new NotSupportedException(); }
         public IList<ConflictingStudent> CheckImportProverimComLesson(IList<ConflictingStudent> students) { throw new NotSupportedException(); }
         public IList<ConflictingStudentMark> ImportMarksFromProverimCom(ConflictingStudent student) { throw new NotSupportedException(); }

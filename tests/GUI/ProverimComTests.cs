@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GUI.Core.Commands;
+using GUI.Core.Services;
+using GUI.Core.Views.ProverimCom;
+using Xunit;
+using static Tests.GUI.StartTests;
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The ProverimCom exchange as the program opens it from its menu, against the server stand-in.
+    /// </summary>
+    [Collection("Spring context")]
+    public class ProverimComTests
+    {
+        [Fact]
+        public void ExportWritesTheOusPupilsAndTheirLessonsToTheChosenFile()
+        {
+            var viewService = (IViewService)Start()["ViewService"];
+            Command<ExportProverimComCommand>().Run();
+            var view = (ExportProverimComView)viewService.ActiveDocumentView;
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pcom");
+            try
+            {
+                Assert.True(view.ExportToFile);
+                var start = Find<Button>(view, b => b.Text == "Начать экспорт");
+                Assert.False(start.Enabled);
+                WithDialogs(() =>
+                    {
+                        Find<Button>(view, b => b.Text == "Выбрать файл ...").PerformClick();
+                        return 0;
+                    },
+                    form =>
+                    {
+                        Find<ComboBox>(form, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                        var save = Find<Button>(form, b => b.Text == "Save");
+                        form.BeginInvoke((Action)save.PerformClick);
+                    });
+                Assert.Equal(path, view.Path);
+                start.PerformClick();
+
+                var log = Find<TextBox>(view, t => t.Multiline);
+                var until = DateTime.Now.AddSeconds(20);
+                while (!log.Text.Contains("завершен" + Environment.NewLine) && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Contains(path, log.Text);
+                var lines = File.ReadAllLines(path);
+                Assert.Contains(lines, l => l.StartsWith("student\t5001\tИванов\tИван\tПетрович\t"));
+                Assert.Contains(lines, l => l.StartsWith("lesson\t"));
+                Assert.DoesNotContain(lines, l => l.Contains("Васильев"));
+            }
+            finally
+            {
+                File.Delete(path);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+    }
+}
