@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Contracts.DTO.Dictionaries;
+using Contracts.DTO.ProverimCom;
 using GUI.Core.Commands;
 using GUI.Core.Services;
 using GUI.Core.Views.ProverimCom;
@@ -58,6 +60,34 @@ namespace Tests.GUI
             finally
             {
                 File.Delete(path);
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void StatisticsListsTheLessonsMarksOfEveryTypeAndFiltersByTheChosenOne()
+        {
+            var viewService = (IViewService)Start()["ViewService"];
+            Command<ShowProverimComStatCommand>().Run();
+            var view = (ProverimComStatView)viewService.ActiveDocumentView;
+            try
+            {
+                var grid = Find<DataGridView>(view);
+                Func<ProverimComStat[]> rows = () => grid.Rows.Cast<DataGridViewRow>().Select(r => (ProverimComStat)r.DataBoundItem).ToArray();
+                var combo = Find<ComboBox>(view);
+                Assert.Null(combo.SelectedItem);
+                var first = combo.Items.Cast<StandardMarkTypeEx>().Single(t => t.Key == StandardMarkType.FirstQuarter);
+                var all = rows();
+                Assert.Contains(all, r => r.Subject == "Русский язык" && r.MarkType == first.Text && r.Count >= 1);
+
+                combo.SelectedItem = first;
+                var filtered = rows();
+                Assert.NotEmpty(filtered);
+                Assert.All(filtered, r => Assert.Equal(first.Text, r.MarkType));
+                Assert.Contains(all, r => r.MarkType != first.Text);
+            }
+            finally
+            {
                 Command<CloseActiveDocumentCommand>().Run();
             }
         }

@@ -105,7 +105,32 @@ namespace Server.Services
             }
         }
 
-        // Members nothing calls yet.
-        public IList<ProverimComStat> GetMarksStat(StandardMarkType standardMarkType) { throw new NotSupportedException(); }
+        /// <summary>
+        /// For each lesson of the OU's study plans with grades of that type: its class, subject,
+        /// the number of grades 1 to 5 and their average.
+        /// </summary>
+        public IList<ProverimComStat> GetMarksStat(StandardMarkType standardMarkType)
+        {
+            var text = new DictionaryService().GetEnum<StandardMarkType, StandardMarkTypeEx>()
+                .Where(t => t.Key == standardMarkType).Select(t => t.Text).FirstOrDefault() ?? standardMarkType.ToString();
+            var result = new List<ProverimComStat>();
+            foreach (var lesson in Data.AllLessons().Where(p => p.Key.OuId == Data.OuId).Select(p => p.Value))
+            {
+                var marks = Data.Marks.Where(m => m.LessonId == lesson.Id && m.Key == (long)standardMarkType
+                    && m.Value >= MarkValue.One && m.Value <= MarkValue.Five).Select(m => (int)m.Value).ToList();
+                if (marks.Count == 0) continue;
+                var group = Data.StudentGroups.FirstOrDefault(g => lesson.Groups.Any(x => x.Id == g.Id));
+                var schoolClass = group == null ? null : Data.SchoolClasses.FirstOrDefault(c => c.SchoolClass.Id == group.SchoolClassId);
+                result.Add(new ProverimComStat
+                {
+                    SchoolClass = schoolClass == null ? "" : schoolClass.SchoolClass.Title,
+                    Subject = lesson.Subject.Subject,
+                    MarkType = text,
+                    Count = marks.Count,
+                    Average = Math.Round(marks.Average(), 2)
+                });
+            }
+            return result;
+        }
     }
 }
