@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
-using GUI.Core.Documents;
+using GUI.Core.Controls;
 
 namespace GUI.Core.Views.Worker.Qualification
 {
@@ -10,22 +9,14 @@ namespace GUI.Core.Views.Worker.Qualification
     /// Editor of one retraining of the worker card: the specialization, the period, the document
     /// received and the order it rests on.
     /// </summary>
-    public class EditRetrainingView : EditableDocumentView, IEditRetrainingView
+    public class EditRetrainingView : EditQualificationDocumentView, IEditRetrainingView
     {
-        private readonly TextBox specializationTextBox = WorkerPages.Text();
-        private readonly DateTimePicker periodBeginPicker = WorkerPages.Date();
-        private readonly DateTimePicker periodEndPicker = WorkerPages.Date();
-        private readonly ComboBox documentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox documentSeriaTextBox = WorkerPages.Text();
-        private readonly TextBox documentNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker documentDatePicker = WorkerPages.Date();
-        private readonly ComboBox reasonDocumentTypeComboBox = WorkerPages.Combo();
-        private readonly TextBox reasonNumberTextBox = WorkerPages.Text();
-        private readonly DateTimePicker reasonDatePicker = WorkerPages.Date();
+        private readonly TextBox specializationTextBox = FormFields.Text();
+        private readonly ComboBox documentTypeComboBox = FormFields.Combo();
 
         public EditRetrainingView()
         {
-            WorkerPages.Rows(this, "Специализация", specializationTextBox, "Начало", periodBeginPicker, "Окончание", periodEndPicker,
+            FormFields.Rows(this, "Специализация", specializationTextBox, "Начало", periodBeginPicker, "Окончание", periodEndPicker,
                              "Документ", documentTypeComboBox, "Серия", documentSeriaTextBox, "Номер", documentNumberTextBox,
                              "Дата выдачи", documentDatePicker, "Основание", reasonDocumentTypeComboBox,
                              "Номер основания", reasonNumberTextBox, "Дата основания", reasonDatePicker);
@@ -34,7 +25,7 @@ namespace GUI.Core.Views.Worker.Qualification
             errorProvider.BindControl("Period.EndDate", periodEndPicker);
             errorProvider.BindControl("RetrainingDocumentType", documentTypeComboBox);
             errorProvider.BindControl("Document.Number", documentNumberTextBox);
-            WorkerPages.OnChange(FireValidate, specializationTextBox, periodBeginPicker, periodEndPicker, documentTypeComboBox, documentSeriaTextBox,
+            FormFields.OnChange(FireValidate, specializationTextBox, periodBeginPicker, periodEndPicker, documentTypeComboBox, documentSeriaTextBox,
                                  documentNumberTextBox, documentDatePicker, reasonDocumentTypeComboBox, reasonNumberTextBox, reasonDatePicker);
             Presenter = new EditRetrainingViewPresenter(this);
         }
@@ -54,59 +45,6 @@ namespace GUI.Core.Views.Worker.Qualification
         {
             get { return (RetrainingDocumentType) documentTypeComboBox.SelectedItem; }
             set { documentTypeComboBox.SelectedItem = value; }
-        }
-
-        public string DocumentNumber
-        {
-            get { return documentNumberTextBox.Text; }
-            set { documentNumberTextBox.Text = value; }
-        }
-
-        public DateTime? DocumentDate
-        {
-            get { return WorkerPages.GetDate(documentDatePicker); }
-            set { WorkerPages.SetDate(documentDatePicker, value); }
-        }
-
-        public string DocumentSeria
-        {
-            get { return documentSeriaTextBox.Text; }
-            set { documentSeriaTextBox.Text = value; }
-        }
-
-        public DateTime? PeriodBeginDate
-        {
-            get { return WorkerPages.GetDate(periodBeginPicker); }
-            set { WorkerPages.SetDate(periodBeginPicker, value); }
-        }
-
-        public DateTime? PeriodEndDate
-        {
-            get { return WorkerPages.GetDate(periodEndPicker); }
-            set { WorkerPages.SetDate(periodEndPicker, value); }
-        }
-
-        public string ReasonNumber
-        {
-            get { return reasonNumberTextBox.Text; }
-            set { reasonNumberTextBox.Text = value; }
-        }
-
-        public DateTime? ReasonDate
-        {
-            get { return WorkerPages.GetDate(reasonDatePicker); }
-            set { WorkerPages.SetDate(reasonDatePicker, value); }
-        }
-
-        public IList<ReasonDocumentType> ReasonDocumentTypes
-        {
-            set { reasonDocumentTypeComboBox.DataSource = value; }
-        }
-
-        public ReasonDocumentType ReasonDocumentType
-        {
-            get { return (ReasonDocumentType) reasonDocumentTypeComboBox.SelectedItem; }
-            set { reasonDocumentTypeComboBox.SelectedItem = value; }
         }
     }
 }
