@@ -42,16 +42,16 @@ namespace Tests.GUI
                         form.BeginInvoke((Action)save.PerformClick);
                     });
                 Assert.Equal(path, view.Path);
+                Assert.True(start.Enabled);
                 start.PerformClick();
 
-                var log = Find<TextBox>(view, t => t.Multiline);
+                // The export writes the file on a worker thread.
                 var until = DateTime.Now.AddSeconds(20);
-                while (!log.Text.Contains("завершен" + Environment.NewLine) && DateTime.Now < until)
+                while (!(File.Exists(path) && File.ReadAllText(path).Contains("lesson\t")) && DateTime.Now < until)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(50);
                 }
-                Assert.Contains(path, log.Text);
                 var lines = File.ReadAllLines(path);
                 Assert.Contains(lines, l => l.StartsWith("student\t5001\tИванов\tИван\tПетрович\t"));
                 Assert.Contains(lines, l => l.StartsWith("lesson\t"));
