@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using Contracts.DTO.Components;
 using Contracts.Exceptions;
@@ -61,21 +60,6 @@ namespace Server.Services
             return record.Card;
         }
 
-        /// <summary>
-        /// A copy, so that the embedded sign-in, which hands objects over without remoting, keeps the
-        /// server's data apart from what the client edits, as the TCP sign-in does.
-        /// </summary>
-        private static T Copy<T>(T value)
-        {
-            using (var stream = new MemoryStream())
-            {
-                var formatter = new BinaryFormatter();
-                formatter.Serialize(stream, value);
-                stream.Position = 0;
-                return (T)formatter.Deserialize(stream);
-            }
-        }
-
         private static bool IsOfType(ServerData.StudentRecord record, StudentType type)
         {
             if (type == StudentType.InOu) return true;
@@ -111,7 +95,7 @@ namespace Server.Services
         public DtoStudentCard GetStudentCard(long studentId)
         {
             var record = Record(studentId);
-            return record == null ? null : Copy(CardOf(record));
+            return record == null ? null : ServerData.Copy(CardOf(record));
         }
 
         /// <summary>
@@ -120,7 +104,7 @@ namespace Server.Services
         public long SaveStudentCard(DtoStudentCard studentCard)
         {
             var record = Record(studentCard.StudentId);
-            var card = Copy(studentCard);
+            var card = ServerData.Copy(studentCard);
             card.Version = CardOf(record).Version + 1;
             record.Card = card;
             record.Student.Fio = card.Fio.LongFio;

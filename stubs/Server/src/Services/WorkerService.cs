@@ -10,9 +10,7 @@ using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
 using System;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using Contracts.DTO.Components;
 using System.Linq;
 
@@ -42,21 +40,6 @@ namespace Server.Services
         private static ServerData.WorkerRecord Record(long workerId)
         {
             return Data.Workers.Single(w => w.Worker.Id == workerId);
-        }
-
-        /// <summary>
-        /// What is handed out or taken in is a copy, as over the wire, so that an embedded client
-        /// changes the data only by saving.
-        /// </summary>
-        private static T Copy<T>(T obj)
-        {
-            var formatter = new BinaryFormatter();
-            using (var stream = new MemoryStream())
-            {
-                formatter.Serialize(stream, obj);
-                stream.Position = 0;
-                return (T)formatter.Deserialize(stream);
-            }
         }
 
         public void SaveNewWorkers(IList<DtoNewWorker> newWorkers)
@@ -153,7 +136,7 @@ namespace Server.Services
                     Vacations = new List<DtoVacation>()
                 };
             }
-            return Copy(record.Card);
+            return ServerData.Copy(record.Card);
         }
 
         /// <summary>
@@ -163,7 +146,7 @@ namespace Server.Services
         public long SaveWorkerCard(DtoWorkerCard workerCard)
         {
             var record = Record(workerCard.Id);
-            var card = Copy(workerCard);
+            var card = ServerData.Copy(workerCard);
             card.Version++;
             card.GeneralData.Version = card.Version;
             // A card saved with no attitude to military service holds an empty registration.
@@ -204,7 +187,7 @@ namespace Server.Services
         private static DtoWorkerStazh StazhOf(ServerData.WorkerRecord record, string type)
         {
             var stazh = record.Stazh.FirstOrDefault(s => s.StazhType == type);
-            return stazh == null ? new DtoWorkerStazh(type) : Copy(stazh);
+            return stazh == null ? new DtoWorkerStazh(type) : ServerData.Copy(stazh);
         }
 
         /// <summary>
@@ -233,11 +216,11 @@ namespace Server.Services
                     if (stazh == null || stazh.IsEmpty)
                         continue;
                     record.Stazh.RemoveAll(s => s.StazhType == stazh.StazhType);
-                    record.Stazh.Add(Copy(stazh));
+                    record.Stazh.Add(ServerData.Copy(stazh));
                     if (record.Card != null)
                     {
                         record.Card.Stazh.Remove(record.Card.Stazh.FirstOrDefault(s => s.StazhType == stazh.StazhType));
-                        record.Card.Stazh.Add(Copy(stazh));
+                        record.Card.Stazh.Add(ServerData.Copy(stazh));
                     }
                 }
             }
