@@ -5,7 +5,10 @@ using System.Windows.Forms;
 using Client;
 using Contracts;
 using Contracts.DTO;
+using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Migration;
+using Contracts.DTO.MigrationMessages;
+using Contracts.DTO.StudentCard;
 using Contracts.Exceptions;
 using Contracts.Services;
 using GUI.Core.Commands;
@@ -15,6 +18,7 @@ using GUI.Core.Services;
 using GUI.Core.Views.AuditLogView;
 using GUI.Core.Views.GroupOu;
 using GUI.Core.Views.Migration;
+using GUI.Core.Views.MigrationMessages;
 using GUI.Core.Views.RoleManager;
 using GUI.Core.Views.Service;
 using Server;
@@ -499,6 +503,103 @@ namespace Tests.GUI
             finally
             {
                 Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void MigrationMessagesShowAPupilsInformationAndPutHisMergedDeviationsOnHisCard()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var messages = Service<IMigrationMessageService>("MigrationMessageService");
+            var students = Service<IStudentService>("StudentService");
+            Command<ShowMigrationMessagesCommand>().Run();
+            var view = (Control)viewService.ActiveDocumentView;
+            try
+            {
+                var tree = Find<TreeView>(view);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => ((DtoMigrationMessageLight)n.Tag).Id == 3);
+                var pane = Find<StudentInformationMessageView>(view);
+                Assert.Equal(new[] { "Математика", "Русский язык" }, Find<BODataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].FormattedValue));
+                Assert.NotNull(Find<ComboBox>(pane, c => c.Text == "нарушение зрения"));
+                Func<Form, ComboBox> behavior = form => Find<ComboBox>(form, c => c.Items.Contains(new BehaviorDeviationType("нет")));
+
+                WithDialogs(() => { Click(view, "Принять"); return 0; }, form => Post(form, "Отмена"));
+                Assert.False(messages.Get(3).Read);
+
+                string incoming = null;
+                WithDialogs(() => { Click(view, "Принять"); return 0; }, form =>
+                    {
+                        incoming = behavior(form).Text;
+                        behavior(form).SelectedItem = new BehaviorDeviationType("нет");
+                        Post(form, "OK");
+                    });
+                Assert.Equal("на внутришкольном учете", incoming);
+
+                Assert.True(messages.Get(3).Read);
+                var deviation = students.GetStudentCard(5001).Deviation;
+                Assert.Equal(new object[] { "нарушение зрения", "нет", DevelopmentDeviationType.Physical },
+                    new object[] { deviation.HealthDeviationType.Text, deviation.BehaviorDeviationType.Text, deviation.DevelopmentDeviationType });
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
+        public void DeviationMergeShowsBothSidesTakesTheChosenOnesOrNoneAndCancelKeepsThem()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            var merge = new DtoDeviationMerge
+            {
+                Current = new DtoDeviation(new InvalidType("нет"), new HealthDeviationType("нет"), DevelopmentDeviationType.Mentally, new BehaviorDeviationType("нет")),
+                New = new DtoDeviation(new InvalidType("ребенок-инвалид"), new HealthDeviationType("нарушение зрения"), DevelopmentDeviationType.Physical, new BehaviorDeviationType("нет"))
+            };
+            var incoming = merge.New;
+            foreach (var button in new[] { "Отмена", "OK" })
+            {
+                TextBox old = null;
+                var result = WithDialogs(() => viewService.ShowModal("DeviationMergeView", merge), form =>
+                    {
+                        old = Find<TextBox>(form, t => t.Text == "Задержка психического развития");
+                        Find<ComboBox>(form, c => c.Text == "Нарушения в физическом развитии").SelectedIndex = 0;
+                        Post(form, button);
+                    });
+                Assert.NotNull(old);
+                Assert.Equal(button == "OK" ? DialogResult.OK : DialogResult.Cancel, result);
+                Assert.Equal(button == "OK", merge.New != incoming);
+            }
+            Assert.Null(merge.New.DevelopmentDeviationType);
+            Assert.Equal("ребенок-инвалид", merge.New.InvalidType.Text);
+            Assert.Equal("нарушение зрения", merge.New.HealthDeviationType.Text);
+        }
+
+        [Fact]
+        public void PupilInformationMarksAreChosenByYearAndSchoolWithTheColumnsOfTheirPeriods()
+        {
+            Start();
+            Func<int, string, string, string> year = (number, ou, marks) => string.Format("<Year StudyYear=\"{0}\"><Ou Ou=\"{1}\">{2}</Ou></Year>", number, ou, marks);
+            var message = new StudentInformationMessage("Данные", string.Empty, 5001, "0102", "<Marks>"
+                + year(2024, "Школа № 1", "<Mark Subject=\"Математика\" StandartMarkType=\"FirstTrimestr\" ClassType=\"2\" Mark=\"Three\" />"
+                    + "<Mark Subject=\"Математика\" StandartMarkType=\"Year\" ClassType=\"2\" Mark=\"Four\" />"
+                    + "<Mark Subject=\"Математика\" StandartMarkType=\"Year\" ClassType=\"2\" Mark=\"Five\" />")
+                + year(2025, "Гимназия № 2", "<Mark Subject=\"Физика\" StandartMarkType=\"Final\" ClassType=\"3\" Mark=\"Five\" />") + "</Marks>");
+            using (var form = new Form())
+            {
+                var view = new StudentInformationMessageView();
+                form.Controls.Add(view);
+                view.Document.LoadDocument(message);
+                var grid = Find<BODataGridView>(view);
+                Func<string[]> captions = () => grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray();
+                Assert.Equal(new[] { "Предмет", "Класс", "1тр.", "2тр.", "3тр.", "Год.", "Экз.", "Итог." }, captions());
+                Assert.Equal(new object[] { "Математика", "3", "5" }, new[] { "Subject", "FirstTrimestr", "Year" }.Select(c => grid.Rows.Cast<DataGridViewRow>().Single().Cells[c].FormattedValue));
+
+                Find<ComboBox>(view, c => c.Items.Contains(2025)).SelectedItem = 2025;
+
+                Assert.NotNull(Find<ComboBox>(view, c => c.Text == "Гимназия № 2"));
+                Assert.Contains("1ч.", captions());
+                Assert.Equal("Физика", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Subject"].FormattedValue);
+                Assert.Null(Find<ComboBox>(view, c => c.Items.Contains(new HealthDeviationType("нет"))));
             }
         }
     }

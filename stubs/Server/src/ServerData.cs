@@ -155,6 +155,8 @@ namespace Server
             // A preschool child's group; null for a pupil.
             public string Group;
             public DateTime? InDate;
+            // The deviations the pupil's card starts with (a "deviation" line).
+            public Contracts.DTO.StudentCard.DtoDeviation Deviation;
         }
 
         public class WorkerRecord
@@ -530,6 +532,16 @@ namespace Server
                             : new SimpleMessage(f[5], f[6]);
                         data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
                             new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
+                        break;
+                    case "deviation":
+                        data.Students.Single(r => r.Student.Id == long.Parse(f[1])).Deviation = new Contracts.DTO.StudentCard.DtoDeviation(
+                            new InvalidType(f[2]), new HealthDeviationType(f[3]), f[5].Length == 0 ? (DevelopmentDeviationType?)null : Parse<DevelopmentDeviationType>(f[5]),
+                            new BehaviorDeviationType(f[4]));
+                        break;
+                    case "messagexml":
+                        // The rest of the line is the XML of the message's property named.
+                        var xmlMessage = data.MigrationMessages.Single(m => m.Value.Id == long.Parse(f[1])).Value.Message;
+                        xmlMessage.GetType().GetProperty(f[2]).SetValue(xmlMessage, string.Join(";", f.Skip(3)), null);
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

@@ -58,11 +58,19 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The pupil's card is not kept here: accepting marks the message read.
+        /// Marks the message read and saves the deviations, as merged by the client, on the card of
+        /// the pupil it is about; null (the message brought none) leaves the card's.
         /// </summary>
         public void AcceptStudentInformationMessage(long id, DtoDeviation dtoDeviation)
         {
+            var message = (Contracts.DTO.MigrationMessages.StudentInformationMessage) Get(id).Message;
             AcceptMessage(id);
+            if (dtoDeviation == null)
+                return;
+            var students = new StudentService();
+            var card = students.GetStudentCard(message.StudentId);
+            card.Deviation = dtoDeviation;
+            students.SaveStudentCard(card);
         }
 
         public void CreateMigrationMessage(long forAppServId, object message) { throw new NotSupportedException(); }

@@ -47,7 +47,7 @@ namespace Server.Services
                 {
                     StudentId = record.Student.Id, IxmenexCode = record.Student.Id.ToString(), LkNumber = record.Student.LkNumber,
                     Fio = new Fio(names[0].Trim(), names[1].Trim(), names[2].Trim()), BirthDate = record.Student.BirthDate,
-                    Sex = record.Student.Sex, Newbie = record.IsNew, Family = new DtoFamily(), Deviation = new DtoDeviation(),
+                    Sex = record.Student.Sex, Newbie = record.IsNew, Family = new DtoFamily(), Deviation = record.Deviation ?? new DtoDeviation(),
                     AfterSchoolActivities = new DtoAfterSchoolActivities(), Orders = new List<DtoOrderInfo>(),
                     Groups = new List<DtoStudentGroup>(), StudentLessons = new List<DtoStudentLesson>(),
                     MarkHistory = Data.MarkHistory.Where(m => m.Key == record.Student.Id).Select(m => m.Value).ToList(), PhysicalData = new List<DtoPhysicalData>(), Awards = new List<DtoAward>(),
@@ -328,7 +328,14 @@ namespace Server.Services
         public DtoEduHistory GetStudentEduHistory(long studentId) { throw new NotSupportedException(); }
         public IList<DtoSubject> GetForStudent(long studentId) { throw new NotSupportedException(); }
         public string GetSchoolClassName(long studentId) { throw new NotSupportedException(); }
-        public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The deviations on the pupil's card; null when the card holds none.
+        /// </summary>
+        public DtoDeviation GetStudentDeviation(long studentId)
+        {
+            var deviation = CardOf(Record(studentId)).Deviation;
+            return deviation == null ? null : ServerData.Copy(deviation);
+        }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
         public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
         /// <summary>
