@@ -534,9 +534,10 @@ namespace Server
                             new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
                         break;
                     case "deviation":
-                        data.Students.Single(r => r.Student.Id == long.Parse(f[1])).Deviation = new Contracts.DTO.StudentCard.DtoDeviation(
-                            new InvalidType(f[2]), new HealthDeviationType(f[3]), f[5].Length == 0 ? (DevelopmentDeviationType?)null : Parse<DevelopmentDeviationType>(f[5]),
-                            new BehaviorDeviationType(f[4]));
+                        // An OU's extracted data file keeps these lines without the pupils of other OUs.
+                        foreach (var record in data.Students.Where(r => r.Student.Id == long.Parse(f[1])))
+                            record.Deviation = new Contracts.DTO.StudentCard.DtoDeviation(new InvalidType(f[2]), new HealthDeviationType(f[3]),
+                                f[5].Length == 0 ? (DevelopmentDeviationType?)null : Parse<DevelopmentDeviationType>(f[5]), new BehaviorDeviationType(f[4]));
                         break;
                     case "messagexml":
                         // The rest of the line is the XML of the message's property named.
