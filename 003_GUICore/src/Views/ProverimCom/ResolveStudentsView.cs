@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.ProverimCom;
-using VelneLin.Controls.Grid;
 
 namespace GUI.Core.Views.ProverimCom
 {
