@@ -18,6 +18,11 @@ using GUI.Core.Views.Orders.Student.ChangeToExtenatSTOrder;
 using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Orders.Student.NameChangeOrder;
 using GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder;
+using GUI.Core.Views.Orders.Worker.DirectorGrantedOrder;
+using GUI.Core.Views.Orders.Worker.JobGrantedOrder;
+using GUI.Core.Views.Orders.Worker.JobSwitchOrder;
+using GUI.Core.Views.Worker.Stavka;
+using Contracts.DTO.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Contracts.DTO.WorkersPad;
 using GUI.Core.Views.OrdersPad;
@@ -195,6 +200,131 @@ namespace Tests.GUI
 
             Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
                 o => o.OrderType.Key == OrderType.BusinessTripOrder);
+        }
+
+        // The orders that put a worker on a post (stavka), made in the orders' own OU (Филиал школы № 1),
+        // whose workers no other test counts.
+        private const long StavkaOu = 104;
+        private const long Novikova = 7101, Orlov = 7102, Zaitsev = 7103;
+
+        private static IWorkerService WorkerService
+        {
+            get { return (IWorkerService)Start()["WorkerService"]; }
+        }
+
+        /// <summary>
+        /// In the orders' own OU: the workers pad's node chosen, the worker chosen in its list, his
+        /// "Приказы" item opened and the order type's item clicked, the order filled by the test; the OU
+        /// given back after.
+        /// </summary>
+        private static void WithStavkaOrder(string nodeText, string family, string orderText, Action<BaseOrderView> fill)
+        {
+            var startOu = ContextService.OuId;
+            ContextService.ChangeOu(StavkaOu);
+            try
+            {
+                Command<ShowWorkersPadCommand>().Run();
+                var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
+                var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>()))
+                    .First(n => n.Text.StartsWith(nodeText));
+                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+                var grid = Find<BODataGridView>(Active);
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
+                var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
+                typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(orders, new object[] { EventArgs.Empty });
+                orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
+                fill((BaseOrderView)Active);
+            }
+            finally
+            {
+                while (ViewService.ActiveDocumentView != null)
+                {
+                    var document = ViewService.ActiveDocumentView.Document as global::GUI.Core.Documents.IEditableDocument;
+                    if (document != null) document.IsDirty = false;
+                    ViewService.CloseActiveDocument();
+                }
+                ContextService.ChangeOu(startOu);
+            }
+        }
+
+        private static void ChooseJob(ComboBox comboBox, string position)
+        {
+            comboBox.SelectedItem = comboBox.Items.Cast<DtoJob>().Single(j => j.Position == position);
+        }
+
+        [Fact]
+        public void JobGrantedOrderFromTheNewWorkersListGivesHimThePost()
+        {
+            WithStavkaOrder("Новые работники", "Новикова", "О приёме на работу", view =>
+            {
+                var editor = Find<EditStavkaView>(Find<JobGrantedOrderView>(view));
+                Sign(view);
+                Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+                Assert.Equal(new[] { "Поле должно быть заполнено" }, WorkersTests.Errors(editor));
+
+                ChooseJob(Find<ComboBox>(editor, c => c.Items.Count > 0 && c.Items[0] is DtoJob), "Секретарь");
+                Assert.Empty(WorkersTests.Errors(editor));
+                Publish(view);
+            });
+
+            Assert.Equal("Секретарь", WorkerService.GetWorkerOpenStavks(Novikova, DateTime.Now).Single().JobPosition);
+            Assert.Contains(WorkerService.GetWorkerCard(Novikova, DateTime.Now).Orders, o => o.OrderType.Key == OrderType.JobGrantedOrder);
+        }
+
+        [Fact]
+        public void DirectorGrantedOrderOffersOnlyTheDirectorsPostAndMakesHimDirector()
+        {
+            WithStavkaOrder("Новые работники", "Орлов", "О назначении директора", view =>
+            {
+                var jobs = Find<ComboBox>(Find<DirectorGrantedOrderView>(view), c => c.Items.Count > 0 && c.Items[0] is DtoJob);
+                Assert.Equal(new[] { "Директор" }, jobs.Items.Cast<DtoJob>().Select(j => j.Position));
+                Assert.Equal("Директор", ((DtoJob)jobs.SelectedItem).Position);
+                Sign(view);
+                Publish(view);
+            });
+
+            Assert.Equal(DtoJob.DirectorJobId, WorkerService.GetWorkerOpenStavks(Orlov, DateTime.Now).Single().Job.Id);
+        }
+
+        [Fact]
+        public void JobSwitchOrderBringsTheOldPostsTermsOverAndMovesHimToTheOtherPost()
+        {
+            WithStavkaOrder("Учитель", "Зайцев", "О переводе на другую должность", view =>
+            {
+                var data = Find<JobSwitchOrderView>(view);
+                IJobSwitchOrderView switchView = data;
+                Sign(view);
+                Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+                Assert.Null(switchView.JobType);
+
+                var old = Find<ComboBox>(data, c => c.Items.Count > 0 && c.Items[0] is DtoStavka);
+                old.SelectedIndex = 0;
+                Assert.Equal(JobType.Primary, switchView.JobType.Key);
+                Assert.Null(switchView.Job);
+                switchView.SwitchType = Find<ComboBox>(data, c => c.Items.Count > 0 && c.Items[0] is JobCharacter).Items.Cast<JobCharacter>().First();
+                ChooseJob(Find<ComboBox>(data, c => c.Items.Count > 0 && c.Items[0] is DtoJob), "Заместитель директора");
+                Publish(view);
+            });
+
+            var stavka = WorkerService.GetWorkerOpenStavks(Zaitsev, DateTime.Now).Single();
+            Assert.Equal("Заместитель директора", stavka.JobPosition);
+            Assert.Equal(1, stavka.StavkaPercent);
+        }
+
+        [Fact]
+        public void StavkaEditorIsNotDirtyForSpacesOrAnEmptyFieldOfAStavkaThatHadNone()
+        {
+            Start();
+            var editor = new EditStavkaView();
+            editor.Document.LoadDocument(new DtoStavka { StavkaPercent = 1, Department = "Начальная школа" });
+            IEditStavkaView view = editor;
+            view.Department = " Начальная школа ";
+            Assert.False(editor.Document.IsDirty);
+            view.Department = "Кафедра";
+            Assert.True(editor.Document.IsDirty);
         }
 
         [Fact]

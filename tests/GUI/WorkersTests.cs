@@ -309,7 +309,7 @@ namespace Tests.GUI
         }
 
         /// <summary>The texts the view's error marks show.</summary>
-        private static string[] Errors(EditableDocumentView view)
+        internal static string[] Errors(EditableDocumentView view)
         {
             var provider = (ErrorProvider)typeof(EditableDocumentView)
                 .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);

@@ -109,6 +109,8 @@ namespace Server
         public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
         // The published orders (OrderService), each with its OrderInfo's OuId.
         public readonly List<Contracts.DTO.Orders.DtoBaseOrder> Orders = new List<Contracts.DTO.Orders.DtoBaseOrder>();
+        // The posts a worker may hold (DictionaryService.GetJobs); DtoJob.DirectorJobId is the director's.
+        public readonly List<DtoJob> Jobs = new List<DtoJob>();
 
         /// <summary>
         /// The data file the server was started with: its database, which a backup copies.
@@ -530,6 +532,9 @@ namespace Server
                             : new SimpleMessage(f[5], f[6]);
                         data.MigrationMessages.Add(new KeyValuePair<long, DtoMigrationMessage>(long.Parse(f[2]),
                             new DtoMigrationMessage {Id = long.Parse(f[1]), Title = f[4], Type = message.GetType().FullName, Message = message}));
+                        break;
+                    case "job":
+                        data.Jobs.Add(new DtoJob {Id = long.Parse(f[1]), Position = f[2], JobGroup = (JobGroupType)Enum.Parse(typeof(JobGroupType), f[3])});
                         break;
                     default:
                         throw new InvalidDataException(path + ": unknown line '" + line + "'");

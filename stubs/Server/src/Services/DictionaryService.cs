@@ -143,7 +143,13 @@ namespace Server.Services
         }
 
         // Members nothing calls yet.
-        public IList<DtoJob> GetJobs() { throw new NotSupportedException(); }
+        /// <summary>
+        /// The posts of the data file's "job" lines.
+        /// </summary>
+        public IList<DtoJob> GetJobs()
+        {
+            return ServerData.Copy(Data.Jobs);
+        }
         /// <summary>
         /// The places a pupil may leave for: the data file has no link of place to reason, so every place.
         /// </summary>

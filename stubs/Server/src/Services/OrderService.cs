@@ -4,6 +4,7 @@ using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
 using Contracts.DTO;
+using Contracts.DTO.WorkerCard;
 using Contracts.Services;
 using Contracts.Validation;
 using System.Collections.Generic;
@@ -28,6 +29,10 @@ namespace Server.Services
             { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
             { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
             { OrderType.BusinessTripOrder, typeof(DtoWorkerBusinessTripOrder) },
+            // The orders that put a worker on a post (stavka): a director is granted his post as any other.
+            { OrderType.JobGrantedOrder, typeof(DtoJobGrantedOrder) },
+            { OrderType.DirectorGrantedOrder, typeof(DtoJobGrantedOrder) },
+            { OrderType.JobSwitchOrder, typeof(DtoJobSwitchOrder) },
         };
 
         private static IEnumerable<DtoBaseOrder> OuOrders
@@ -110,6 +115,9 @@ namespace Server.Services
             var workerOrder = order as DtoWorkerOrder;
             if (workerOrder != null)
                 workerOrder.Workers = GetDtoWorkerForPad(orderItems);
+            var suggested = order as DtoJobSuggestedOrder;
+            if (suggested != null)
+                suggested.Stavka = new DtoStavka { IsFullyEditable = true, IsEditable = true, StavkaPercent = 1, WorkingStartDate = info.Date };
             var cancel = order as DtoOrderCancelOrder;
             if (cancel != null)
                 cancel.CancelledOrderInfo = Get(orderItems[0].Id).OrderInfo;
@@ -139,6 +147,9 @@ namespace Server.Services
                     if (record.Card != null)
                         record.Card.Orders.Add(ServerData.Copy(dto.OrderInfo));
                 }
+            var suggested = dto as DtoJobSuggestedOrder;
+            if (suggested != null)
+                PutOnPost(suggested);
             var cancel = dto as DtoOrderCancelOrder;
             if (cancel != null)
                 Data.Orders.Single(o => o.Id == cancel.CancelledOrderInfo.Id).OrderInfo.CanceledBy = ServerData.Copy(dto.OrderInfo);
@@ -177,6 +188,31 @@ namespace Server.Services
                 record.Student.Fio = nameChange.NewFio.LongFio;
                 if (record.Card != null)
                     record.Card.Fio = new Fio(nameChange.NewFio.Family, nameChange.NewFio.Name, nameChange.NewFio.Surname);
+            }
+        }
+
+        /// <summary>
+        /// A job granted, director granted or job switch order: each worker holds the order's post
+        /// (stavka) from its start, a switch ends the old one the day before; the post becomes the
+        /// worker's (a new worker is new no more) and the order is on his card.
+        /// </summary>
+        private static void PutOnPost(DtoJobSuggestedOrder order)
+        {
+            foreach (var worker in order.Workers)
+            {
+                new WorkerService().GetWorkerCard(worker.WorkerId, Data.Now);
+                var record = Data.Workers.Single(w => w.Worker.Id == worker.WorkerId);
+                var stavka = ServerData.Copy(order.Stavka);
+                stavka.Id = Data.Workers.Where(w => w.Card != null).SelectMany(w => w.Card.Stavka).Select(s => s.Id).DefaultIfEmpty(0).Max() + 1;
+                var jobSwitch = order as DtoJobSwitchOrder;
+                if (jobSwitch != null)
+                    record.Card.Stavka.Single(s => s.Id == jobSwitch.OldStavka.Id).WorkingEndDate = (stavka.WorkingStartDate ?? order.OrderInfo.Date).AddDays(-1);
+                record.Card.Stavka.Add(stavka);
+                record.JobId = stavka.Job.Id;
+                record.JobTitle = stavka.Job.Position;
+                record.JobGroup = stavka.Job.JobGroup;
+                record.IsNew = false;
+                record.Card.Orders.Add(ServerData.Copy(order.OrderInfo));
             }
         }
 

@@ -114,7 +114,7 @@ namespace Server.Services
                         MaritalStatus = new DictionaryService().GetStrings<MaritalStatusType>().FirstOrDefault()
                     },
                     Orders = new List<DtoOrderInfo>(),
-                    Stavka = new List<DtoStavka>(),
+                    Stavka = StavkaOf(record),
                     Contacts = new List<DtoContact>(),
                     EducationDocuments = new List<DtoEducationDocument>(),
                     PostGraduateDocuments = new List<DtoPostGraduateDocument>(),
@@ -250,7 +250,30 @@ namespace Server.Services
         {
             return GetTeachers().Select(w => new DtoSigner(w.WorkerId, string.Empty, w.Fio)).ToList();
         }
-        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The worker's posts (stavkas) that have not ended by the date given.
+        /// </summary>
+        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now)
+        {
+            return GetWorkerCard(workerId, now).Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date).ToList();
+        }
+
+        /// <summary>
+        /// A new card's posts: the one of the worker's record, a full rate at his main place of work,
+        /// under the worker's id (the posts that orders add take larger ids).
+        /// </summary>
+        private static List<DtoStavka> StavkaOf(ServerData.WorkerRecord record)
+        {
+            var stavka = new List<DtoStavka>();
+            if (record.JobId != null)
+                stavka.Add(new DtoStavka
+                {
+                    Id = record.Worker.Id, StavkaPercent = 1, IsEditable = true,
+                    Job = new DtoJob {Id = record.JobId.Value, Position = record.JobTitle, JobGroup = record.JobGroup},
+                    JobType = new DictionaryService().GetEnum<JobType, JobTypeEx>()[JobType.Primary]
+                });
+            return stavka;
+        }
         public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now) { throw new NotSupportedException(); }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }
         public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId) { throw new NotSupportedException(); }
