@@ -105,7 +105,10 @@ namespace GUI.Core.Controls
             {
                 field.TextChanged += (sender, e) => validate();
                 var picker = field as DateTimePicker;
-                if (picker != null) picker.ValueChanged += (sender, e) => validate();
+                if (picker == null) continue;
+                picker.ValueChanged += (sender, e) => validate();
+                // Mono's picker raises no event when its check box is ticked or cleared.
+                picker.MouseUp += (sender, e) => validate();
             }
         }
 
