@@ -315,6 +315,22 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void AJobSwitchOrderMadeAlreadyOffersOnlyItsOldPostAndKeepsItsNewTermsWhenItIsChosen()
+        {
+            Start();
+            var old = new DtoStavka { Id = 1, Department = "Начальная школа", StavkaPercent = 1 };
+            var view = new JobSwitchOrderView();
+            view.Document.LoadDocument(new global::Contracts.DTO.Orders.DtoJobSwitchOrder
+                { OldStavka = old, Stavka = new DtoStavka { Department = "Старшая школа", StavkaPercent = 0.5 } });
+            var oldPosts = Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is DtoStavka);
+            Assert.Equal(new[] { old }, oldPosts.Items.Cast<DtoStavka>());
+
+            oldPosts.SelectedIndex = 0;
+            Assert.Equal("Старшая школа", ((IJobSwitchOrderView)view).Department);
+            Assert.Equal(0.5, ((IJobSwitchOrderView)view).StavkaPercent);
+        }
+
+        [Fact]
         public void StavkaEditorIsNotDirtyForSpacesOrAnEmptyFieldOfAStavkaThatHadNone()
         {
             Start();

@@ -11,13 +11,16 @@ namespace GUI.Core.Views.Orders.Worker.JobSwitchOrder
 {
     /// <summary>
     /// The switch's new post is a stavka shown as the stavka editor shows one; the worker's open posts
-    /// are offered as the old one, and choosing one brings its terms over to the new post (all but the
-    /// post itself and its dates). The whole order is validated, on a fresh copy as the editor does.
+    /// are offered as the old one, and choosing one for a new order brings its terms over to the new post
+    /// (all but the post itself and its dates). The whole order is validated, on a fresh copy as the
+    /// editor does.
     /// </summary>
     public class JobSwitchOrderViewPresenter : EditStavkaViewPresenter
     {
         private readonly IJobSwitchOrderView view;
         private DtoJobSwitchOrder dto;
+        // An order made already keeps its new terms when its old post is chosen again.
+        private bool newOrder;
 
         public IWorkerService WorkerService { private get; set; }
         public IContextService ContextService { private get; set; }
@@ -39,7 +42,7 @@ namespace GUI.Core.Views.Orders.Worker.JobSwitchOrder
 
         private void OnOldStavkaChanged(object sender, EventArgs e)
         {
-            if (!Loading && view.OldStavka != null)
+            if (!Loading && newOrder && view.OldStavka != null)
                 Show(view.OldStavka, false);
         }
 
@@ -50,6 +53,7 @@ namespace GUI.Core.Views.Orders.Worker.JobSwitchOrder
         {
             Loading = true;
             dto = (DtoJobSwitchOrder) obj;
+            newOrder = dto.OldStavka == null;
             view.SwitchTypes = DictionaryService.GetStrings<JobCharacter>();
             view.SwitchType = dto.SwitchType;
             view.SwitchReason = dto.SwitchReason;
