@@ -14,7 +14,13 @@ using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.Orders;
 using GUI.Core.Views.Orders.OrderList;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
+using GUI.Core.Documents;
+using GUI.Core.Views.Orders.Student.ChangeToDefaultSTOrder;
 using GUI.Core.Views.Orders.Student.ChangeToExtenatSTOrder;
+using GUI.Core.Views.Orders.Student.EnterOldOrder;
+using GUI.Core.Views.Orders.Student.MoveToOtherClassOrder;
+using GUI.Core.Views.Orders.Student.MoveToParallelClassOrder;
+using GUI.Core.Views.Orders.Student.StudentBonusOrder;
 using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Orders.Student.NameChangeOrder;
 using GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder;
@@ -62,11 +68,11 @@ namespace Tests.GUI
         }
 
         /// <summary>The pupil chosen in the pad's list of the OU's pupils, his "Приказы" item opened, the order type's item clicked.</summary>
-        private static BaseOrderView NewStudentOrder(string family, string orderText)
+        private static BaseOrderView NewStudentOrder(string family, string orderText, StudentType list = StudentType.InOu)
         {
             Command<ShowStudentPadCommand>().Run();
             var tree = Find<TreeView>(Find<StudersPadView>((Form)App.Instance.Form));
-            var node = tree.Nodes.Cast<TreeNode>().Single(n => (StudentType)n.Tag == StudentType.InOu);
+            var node = tree.Nodes.Cast<TreeNode>().Single(n => (StudentType)n.Tag == list);
             typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
             var grid = Find<BODataGridView>(Active);
@@ -215,6 +221,109 @@ namespace Tests.GUI
 
             Assert.Same(second, Active);
             Assert.Contains("Номер приказа У-" + number + " уже занят", Find<ListBox>(second).Items.Cast<string>());
+        }
+
+        // The student orders of issue 14's second part (storders): each on its own pupil of the data file.
+
+        private static string Error(EditableDocumentView view, Control field)
+        {
+            return ((ErrorProvider)typeof(EditableDocumentView).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).GetError(field);
+        }
+
+        private static string[] ClassTitles(ComboBox combo)
+        {
+            return combo.Items.Cast<DtoSchoolClass>().Select(c => c.Title).ToArray();
+        }
+
+        [Fact]
+        public void EnterOldOrderBringsAPupilWhoLeftBackIntoTheOu()
+        {
+            var view = NewStudentOrder("Комарова", "О зачислении в ОУ (переводом)", StudentType.NoOu);
+            var data = Find<EnterOldOrderView>(view);
+            var whereFrom = Find<ComboBox>(data);
+            Sign(view);
+            Assert.Equal("Поле должно быть заполнено", Error(data, whereFrom));
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+
+            whereFrom.SelectedIndex = 0;
+            ((IEnterOldOrderView)data).WhereFromAddress = "г. Тверь, Школа № 5";
+            Publish(view);
+
+            Assert.True(Pupil("Комарова").IsGrey);
+            Assert.DoesNotContain(StudentService.GetStudentListByType(StudentType.NoOu), p => p.Fio.Family == "Комарова");
+        }
+
+        [Fact]
+        public void MoveToParallelClassOrderOffersTheGradesOtherClassesAndMovesThePupil()
+        {
+            var view = NewStudentOrder("Тихонов", "О переводе в параллельный класс");
+            var data = Find<MoveToParallelClassOrderView>(view);
+            var classes = Find<ComboBox>(data);
+            Sign(view);
+            Assert.Equal(new[] { "1 А", "1 Г" }, ClassTitles(classes));
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+
+            classes.SelectedIndex = 1;
+            Publish(view);
+
+            Assert.Equal("1 Г", Pupil("Тихонов").ClassOrYear);
+        }
+
+        [Fact]
+        public void MoveToOtherClassOrderOffersTheYearsClassesButHisAndMovesThePupil()
+        {
+            var view = NewStudentOrder("Белова", "О переводе в другой класс");
+            var data = Find<MoveToOtherClassOrderView>(view);
+            var classes = Find<ComboBox>(data);
+            Sign(view);
+            Assert.Contains("5 Б", ClassTitles(classes));
+            Assert.DoesNotContain("1 Г", ClassTitles(classes));
+
+            ((IMoveToOtherClassOrderView)data).SchoolClass = classes.Items.Cast<DtoSchoolClass>().Single(c => c.Title == "1 В");
+            ((IMoveToOtherClassOrderView)data).Reason = "Заявление родителей";
+            Publish(view);
+
+            Assert.Equal("1 В", Pupil("Белова").ClassOrYear);
+        }
+
+        [Fact]
+        public void ChangeToDefaultStudyTypeOrderTakesThePupilOffExternatIntoTheChosenClass()
+        {
+            var externat = NewStudentOrder("Соловьёв", "О переводе на экстернат");
+            Sign(externat);
+            ((IChangeToExternatSTOrderView)Find<ChangeToExternatSTOrderView>(externat)).Person = "Соловьёва Е.В.";
+            Publish(externat);
+            Assert.Contains(StudentService.GetStudentListByType(StudentType.Externat), p => p.Fio.Family == "Соловьёв");
+
+            var view = NewStudentOrder("Соловьёв", "О переводе на обычное обучение");
+            var data = Find<ChangeToDefaultSTOrderView>(view);
+            var classes = Find<ComboBox>(data);
+            Sign(view);
+            Assert.Equal("Поле должно быть заполнено", Error(data, classes));
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+
+            classes.SelectedItem = classes.Items.Cast<DtoSchoolClass>().Single(c => c.Title == "1 Г");
+            Publish(view);
+
+            Assert.Equal("1 Г", Pupil("Соловьёв").ClassOrYear);
+            Assert.DoesNotContain(StudentService.GetStudentListByType(StudentType.Externat), p => p.Fio.Family == "Соловьёв");
+        }
+
+        [Fact]
+        public void StudentBonusOrderPutsAnAwardOnThePupilsCard()
+        {
+            var view = NewStudentOrder("Егорова", "О поощрении учеников");
+            var data = (IStudentBonusOrderView)Find<StudentBonusOrderView>(view);
+            Sign(view);
+            data.Motivation = "За победу в олимпиаде";
+            Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
+
+            data.BonusType = new StudentBonusType("Грамота");
+            Publish(view);
+
+            var award = StudentService.GetStudentCard(Pupil("Егорова").Id).Awards.Single();
+            Assert.Equal(new object[] { "Грамота", "За победу в олимпиаде", "Школа № 1", true },
+                new object[] { award.Name, award.Reason, award.GivenBy, award.CreatedByOrder });
         }
     }
 }

@@ -155,6 +155,8 @@ namespace Server
             // A preschool child's group; null for a pupil.
             public string Group;
             public DateTime? InDate;
+            // How the pupil studies: set by the study type orders.
+            public StudyType StudyType = StudyType.Normal;
         }
 
         public class WorkerRecord

@@ -25,6 +25,11 @@ namespace Server.Services
             { OrderType.ChangeToExternatStudyTypeOrder, typeof(DtoChangeToExternatSTOrder) },
             { OrderType.ChangeToFamilyStudyTypeOrder, typeof(DtoChangeToFamilySTOrder) },
             { OrderType.ChangeToIndividualStudyTypeOrder, typeof(DtoChangeToIndividualSTOrder) },
+            { OrderType.EnterOldOrder, typeof(DtoEnterOldOrder) },
+            { OrderType.MoveToParallelClassOrder, typeof(DtoMoveToParallelClassOrder) },
+            { OrderType.MoveToOtherClassOrder, typeof(DtoMoveToOtherClassOrder) },
+            { OrderType.ChangeToDefaultStudyTypeOrder, typeof(DtoChangeToDefaultSTOrder) },
+            { OrderType.StudentBonusOrder, typeof(DtoStudentBonusOrder) },
             { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
             { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
             { OrderType.BusinessTripOrder, typeof(DtoWorkerBusinessTripOrder) },
@@ -106,6 +111,21 @@ namespace Server.Services
                     nameChange.OldFio = new Fio(names[0].Trim(), names[1].Trim(), names[2].Trim());
                     nameChange.NewFio = new Fio(nameChange.OldFio.Family, nameChange.OldFio.Name, nameChange.OldFio.Surname);
                 }
+                // A move starts from the first pupil's class (a parallel one among its grade); the default
+                // study type offers the classes of his grade, or of the grade on his card, from the order's date.
+                var move = order as DtoMoveToOtherClassOrder;
+                if (move != null && class0 != null)
+                    move.OldSchoolClass = class0.SchoolClass;
+                var parallel = order as DtoMoveToParallelClassOrder;
+                if (parallel != null && class0 != null)
+                    parallel.ClassType = class0.SchoolClass.ClassType;
+                var toDefault = order as DtoChangeToDefaultSTOrder;
+                if (toDefault != null)
+                {
+                    toDefault.Date = info.Date;
+                    var grade = class0 != null ? class0.SchoolClass.ClassType : record0.Card != null ? record0.Card.TempClassType : null;
+                    toDefault.ClassType = grade ?? Data.SchoolClasses.Where(c => c.OuId == Data.OuId).Min(c => c.SchoolClass.ClassType);
+                }
             }
             var workerOrder = order as DtoWorkerOrder;
             if (workerOrder != null)
@@ -178,6 +198,31 @@ namespace Server.Services
                 if (record.Card != null)
                     record.Card.Fio = new Fio(nameChange.NewFio.Family, nameChange.NewFio.Name, nameChange.NewFio.Surname);
             }
+            // Enter old brings a pupil who had left back into the OU, without a class until one is assigned;
+            // a move puts him in the chosen class; a study type order sets his study type (the default one
+            // with the class he studies in again); a bonus is an award on his card.
+            if (dto is DtoEnterOldOrder)
+            {
+                record.OuId = Data.OuId;
+                record.SchoolClassId = null;
+                record.StudyType = StudyType.Normal;
+            }
+            var move = dto as DtoMoveToOtherClassOrder;
+            if (move != null)
+                record.SchoolClassId = move.NewSchoolClass.Id;
+            if (dto is DtoChangeToExternatSTOrder) record.StudyType = StudyType.Extern;
+            if (dto is DtoChangeToFamilySTOrder) record.StudyType = StudyType.Family;
+            if (dto is DtoChangeToIndividualSTOrder) record.StudyType = StudyType.Individual;
+            var toDefault = dto as DtoChangeToDefaultSTOrder;
+            if (toDefault != null)
+            {
+                record.StudyType = StudyType.Normal;
+                record.SchoolClassId = toDefault.SchoolClass.Id;
+            }
+            var bonus = dto as DtoStudentBonusOrder;
+            if (bonus != null)
+                StudentService.CardOf(record).Awards.Add(new DtoAward(Data.NewId(), bonus.BonusType.Text, dto.OrderInfo.Date,
+                    Data.Ous.Single(o => o.Id == Data.OuId).ShortName, bonus.Motivation, true));
         }
 
         public void SaveEditedOrder(DtoBaseOrder order)
@@ -199,7 +244,9 @@ namespace Server.Services
         /// </summary>
         public IList<OrderType> GetAviableStudentOrders(IList<IHasId> students)
         {
-            return OrderCategory.StudentOrders.Where(OrderClasses.ContainsKey).ToList();
+            // Enter old is for pupils out of the OU, the others for the OU's pupils.
+            var outside = students.Any(s => Data.Students.Single(r => r.Student.Id == s.Id).OuId != Data.OuId);
+            return OrderCategory.StudentOrders.Where(OrderClasses.ContainsKey).Where(t => (t == OrderType.EnterOldOrder) == outside).ToList();
         }
 
         public IList<DtoOrderInfo> GetOrderListByPeriod(DateTime beginDate, DateTime endDate)
@@ -238,6 +285,10 @@ namespace Server.Services
                 var record = Data.Students.Single(s => s.Student.Id == item.Id);
                 if (orderType == OrderType.AssignClassOrder && record.SchoolClassId != null)
                     errors.AddError(item.Id, string.Format("{0} уже учится в классе", record.Student.Fio));
+                if (orderType == OrderType.EnterOldOrder && record.OuId == Data.OuId)
+                    errors.AddError(item.Id, string.Format("{0} уже зачислен в ОУ", record.Student.Fio));
+                if ((orderType == OrderType.MoveToParallelClassOrder || orderType == OrderType.MoveToOtherClassOrder) && record.SchoolClassId == null)
+                    errors.AddError(item.Id, string.Format("{0} не учится в классе", record.Student.Fio));
             }
             return errors;
         }

@@ -311,7 +311,14 @@ namespace Server.Services
         // Members nothing calls yet.
         public IList<DtoSchoolClass> GetSchoolClasses(long studyPlanId, DateTime now) { throw new NotSupportedException(); }
         public DtoSchoolClass GetDtoSchoolClass(long id) { throw new NotSupportedException(); }
-        public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The OU's classes of the study year the date falls in.
+        /// </summary>
+        public IList<DtoSchoolClass> GetSchoolClassesByDate(DateTime date)
+        {
+            var year = Data.StudyYears.FirstOrDefault(y => y.BeginDate <= date && date <= y.EndDate);
+            return year == null ? new List<DtoSchoolClass>() : OuClasses(year.Id).Select(c => c.SchoolClass).ToList();
+        }
         public long GetClassesAndComplectsCountWithOutCorrByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
         public long GetClassesAndComplectsCountByRange(long studyPlanId, ClassType min, ClassType max) { throw new NotSupportedException(); }
     }

@@ -38,7 +38,7 @@ namespace Server.Services
         /// <summary>
         /// The pupil's card: made from the data file's line on first use, then the one the client saved.
         /// </summary>
-        private static DtoStudentCard CardOf(ServerData.StudentRecord record)
+        internal static DtoStudentCard CardOf(ServerData.StudentRecord record)
         {
             if (record.Card == null)
             {
@@ -63,10 +63,21 @@ namespace Server.Services
         private static bool IsOfType(ServerData.StudentRecord record, StudentType type)
         {
             if (type == StudentType.InOu) return true;
+            if (type == StudentType.Externat) return record.StudyType == StudyType.Extern;
+            if (type == StudentType.FamilyStudy) return record.StudyType == StudyType.Family;
+            if (type == StudentType.IndividualStudy) return record.StudyType == StudyType.Individual;
             if (type < StudentType.ClassType0 || type > StudentType.ClassType12) return false;
             var schoolClass = ClassOf(record);
             var classType = schoolClass != null ? schoolClass.SchoolClass.ClassType : CardOf(record).TempClassType;
             return classType.HasValue && (int)classType.Value == type - StudentType.ClassType0;
+        }
+
+        /// <summary>
+        /// The OU's pupils of the kind; those without an OU are the pupils who left theirs.
+        /// </summary>
+        private static IEnumerable<ServerData.StudentRecord> OfType(StudentType type)
+        {
+            return type == StudentType.NoOu ? Data.Students.Where(s => s.OuId == 0) : OuStudents.Where(s => IsOfType(s, type));
         }
 
         public IDictionary<StudentType, int> GetStudentCountByType()
@@ -74,7 +85,7 @@ namespace Server.Services
             var result = new Dictionary<StudentType, int>();
             foreach (StudentType type in Enum.GetValues(typeof(StudentType)))
                 if (type != StudentType.NotChecked)
-                    result[type] = OuStudents.Count(s => IsOfType(s, type));
+                    result[type] = OfType(type).Count();
             return result;
         }
 
@@ -83,7 +94,7 @@ namespace Server.Services
         /// </summary>
         public IList<DtoStudentBaseGridItem> GetStudentListByType(StudentType studentType)
         {
-            return OuStudents.Where(s => IsOfType(s, studentType)).Select(s =>
+            return OfType(studentType).Select(s =>
                 {
                     var card = CardOf(s);
                     var schoolClass = ClassOf(s);
@@ -201,7 +212,7 @@ namespace Server.Services
                         {
                             Id = x.s.Student.Id, Fio = x.card.Fio, BirthDate = x.card.BirthDate,
                             SchoolClass = schoolClass == null ? string.Empty : schoolClass.SchoolClass.Title,
-                            Ou = Data.Ous.Single(ou => ou.Id == x.s.OuId).ShortName
+                            Ou = Data.Ous.Where(ou => ou.Id == x.s.OuId).Select(ou => ou.ShortName).SingleOrDefault()
                         };
                     }).ToList();
         }
@@ -330,7 +341,14 @@ namespace Server.Services
         public string GetSchoolClassName(long studentId) { throw new NotSupportedException(); }
         public DtoDeviation GetStudentDeviation(long studentId) { throw new NotSupportedException(); }
         public IList<DtoStudentInClass> GetAllSicForStudent(long id) { throw new NotSupportedException(); }
-        public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The class a pupil who goes back to the default study type studies in: his class, if he has one.
+        /// </summary>
+        public DtoSchoolClass GetSCForDefaultStudyType(long id, DateTime date)
+        {
+            var schoolClass = ClassOf(Record(id));
+            return schoolClass == null ? null : schoolClass.SchoolClass;
+        }
         /// <summary>
         /// The pupils of the OU's classes of the parallel in the current study year.
         /// </summary>
