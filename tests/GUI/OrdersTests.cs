@@ -17,6 +17,7 @@ using GUI.Core.Views.Orders.Student.AssignClassOrder;
 using GUI.Core.Documents;
 using GUI.Core.Views.Orders.Student.ChangeToDefaultSTOrder;
 using GUI.Core.Views.Orders.Student.ChangeToExtenatSTOrder;
+using GUI.Core.Views.Orders.Student.ChangeToFamilySTOrder;
 using GUI.Core.Views.Orders.Student.EnterOldOrder;
 using GUI.Core.Views.Orders.Student.MoveToOtherClassOrder;
 using GUI.Core.Views.Orders.Student.MoveToParallelClassOrder;
@@ -310,19 +311,36 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void ChangeToDefaultStudyTypeOrderSuggestsThePupilsOwnClass()
+        {
+            var family = NewStudentOrder("Белова", "О переводе на семейное обучение");
+            Sign(family);
+            ((IChangeToFamilySTOrderView)Find<ChangeToFamilySTOrderView>(family)).Person = "Белова И.С.";
+            Publish(family);
+            Assert.Contains(StudentService.GetStudentListByType(StudentType.FamilyStudy), p => p.Fio.Family == "Белова");
+
+            var view = NewStudentOrder("Белова", "О переводе на обычное обучение");
+            Sign(view);
+            Assert.Equal(Pupil("Белова").ClassOrYear, ((IChangeToDefaultSTOrderView)Find<ChangeToDefaultSTOrderView>(view)).SchoolClass.Title);
+            Assert.True(Find<Button>(view, b => b.Text == "Издать").Enabled);
+        }
+
+        [Fact]
         public void StudentBonusOrderPutsAnAwardOnThePupilsCard()
         {
             var view = NewStudentOrder("Егорова", "О поощрении учеников");
             var data = (IStudentBonusOrderView)Find<StudentBonusOrderView>(view);
             Sign(view);
-            data.Motivation = "За победу в олимпиаде";
+            data.BonusType = new StudentBonusType("Грамота");
+            data.Motivation = "   ";
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
 
-            data.BonusType = new StudentBonusType("Грамота");
+            data.Motivation = "За победу в олимпиаде";
+            data.Reason = "Представление классного руководителя";
             Publish(view);
 
             var award = StudentService.GetStudentCard(Pupil("Егорова").Id).Awards.Single();
-            Assert.Equal(new object[] { "Грамота", "За победу в олимпиаде", "Школа № 1", true },
+            Assert.Equal(new object[] { "Грамота", "Представление классного руководителя", "Школа № 1", true },
                 new object[] { award.Name, award.Reason, award.GivenBy, award.CreatedByOrder });
         }
     }

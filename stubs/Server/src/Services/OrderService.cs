@@ -222,7 +222,7 @@ namespace Server.Services
             var bonus = dto as DtoStudentBonusOrder;
             if (bonus != null)
                 StudentService.CardOf(record).Awards.Add(new DtoAward(Data.NewId(), bonus.BonusType.Text, dto.OrderInfo.Date,
-                    Data.Ous.Single(o => o.Id == Data.OuId).ShortName, bonus.Motivation, true));
+                    Data.Ous.Single(o => o.Id == Data.OuId).ShortName, bonus.Reason, true));
         }
 
         public void SaveEditedOrder(DtoBaseOrder order)
