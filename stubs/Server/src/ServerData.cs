@@ -159,6 +159,8 @@ namespace Server
             public DateTime? InDate;
             // The deviations the pupil's card starts with (a "deviation" line).
             public Contracts.DTO.StudentCard.DtoDeviation Deviation;
+            // How the pupil studies: set by the study type orders.
+            public StudyType StudyType = StudyType.Normal;
         }
 
         public class WorkerRecord
