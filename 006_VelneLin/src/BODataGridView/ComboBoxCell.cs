@@ -31,18 +31,38 @@ namespace VelneLin.BODataGridView
         }
 
         /// <summary>
-        /// Without a value or display member the value is the item itself: the one shown with the
-        /// chosen text (Mono hands the text on instead).
+        /// The value is the value member of the item shown with the chosen text, or without a value or
+        /// display member the item itself (Mono hands the text on instead).
         /// </summary>
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
                                                    TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
             var items = DataSource as IEnumerable;
-            if (string.IsNullOrEmpty(ValueMember) && string.IsNullOrEmpty(DisplayMember) && items != null)
+            if (items != null)
                 foreach (object item in items)
-                    if (Equals(Convert.ToString(item), formattedValue))
-                        return item;
+                    if (Equals(Convert.ToString(Member(item, DisplayMember)), formattedValue))
+                        return Member(item, ValueMember);
             return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        /// <summary>
+        /// Shows the display member of the item whose value member is the value (Mono shows the value).
+        /// </summary>
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+                                                    TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter,
+                                                    DataGridViewDataErrorContexts context)
+        {
+            var items = DataSource as IEnumerable;
+            if (items != null && value != null && !string.IsNullOrEmpty(ValueMember))
+                foreach (object item in items)
+                    if (Equals(Member(item, ValueMember), value))
+                        return Convert.ToString(Member(item, DisplayMember));
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        private static object Member(object item, string member)
+        {
+            return string.IsNullOrEmpty(member) ? item : TypeDescriptor.GetProperties(item)[member].GetValue(item);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
