@@ -157,6 +157,8 @@ namespace Tests.GUI
             view.ClassType = ClassType._2;
             Click(view, "Добавить");
             Assert.Equal("", errors.GetError(family));
+            // The list shows the sex's text, not the enum member's name.
+            Assert.Contains("Мужской", Find<BODataGridView>(view).Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue));
             Click(view, "Сохранить");
             var pupil = Pupils().Single(p => p.Fio.Family == "Жуков");
             Assert.True(pupil.IsGrey && pupil.IsYellow);
