@@ -18,6 +18,12 @@ using GUI.Core.Views.Orders.Student.ChangeToExtenatSTOrder;
 using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Orders.Student.NameChangeOrder;
 using GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder;
+using GUI.Core.Documents;
+using GUI.Core.Views.Orders.Worker.AttestationFinishedOrder;
+using GUI.Core.Views.Orders.Worker.DirectorCancelledOrder;
+using GUI.Core.Views.Orders.Worker.JobCancelledOrder;
+using GUI.Core.Views.Orders.Worker.VacationOrder;
+using GUI.Core.Views.Orders.Worker.WorkerBonusOrder;
 using GUI.Core.Views.WorkersPad;
 using Contracts.DTO.WorkersPad;
 using GUI.Core.Views.OrdersPad;
@@ -215,6 +221,216 @@ namespace Tests.GUI
 
             Assert.Same(second, Active);
             Assert.Contains("Номер приказа У-" + number + " уже занят", Find<ListBox>(second).Items.Cast<string>());
+        }
+    }
+}
+
+namespace Tests.GUI
+{
+    /// <summary>
+    /// The worker orders made from a worker's context menu in the pad of "Гимназия № 2" (whose
+    /// workers no other test counts): job and director cancelled, vacation, bonus and attestation,
+    /// published, and what each does to the worker.
+    /// </summary>
+    [Collection("Spring context")]
+    public class WorkerOrdersTests : IDisposable
+    {
+        private const long Gymnasium = 102;
+        private readonly long startOu;
+
+        public WorkerOrdersTests()
+        {
+            startOu = ContextService.OuId;
+            ContextService.ChangeOu(Gymnasium);
+        }
+
+        public void Dispose()
+        {
+            while (ViewService.ActiveDocumentView != null)
+            {
+                var document = ViewService.ActiveDocumentView.Document as IEditableDocument;
+                if (document != null) document.IsDirty = false;
+                ViewService.CloseActiveDocument();
+            }
+            ContextService.ChangeOu(startOu);
+        }
+
+        private static IViewService ViewService
+        {
+            get { return (IViewService)Start()["ViewService"]; }
+        }
+
+        private static IWorkerService WorkerService
+        {
+            get { return (IWorkerService)Start()["WorkerService"]; }
+        }
+
+        private static Control Active
+        {
+            get { return (Control)ViewService.ActiveDocumentView; }
+        }
+
+        /// <summary>The worker chosen in the pad's list of his post, his "Приказы" item opened, the order type's item clicked.</summary>
+        private static BaseOrderView NewWorkerOrder(string post, string family, string orderText)
+        {
+            Command<ShowWorkersPadCommand>().Run();
+            var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
+            var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                .First(n => n.Tag is DtoJobsTreeItem && ((DtoJobsTreeItem)n.Tag).JobTitle == post);
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            var grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
+            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
+            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(orders, new object[] { EventArgs.Empty });
+            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
+            var view = (BaseOrderView)Active;
+            Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
+            return view;
+        }
+
+        private static Button PublishButton(BaseOrderView view)
+        {
+            return Find<Button>(view, b => b.Text == "Издать");
+        }
+
+        private static void Publish(BaseOrderView view)
+        {
+            WithDialogs(() => { PublishButton(view).PerformClick(); return 0; }, form => form.DialogResult = DialogResult.OK);
+        }
+
+        /// <summary>The error the data view marks beside its control.</summary>
+        private static string Error(EditableDocumentView data, Control control)
+        {
+            var provider = (ErrorProvider)typeof(EditableDocumentView)
+                .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(data);
+            return provider.GetError(control);
+        }
+
+        private static long WorkerId(string family)
+        {
+            return WorkerService.GetWorkers().Single(w => w.Fio.Family == family).WorkerId;
+        }
+
+        /// <summary>The order list's cell of the worker's line.</summary>
+        private static DataGridViewCell Cell(BaseOrderView view, string column)
+        {
+            return Find<BODataGridView>(view).Rows[0].Cells[column];
+        }
+
+        [Fact]
+        public void JobCancelledOrderEndsTheTeachersPostAndDismissesHim()
+        {
+            var id = WorkerId("Орлов");
+            var view = NewWorkerOrder("Учитель", "Орлов", "Об увольнении");
+            var data = Find<JobCancelledOrderView>(view);
+            Assert.Equal("Учитель", ((IJobCancelledOrderView)data).Stavka);
+            Assert.False(PublishButton(view).Enabled);
+
+            ((IJobCancelledOrderView)data).CancelledDate = new DateTime(2026, 12, 31);
+            ((IJobCancelledOrderView)data).Reason = "по собственному желанию";
+            Assert.True(PublishButton(view).Enabled);
+            Publish(view);
+
+            Assert.Contains(WorkerService.GetOldWorkers(), w => w.Id == id);
+            Assert.Empty(WorkerService.GetWorkerOpenStavks(id, new DateTime(2027, 1, 1)));
+            Assert.Contains(WorkerService.GetWorkerCard(id, DateTime.Now).Orders, o => o.OrderType.Key == OrderType.JobCancelledOrder);
+        }
+
+        [Fact]
+        public void DirectorCancelledOrderEndsTheDirectorship()
+        {
+            var view = NewWorkerOrder("Директор", "Никитина", "Об освобождении директора");
+            var data = Find<DirectorCancelledOrderView>(view);
+            Assert.False(PublishButton(view).Enabled);
+            ((IDirectorCancelledOrderView)data).CancelledDate = new DateTime(2026, 12, 31);
+            ((IDirectorCancelledOrderView)data).Reason = "истечение срока договора";
+            Publish(view);
+
+            Assert.DoesNotContain(WorkerService.GetWorkersSummary().JobsTreeItems, j => j.JobTitle == "Директор");
+            Assert.Contains(WorkerService.GetOldWorkers(), w => w.Fio.Family == "Никитина");
+        }
+
+        [Fact]
+        public void DirectorCancelledOrderOfAWorkerWhoIsNoDirectorIsRefused()
+        {
+            var view = NewWorkerOrder("Учитель", "Морозов", "Об освобождении директора");
+            var data = (IDirectorCancelledOrderView)Find<DirectorCancelledOrderView>(view);
+            data.CancelledDate = new DateTime(2026, 12, 31);
+            data.Reason = "истечение срока договора";
+            WithDialogs(() => { PublishButton(view).PerformClick(); return 0; }, form => form.DialogResult = DialogResult.OK);
+
+            Assert.Same(view, Active);
+            Assert.Contains("Морозов Андрей Викторович не занимает должность, которую прекращает приказ", Find<ListBox>(view).Items.Cast<string>());
+            Assert.Contains(WorkerService.GetWorkers(), w => w.Fio.Family == "Морозов");
+        }
+
+        [Fact]
+        public void VacationOrderPutsTheVacationOnTheCard()
+        {
+            var id = WorkerId("Белова");
+            var view = NewWorkerOrder("Учитель", "Белова", "Об отпуске");
+            var data = Find<VacationOrderView>(view);
+            var type = Find<ComboBox>(data);
+            var workers = Find<Label>(data, l => l.Text.StartsWith("дни"));
+            type.SelectedItem = type.Items.Cast<VacationType>().Single(t => t.Text == "Ежегодный");
+            Assert.Contains("Белова Анна Викторовна: Неверно задан период работы", Error(data, workers));
+            Assert.False(PublishButton(view).Enabled);
+
+            Cell(view, "WorkBeginDate").Value = new DateTime(2025, 9, 1);
+            Cell(view, "WorkEndDate").Value = new DateTime(2026, 8, 31);
+            Cell(view, "VacationBeginDate").Value = new DateTime(2027, 7, 1);
+            Assert.True(PublishButton(view).Enabled);
+            Publish(view);
+
+            var vacation = WorkerService.GetWorkerCard(id, DateTime.Now).Vacations.Single();
+            Assert.Equal(new DateTime(2027, 7, 28), vacation.VacationDateEnd);
+            Assert.Equal(28, vacation.MainVacationDays);
+        }
+
+        [Fact]
+        public void WorkerBonusOrderPutsTheBonusOnTheCard()
+        {
+            var id = WorkerId("Белова");
+            var view = NewWorkerOrder("Учитель", "Белова", "О поощрении сотрудников");
+            var data = (IWorkerBonusOrderView)Find<WorkerBonusOrderView>(view);
+            var dataView = Find<WorkerBonusOrderView>(view);
+            var motiv = Find<TextBox>(dataView);
+            data.BonusType = new WorkerBonusType("Премия");
+            Assert.Equal("Поле должно быть заполнено", Error(dataView, motiv));
+            Assert.False(PublishButton(view).Enabled);
+
+            data.Motiv = "за подготовку олимпиады";
+            data.Reason = "решение педсовета";
+            Cell(view, "Sum").Value = 1500d;
+            Publish(view);
+
+            var bonus = WorkerService.GetWorkerCard(id, DateTime.Now).Bonuses.Single(b => b.BonusMotiv == "за подготовку олимпиады");
+            Assert.Equal(1500d, bonus.BonusSumm);
+            Assert.True(bonus.CreatedByOrder);
+        }
+
+        [Fact]
+        public void AttestationFinishedOrderNeedsEachWorkersRatingAndGivesItToHisPosts()
+        {
+            var id = WorkerId("Белова");
+            var view = NewWorkerOrder("Учитель", "Белова", "Об аттестации");
+            var data = (IAttestationFinishedOrder)Find<AttestationFinishedOrderView>(view);
+            data.QualificationType = new QualificationType("высшая");
+            data.AttestationDate = new DateTime(2026, 12, 10);
+            Assert.Equal(new[] { "Белова Анна Викторовна: Не заполнен разряд" }, data.GridValidation().GetAllErrors());
+            Assert.False(PublishButton(view).Enabled);
+
+            Cell(view, "WorkerRating").Value = new WorkerRating("высшая категория");
+            Assert.True(PublishButton(view).Enabled);
+            Publish(view);
+
+            var attestation = WorkerService.GetWorkerCard(id, DateTime.Now).Attestations.Single();
+            Assert.Equal(new DateTime(2026, 12, 10), attestation.AttestationDate);
+            Assert.Equal("высшая категория", attestation.Rating.Text);
+            Assert.Equal("высшая категория", WorkerService.GetWorkerOpenStavks(id, DateTime.Now).Single().Rating.Text);
         }
     }
 }

@@ -54,7 +54,6 @@ namespace GUI.Core.Views.Orders
             top.Controls.AddRange(new Control[] { prefixLabel, numberTextBox, signerComboBox, previewButton, saveEditedButton, publishButton });
             dataGrid.Dock = DockStyle.Top;
             dataGrid.Height = 140;
-            dataGrid.ReadOnly = true;
             errorListBox.Dock = DockStyle.Bottom;
             errorListBox.Height = 70;
             errorListBox.ForeColor = Color.Red;
@@ -70,6 +69,9 @@ namespace GUI.Core.Views.Orders
 
             numberTextBox.TextChanged += delegate { FireValidate(); };
             signerComboBox.SelectedIndexChanged += delegate { FireValidate(); };
+            // The columns that an order type's list style leaves editable (a vacation's days, a bonus's
+            // sum) are part of the order: a change is checked as the other fields are.
+            dataGrid.CellValueChanged += delegate { FireValidate(); };
             previewButton.Click += delegate { Fire(PreviewOrderEvent); };
             saveEditedButton.Click += delegate { Fire(SaveEditedOrderEvent); };
             publishButton.Click += delegate { Fire(PublishOrderEvent); };

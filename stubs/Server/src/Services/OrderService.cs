@@ -4,6 +4,7 @@ using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
 using Contracts.DTO;
+using Contracts.DTO.WorkerCard;
 using Contracts.Services;
 using Contracts.Validation;
 using System.Collections.Generic;
@@ -28,6 +29,11 @@ namespace Server.Services
             { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
             { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
             { OrderType.BusinessTripOrder, typeof(DtoWorkerBusinessTripOrder) },
+            { OrderType.JobCancelledOrder, typeof(DtoJobCancelledOrder) },
+            { OrderType.DirectorCancelledOrder, typeof(DtoJobCancelledOrder) },
+            { OrderType.VacationOrder, typeof(DtoVacationOrder) },
+            { OrderType.WorkerBonusOrder, typeof(DtoWorkerBonusOrder) },
+            { OrderType.AttestationFinishedOrder, typeof(DtoAttestationOrder) },
         };
 
         private static IEnumerable<DtoBaseOrder> OuOrders
@@ -110,6 +116,8 @@ namespace Server.Services
             var workerOrder = order as DtoWorkerOrder;
             if (workerOrder != null)
                 workerOrder.Workers = GetDtoWorkerForPad(orderItems);
+            if (workerOrder != null)
+                FillWorkerLines(workerOrder);
             var cancel = order as DtoOrderCancelOrder;
             if (cancel != null)
                 cancel.CancelledOrderInfo = Get(orderItems[0].Id).OrderInfo;
@@ -121,7 +129,11 @@ namespace Server.Services
         /// </summary>
         public ErrorList CanDo(DtoBaseOrder dto)
         {
-            return IsOrderNumberFree(dto.OrderInfo.Prefix, dto.OrderInfo.NumberWithoutPrefix, dto.OrderInfo.Date);
+            var errors = IsOrderNumberFree(dto.OrderInfo.Prefix, dto.OrderInfo.NumberWithoutPrefix, dto.OrderInfo.Date);
+            var cancelled = dto as DtoJobCancelledOrder;
+            if (cancelled != null && cancelled.Stavka == null)
+                errors.AddError(string.Format("{0} не занимает должность, которую прекращает приказ", cancelled.Workers[0].LongFio));
+            return errors;
         }
 
         /// <summary>
@@ -139,6 +151,9 @@ namespace Server.Services
                     if (record.Card != null)
                         record.Card.Orders.Add(ServerData.Copy(dto.OrderInfo));
                 }
+            var workerOrder = dto as DtoWorkerOrder;
+            if (workerOrder != null)
+                ApplyToWorkers(workerOrder);
             var cancel = dto as DtoOrderCancelOrder;
             if (cancel != null)
                 Data.Orders.Single(o => o.Id == cancel.CancelledOrderInfo.Id).OrderInfo.CanceledBy = ServerData.Copy(dto.OrderInfo);
@@ -177,6 +192,97 @@ namespace Server.Services
                 record.Student.Fio = nameChange.NewFio.LongFio;
                 if (record.Card != null)
                     record.Card.Fio = new Fio(nameChange.NewFio.Family, nameChange.NewFio.Name, nameChange.NewFio.Surname);
+            }
+        }
+
+        /// <summary>
+        /// The lines of the vacation, bonus and attestation orders, one a worker with his post, and
+        /// the director's post that a director cancelled order ends.
+        /// </summary>
+        private static void FillWorkerLines(DtoWorkerOrder order)
+        {
+            Func<DtoWorker, string> post = worker => Data.Workers.Single(w => w.Worker.Id == worker.Id).JobTitle;
+            var vacation = order as DtoVacationOrder;
+            if (vacation != null)
+                vacation.VacationList = order.Workers.ToDictionary(w => w, w => new DtoVacationOrderGrid(w) { JobName = post(w), MainDays = 28 });
+            var bonus = order as DtoWorkerBonusOrder;
+            if (bonus != null)
+                bonus.BonusSumList = order.Workers.ToDictionary(w => w, w => new DtoWorkerBonusSum(w, string.Empty, post(w), 0));
+            var attestation = order as DtoAttestationOrder;
+            if (attestation != null)
+                attestation.DtoAttestationOrderGrids = order.Workers.ToDictionary(w => w, w => new DtoAttestationOrderGrid(w) { JobName = post(w) });
+            if (order.OrderInfo.OrderType.Key == OrderType.DirectorCancelledOrder)
+                ((DtoJobCancelledOrder)order).Stavka = WorkerService.OpenStavks(order.Workers[0].Id, Data.Now)
+                    .Where(s => s.Job.Id == DtoJob.DirectorJobId).Select(s => ServerData.Copy(s)).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Does to the workers' cards what a worker order says: a cancelled post ends on its date
+        /// (a worker left without a post is dismissed, his next post becomes his main one), a
+        /// vacation, a bonus and an attestation are added to the card (the attestation's rating
+        /// becomes that of his posts). Each card lists the order.
+        /// </summary>
+        private static void ApplyToWorkers(DtoWorkerOrder order)
+        {
+            foreach (var worker in order.Workers)
+            {
+                var record = Data.Workers.Single(w => w.Worker.Id == worker.Id);
+                new WorkerService().GetWorkerCard(worker.Id, Data.Now);
+                var card = record.Card;
+                var cancelled = order as DtoJobCancelledOrder;
+                if (cancelled != null)
+                {
+                    var end = cancelled.CancelledDate ?? order.OrderInfo.Date;
+                    card.Stavka.Single(s => s.Id == cancelled.Stavka.Id).WorkingEndDate = end;
+                    var open = WorkerService.OpenStavks(worker.Id, end.AddDays(1)).FirstOrDefault();
+                    record.Dismissed = open == null;
+                    record.JobId = open == null ? record.JobId : open.Job.Id;
+                    record.JobTitle = open == null ? record.JobTitle : open.Job.Position;
+                    record.JobGroup = open == null ? record.JobGroup : open.Job.JobGroup;
+                }
+                var vacation = order as DtoVacationOrder;
+                if (vacation != null)
+                {
+                    var line = vacation.VacationList.Values.Single(l => l.WorkerId == worker.Id);
+                    var annual = (string)vacation.VacationType == VacationType.AnnualVacation;
+                    card.Vacations.Add(new DtoVacation
+                    {
+                        ExtraVacationType = annual ? null : vacation.VacationType,
+                        MainVacationDays = annual ? line.MainDays : 0,
+                        ExtraVacationDays = annual ? 0 : line.MainDays,
+                        VacationDateStart = line.VacationBeginDate.Value,
+                        VacationDateEnd = line.VacationEndDate.Value,
+                        WorkPeriodStart = line.WorkBeginDate ?? line.VacationBeginDate.Value,
+                        WorkPeriodEnd = line.WorkEndDate ?? line.VacationBeginDate.Value,
+                        ReasonDocumentNumber = order.OrderInfo.Prefix + order.OrderInfo.NumberWithoutPrefix,
+                        ReasonDocumentDate = order.OrderInfo.Date
+                    });
+                }
+                var bonus = order as DtoWorkerBonusOrder;
+                if (bonus != null)
+                    card.Bonuses.Add(new DtoWorkerBonus
+                    {
+                        BonusType = bonus.BonusType, BonusMotiv = bonus.Motiv, BonusReason = bonus.Reason,
+                        BonusSumm = bonus.BonusSumList.Values.Single(l => l.WorkerId == worker.Id).Sum, CreatedByOrder = true
+                    });
+                var attestation = order as DtoAttestationOrder;
+                if (attestation != null)
+                {
+                    var rating = attestation.DtoAttestationOrderGrids.Values.Single(l => l.WorkerId == worker.Id).WorkerRating;
+                    card.Attestations.Add(new DtoAttestation
+                    {
+                        AttestationDate = attestation.AttestationDate, Rating = rating, CreatedByOrder = true,
+                        AttestationDecision = attestation.QualificationType == null ? null : attestation.QualificationType.Text,
+                        Reason = new AttestationReason(attestation.ReasonNumber, attestation.ReasonDate, null)
+                    });
+                    foreach (var stavka in WorkerService.OpenStavks(worker.Id, Data.Now))
+                    {
+                        stavka.Rating = rating;
+                        stavka.Qualification = attestation.QualificationType;
+                    }
+                }
+                if (cancelled != null || vacation != null || bonus != null || attestation != null)
+                    card.Orders.Add(ServerData.Copy(order.OrderInfo));
             }
         }
 

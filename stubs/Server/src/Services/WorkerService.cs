@@ -114,7 +114,7 @@ namespace Server.Services
                         MaritalStatus = new DictionaryService().GetStrings<MaritalStatusType>().FirstOrDefault()
                     },
                     Orders = new List<DtoOrderInfo>(),
-                    Stavka = new List<DtoStavka>(),
+                    Stavka = record.JobId == null ? new List<DtoStavka>() : new List<DtoStavka> { PostOf(record) },
                     Contacts = new List<DtoContact>(),
                     EducationDocuments = new List<DtoEducationDocument>(),
                     PostGraduateDocuments = new List<DtoPostGraduateDocument>(),
@@ -250,8 +250,38 @@ namespace Server.Services
         {
             return GetTeachers().Select(w => new DtoSigner(w.WorkerId, string.Empty, w.Fio)).ToList();
         }
-        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now) { throw new NotSupportedException(); }
-        public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The post of the worker's record as his card's first post (its id is the worker's).
+        /// </summary>
+        private static DtoStavka PostOf(ServerData.WorkerRecord record)
+        {
+            return new DtoStavka
+            {
+                Id = record.Worker.Id,
+                Job = new DtoJob { Id = record.JobId.Value, Position = record.JobTitle, JobGroup = record.JobGroup },
+                StavkaPercent = 1
+            };
+        }
+
+        /// <summary>
+        /// The posts on the worker's card (made when first asked for) not ended before the date.
+        /// </summary>
+        internal static IEnumerable<DtoStavka> OpenStavks(long workerId, DateTime now)
+        {
+            new WorkerService().GetWorkerCard(workerId, now);
+            return Record(workerId).Card.Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date);
+        }
+
+        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now)
+        {
+            return OpenStavks(workerId, now).Select(s => ServerData.Copy(s)).ToList();
+        }
+
+        public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now)
+        {
+            return OpenStavks(workerId, now).Where(s => s.JobPosition == stavka).Select(s => ServerData.Copy(s)).FirstOrDefault();
+        }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }
         public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId) { throw new NotSupportedException(); }
         public DtoAttestation GetLastAttestation(long workerId) { throw new NotSupportedException(); }
