@@ -106,6 +106,8 @@ namespace GUI.Core.Controls
                 field.TextChanged += (sender, e) => validate();
                 var picker = field as DateTimePicker;
                 if (picker != null) picker.ValueChanged += (sender, e) => validate();
+                // Mono's picker raises no event when its check box is ticked: the click is one.
+                if (picker != null) picker.MouseUp += (sender, e) => validate();
             }
         }
 

@@ -22,7 +22,7 @@ namespace GUI.Core.Views.Orders.Worker.AttestationFinishedOrder
         private readonly TextBox ustavNumberTextBox = new TextBox { Width = 250 };
         private readonly TextBox reasonNumberTextBox = new TextBox { Width = 250 };
         private readonly DateTimePicker reasonDatePicker = FormFields.Date(250);
-        private readonly Label workersLabel = new Label { Text = "разряды — в списке выше", AutoSize = true };
+        private readonly Label workersLabel = new Label { Text = "разряды — в списке выше", Width = 250 };
 
         public AttestationFinishedOrderView()
         {

@@ -15,7 +15,7 @@ namespace GUI.Core.Views.Orders.Worker.VacationOrder
     public class VacationOrderView : EditableDocumentView, IVacationOrderView, IOrderDataView
     {
         private readonly ComboBox typeComboBox = FormFields.Combo(250);
-        private readonly Label workersLabel = new Label { Text = "дни и периоды — в списке выше", AutoSize = true };
+        private readonly Label workersLabel = new Label { Text = "дни и периоды — в списке выше", Width = 250 };
 
         public VacationOrderView()
         {

@@ -17,7 +17,7 @@ namespace GUI.Core.Views.Orders.Worker.WorkerBonusOrder
         private readonly ComboBox typeComboBox = FormFields.Combo(250);
         private readonly TextBox motivTextBox = new TextBox { Width = 250 };
         private readonly TextBox reasonTextBox = new TextBox { Width = 250 };
-        private readonly Label workersLabel = new Label { Text = "суммы — в списке выше", AutoSize = true };
+        private readonly Label workersLabel = new Label { Text = "суммы — в списке выше", Width = 250 };
 
         public WorkerBonusOrderView()
         {
