@@ -336,7 +336,13 @@ namespace Tests.GUI
 
             Assert.Contains(WorkerService.GetOldWorkers(), w => w.Id == id);
             Assert.Empty(WorkerService.GetWorkerOpenStavks(id, new DateTime(2027, 1, 1)));
-            Assert.Contains(WorkerService.GetWorkerCard(id, DateTime.Now).Orders, o => o.OrderType.Key == OrderType.JobCancelledOrder);
+            var info = WorkerService.GetWorkerCard(id, DateTime.Now).Orders.Single(o => o.OrderType.Key == OrderType.JobCancelledOrder);
+
+            // Opened for editing, the order still names the post it ended, and may be saved.
+            ViewService.ShowOrder(((IOrderService)Start()["OrderService"]).Get(info.Id), OrderViewMode.Edit);
+            var edited = (BaseOrderView)Active;
+            Assert.Equal("Учитель", ((IJobCancelledOrderView)Find<JobCancelledOrderView>(edited)).Stavka);
+            Assert.True(Find<Button>(edited, b => b.Text == "Сохранить изменения").Enabled);
         }
 
         [Fact]

@@ -34,6 +34,9 @@ namespace GUI.Core.Views.Orders.Worker.JobCancelledOrder
         {
             base.ReallyLoadDocument(obj);
             var stavkas = WorkerService.GetWorkerOpenStavks(WorkerId, ContextService.Now).Select(s => s.JobPosition).ToList();
+            // A published order's post has ended: it stays listed, so the order can be edited.
+            if (dto.Stavka != null && !stavkas.Contains(dto.Stavka.JobPosition))
+                stavkas.Insert(0, dto.Stavka.JobPosition);
             view.StavkaList = stavkas;
             view.Stavka = dto.Stavka != null ? dto.Stavka.JobPosition : stavkas.FirstOrDefault();
         }
@@ -56,8 +59,10 @@ namespace GUI.Core.Views.Orders.Worker.JobCancelledOrder
         protected override void CollectData(DtoJobCancelledOrder order)
         {
             base.CollectData(order);
-            order.Stavka = string.IsNullOrEmpty(view.Stavka) ? null
-                : WorkerService.GetWorkerOpenStavkaByJobPosition(WorkerId, view.Stavka, ContextService.Now);
+            if (string.IsNullOrEmpty(view.Stavka))
+                order.Stavka = null;
+            else if (dto.Stavka == null || dto.Stavka.JobPosition != view.Stavka)
+                order.Stavka = WorkerService.GetWorkerOpenStavkaByJobPosition(WorkerId, view.Stavka, ContextService.Now);
         }
     }
 }
