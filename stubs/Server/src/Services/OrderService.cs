@@ -233,7 +233,7 @@ namespace Server.Services
                 if (cancelled != null)
                 {
                     var end = cancelled.CancelledDate ?? order.OrderInfo.Date;
-                    card.Stavka.Single(s => s.Id == cancelled.Stavka.Id).WorkingEndDate = end;
+                    card.Stavka.First(s => s.Equals(cancelled.Stavka)).WorkingEndDate = end;
                     var open = WorkerService.OpenStavks(worker.Id, end.AddDays(1)).FirstOrDefault();
                     record.Dismissed = open == null;
                     record.JobId = open == null ? record.JobId : open.Job.Id;
