@@ -250,13 +250,6 @@ namespace Server.Services
         {
             return GetTeachers().Select(w => new DtoSigner(w.WorkerId, string.Empty, w.Fio)).ToList();
         }
-        /// <summary>
-        /// The worker's posts (stavkas) that have not ended by the date given.
-        /// </summary>
-        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now)
-        {
-            return GetWorkerCard(workerId, now).Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date).ToList();
-        }
 
         /// <summary>
         /// A new card's posts: the one of the worker's record, a full rate at his main place of work,
@@ -274,7 +267,25 @@ namespace Server.Services
                 });
             return stavka;
         }
-        public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// The posts on the worker's card (made when first asked for) not ended before the date.
+        /// </summary>
+        internal static IEnumerable<DtoStavka> OpenStavks(long workerId, DateTime now)
+        {
+            new WorkerService().GetWorkerCard(workerId, now);
+            return Record(workerId).Card.Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date);
+        }
+
+        public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now)
+        {
+            return OpenStavks(workerId, now).Select(s => ServerData.Copy(s)).ToList();
+        }
+
+        public DtoStavka GetWorkerOpenStavkaByJobPosition(long workerId, string stavka, DateTime now)
+        {
+            return OpenStavks(workerId, now).Where(s => s.JobPosition == stavka).Select(s => ServerData.Copy(s)).FirstOrDefault();
+        }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }
         public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId) { throw new NotSupportedException(); }
         public DtoAttestation GetLastAttestation(long workerId) { throw new NotSupportedException(); }
