@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,12 +18,19 @@ namespace GUI.Core.Views.Orders.Student.MoveToOtherClassOrder
         private readonly ComboBox schoolClassComboBox = FormFields.Combo(150);
         private readonly TextBox reasonTextBox = new TextBox { Width = 300 };
 
-        public MoveToOtherClassOrderView()
+        public MoveToOtherClassOrderView() : this(view => new MoveToOtherClassOrderViewPresenter(view))
+        {
+        }
+
+        /// <summary>
+        /// The same data under another order's presenter (a move to a parallel class).
+        /// </summary>
+        protected MoveToOtherClassOrderView(Func<MoveToOtherClassOrderView, Document> presenter)
         {
             schoolClassComboBox.DisplayMember = "Title";
             FormFields.Column(this, 130, "Класс", schoolClassComboBox, "Основание", reasonTextBox);
             Size = new System.Drawing.Size(450, 75);
-            Presenter = new MoveToOtherClassOrderViewPresenter(this);
+            Presenter = presenter(this);
             errorProvider.BindControl("NewSchoolClass", schoolClassComboBox);
             errorProvider.BindControl("Reason", reasonTextBox);
             schoolClassComboBox.SelectedIndexChanged += delegate { FireValidate(); };
