@@ -189,21 +189,7 @@ namespace Tests.GUI
         [Fact]
         public void BusinessTripOrderFromTheWorkersMenuIsPublished()
         {
-            Command<ShowWorkersPadCommand>().Run();
-            var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
-            var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                .First(n => n.Tag is DtoJobsTreeItem && ((DtoJobsTreeItem)n.Tag).JobTitle == "Учитель");
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            var grid = Find<BODataGridView>(Active);
-            grid.ClearSelection();
-            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == "Сидоров").Selected = true;
-            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
-            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(orders, new object[] { EventArgs.Empty });
-            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "О командировке").PerformClick();
-
-            var view = (BaseOrderView)Active;
+            var view = WorkerOrder("Учитель", "Сидоров", "О командировке");
             var data = (IWorkerBusinessTripOrderView)Find<WorkerBusinessTripOrderView>(view);
             Sign(view);
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
@@ -226,9 +212,41 @@ namespace Tests.GUI
         }
 
         /// <summary>
-        /// In the orders' own OU: the workers pad's node chosen, the worker chosen in its list, his
-        /// "Приказы" item opened and the order type's item clicked, the order filled by the test; the OU
-        /// given back after.
+        /// The workers pad's node chosen, the worker chosen in its list, his "Приказы" item opened and
+        /// the order type's item clicked.
+        /// </summary>
+        internal static BaseOrderView WorkerOrder(string nodeText, string family, string orderText)
+        {
+            Command<ShowWorkersPadCommand>().Run();
+            var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
+            var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>()))
+                .First(n => n.Text.StartsWith(nodeText));
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            var grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
+            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
+            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(orders, new object[] { EventArgs.Empty });
+            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
+            return (BaseOrderView)Active;
+        }
+
+        /// <summary>Every open document closed unsaved.</summary>
+        internal static void CloseDocuments()
+        {
+            while (ViewService.ActiveDocumentView != null)
+            {
+                var document = ViewService.ActiveDocumentView.Document as global::GUI.Core.Documents.IEditableDocument;
+                if (document != null) document.IsDirty = false;
+                ViewService.CloseActiveDocument();
+            }
+        }
+
+        /// <summary>
+        /// In the orders' own OU: the worker's order opened (WorkerOrder), filled by the test; the
+        /// OU given back after.
         /// </summary>
         private static void WithStavkaOrder(string nodeText, string family, string orderText, Action<BaseOrderView> fill)
         {
@@ -236,29 +254,11 @@ namespace Tests.GUI
             ContextService.ChangeOu(StavkaOu);
             try
             {
-                Command<ShowWorkersPadCommand>().Run();
-                var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
-                var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>()))
-                    .First(n => n.Text.StartsWith(nodeText));
-                typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-                var grid = Find<BODataGridView>(Active);
-                grid.ClearSelection();
-                grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
-                var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
-                typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(orders, new object[] { EventArgs.Empty });
-                orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
-                fill((BaseOrderView)Active);
+                fill(WorkerOrder(nodeText, family, orderText));
             }
             finally
             {
-                while (ViewService.ActiveDocumentView != null)
-                {
-                    var document = ViewService.ActiveDocumentView.Document as global::GUI.Core.Documents.IEditableDocument;
-                    if (document != null) document.IsDirty = false;
-                    ViewService.CloseActiveDocument();
-                }
+                CloseDocuments();
                 ContextService.ChangeOu(startOu);
             }
         }
@@ -519,12 +519,7 @@ namespace Tests.GUI
 
         public void Dispose()
         {
-            while (ViewService.ActiveDocumentView != null)
-            {
-                var document = ViewService.ActiveDocumentView.Document as IEditableDocument;
-                if (document != null) document.IsDirty = false;
-                ViewService.CloseActiveDocument();
-            }
+            OrdersTests.CloseDocuments();
             ContextService.ChangeOu(startOu);
         }
 
@@ -546,20 +541,7 @@ namespace Tests.GUI
         /// <summary>The worker chosen in the pad's list of his post, his "Приказы" item opened, the order type's item clicked.</summary>
         private static BaseOrderView NewWorkerOrder(string post, string family, string orderText)
         {
-            Command<ShowWorkersPadCommand>().Run();
-            var tree = Find<TreeView>(Find<WorkersPadView>((Form)App.Instance.Form));
-            var node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                .First(n => n.Tag is DtoJobsTreeItem && ((DtoJobsTreeItem)n.Tag).JobTitle == post);
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            var grid = Find<BODataGridView>(Active);
-            grid.ClearSelection();
-            grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoWorkerGridItem)r.DataBoundItem).Fio.Family == family).Selected = true;
-            var orders = (ToolStripMenuItem)grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Приказы");
-            typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(orders, new object[] { EventArgs.Empty });
-            orders.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == orderText).PerformClick();
-            var view = (BaseOrderView)Active;
+            var view = OrdersTests.WorkerOrder(post, family, orderText);
             Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
             return view;
         }
