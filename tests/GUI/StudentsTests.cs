@@ -154,6 +154,7 @@ namespace Tests.GUI
             view.Name = "Павел";
             view.Birthdate = new DateTime(2018, 4, 1);
             view.Sex = Sex.Male;
+            Assert.Equal("муж", Find<ComboBox>(view, c => c.SelectedItem is Sex).Text);
             view.ClassType = ClassType._2;
             Click(view, "Добавить");
             Assert.Equal("", errors.GetError(family));

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Contracts.DTO.Dictionaries;
 
 namespace GUI.Core.Controls
 {
@@ -58,6 +60,16 @@ namespace GUI.Core.Controls
         public static ComboBox Combo(int width)
         {
             return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = width, DisplayMember = "Text" };
+        }
+
+        /// <summary>
+        /// The sexes as items of the combo, shown as the parent editor names them.
+        /// </summary>
+        public static void SexItems(ComboBox comboBox)
+        {
+            comboBox.Items.AddRange(Enum.GetValues(typeof(Sex)).Cast<object>().ToArray());
+            comboBox.FormattingEnabled = true;
+            comboBox.Format += (sender, e) => e.Value = (Sex)e.ListItem == Sex.Male ? "муж" : "жен";
         }
 
         public static DateTimePicker Date()

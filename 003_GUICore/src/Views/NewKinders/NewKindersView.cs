@@ -48,7 +48,7 @@ namespace GUI.Core.Views.NewKinders
         public NewKindersView()
         {
             Size = new Size(900, 600);
-            sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
+            FormFields.SexItems(sexComboBox);
             row("Фамилия", familyTextBox, "Номер личного дела", lkNumberTextBox);
             row("Имя", nameTextBox, "Группа", groupComboBox);
             row("Отчество", surnameTextBox, "Гражданство", citizenshipComboBox);

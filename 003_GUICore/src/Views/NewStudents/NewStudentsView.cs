@@ -51,7 +51,7 @@ namespace GUI.Core.Views.NewStudents
         public NewStudentsView()
         {
             Size = new Size(900, 600);
-            sexComboBox.Items.AddRange(Enum.GetValues(typeof(Sex)).Cast<object>().ToArray());
+            FormFields.SexItems(sexComboBox);
             row("Номер личного дела", lkNumberTextBox, "Гражданство", citizenshipComboBox);
             row("Фамилия", familyTextBox, "Родной язык", languageComboBox);
             row("Имя", nameTextBox, "Документ", documentTypeComboBox);

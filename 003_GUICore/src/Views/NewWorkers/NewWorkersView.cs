@@ -49,7 +49,7 @@ namespace GUI.Core.Views.NewWorkers
         public NewWorkersView()
         {
             Size = new Size(900, 600);
-            sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
+            FormFields.SexItems(sexComboBox);
             row("Фамилия", familyTextBox, "Табельный номер", registryNumberTextBox);
             row("Имя", nameTextBox, "Гражданство", citizenshipComboBox);
             row("Отчество", surnameTextBox, "Образование", educationComboBox);

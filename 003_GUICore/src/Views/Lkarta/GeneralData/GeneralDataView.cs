@@ -45,7 +45,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         public GeneralDataView()
         {
             Size = new Size(650, 620);
-            sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
+            FormFields.SexItems(sexComboBox);
             row(classTypeLabel, classTypeComboBox);
             row("Код", ixmenexCodeTextBox);
             row("Номер личного дела", lkNumberTextBox);

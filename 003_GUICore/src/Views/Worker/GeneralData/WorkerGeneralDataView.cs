@@ -45,7 +45,7 @@ namespace GUI.Core.Views.Worker.GeneralData
             Size = new Size(650, 680);
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            sexComboBox.Items.AddRange(Enum.GetValues(typeof (Sex)).Cast<object>().ToArray());
+            FormFields.SexItems(sexComboBox);
             row("Код", ixmenexCodeTextBox);
             row("Номер личного дела", lkNumberTextBox);
             row("Фамилия", familyTextBox);
