@@ -208,7 +208,11 @@ namespace Tests.GUI
             {
                 var marks = openMarks();
                 Assert.Equal("5", marks.Rows[0].Cells["1 ч"].FormattedValue);
-                marks.Rows[0].Cells["2 ч"].Value = "4";
+                // Typed into the cell as a user does.
+                marks.CurrentCell = marks.Rows[0].Cells["2 ч"];
+                Assert.True(marks.BeginEdit(true));
+                marks.EditingControl.Text = "4";
+                marks.EndEdit();
                 StartTests.Command<SaveActiveViewCommand>().Run();
                 CloseActive();
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GUI.Core.Documents;
@@ -35,6 +36,14 @@ namespace GUI.Core.Views.Marks
             addButton.Click += (sender, e) => { if (AddNewMarkTypeClick != null) AddNewMarkTypeClick(this, e); };
             removeButton.Click += (sender, e) => { if (DeleteCustomMarkTypeClick != null) DeleteCustomMarkTypeClick(this, e); };
             grid.CellValueChanged += (sender, e) => { if (e.RowIndex >= 0) Document.IsDirty = true; };
+            // Mono binds a list that is no IBindingList read-only: each column is as its property says.
+            grid.DataBindingComplete += (sender, e) =>
+                {
+                    var marks = grid.DataSource as ITypedList;
+                    var properties = marks == null ? null : marks.GetItemProperties(null);
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        column.ReadOnly = properties == null || properties.Find(column.DataPropertyName, false).IsReadOnly;
+                };
             Controls.Add(grid);
             Controls.Add(new ToolStrip(styleComboBox, addButton, removeButton));
             Presenter = new SchoolClassMarksViewPresenter(this);
