@@ -30,7 +30,6 @@ using GUI.Core.Views.Orders.Worker.JobGrantedOrder;
 using GUI.Core.Views.Orders.Worker.JobSwitchOrder;
 using GUI.Core.Views.Worker.Stavka;
 using Contracts.DTO.WorkerCard;
-using GUI.Core.Documents;
 using GUI.Core.Views.Orders.Worker.AttestationFinishedOrder;
 using GUI.Core.Views.Orders.Worker.DirectorCancelledOrder;
 using GUI.Core.Views.Orders.Worker.JobCancelledOrder;
