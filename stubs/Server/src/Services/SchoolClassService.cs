@@ -13,7 +13,6 @@ using Contracts.DTO.StudyPlan;
 using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
-using System.Linq;
 using System;
 
 namespace Server.Services

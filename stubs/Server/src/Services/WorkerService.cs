@@ -10,9 +10,7 @@ using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
 using System;
-using System.Linq;
 using Contracts.DTO.Components;
-using System.Linq;
 
 namespace Server.Services
 {
