@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Controls;
-using GUI.Core.Documents;
 using Spring.WinForms.Events;
-using VelneLin;
-using VelneLin.BODataGridView;
-using VelneLin.Generic;
-using VelneLin.NullableControls.Windows;
 
 namespace GUI.Core.Views.NewStudents
 {
@@ -20,38 +13,21 @@ namespace GUI.Core.Views.NewStudents
     /// Entry of new pupils: the form on top, the entries not yet saved below. A double click on an
     /// entry loads it back into the form for correction.
     /// </summary>
-    public class NewStudentsView : EditableDocumentView, INewStudentsView
+    public class NewStudentsView : NewPersonsView<DtoNewStudent>, INewStudentsView
     {
-        // A plain panel: the error marks are put beside their controls in it, where a layout panel
-        // would take them for cells of its own.
-        private readonly Panel form = new Panel { Dock = DockStyle.Top, Height = 220 };
-        private int rows;
-        private readonly TextBox lkNumberTextBox = box();
-        private readonly TextBox familyTextBox = box();
-        private readonly TextBox nameTextBox = box();
-        private readonly TextBox surnameTextBox = box();
-        private readonly NullableDateTimePicker birthdatePicker = new NullableDateTimePicker { Width = 200 };
-        private readonly TextBox birthplaceTextBox = box();
-        private readonly ComboBox sexComboBox = combo();
-        private readonly ComboBox classTypeComboBox = combo();
-        private readonly ComboBox citizenshipComboBox = combo();
-        private readonly ComboBox languageComboBox = combo();
-        private readonly ComboBox documentTypeComboBox = combo();
-        private readonly TextBox documentSeriaTextBox = box();
-        private readonly TextBox documentNumberTextBox = box();
-        private readonly TextBox documentGivenByTextBox = box();
-        private readonly NullableDateTimePicker documentGivenDatePicker = new NullableDateTimePicker { Width = 200 };
-        private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
-        private readonly Button saveEditedButton = new Button { Text = "Исправить", AutoSize = true };
-        private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
-        private readonly Button saveButton = new Button { Text = "Сохранить", AutoSize = true };
-        private readonly BODataGridView grid = new BODataGridView { Dock = DockStyle.Fill, ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
-        private ClassDisplayStyle style;
+        private readonly TextBox lkNumberTextBox = new TextBox { Width = 200 };
+        private readonly ComboBox classTypeComboBox = FormFields.Combo(200);
+        private readonly ComboBox languageComboBox = FormFields.Combo(200);
 
-        public NewStudentsView()
+        public NewStudentsView() : base("Новые ученики", true)
         {
-            Size = new Size(900, 600);
-            FormFields.SexItems(sexComboBox);
+            saveEditedButton.Text = "Исправить";
+            grid.AllowUserToAddRows = true;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            rowByIndex = true;
+            itemLists = true;
+            rowTop = 8;
+            columns = new[] { 10, 140, 370, 470 };
             row("Номер личного дела", lkNumberTextBox, "Гражданство", citizenshipComboBox);
             row("Фамилия", familyTextBox, "Родной язык", languageComboBox);
             row("Имя", nameTextBox, "Документ", documentTypeComboBox);
@@ -60,11 +36,6 @@ namespace GUI.Core.Views.NewStudents
             row("Место рождения", birthplaceTextBox, "Кем выдан", documentGivenByTextBox);
             row("Пол", sexComboBox, "Дата выдачи", documentGivenDatePicker);
             row("Параллель", classTypeComboBox, "", new Label());
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { addButton, saveEditedButton, removeButton, saveButton });
-            Controls.Add(grid);
-            Controls.Add(buttons);
-            Controls.Add(form);
 
             errorProvider.BindControl("Family", familyTextBox);
             errorProvider.BindControl("Name", nameTextBox);
@@ -76,19 +47,8 @@ namespace GUI.Core.Views.NewStudents
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
             errorProvider.BindControl("DocumentSeria", documentSeriaTextBox);
 
-            addButton.Click += (sender, e) => FormFields.Raise(this, AddNewStudentClick);
-            saveEditedButton.Click += (sender, e) => FormFields.Raise(this, SaveEditedStundentClick);
-            saveButton.Click += (sender, e) => FormFields.Raise(this, SaveStudentsClick);
-            removeButton.Click += (sender, e) =>
-                {
-                    if (RemoveStudentClick != null)
-                        RemoveStudentClick(this, new EventArgs<IList<DtoNewStudent>>(grid.SelectedItems<DtoNewStudent>()));
-                };
-            grid.CellDoubleClick += (sender, e) =>
-                {
-                    if (e.RowIndex >= 0 && EditNewStudentClick != null)
-                        EditNewStudentClick(this, new EventArgs<DtoNewStudent>((DtoNewStudent)grid.DataSource[e.RowIndex]));
-                };
+            OnClicks(() => FormFields.Raise(this, AddNewStudentClick), () => FormFields.Raise(this, SaveEditedStundentClick),
+                () => FormFields.Raise(this, SaveStudentsClick), items => Raise(RemoveStudentClick, items), item => Raise(EditNewStudentClick, item));
             Presenter = new NewStudentsViewPresenter(this);
         }
 
@@ -100,30 +60,6 @@ namespace GUI.Core.Views.NewStudents
         {
             base.OnLoad(e);
             Presenter.LoadDocument(null);
-        }
-
-        private static TextBox box()
-        {
-            return new TextBox { Width = 200 };
-        }
-
-        private static ComboBox combo()
-        {
-            return new ComboBox { Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
-        }
-
-        private void row(string leftCaption, Control left, string rightCaption, Control right)
-        {
-            int top = 8 + 26 * rows++;
-            FormFields.Field(form, top, 10, leftCaption, 140, left);
-            FormFields.Field(form, top, 370, rightCaption, 470, right);
-        }
-
-        private static void setList(ComboBox comboBox, System.Collections.IEnumerable list)
-        {
-            comboBox.Items.Clear();
-            foreach (var item in list) comboBox.Items.Add(item);
-            comboBox.DisplayMember = "Text";
         }
 
         /// <summary>
@@ -150,39 +86,10 @@ namespace GUI.Core.Views.NewStudents
         public event EventHandler<EventArgs<DtoNewStudent>> EditNewStudentClick;
         public event EventHandler<EventArgs> SaveEditedStundentClick;
 
-        public CitizenshipType CitizenshipType
-        {
-            get { return (CitizenshipType)citizenshipComboBox.SelectedItem; }
-            set { citizenshipComboBox.SelectedItem = value; }
-        }
-
-        public IList<CitizenshipType> CitizenshipTypeList
-        {
-            set { setList(citizenshipComboBox, value); }
-        }
-
         public string LkNumber
         {
             get { return lkNumberTextBox.Text; }
             set { lkNumberTextBox.Text = value; }
-        }
-
-        public string Family
-        {
-            get { return familyTextBox.Text; }
-            set { familyTextBox.Text = value; }
-        }
-
-        public new string Name
-        {
-            get { return nameTextBox.Text; }
-            set { nameTextBox.Text = value; }
-        }
-
-        public string Surname
-        {
-            get { return surnameTextBox.Text; }
-            set { surnameTextBox.Text = value; }
         }
 
         public DocumentType? DocumentType
@@ -194,48 +101,6 @@ namespace GUI.Core.Views.NewStudents
         public IList<DocumentTypeEx> DocumentTypes
         {
             set { setList(documentTypeComboBox, value); }
-        }
-
-        public string DocumentNumber
-        {
-            get { return documentNumberTextBox.Text; }
-            set { documentNumberTextBox.Text = value; }
-        }
-
-        public string DocumentSeria
-        {
-            get { return documentSeriaTextBox.Text; }
-            set { documentSeriaTextBox.Text = value; }
-        }
-
-        public string DocumentGivenBy
-        {
-            get { return documentGivenByTextBox.Text; }
-            set { documentGivenByTextBox.Text = value; }
-        }
-
-        public DateTime? DocumentGivenDate
-        {
-            get { return documentGivenDatePicker.Value; }
-            set { documentGivenDatePicker.Value = value; }
-        }
-
-        public DateTime? Birthdate
-        {
-            get { return birthdatePicker.Value; }
-            set { birthdatePicker.Value = value; }
-        }
-
-        public string Birthplace
-        {
-            get { return birthplaceTextBox.Text; }
-            set { birthplaceTextBox.Text = value; }
-        }
-
-        public Sex? Sex
-        {
-            get { return (Sex?)sexComboBox.SelectedItem; }
-            set { sexComboBox.SelectedItem = value; }
         }
 
         public ClassType? ClassType
@@ -264,31 +129,16 @@ namespace GUI.Core.Views.NewStudents
 
         public BindingList<DtoNewStudent> StudentList
         {
-            set { grid.DataSource = new BODataSource<DtoNewStudent>(value, style); }
+            set { ShowEntries(value); }
         }
 
-        public ClassDisplayStyle Style
+        public override void CleanView()
         {
-            set { style = value; }
-        }
-
-        public bool AskForOverwriteData()
-        {
-            return MessageBox.Show("Заменить введенные данные?", "Новые ученики", MessageBoxButtons.YesNo) == DialogResult.Yes;
-        }
-
-        public void CleanView()
-        {
-            foreach (var textBox in new[] { lkNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthplaceTextBox, documentSeriaTextBox, documentNumberTextBox, documentGivenByTextBox })
-            {
-                textBox.Text = string.Empty;
-            }
+            base.CleanView();
             foreach (var comboBox in new[] { sexComboBox, classTypeComboBox, citizenshipComboBox, languageComboBox, documentTypeComboBox })
             {
                 comboBox.SelectedIndex = -1;
             }
-            birthdatePicker.Value = null;
-            documentGivenDatePicker.Value = null;
             Errors = new Spring.Validation.ValidationErrors();
         }
 
@@ -300,7 +150,7 @@ namespace GUI.Core.Views.NewStudents
 
         public void ShowDuplicateStudentMessage()
         {
-            MessageBox.Show("Такой ученик уже есть в списке", "Новые ученики");
+            ShowMessage("Такой ученик уже есть в списке");
         }
     }
 }

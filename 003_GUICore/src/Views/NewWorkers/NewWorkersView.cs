@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO;
 using Contracts.DTO.Dictionaries;
 using GUI.Core.Controls;
-using GUI.Core.Documents;
 using Spring.WinForms.Events;
-using VelneLin;
-using VelneLin.BODataGridView;
-using VelneLin.Generic;
 
 namespace GUI.Core.Views.NewWorkers
 {
@@ -19,37 +13,20 @@ namespace GUI.Core.Views.NewWorkers
     /// New workers: the form for one worker above, the workers added so far below. A double-click
     /// on a row loads it into the form for editing.
     /// </summary>
-    public class NewWorkersView : EditableDocumentView, INewWorkersView
+    public class NewWorkersView : NewPersonsView<DtoNewWorker>, INewWorkersView
     {
-        // Placed by hand: the error marks are added beside their controls, which a layout panel would move.
-        private readonly Panel table = new Panel { Dock = DockStyle.Top, Height = 250 };
         private readonly TextBox registryNumberTextBox = new TextBox { Width = 200 };
-        private readonly TextBox familyTextBox = new TextBox { Width = 200 };
-        private readonly TextBox nameTextBox = new TextBox { Width = 200 };
-        private readonly TextBox surnameTextBox = new TextBox { Width = 200 };
-        private readonly ComboBox sexComboBox = FormFields.Combo(200);
-        private readonly DateTimePicker birthdatePicker = FormFields.Date(200);
-        private readonly TextBox birthplaceTextBox = new TextBox { Width = 200 };
         private readonly ComboBox maritalStatusComboBox = FormFields.Combo(200);
         private readonly ComboBox educationComboBox = FormFields.Combo(200);
-        private readonly ComboBox citizenshipComboBox = FormFields.Combo(200);
         private readonly CheckBox youngWorkerCheckBox = new CheckBox { AutoSize = true };
-        private readonly ComboBox documentTypeComboBox = FormFields.Combo(200);
-        private readonly TextBox documentSeriaTextBox = new TextBox { Width = 200 };
-        private readonly TextBox documentNumberTextBox = new TextBox { Width = 200 };
-        private readonly TextBox documentGivenByTextBox = new TextBox { Width = 200 };
-        private readonly DateTimePicker documentGivenDatePicker = FormFields.Date(200);
-        private readonly Button addButton = new Button { Text = "Добавить", AutoSize = true };
-        private readonly Button saveEditedButton = new Button { Text = "Изменить", AutoSize = true, Enabled = false };
-        private readonly Button removeButton = new Button { Text = "Удалить", AutoSize = true };
-        private readonly Button saveButton = new Button { Text = "Сохранить", AutoSize = true };
-        private readonly BODataGridView grid = new BODataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
-        private ClassDisplayStyle style;
 
-        public NewWorkersView()
+        public NewWorkersView() : base("КИАСУО", false)
         {
-            Size = new Size(900, 600);
-            FormFields.SexItems(sexComboBox);
+            overwriteQuestion = "Данные в форме будут заменены. Продолжить?";
+            saveEditedButton.Enabled = false;
+            form.Height = 250;
+            rowStep = 28;
+            columns[3] = 510;
             row("Фамилия", familyTextBox, "Табельный номер", registryNumberTextBox);
             row("Имя", nameTextBox, "Гражданство", citizenshipComboBox);
             row("Отчество", surnameTextBox, "Образование", educationComboBox);
@@ -58,11 +35,6 @@ namespace GUI.Core.Views.NewWorkers
             row("Документ", documentTypeComboBox, "Серия", documentSeriaTextBox);
             row("Номер", documentNumberTextBox, "Кем выдан", documentGivenByTextBox);
             row("Дата выдачи", documentGivenDatePicker, "Молодой специалист", youngWorkerCheckBox);
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            buttons.Controls.AddRange(new Control[] { addButton, saveEditedButton, removeButton, saveButton });
-            Controls.Add(grid);
-            Controls.Add(buttons);
-            Controls.Add(table);
 
             errorProvider.BindControl("Family", familyTextBox);
             errorProvider.BindControl("Name", nameTextBox);
@@ -70,27 +42,9 @@ namespace GUI.Core.Views.NewWorkers
             errorProvider.BindControl("Birthdate", birthdatePicker);
             errorProvider.BindControl("RegistryNumber", registryNumberTextBox);
             errorProvider.BindControl("DocumentNumber", documentNumberTextBox);
-            addButton.Click += (sender, e) => FormFields.Raise(this, AddNewWorkerClick);
-            saveEditedButton.Click += (sender, e) => FormFields.Raise(this, SaveEditedWorkerClick);
-            saveButton.Click += (sender, e) => FormFields.Raise(this, SaveWorkersClick);
-            removeButton.Click += (sender, e) =>
-                {
-                    if (RemoveWorkerClick != null)
-                        RemoveWorkerClick(this, new EventArgs<IList<DtoNewWorker>>(grid.SelectedItems<DtoNewWorker>()));
-                };
-            grid.CellDoubleClick += (sender, e) =>
-                {
-                    if (e.RowIndex >= 0 && EditNewWorkerClick != null)
-                        EditNewWorkerClick(this, new EventArgs<DtoNewWorker>(grid.SelectedItem<DtoNewWorker>()));
-                };
+            OnClicks(() => FormFields.Raise(this, AddNewWorkerClick), () => FormFields.Raise(this, SaveEditedWorkerClick),
+                () => FormFields.Raise(this, SaveWorkersClick), items => Raise(RemoveWorkerClick, items), item => Raise(EditNewWorkerClick, item));
             Presenter = new NewWorkersViewPresenter(this);
-        }
-
-        private void row(string leftCaption, Control left, string rightCaption, Control right)
-        {
-            int top = 5 + table.Controls.Count / 4 * 28;
-            FormFields.Field(table, top, 5, leftCaption, 130, left);
-            FormFields.Field(table, top, 360, rightCaption, 510, right);
         }
 
         private static object selectedKey(ComboBox comboBox)
@@ -116,42 +70,6 @@ namespace GUI.Core.Views.NewWorkers
         {
             get { return registryNumberTextBox.Text; }
             set { registryNumberTextBox.Text = value; }
-        }
-
-        public string Family
-        {
-            get { return familyTextBox.Text; }
-            set { familyTextBox.Text = value; }
-        }
-
-        public new string Name
-        {
-            get { return nameTextBox.Text; }
-            set { nameTextBox.Text = value; }
-        }
-
-        public string Surname
-        {
-            get { return surnameTextBox.Text; }
-            set { surnameTextBox.Text = value; }
-        }
-
-        public DateTime? Birthdate
-        {
-            get { return FormFields.GetDate(birthdatePicker); }
-            set { FormFields.SetDate(birthdatePicker, value); }
-        }
-
-        public string Birthplace
-        {
-            get { return birthplaceTextBox.Text; }
-            set { birthplaceTextBox.Text = value; }
-        }
-
-        public Sex? Sex
-        {
-            get { return (Sex?) sexComboBox.SelectedItem; }
-            set { sexComboBox.SelectedItem = value; }
         }
 
         public MaritalStatusType MaritalStatusType
@@ -180,45 +98,10 @@ namespace GUI.Core.Views.NewWorkers
             }
         }
 
-        public CitizenshipType CitizenshipType
-        {
-            get { return (CitizenshipType) citizenshipComboBox.SelectedItem; }
-            set { citizenshipComboBox.SelectedItem = value; }
-        }
-
-        public IList<CitizenshipType> CitizenshipTypeList
-        {
-            set { citizenshipComboBox.DataSource = value; }
-        }
-
         public bool YoungWorker
         {
             get { return youngWorkerCheckBox.Checked; }
             set { youngWorkerCheckBox.Checked = value; }
-        }
-
-        public string DocumentSeria
-        {
-            get { return documentSeriaTextBox.Text; }
-            set { documentSeriaTextBox.Text = value; }
-        }
-
-        public string DocumentNumber
-        {
-            get { return documentNumberTextBox.Text; }
-            set { documentNumberTextBox.Text = value; }
-        }
-
-        public DateTime? DocumentGivenDate
-        {
-            get { return FormFields.GetDate(documentGivenDatePicker); }
-            set { FormFields.SetDate(documentGivenDatePicker, value); }
-        }
-
-        public string DocumentGivenBy
-        {
-            get { return documentGivenByTextBox.Text; }
-            set { documentGivenByTextBox.Text = value; }
         }
 
         public DocumentType? DocumentType
@@ -238,12 +121,7 @@ namespace GUI.Core.Views.NewWorkers
 
         public BindingList<DtoNewWorker> WorkerList
         {
-            set { grid.DataSource = new BODataSource<DtoNewWorker>(value, style); }
-        }
-
-        public ClassDisplayStyle Style
-        {
-            set { style = value; }
+            set { ShowEntries(value); }
         }
 
         public bool IsSaveEditedWorkerEnabled
@@ -258,23 +136,12 @@ namespace GUI.Core.Views.NewWorkers
             set { Document.IsDirty = value; }
         }
 
-        /// <summary>
-        /// Empties the form for the next worker; the lists keep their items.
-        /// </summary>
-        public void CleanView()
+        public override void CleanView()
         {
-            foreach (var textBox in new[] { registryNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthplaceTextBox, documentSeriaTextBox, documentNumberTextBox, documentGivenByTextBox })
-                textBox.Text = string.Empty;
+            base.CleanView();
             foreach (var comboBox in new[] { sexComboBox, educationComboBox, documentTypeComboBox })
                 comboBox.SelectedIndex = -1;
-            Birthdate = null;
-            DocumentGivenDate = null;
             YoungWorker = false;
-        }
-
-        public bool AskForOverwriteData()
-        {
-            return MessageBox.Show("Данные в форме будут заменены. Продолжить?", "КИАСУО", MessageBoxButtons.YesNo) == DialogResult.Yes;
         }
     }
 }
