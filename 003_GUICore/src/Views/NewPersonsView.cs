@@ -108,6 +108,24 @@ namespace GUI.Core.Views
             comboBox.DisplayMember = "Text";
         }
 
+        /// <summary>
+        /// The key of the chosen dictionary entry, or null.
+        /// </summary>
+        protected static object key(ComboBox comboBox)
+        {
+            var item = comboBox.SelectedItem;
+            return item == null ? null : item.GetType().GetProperty("Key").GetValue(item, null);
+        }
+
+        protected static void select(ComboBox comboBox, object value)
+        {
+            comboBox.SelectedIndex = -1;
+            foreach (var item in comboBox.Items)
+            {
+                if (Equals(item.GetType().GetProperty("Key").GetValue(item, null), value)) comboBox.SelectedItem = item;
+            }
+        }
+
         protected void ShowEntries(BindingList<TItem> entries)
         {
             grid.DataSource = new BODataSource<TItem>(entries, style);

@@ -55,8 +55,8 @@ namespace GUI.Core.Views.NewKinders
 
         public DocumentType? DocumentType
         {
-            get { return (DocumentType?) documentTypeComboBox.SelectedValue; }
-            set { documentTypeComboBox.SelectedValue = value; }
+            get { return (DocumentType?) key(documentTypeComboBox); }
+            set { select(documentTypeComboBox, value); }
         }
 
         public IList<DocumentTypeEx> DocumentTypes

@@ -62,24 +62,6 @@ namespace GUI.Core.Views.NewStudents
             Presenter.LoadDocument(null);
         }
 
-        /// <summary>
-        /// The key of the chosen dictionary entry, or null.
-        /// </summary>
-        private static object key(ComboBox comboBox)
-        {
-            var item = comboBox.SelectedItem;
-            return item == null ? null : item.GetType().GetProperty("Key").GetValue(item, null);
-        }
-
-        private static void select(ComboBox comboBox, object value)
-        {
-            comboBox.SelectedIndex = -1;
-            foreach (var item in comboBox.Items)
-            {
-                if (Equals(item.GetType().GetProperty("Key").GetValue(item, null), value)) comboBox.SelectedItem = item;
-            }
-        }
-
         public event EventHandler<EventArgs> SaveStudentsClick;
         public event EventHandler<EventArgs> AddNewStudentClick;
         public event EventHandler<EventArgs<IList<DtoNewStudent>>> RemoveStudentClick;

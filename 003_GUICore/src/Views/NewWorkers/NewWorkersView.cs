@@ -47,19 +47,6 @@ namespace GUI.Core.Views.NewWorkers
             Presenter = new NewWorkersViewPresenter(this);
         }
 
-        private static object selectedKey(ComboBox comboBox)
-        {
-            return comboBox.SelectedIndex < 0 ? null : comboBox.SelectedValue;
-        }
-
-        private static void selectKey(ComboBox comboBox, object key)
-        {
-            if (key == null)
-                comboBox.SelectedIndex = -1;
-            else
-                comboBox.SelectedValue = key;
-        }
-
         public event EventHandler SaveWorkersClick;
         public event EventHandler AddNewWorkerClick;
         public event EventHandler<EventArgs<IList<DtoNewWorker>>> RemoveWorkerClick;
@@ -85,8 +72,8 @@ namespace GUI.Core.Views.NewWorkers
 
         public EducationType? EducationType
         {
-            get { return (EducationType?) selectedKey(educationComboBox); }
-            set { selectKey(educationComboBox, value); }
+            get { return (EducationType?) key(educationComboBox); }
+            set { select(educationComboBox, value); }
         }
 
         public IList<EducationTypeEx> EducationTypeList
@@ -106,8 +93,8 @@ namespace GUI.Core.Views.NewWorkers
 
         public DocumentType? DocumentType
         {
-            get { return (DocumentType?) selectedKey(documentTypeComboBox); }
-            set { selectKey(documentTypeComboBox, value); }
+            get { return (DocumentType?) key(documentTypeComboBox); }
+            set { select(documentTypeComboBox, value); }
         }
 
         public IList<DocumentTypeEx> DocumentTypes
