@@ -20,7 +20,7 @@ namespace Contracts.DTO.ProverimCom
         public string StudentText { get; set; }
         public string LessonText { get; set; }
         public string MarkTypeText { get; set; }
-        public string OldValueText => OldValue.ToStringValue();
-        public string NewValueText => NewValue.ToStringValue();
+        public string OldValueText { get { return OldValue.ToStringValue(); } }
+        public string NewValueText { get { return NewValue.ToStringValue(); } }
     }
 }
