@@ -35,16 +35,6 @@ namespace Tests.GUI
     [Collection("Spring context")]
     public class AdministrationTests
     {
-        private static T Service<T>(string name)
-        {
-            return (T)Start()[name];
-        }
-
-        private static void Click(Control parent, string text)
-        {
-            Find<Button>(parent, b => b.Text == text).PerformClick();
-        }
-
         /// <summary>
         /// Clicks once the dialog's timer step has returned: a click that opens another dialog
         /// would hold the step, and the timer ticks no more while it runs.
@@ -456,10 +446,9 @@ namespace Tests.GUI
         [Fact]
         public void MigrationMessagesOpenAndAcceptedMoveToTheReadOnes()
         {
-            var viewService = Service<IViewService>("ViewService");
             var messages = Service<IMigrationMessageService>("MigrationMessageService");
             Command<ShowMigrationMessagesCommand>().Run();
-            var view = (Control)viewService.ActiveDocumentView;
+            var view = Active;
             try
             {
                 var tree = Find<TreeView>(view);
@@ -481,24 +470,19 @@ namespace Tests.GUI
             }
         }
 
-        [Fact]
-        public void MigrationMessagesShowTheTestMarksOfAMessageAndAcceptThem()
+        /// <summary>
+        /// The migration messages opened, the unread message of the id chosen, the test's steps run
+        /// on the view; the view closed after.
+        /// </summary>
+        private static void WithUnreadMessage(long id, Action<Control> steps)
         {
-            var viewService = Service<IViewService>("ViewService");
-            var messages = Service<IMigrationMessageService>("MigrationMessageService");
             Command<ShowMigrationMessagesCommand>().Run();
-            var view = (Control)viewService.ActiveDocumentView;
+            var view = Active;
             try
             {
                 var tree = Find<TreeView>(view);
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => ((DtoMigrationMessageLight)n.Tag).Id == 4);
-                var pane = Find<global::GUI.Core.Views.MigrationMessages.TestMarksMessageView>(view);
-                Assert.NotNull(Find<TextBox>(pane, t => t.Text == "Математика"));
-                Assert.Equal(new[] { "Новиков", "Лебедев" }, Find<DataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Family"].Value));
-
-                WithDialogs(() => { Click(view, "Принять"); return 0; }, form => form.Close());
-
-                Assert.True(messages.Get(4).Read);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => ((DtoMigrationMessageLight)n.Tag).Id == id);
+                steps(view);
             }
             finally
             {
@@ -507,43 +491,50 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void MigrationMessagesShowTheTestMarksOfAMessageAndAcceptThem()
+        {
+            var messages = Service<IMigrationMessageService>("MigrationMessageService");
+            WithUnreadMessage(4, view =>
+                {
+                    var pane = Find<global::GUI.Core.Views.MigrationMessages.TestMarksMessageView>(view);
+                    Assert.NotNull(Find<TextBox>(pane, t => t.Text == "Математика"));
+                    Assert.Equal(new[] { "Новиков", "Лебедев" }, Find<DataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Family"].Value));
+
+                    WithDialogs(() => { Click(view, "Принять"); return 0; }, form => form.Close());
+
+                    Assert.True(messages.Get(4).Read);
+                });
+        }
+
+        [Fact]
         public void MigrationMessagesShowAPupilsInformationAndPutHisMergedDeviationsOnHisCard()
         {
-            var viewService = Service<IViewService>("ViewService");
             var messages = Service<IMigrationMessageService>("MigrationMessageService");
             var students = Service<IStudentService>("StudentService");
-            Command<ShowMigrationMessagesCommand>().Run();
-            var view = (Control)viewService.ActiveDocumentView;
-            try
-            {
-                var tree = Find<TreeView>(view);
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => ((DtoMigrationMessageLight)n.Tag).Id == 3);
-                var pane = Find<StudentInformationMessageView>(view);
-                Assert.Equal(new[] { "Математика", "Русский язык" }, Find<BODataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].FormattedValue));
-                Assert.NotNull(Find<ComboBox>(pane, c => c.Text == "нарушение зрения"));
-                Func<Form, ComboBox> behavior = form => Find<ComboBox>(form, c => c.Items.Contains(new BehaviorDeviationType("нет")));
+            WithUnreadMessage(3, view =>
+                {
+                    var pane = Find<StudentInformationMessageView>(view);
+                    Assert.Equal(new[] { "Математика", "Русский язык" }, Find<BODataGridView>(pane).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].FormattedValue));
+                    Assert.NotNull(Find<ComboBox>(pane, c => c.Text == "нарушение зрения"));
+                    Func<Form, ComboBox> behavior = form => Find<ComboBox>(form, c => c.Items.Contains(new BehaviorDeviationType("нет")));
 
-                WithDialogs(() => { Click(view, "Принять"); return 0; }, form => Post(form, "Отмена"));
-                Assert.False(messages.Get(3).Read);
+                    WithDialogs(() => { Click(view, "Принять"); return 0; }, form => Post(form, "Отмена"));
+                    Assert.False(messages.Get(3).Read);
 
-                string incoming = null;
-                WithDialogs(() => { Click(view, "Принять"); return 0; }, form =>
-                    {
-                        incoming = behavior(form).Text;
-                        behavior(form).SelectedItem = new BehaviorDeviationType("нет");
-                        Post(form, "OK");
-                    });
-                Assert.Equal("на внутришкольном учете", incoming);
+                    string incoming = null;
+                    WithDialogs(() => { Click(view, "Принять"); return 0; }, form =>
+                        {
+                            incoming = behavior(form).Text;
+                            behavior(form).SelectedItem = new BehaviorDeviationType("нет");
+                            Post(form, "OK");
+                        });
+                    Assert.Equal("на внутришкольном учете", incoming);
 
-                Assert.True(messages.Get(3).Read);
-                var deviation = students.GetStudentCard(5001).Deviation;
-                Assert.Equal(new object[] { "нарушение зрения", "нет", DevelopmentDeviationType.Physical },
-                    new object[] { deviation.HealthDeviationType.Text, deviation.BehaviorDeviationType.Text, deviation.DevelopmentDeviationType });
-            }
-            finally
-            {
-                Command<CloseActiveDocumentCommand>().Run();
-            }
+                    Assert.True(messages.Get(3).Read);
+                    var deviation = students.GetStudentCard(5001).Deviation;
+                    Assert.Equal(new object[] { "нарушение зрения", "нет", DevelopmentDeviationType.Physical },
+                        new object[] { deviation.HealthDeviationType.Text, deviation.BehaviorDeviationType.Text, deviation.DevelopmentDeviationType });
+                });
         }
 
         [Fact]

@@ -63,16 +63,6 @@ namespace Tests.GUI
             get { return (IStudentService)Start()["StudentService"]; }
         }
 
-        private static Control Active
-        {
-            get { return (Control)ViewService.ActiveDocumentView; }
-        }
-
-        private static void Click(Control parent, string text)
-        {
-            Find<Button>(parent, b => b.Text == text).PerformClick();
-        }
-
         private static DtoStudentBaseGridItem Pupil(string family)
         {
             return StudentService.GetStudentListByType(StudentType.InOu).FirstOrDefault(p => p.Fio.Family == family);
@@ -530,11 +520,6 @@ namespace Tests.GUI
         private static IWorkerService WorkerService
         {
             get { return (IWorkerService)Start()["WorkerService"]; }
-        }
-
-        private static Control Active
-        {
-            get { return (Control)ViewService.ActiveDocumentView; }
         }
 
         /// <summary>The worker chosen in the pad's list of his post, his "Приказы" item opened, the order type's item clicked.</summary>

@@ -51,11 +51,6 @@ namespace Tests.GUI
             get { return (IViewService)Start()["ViewService"]; }
         }
 
-        private static T Service<T>(string id)
-        {
-            return (T)Start()[id];
-        }
-
         private static Button OkButton(Form form)
         {
             return Find<Button>(form, b => b.Text == "OK");

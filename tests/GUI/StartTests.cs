@@ -147,6 +147,23 @@ namespace Tests.GUI
             get { return (IContextService)Start()["ContextService"]; }
         }
 
+        /// <summary>The active document's view.</summary>
+        internal static Control Active
+        {
+            get { return (Control)Service<IViewService>("ViewService").ActiveDocumentView; }
+        }
+
+        /// <summary>A service (or any object) of the program's context by its id.</summary>
+        internal static T Service<T>(string id)
+        {
+            return (T)Start()[id];
+        }
+
+        internal static void Click(Control parent, string text)
+        {
+            Find<Button>(parent, b => b.Text == text).PerformClick();
+        }
+
         [Fact]
         public void MainWindowHasEveryCommandInItsMenuAndToolbars()
         {

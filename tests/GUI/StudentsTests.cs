@@ -43,16 +43,6 @@ namespace Tests.GUI
             get { return (IStudentService)Start()["StudentService"]; }
         }
 
-        private static Control Active
-        {
-            get { return (Control)ViewService.ActiveDocumentView; }
-        }
-
-        private static void Click(Control parent, string text)
-        {
-            Find<Button>(parent, b => b.Text == text).PerformClick();
-        }
-
         private static IList<DtoStudentBaseGridItem> Pupils()
         {
             return StudentService.GetStudentListByType(StudentType.InOu);

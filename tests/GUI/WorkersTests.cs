@@ -24,6 +24,7 @@ using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
 using Xunit;
+using static Tests.GUI.StartTests;
 
 namespace Tests.GUI
 {
@@ -65,11 +66,6 @@ namespace Tests.GUI
         private static IWorkerService WorkerService
         {
             get { return (IWorkerService)StartTests.Start()["WorkerService"]; }
-        }
-
-        private static Control Active
-        {
-            get { return (Control)ViewService.ActiveDocumentView; }
         }
 
         /// <summary>Calls a control's protected On... method, as the user's click would.</summary>
