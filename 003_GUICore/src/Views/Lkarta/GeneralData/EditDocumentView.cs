@@ -31,11 +31,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             errorProvider.BindControl("Number", numberTextBox);
             errorProvider.BindControl("GivenBy", givenByTextBox);
             errorProvider.BindControl("GivenDate", givenDatePicker);
-            foreach (var control in new Control[] { documentNameTextBox, seriaTextBox, numberTextBox, givenByTextBox })
-            {
-                control.TextChanged += (sender, e) => FireValidate();
-            }
-            givenDatePicker.ValueChanged += (sender, e) => FireValidate();
+            FormFields.OnChange(FireValidate, documentNameTextBox, seriaTextBox, numberTextBox, givenByTextBox, givenDatePicker);
             if (App.IsRuning)
             {
                 Presenter = (Document)ContextRegistry.GetContext().GetObject(presenterName, new object[] { this });

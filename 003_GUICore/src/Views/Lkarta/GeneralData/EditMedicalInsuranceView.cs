@@ -28,12 +28,7 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             errorProvider.BindControl("Number", numberTextBox);
             errorProvider.BindControl("DateOfIssue", dateOfIssuePicker);
             errorProvider.BindControl("ExpiryDate", expiryDatePicker);
-            foreach (var control in new Control[] { companyTextBox, seriaTextBox, numberTextBox })
-            {
-                control.TextChanged += (sender, e) => FireValidate();
-            }
-            dateOfIssuePicker.ValueChanged += (sender, e) => FireValidate();
-            expiryDatePicker.ValueChanged += (sender, e) => FireValidate();
+            FormFields.OnChange(FireValidate, companyTextBox, seriaTextBox, numberTextBox, dateOfIssuePicker, expiryDatePicker);
             Presenter = new EditMedicalInsuranceViewPresenter(this);
         }
 

@@ -74,11 +74,8 @@ namespace GUI.Core.Views.Lkarta.GeneralData
             errorProvider.BindControl("BirthPlace", birthPlaceTextBox);
             errorProvider.BindControl("Citizenship", citizenshipComboBox);
             errorProvider.BindControl("NativeLanguage", nativeLanguageComboBox);
-            foreach (Control control in new Control[] { classTypeComboBox, citizenshipComboBox, nativeLanguageComboBox, sexComboBox, lkNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthPlaceTextBox })
-            {
-                control.TextChanged += (sender, e) => FireValidate();
-            }
-            birthDatePicker.ValueChanged += (sender, e) => FireValidate();
+            FormFields.OnChange(FireValidate, classTypeComboBox, citizenshipComboBox, nativeLanguageComboBox, sexComboBox, lkNumberTextBox, familyTextBox,
+                                nameTextBox, surnameTextBox, birthPlaceTextBox, birthDatePicker);
             travellCheckBox.CheckedChanged += (sender, e) => FireValidate();
             freeFoodCheckBox.CheckedChanged += (sender, e) => FireValidate();
             showLKartaLink.LinkClicked += (sender, e) => { if (OnShowLKarta != null) OnShowLKarta(this, e); };

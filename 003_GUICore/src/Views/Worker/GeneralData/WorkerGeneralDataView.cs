@@ -81,12 +81,8 @@ namespace GUI.Core.Views.Worker.GeneralData
             errorProvider.BindControl("MaritalStatus", maritalStatusComboBox);
             errorProvider.BindControl("InnNumber", innTextBox);
             errorProvider.BindControl("Pensionnoe", pensionnoeTextBox);
-            foreach (Control control in new Control[] { citizenshipComboBox, educationComboBox, maritalStatusComboBox, sexComboBox, lkNumberTextBox, familyTextBox, nameTextBox, surnameTextBox, birthPlaceTextBox, innTextBox, pensionnoeTextBox })
-            {
-                control.TextChanged += (sender, e) => FireValidate();
-            }
-            birthDatePicker.ValueChanged += (sender, e) => FireValidate();
-            registrationDatePicker.ValueChanged += (sender, e) => FireValidate();
+            FormFields.OnChange(FireValidate, citizenshipComboBox, educationComboBox, maritalStatusComboBox, sexComboBox, lkNumberTextBox, familyTextBox,
+                                nameTextBox, surnameTextBox, birthPlaceTextBox, innTextBox, pensionnoeTextBox, birthDatePicker, registrationDatePicker);
             youngSpecialistCheckBox.CheckedChanged += (sender, e) => FireValidate();
             showLKartaLink.LinkClicked += (sender, e) => { if (OnShowLKarta != null) OnShowLKarta(this, e); };
             Presenter = new WorkerGeneralDataViewPresenter(this);

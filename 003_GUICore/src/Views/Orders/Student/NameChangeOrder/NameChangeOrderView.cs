@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
 using VelneLin.NullableControls.Windows;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using GUI.Core.Views.Orders.Other.ArbitraryOrder;
 using VelneLin;
@@ -42,9 +43,7 @@ namespace GUI.Core.Views.Orders.Student.NameChangeOrder
             errorProvider.BindControl("NewFio.Family", familyTextBox);
             errorProvider.BindControl("NewFio.Name", nameTextBox);
             errorProvider.BindControl("SubmitDate", submitDatePicker);
-            foreach (var box in new Control[] { familyTextBox, nameTextBox, surnameTextBox, workerPositionTextBox, workerFioTextBox })
-                box.TextChanged += delegate { FireValidate(); };
-            submitDatePicker.ValueChanged += delegate { FireValidate(); };
+            FormFields.OnChange(FireValidate, familyTextBox, nameTextBox, surnameTextBox, workerPositionTextBox, workerFioTextBox, submitDatePicker);
             documentTypeComboBox.SelectedIndexChanged += delegate
             {
                 if (DocumentTypeChanged != null) DocumentTypeChanged(this, EventArgs.Empty);

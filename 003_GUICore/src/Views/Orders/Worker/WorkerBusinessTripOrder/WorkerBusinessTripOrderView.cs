@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Contracts.DTO.Dictionaries;
+using GUI.Core.Controls;
 using GUI.Core.Documents;
 using GUI.Core.Views.Orders.Other.ArbitraryOrder;
 using VelneLin;
@@ -50,9 +51,7 @@ namespace GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder
             Presenter = new WorkerBusinessTripOrderViewPresenter(this);
             errorProvider.BindControl("Destination", destinationTextBox);
             errorProvider.BindControl("StartDate", startDatePicker);
-            foreach (var box in new Control[] { destinationTextBox, purposeTextBox, whoPaysTextBox, reasonComboBox, reasonNumberTextBox })
-                box.TextChanged += delegate { FireValidate(); };
-            reasonDatePicker.ValueChanged += delegate { FireValidate(); };
+            FormFields.OnChange(FireValidate, destinationTextBox, purposeTextBox, whoPaysTextBox, reasonComboBox, reasonNumberTextBox, reasonDatePicker);
             startDatePicker.ValueChanged += delegate { Fire(StartDateChanged); };
             endDatePicker.ValueChanged += delegate { Fire(EndDateChanged); };
             lengthUpDown.ValueChanged += delegate { Fire(LengthChanged); };
