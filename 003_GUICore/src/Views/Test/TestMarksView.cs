@@ -14,10 +14,8 @@ namespace GUI.Core.Views.Test
     /// <summary>
     /// The marks of the chosen class's participants in a grid: the document and the marks are edited.
     /// </summary>
-    public class TestMarksView : EditableDocumentView, ITestMarksView
+    public class TestMarksView : TestClassView, ITestMarksView
     {
-        private readonly TestHeader header = new TestHeader();
-        private readonly ComboBox classBox = new ComboBox {DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(60, 60), Width = 120};
         private readonly DataGridView grid = new DataGridView
         {
             AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
@@ -26,10 +24,7 @@ namespace GUI.Core.Views.Test
 
         public TestMarksView()
         {
-            Size = new Size(670, 420);
-            Controls.Add(header);
-            Controls.Add(new Label {Text = "Класс", Location = new Point(10, 63), AutoSize = true});
-            Controls.AddRange(new Control[] {classBox, grid});
+            Controls.AddRange(new Control[] {grid});
             AddColumn("Fio", "ФИО", 150, true);
             AddColumn("Class", "Класс", 50, true);
             AddColumn("DocumentSeria", "Серия документа", 90, false);
@@ -66,27 +61,6 @@ namespace GUI.Core.Views.Test
         {
             grid.EndEdit();
             base.OnSaving();
-        }
-
-        public string Code { set { header.Code = value; } }
-        public new string Text { set { header.TestText = value; } }
-        public string ShortText { set { header.ShortText = value; } }
-        public string Subject { set { header.Subject = value; } }
-
-        public string[] Classes
-        {
-            set
-            {
-                classBox.Items.Clear();
-                classBox.Items.AddRange(value);
-                if (value.Length > 0)
-                    classBox.SelectedIndex = 0;
-            }
-        }
-
-        public string SelectedClass
-        {
-            get { return (string)classBox.SelectedItem; }
         }
 
         public IList<DtoTestParticipantMark> Marks

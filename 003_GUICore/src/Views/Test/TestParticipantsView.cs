@@ -12,10 +12,8 @@ namespace GUI.Core.Views.Test
     /// The pupils of the chosen class on the left, the test's participants of that class on the
     /// right; the buttons move the selected ones across.
     /// </summary>
-    public class TestParticipantsView : EditableDocumentView, ITestParticipantsView
+    public class TestParticipantsView : TestClassView, ITestParticipantsView
     {
-        private readonly TestHeader header = new TestHeader();
-        private readonly ComboBox classBox = new ComboBox {DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(60, 60), Width = 120};
         private readonly ListView studentsList = NewList(new Point(10, 110));
         private readonly ListView participantsList = NewList(new Point(390, 110));
         private readonly Button addButton = new Button {Text = "Добавить >", Location = new Point(290, 180), Width = 90};
@@ -23,12 +21,9 @@ namespace GUI.Core.Views.Test
 
         public TestParticipantsView()
         {
-            Size = new Size(670, 420);
-            Controls.Add(header);
-            Controls.Add(new Label {Text = "Класс", Location = new Point(10, 63), AutoSize = true});
             Controls.Add(new Label {Text = "Учащиеся класса", Location = new Point(10, 92), AutoSize = true});
             Controls.Add(new Label {Text = "Участники", Location = new Point(390, 92), AutoSize = true});
-            Controls.AddRange(new Control[] {classBox, studentsList, participantsList, addButton, removeButton});
+            Controls.AddRange(new Control[] {studentsList, participantsList, addButton, removeButton});
             classBox.SelectedIndexChanged += delegate { if (ClassSelected != null) ClassSelected(SelectedClass); };
             addButton.Click += delegate { if (Add != null) Add(Selected(studentsList)); };
             removeButton.Click += delegate { if (Remove != null) Remove(Selected(participantsList)); };
@@ -59,30 +54,6 @@ namespace GUI.Core.Views.Test
             addButton.Enabled = removeButton.Enabled = !readOnly;
         }
 
-        public string Code { set { header.Code = value; } }
-        public new string Text { set { header.TestText = value; } }
-        public string ShortText { set { header.ShortText = value; } }
-        public string Subject { set { header.Subject = value; } }
-
-        /// <summary>
-        /// The first class is chosen at once.
-        /// </summary>
-        public string[] Classes
-        {
-            set
-            {
-                classBox.Items.Clear();
-                classBox.Items.AddRange(value);
-                if (value.Length > 0)
-                    classBox.SelectedIndex = 0;
-            }
-        }
-
-        public string SelectedClass
-        {
-            get { return (string)classBox.SelectedItem; }
-        }
-
         public IList<DtoTestParticipant> Students
         {
             set { Fill(studentsList, value); }
@@ -96,29 +67,5 @@ namespace GUI.Core.Views.Test
         public event Action<string> ClassSelected;
         public event Action<IList<DtoTestParticipant>> Add;
         public event Action<IList<DtoTestParticipant>> Remove;
-    }
-
-    /// <summary>
-    /// The test's code, names and subject above the participants and marks.
-    /// </summary>
-    public class TestHeader : Label
-    {
-        private string code, testText, shortText, subject;
-
-        public TestHeader()
-        {
-            Location = new Point(10, 10);
-            Size = new Size(640, 45);
-        }
-
-        public string Code { set { code = value; Show(); } }
-        public string TestText { set { testText = value; Show(); } }
-        public string ShortText { set { shortText = value; Show(); } }
-        public string Subject { set { subject = value; Show(); } }
-
-        private new void Show()
-        {
-            Text = string.Format("{0} ({1}) {2}\r\nПредмет: {3}", shortText, code, testText, subject);
-        }
     }
 }
