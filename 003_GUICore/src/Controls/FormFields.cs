@@ -72,6 +72,15 @@ namespace GUI.Core.Controls
             comboBox.Format += (sender, e) => e.Value = (Sex)e.ListItem == Sex.Male ? "муж" : "жен";
         }
 
+        /// <summary>
+        /// Selects the item of the combo box's list equal to the value, or nothing.
+        /// </summary>
+        public static void Select(ComboBox comboBox, Func<object, bool> isValue)
+        {
+            var list = comboBox.DataSource as System.Collections.IList;
+            comboBox.SelectedIndex = list == null ? -1 : list.Cast<object>().ToList().FindIndex(o => isValue(o));
+        }
+
         public static DateTimePicker Date()
         {
             return Date(220);

@@ -50,12 +50,6 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
             Presenter = new EditExternLessonViewPresenter(this);
         }
 
-        private static void select(ComboBox comboBox, Func<object, bool> isValue)
-        {
-            var list = comboBox.DataSource as System.Collections.IList;
-            comboBox.SelectedIndex = list == null ? -1 : list.Cast<object>().ToList().FindIndex(o => isValue(o));
-        }
-
         public bool SubjectHoursReadOnly { set { hoursComboBox.Enabled = !value; } }
 
         public IList<DtoSubjectHours> SubjectHours { set { hoursComboBox.DataSource = value == null ? null : new List<DtoSubjectHours>(value); } }
@@ -63,7 +57,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public DtoSubjectHours SelectedSubjectHours
         {
             get { return (DtoSubjectHours) hoursComboBox.SelectedItem; }
-            set { select(hoursComboBox, o => ReferenceEquals(o, value)); }
+            set { FormFields.Select(hoursComboBox, o => ReferenceEquals(o, value)); }
         }
 
         public IList<StudyPeriodTypeEx> StudyPeriodTypes { set { periodComboBox.DataSource = value; } }
@@ -71,7 +65,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public StudyPeriodType StudyPeriodType
         {
             get { return periodComboBox.SelectedItem == null ? default(StudyPeriodType) : ((StudyPeriodTypeEx) periodComboBox.SelectedItem).Key; }
-            set { select(periodComboBox, o => ((StudyPeriodTypeEx) o).Key == value); }
+            set { FormFields.Select(periodComboBox, o => ((StudyPeriodTypeEx) o).Key == value); }
         }
 
         public IList<DtoSubject> Subjects { set { subjectComboBox.DataSource = value; } }
@@ -79,7 +73,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public DtoSubject Subject
         {
             get { return (DtoSubject) subjectComboBox.SelectedItem; }
-            set { select(subjectComboBox, o => value != null && ((DtoSubject) o).Id == value.Id); }
+            set { FormFields.Select(subjectComboBox, o => value != null && ((DtoSubject) o).Id == value.Id); }
         }
 
         public IList<DtoStudentInLesson> AllStudents { set { studentSelector.AllObjects = value; } }

@@ -73,15 +73,6 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
             return new Label { Text = text, Left = 8, Top = top + 3, AutoSize = true };
         }
 
-        /// <summary>
-        /// Selects the item of the combo box's list equal to the value, or nothing.
-        /// </summary>
-        private static void select(ComboBox comboBox, Func<object, bool> isValue)
-        {
-            var list = comboBox.DataSource as System.Collections.IList;
-            comboBox.SelectedIndex = list == null ? -1 : list.Cast<object>().ToList().FindIndex(o => isValue(o));
-        }
-
         public bool SubjectHoursReadOnly { set { hoursComboBox.Enabled = !value; } }
 
         public IList<DtoSubjectHours> SubjectHours { set { hoursComboBox.DataSource = value == null ? null : new List<DtoSubjectHours>(value); } }
@@ -89,7 +80,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public DtoSubjectHours SelectedSubjectHours
         {
             get { return (DtoSubjectHours) hoursComboBox.SelectedItem; }
-            set { select(hoursComboBox, o => ReferenceEquals(o, value)); }
+            set { FormFields.Select(hoursComboBox, o => ReferenceEquals(o, value)); }
         }
 
         public IList<DtoSubject> Subjects { set { subjectComboBox.DataSource = value; } }
@@ -97,7 +88,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public DtoSubject Subject
         {
             get { return (DtoSubject) subjectComboBox.SelectedItem; }
-            set { select(subjectComboBox, o => value != null && ((DtoSubject) o).Id == value.Id); }
+            set { FormFields.Select(subjectComboBox, o => value != null && ((DtoSubject) o).Id == value.Id); }
         }
 
         public bool Tariff
@@ -115,7 +106,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public AdvancedLearningType? Profile
         {
             get { return profileComboBox.SelectedItem == null ? (AdvancedLearningType?) null : ((AdvancedLearningTypeEx) profileComboBox.SelectedItem).Key; }
-            set { select(profileComboBox, o => (AdvancedLearningType?) ((AdvancedLearningTypeEx) o).Key == value); }
+            set { FormFields.Select(profileComboBox, o => (AdvancedLearningType?) ((AdvancedLearningTypeEx) o).Key == value); }
         }
 
         public IList<AdvancedLearningTypeEx> Profiles { set { profileComboBox.DataSource = value; } }
@@ -127,7 +118,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public DtoWorker Teacher
         {
             get { return (DtoWorker) teacherComboBox.SelectedItem; }
-            set { select(teacherComboBox, o => value != null && ((DtoWorker) o).WorkerId == value.WorkerId); }
+            set { FormFields.Select(teacherComboBox, o => value != null && ((DtoWorker) o).WorkerId == value.WorkerId); }
         }
 
         public IList<LessonTypeEx> LessonTypes { set { lessonTypeComboBox.DataSource = value; } }
@@ -135,7 +126,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         public LessonType? LessonType
         {
             get { return lessonTypeComboBox.SelectedItem == null ? (LessonType?) null : ((LessonTypeEx) lessonTypeComboBox.SelectedItem).Key; }
-            set { select(lessonTypeComboBox, o => (LessonType?) ((LessonTypeEx) o).Key == value); }
+            set { FormFields.Select(lessonTypeComboBox, o => (LessonType?) ((LessonTypeEx) o).Key == value); }
         }
 
         public event EventHandler CreateGroup;
