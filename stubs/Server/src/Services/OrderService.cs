@@ -260,19 +260,19 @@ namespace Server.Services
         {
             foreach (var worker in order.Workers)
             {
-                new WorkerService().GetWorkerCard(worker.WorkerId, Data.Now);
                 var record = Data.Workers.Single(w => w.Worker.Id == worker.WorkerId);
+                var card = WorkerService.CardOf(record);
                 var stavka = ServerData.Copy(order.Stavka);
                 stavka.Id = Data.Workers.Where(w => w.Card != null).SelectMany(w => w.Card.Stavka).Select(s => s.Id).DefaultIfEmpty(0).Max() + 1;
                 var jobSwitch = order as DtoJobSwitchOrder;
                 if (jobSwitch != null)
-                    record.Card.Stavka.Single(s => s.Id == jobSwitch.OldStavka.Id).WorkingEndDate = (stavka.WorkingStartDate ?? order.OrderInfo.Date).AddDays(-1);
-                record.Card.Stavka.Add(stavka);
+                    card.Stavka.Single(s => s.Id == jobSwitch.OldStavka.Id).WorkingEndDate = (stavka.WorkingStartDate ?? order.OrderInfo.Date).AddDays(-1);
+                card.Stavka.Add(stavka);
                 record.JobId = stavka.Job.Id;
                 record.JobTitle = stavka.Job.Position;
                 record.JobGroup = stavka.Job.JobGroup;
                 record.IsNew = false;
-                record.Card.Orders.Add(ServerData.Copy(order.OrderInfo));
+                card.Orders.Add(ServerData.Copy(order.OrderInfo));
             }
         }
 
@@ -308,8 +308,7 @@ namespace Server.Services
             foreach (var worker in order.Workers)
             {
                 var record = Data.Workers.Single(w => w.Worker.Id == worker.Id);
-                new WorkerService().GetWorkerCard(worker.Id, Data.Now);
-                var card = record.Card;
+                var card = WorkerService.CardOf(record);
                 var cancelled = order as DtoJobCancelledOrder;
                 if (cancelled != null)
                 {

@@ -83,17 +83,21 @@ namespace Server.Services
             return GridItems(OuWorkers.Where(w => w.IsNew));
         }
 
-        /// <summary>
-        /// The card is made from the worker's record the first time it is asked for, then kept as
-        /// it was last saved.
-        /// </summary>
         public DtoWorkerCard GetWorkerCard(long workerId, DateTime now)
         {
             var record = Data.Workers.SingleOrDefault(w => w.Worker.Id == workerId);
-            if (record == null)
-                return null;
+            return record == null ? null : ServerData.Copy(CardOf(record));
+        }
+
+        /// <summary>
+        /// The worker's card, made from his record the first time it is asked for, then kept as it
+        /// was last saved.
+        /// </summary>
+        internal static DtoWorkerCard CardOf(ServerData.WorkerRecord record)
+        {
             if (record.Card == null)
             {
+                var workerId = record.Worker.Id;
                 record.Card = new DtoWorkerCard
                 {
                     Id = workerId,
@@ -134,7 +138,7 @@ namespace Server.Services
                     Vacations = new List<DtoVacation>()
                 };
             }
-            return ServerData.Copy(record.Card);
+            return record.Card;
         }
 
         /// <summary>
@@ -267,12 +271,11 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The posts on the worker's card (made when first asked for) not ended before the date.
+        /// The posts on the worker's card not ended before the date.
         /// </summary>
         internal static IEnumerable<DtoStavka> OpenStavks(long workerId, DateTime now)
         {
-            new WorkerService().GetWorkerCard(workerId, now);
-            return Record(workerId).Card.Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date);
+            return CardOf(Record(workerId)).Stavka.Where(s => s.WorkingEndDate == null || s.WorkingEndDate >= now.Date);
         }
 
         public IList<DtoStavka> GetWorkerOpenStavks(long workerId, DateTime now)
