@@ -16,6 +16,8 @@ namespace Netron.GraphLib.UI
     public class GraphControl : ScrollableControl, IGraphSite
     {
         protected List<ToolStripItem> menuItems = new List<ToolStripItem>();
+        // The one menu strip that a right click fills with the items of what is under the pointer.
+        private readonly ContextMenuStrip contextMenu = new ContextMenuStrip();
         private Connector dragFrom;
         private PointF dragPoint;
         private Shape tracking;
@@ -236,10 +238,14 @@ namespace Netron.GraphLib.UI
             }
             var shape = ShapeAt(p);
             var connection = shape == null ? Connections.LastOrDefault(c => c.Hit(p)) : null;
-            foreach (var other in Shapes.Where(s => s != shape && s.IsSelected).ToList())
-                other.IsSelected = false;
-            foreach (var other in Connections.Where(c => c != connection))
-                other.IsSelected = false;
+            // A right click keeps what is selected, for the menu's items to act on.
+            if (e.Button != MouseButtons.Right)
+            {
+                foreach (var other in Shapes.Where(s => s != shape && s.IsSelected).ToList())
+                    other.IsSelected = false;
+                foreach (var other in Connections.Where(c => c != connection))
+                    other.IsSelected = false;
+            }
             if (connection != null)
                 connection.IsSelected = true;
             IEnumerable<ToolStripItem> menu = menuItems;
@@ -259,9 +265,9 @@ namespace Netron.GraphLib.UI
                 menu = connection.ConnectionMenu();
             if (e.Button == MouseButtons.Right && EnableContextMenu && menu != null)
             {
-                var strip = new ContextMenuStrip();
-                strip.Items.AddRange(menu.ToArray());
-                strip.Show(this, e.Location);
+                contextMenu.Items.Clear();
+                contextMenu.Items.AddRange(menu.ToArray());
+                contextMenu.Show(this, e.Location);
             }
             Invalidate();
         }

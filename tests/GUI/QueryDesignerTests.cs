@@ -132,6 +132,39 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void CanvasMenuSelectsAllShapesAndDeletesThem()
+        {
+            var view = NewDesigner("Ученик", "ОУ");
+            float x = view.GraphControl.Shapes.Max(s => s.Rectangle.Right) + 20;
+            Item(RightClick(view, x, 10), "Выбрать все объекты").PerformClick();
+            var menu = RightClick(view, x, 10);
+
+            Assert.All(menu.Items.Cast<ToolStripItem>(), item => Assert.True(item.Visible));
+            Item(menu, "Удалить выбранные объекты").PerformClick();
+            Assert.Empty(view.GraphControl.Shapes);
+        }
+
+        [Fact]
+        public void PredefinedFiltersListEachTimeTheShapesMenuOpens()
+        {
+            var view = NewDesigner("Класс");
+            var header = Shape(view, "К1").Rectangle;
+            ToolStripItem filter = null;
+            for (int opened = 0; opened < 2; opened++)
+            {
+                var menu = RightClick(view, header.X + 10, header.Y + 10);
+                var predefined = (ToolStripMenuItem)Item(menu, "Предопределенные фильтры");
+                predefined.ShowDropDown();
+                filter = Item(predefined.DropDown, "Текущий учебный план");
+                Assert.True(filter.Visible);
+                menu.Close();
+            }
+
+            filter.PerformClick();
+            Assert.Equal(" из Класс К1 где К1.StudyPlan.Id = %%Текущий учебный план%%", view.Query);
+        }
+
+        [Fact]
         public void IntegerFilterRefusesOtherThanDigits()
         {
             var view = NewDesigner("Класс");
@@ -262,6 +295,21 @@ namespace Tests.GUI
         {
             var handler = (Action)typeof(QueryDesignerView).GetField(toolbarEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
             handler();
+        }
+
+        /// <summary>Right-clicks the canvas at a point as the mouse does; gives the menu that shows.</summary>
+        private static ContextMenuStrip RightClick(IQueryDesignerView view, float x, float y)
+        {
+            var args = new MouseEventArgs(MouseButtons.Right, 1, (int)x, (int)y, 0);
+            foreach (var name in new[] {"OnMouseDown", "OnMouseUp"})
+                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view.GraphControl, new object[] {args});
+            return (ContextMenuStrip)typeof(Netron.GraphLib.UI.GraphControl).GetField("contextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(view.GraphControl);
+        }
+
+        private static ToolStripItem Item(ToolStrip menu, string text)
+        {
+            return menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
         }
 
         /// <summary>Runs the query from the designer and waits for the result view to fill.</summary>

@@ -68,11 +68,13 @@ namespace GUI.Core.QueryDesigner.Windows.UI
 		public override ToolStripItem[] ShapeMenu()
 		{
             // The predefined filters entry is appended to a copy so the menu built on mouse down
-            // is left unchanged for the next call.
+            // is left unchanged for the next call; its items are made anew for each menu, which
+            // takes them over.
             if (predefinedFilters != null && predefinedFilters.Count > 0)
             {   
                 List<ToolStripItem> itemList = contextMenu != null ? new List<ToolStripItem>(contextMenu) : new List<ToolStripItem>();
-                itemList.Add(new ToolStripMenuItem("Предопределенные фильтры", null, predefinedMenu));
+                itemList.Add(new ToolStripMenuItem("Предопределенные фильтры", null,
+                    predefinedFilters.Select(pf => new FilterMenu(pf.Description, OnPredefinedFilterMenuClick, pf)).ToArray()));
                 return itemList.ToArray();
             }
             else
@@ -128,9 +130,6 @@ namespace GUI.Core.QueryDesigner.Windows.UI
 			// Subscribed after the first UpdateBody, so later filter edits resize and repaint the
 			// shape and raise QueryChanged.
 			FilterCollection.ExpressionChanged += Expressions_ExpressionChanged;
-
-			// Throws if predefinedFilters is null, although ShapeMenu checks it for null.
-			predefinedMenu = predefinedFilters.Select(pf => new FilterMenu(pf.Description, OnPredefinedFilterMenuClick, pf)).ToArray();
 		}
 
 		private void OnPredefinedFilterMenuClick(object sender, EventArgs e)
@@ -653,7 +652,6 @@ namespace GUI.Core.QueryDesigner.Windows.UI
 		
 		private readonly IList<ClassProperty> classProperties;
 		private readonly IList<PredefinedFilter> predefinedFilters;
-		private ToolStripMenuItem[] predefinedMenu;
 
 		private Bitmap bmp;
         private DateTime lastClickTime = DateTime.MinValue;
