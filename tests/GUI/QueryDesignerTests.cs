@@ -277,6 +277,15 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void CurrentStudyPlanKeepsTheClassesThatStudyByTheOusPlansOfTheYear()
+        {
+            var grid = Run("выбрать К1.Текст, К1.Учебный план из Класс К1 где К1.StudyPlan.Id = %%Текущий учебный план%%");
+
+            Assert.Equal(new[] {"1 А: Учебный план 1 классов", "5 Б: Учебный план 5 классов", "9 А: Учебный план 9 классов"},
+                         grid.Rows.Cast<DataRow>().Select(r => r[0] + ": " + r[1]).OrderBy(s => s));
+        }
+
+        [Fact]
         public void QueryTheServerCannotReadShowsAMessageAndNoRows()
         {
             bool shown = false;

@@ -5,6 +5,8 @@ using Contracts;
 using Contracts.DTO;
 using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.Orders;
+using Contracts.DTO.WorkerCard;
 using Contracts.QueryDesigner;
 using Contracts.Services;
 using System.Collections;
@@ -64,6 +66,14 @@ namespace Server.Services
             return Data.StudyYears.FirstOrDefault(y => y.Id == id);
         }
 
+        /// <summary>
+        /// The plan that lists the class among those that study by it; null for none.
+        /// </summary>
+        private static ServerData.StudyPlanRecord PlanOf(ServerData.SchoolClassRecord schoolClass)
+        {
+            return Data.StudyPlans.FirstOrDefault(p => p.ClassIds.Contains(schoolClass.SchoolClass.Id));
+        }
+
         private static Dictionary<string, ClassDef> Defs
         {
             get
@@ -115,7 +125,7 @@ namespace Server.Services
                        .P("Буква", "Letter", typeof(string), o => ((ServerData.SchoolClassRecord)o).SchoolClass.Letter)
                        .P("ОУ", "Ou", "Ou", o => Ou(((ServerData.SchoolClassRecord)o).OuId))
                        .P("Учебный год", "StudyYear", "StudyYear", o => Year(((ServerData.SchoolClassRecord)o).StudyYearId))
-                       .P("Учебный план", "StudyPlan", "StudyPlan", o => null)
+                       .P("Учебный план", "StudyPlan", "StudyPlan", o => PlanOf((ServerData.SchoolClassRecord)o))
                        .P("Ученики", "Students", new[] {"Student"}, o => Data.Students.Where(s => s.SchoolClassId == ((ServerData.SchoolClassRecord)o).SchoolClass.Id));
 
             var worker = Def("Worker", "Сотрудник");
@@ -128,23 +138,93 @@ namespace Server.Services
                   .P("Табельный номер", "TabelNumber", typeof(string), o => ((ServerData.WorkerRecord)o).Worker.TabelNumber)
                   .P("ОУ", "Ou", "Ou", o => Ou(((ServerData.WorkerRecord)o).OuId));
 
-            // The classes the designer's predefined filters name, of which the data file holds no rows.
             Def("Period", "Период", true)
                 .P("Начало", "BeginDate", typeof(DateTime?), o => ((Period)o).BeginDate)
                 .P("Окончание", "EndDate", typeof(DateTime?), o => ((Period)o).EndDate);
-            Def("StudyPlan", "Учебный план").P("Ид", "Id", typeof(long), null).P("Наименование", "Name", typeof(string), null)
-                .P("ОУ", "Ou", "Ou", null).P("Учебный год", "StudyYear", "StudyYear", null);
-            Def("StudyPlanForClass", "Учебный план класса").P("Класс", "SchoolClass", "SchoolClass", null).P("Учебный план", "StudyPlan", "StudyPlan", null);
-            Def("ClassComplect", "Класс-комплект").P("Наименование", "Name", typeof(string), null).P("Учебный план", "StudyPlan", "StudyPlan", null);
-            Def("Subject", "Предмет").P("Наименование", "Name", typeof(string), null).P("ОУ", "Ou", "Ou", null);
-            Def("Ukp", "УКП").P("Наименование", "Name", typeof(string), null).P("ОУ", "Ou", "Ou", null);
-            Def("Vacancy", "Вакансия").P("Должность", "Post", typeof(string), null).P("Ставка", "Rate", typeof(double), null).P("ОУ", "Ou", "Ou", null);
-            Def("Stavka", "Ставка").P("Сотрудник", "Worker", "Worker", null).P("Размер", "Rate", typeof(double), null).P("Период", "Period", "Period", null);
-            Def("StudentInOu", "Ученик в ОУ").P("Ученик", "Student", "Student", null).P("ОУ", "Ou", "Ou", null).P("Период", "Period", "Period", null);
-            Def("StudentInClass", "Ученик в классе").P("Ученик", "Student", "Student", null).P("Класс", "SchoolClass", "SchoolClass", null)
-                .P("Период", "Period", "Period", null);
-            Def("BaseOrder", "Приказ").P("Номер", "Number", typeof(string), null).P("Дата", "Date", typeof(DateTime), null)
-                .P("ОУ", "Ou", "Ou", null).P("Учебный год", "StudyYear", "StudyYear", null).P("Период", "Period", "Period", null);
+
+            var plan = Def("StudyPlan", "Учебный план");
+            plan.Rows = () => Data.StudyPlans;
+            plan.Text = o => ((ServerData.StudyPlanRecord)o).Plan.Text;
+            plan.P("Ид", "Id", typeof(long), o => ((ServerData.StudyPlanRecord)o).Plan.Id)
+                .P("Наименование", "Name", typeof(string), o => ((ServerData.StudyPlanRecord)o).Plan.Text)
+                .P("ОУ", "Ou", "Ou", o => Ou(((ServerData.StudyPlanRecord)o).OuId))
+                .P("Учебный год", "StudyYear", "StudyYear", o => Year(((ServerData.StudyPlanRecord)o).StudyYearId));
+
+            // A class that studies by a plan.
+            var planForClass = Def("StudyPlanForClass", "Учебный план класса");
+            planForClass.Rows = () => Data.SchoolClasses.Where(c => PlanOf(c) != null);
+            planForClass.Text = schoolClass.Text;
+            planForClass.P("Класс", "SchoolClass", "SchoolClass", o => o)
+                .P("Учебный план", "StudyPlan", "StudyPlan", o => PlanOf((ServerData.SchoolClassRecord)o));
+
+            // A class complect studies by the plan of its classes.
+            var complect = Def("ClassComplect", "Класс-комплект");
+            complect.Rows = () => Data.ClassComplects;
+            complect.Text = o => ((ServerData.ClassComplectRecord)o).Name;
+            complect.P("Наименование", "Name", typeof(string), o => ((ServerData.ClassComplectRecord)o).Name)
+                .P("Учебный план", "StudyPlan", "StudyPlan", o => ((ServerData.ClassComplectRecord)o).ClassIds
+                    .Select(id => PlanOf(Data.SchoolClass(id))).FirstOrDefault(p => p != null));
+
+            // The subjects are those of the OU signed in, as OuService lists them.
+            var subject = Def("Subject", "Предмет");
+            subject.Rows = () => Data.Subjects;
+            subject.Text = o => ((DtoSubject)o).Subject;
+            subject.P("Наименование", "Name", typeof(string), o => ((DtoSubject)o).Subject).P("ОУ", "Ou", "Ou", o => Ou(Data.OuId));
+
+            var ukp = Def("Ukp", "УКП");
+            ukp.Rows = () => Data.Ukps;
+            ukp.Text = complect.Text;
+            ukp.P("Наименование", "Name", typeof(string), o => ((ServerData.ClassComplectRecord)o).Name)
+               .P("ОУ", "Ou", "Ou", o => Ou(((ServerData.ClassComplectRecord)o).OuId));
+
+            var vacancy = Def("Vacancy", "Вакансия");
+            vacancy.Rows = () => Data.Vacancies;
+            vacancy.Text = o => ((DtoVacancy)o).SubjectVacancyType.Text;
+            vacancy.P("Предмет", "SubjectVacancyType", typeof(string), o => ((DtoVacancy)o).SubjectVacancyType.Text)
+                   .P("Часы по основному предмету", "BaseHours", typeof(double), o => ((DtoVacancy)o).BaseHours)
+                   .P("Часы по дополнительным предметам", "AdvHours", typeof(double), o => ((DtoVacancy)o).AdvHours)
+                   .P("ОУ", "Ou", "Ou", o => Ou(((DtoVacancy)o).OuId))
+                   .P("Период", "Period", "Period", o => ((DtoVacancy)o).Period);
+
+            // A post on a worker's card.
+            Func<object, DtoStavka> post = o => ((Tuple<ServerData.WorkerRecord, DtoStavka>)o).Item2;
+            var stavka = Def("Stavka", "Ставка");
+            stavka.Rows = () => Data.Workers.SelectMany(w => WorkerService.CardOf(w).Stavka.Select(s => Tuple.Create(w, s)));
+            stavka.Text = o => post(o).JobPosition;
+            stavka.P("Сотрудник", "Worker", "Worker", o => ((Tuple<ServerData.WorkerRecord, DtoStavka>)o).Item1)
+                  .P("Должность", "JobPosition", typeof(string), o => post(o).JobPosition)
+                  .P("Размер", "Rate", typeof(double), o => post(o).StavkaPercent)
+                  .P("Период", "Period", "Period", o => new Period(post(o).WorkingStartDate, post(o).WorkingEndDate));
+
+            // A pupil of an OU since he came (one of the data file since the first study year).
+            var inOu = Def("StudentInOu", "Ученик в ОУ");
+            inOu.Rows = () => Data.Students.Where(s => s.OuId != 0);
+            inOu.Text = student.Text;
+            inOu.P("Ученик", "Student", "Student", o => o).P("ОУ", "Ou", "Ou", o => Ou(((ServerData.StudentRecord)o).OuId))
+                .P("Период", "Period", "Period", o => new Period(((ServerData.StudentRecord)o).InDate ?? Data.StudyYears.Min(y => y.BeginDate), null));
+
+            // A pupil of a class for the class's study year.
+            var inClass = Def("StudentInClass", "Ученик в классе");
+            inClass.Rows = () => Data.Students.Where(s => Data.SchoolClasses.Any(c => c.SchoolClass.Id == s.SchoolClassId));
+            inClass.Text = student.Text;
+            inClass.P("Ученик", "Student", "Student", o => o)
+                   .P("Класс", "SchoolClass", "SchoolClass", o => Data.SchoolClass(((ServerData.StudentRecord)o).SchoolClassId.Value))
+                   .P("Период", "Period", "Period", o =>
+                       {
+                           var year = Year(Data.SchoolClass(((ServerData.StudentRecord)o).SchoolClassId.Value).StudyYearId);
+                           return new Period(year.BeginDate, year.EndDate);
+                       });
+
+            // An order in force from its date until it is cancelled.
+            var order = Def("BaseOrder", "Приказ");
+            order.Rows = () => Data.Orders;
+            order.Text = o => ((DtoBaseOrder)o).OrderInfo.Number;
+            order.P("Номер", "Number", typeof(string), o => ((DtoBaseOrder)o).OrderInfo.Number)
+                 .P("Дата", "Date", typeof(DateTime), o => ((DtoBaseOrder)o).OrderInfo.Date)
+                 .P("ОУ", "Ou", "Ou", o => Ou(((DtoBaseOrder)o).OrderInfo.OuId))
+                 .P("Учебный год", "StudyYear", "StudyYear", o => Data.StudyYears.FirstOrDefault(y => y.YearText == ((DtoBaseOrder)o).OrderInfo.StudyYear))
+                 .P("Период", "Period", "Period", o => new Period(((DtoBaseOrder)o).EffectiveDate,
+                     ((DtoBaseOrder)o).OrderInfo.IsCanceled ? ((DtoBaseOrder)o).OrderInfo.CanceledBy.Date : (DateTime?)null));
 
             foreach (var def in defs.Values)
                 foreach (var p in def.Properties)
@@ -444,6 +524,9 @@ namespace Server.Services
             var alias = text.Split('.')[0];
             if (b.ContainsKey(alias))
                 return Value(b, text);
+            // The context's study plan is the OU's plans of the current study year.
+            if (text == "%%Текущий учебный план%%")
+                return Data.StudyPlans.Where(p => p.OuId == Data.OuId && p.StudyYearId == Data.StudyYear.Id).Select(p => (object)p.Plan.Id).ToList();
             if (text.StartsWith("%%"))
                 return text == "%%Текущее ОУ%%" ? (object)Data.OuId : text == "%%Текущий учебный год%%" ? (object)Data.StudyYear.Id : null;
             return new Constant {Text = text.Length > 1 && text[0] == '\'' ? text.Substring(1, text.Length - 2) : text};
@@ -470,7 +553,9 @@ namespace Server.Services
             if (two is Constant)
                 two = one == null ? null : Typed((Constant)two, one);
             if (one == null || two == null)
-                return op == "=" ? one == two : op == "<>" && one != two;
+                return false;
+            if (two is IEnumerable && !(two is string))
+                return Compare(two, op, one);
             if (one is IEnumerable && !(one is string))
                 return (op == "=") == ((IEnumerable)one).Cast<object>().Contains(two);
             int order;
