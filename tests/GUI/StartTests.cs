@@ -172,6 +172,8 @@ namespace Tests.GUI
             var toolbars = form.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ToolStrip>()).ToList();
             var commandTypes = typeof(ExitCommand).Assembly.GetTypes()
                 .Where(t => t.Namespace == "GUI.Core.Commands" && typeof(ICommand).IsAssignableFrom(t) && !t.IsAbstract).ToList();
+            // The class pad runs these with its class or parallel, the new pupils' context menu opens the parallel's dialog.
+            commandTypes = commandTypes.Except(new[] {typeof(ShowSchoolClassViewCommand), typeof(ShowExternLessonsViewCommand), typeof(ShowSelectClassTypeViewCommand)}).ToList();
 
             Assert.Equal(new[] {"&Файл", "Па&ды", "Оу", "Класс", "&Поиск", "П&риказы", "М&уо", "&Отчеты", "Серв&ис", "Окно"},
                          form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
