@@ -36,6 +36,10 @@ namespace GUI.Core.Views.LessonsPad
             // The lesson is fetched anew from the study plan. Extern lessons get their own editor;
             // every other type uses the common one.
             DtoLessonInStudyPlan studyPlan = StudyPlanService.GetLessonInStudyPlan(e.Data.LessonId);
+            // The hours come without the subject areas' dictionary, which their text needs.
+            var groupSubjects = DictionaryService.GetEnum<GroupSubject, GroupSubjectEx>();
+            foreach (DtoSubjectHours subjectHours in studyPlan.AvailableSubjectHours)
+                subjectHours.GroupSubjects = groupSubjects;
             string viewName;
             if (studyPlan.LessonType == Contracts.DTO.Dictionaries.LessonType.Extern)
                 viewName = "EditExternLessonView";
