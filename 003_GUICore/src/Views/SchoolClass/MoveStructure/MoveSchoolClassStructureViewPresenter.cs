@@ -30,7 +30,7 @@ namespace GUI.Core.Views.SchoolClass.MoveStructure
         public MoveSchoolClassStructureViewPresenter()
         {
             title = "Перевод классов на новый год";
-            Style = new ClassDisplayStyle("Number:caption=Параллель;r=true", "Letter:caption=Буква");
+            Style = new ClassDisplayStyle("Number:caption=Параллель;r=true", "Letter:caption=Буква;r=false");
         }
 
         private IMoveSchoolClassStructureView moveView
