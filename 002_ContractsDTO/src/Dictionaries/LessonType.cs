@@ -18,6 +18,10 @@ namespace Contracts.DTO.Dictionaries
         /// Экстернат: the lesson type 7 that the migrations add.
         /// </summary>
         Extern = 7,
+        /// <summary>
+        /// The class's lessons that the study plan's "Заполнить занятия" makes by its hours.
+        /// </summary>
+        ExternBase = 8,
     }
 
 }

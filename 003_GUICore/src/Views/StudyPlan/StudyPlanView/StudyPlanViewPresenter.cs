@@ -266,7 +266,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
                         DtoLessonInStudyPlan lesson = new DtoLessonInStudyPlan
                         {
                             Tariff = true,
-                            LessonType = LessonType.Extern,
+                            LessonType = LessonType.ExternBase,
                             Subject = dictionaryService.GetSubjectList(subjectHours.GroupSubject)[0],
                             SubjectHours = subjectHours,
                             Groups = new List<DtoStudentGroup> { StudentGroupService.GetDefault(schoolClass.SchoolClassId) }//занятие создаем вместе с созданием группы для школы параллели + класса
