@@ -236,6 +236,8 @@ namespace Server
             public long OuId;
             public string Name;
             public List<long> ClassIds = new List<long>();
+            // A UKP's short name and phone, as its dialog saves them.
+            public string ShortName, Phone;
         }
 
         public class ProfileGroupRecord
@@ -317,6 +319,8 @@ namespace Server
                             OuId = long.Parse(f[2]),
                             StudyYearId = long.Parse(f[3])
                         });
+                        if (f.Length > 6 && f[6].Length > 0)
+                            data.SchoolClasses.Last().Properties.Language = new LanguageType(f[6]);
                         break;
                     case "student":
                         data.Students.Add(new StudentRecord

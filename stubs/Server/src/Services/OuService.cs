@@ -8,6 +8,7 @@ using Contracts.DTO.OuPassport;
 using Contracts.DTO.SchoolBus;
 using Contracts.DTO.SchoolPreparation;
 using Contracts.DTO.LessonsPad;
+using Contracts.DTO.StudyPlan;
 using Contracts.Services;
 
 namespace Server.Services
@@ -206,26 +207,35 @@ namespace Server.Services
         // Members nothing calls yet.
         public void OnStart() { throw new NotSupportedException(); }
         /// <summary>
-        /// The UKPs of the session's OU with the classes each holds.
+        /// The UKPs of the session's OU with their short name, phone and the classes each holds.
         /// </summary>
         public IList<DtoUkp> GetUkps()
         {
             return Data.Ukps.Where(u => u.OuId == Data.OuId).Select(u => new DtoUkp(u.Id, u.Name)
                 {
+                    ShortName = u.ShortName, Phone = u.Phone,
                     Classes = u.ClassIds.Select(id => Data.SchoolClass(id).SchoolClass).ToList()
                 }).ToList();
         }
         /// <summary>
-        /// The subjects of the dictionary, by name: each can be given lessons.
+        /// The subjects of the dictionary, by name, that have lessons in the OU's study plans of the current year.
         /// </summary>
-        public IList<DtoSubject> GetUsedSubjects() { return Data.Subjects.OrderBy(x => x.Subject).ToList(); }
+        public IList<DtoSubject> GetUsedSubjects()
+        {
+            return Data.Subjects.Where(x => YearLessons().Any(p => p.Value.Subject.Id == x.Id)).OrderBy(x => x.Subject).ToList();
+        }
+
+        private static IEnumerable<KeyValuePair<ServerData.StudyPlanRecord, DtoLessonInStudyPlan>> YearLessons()
+        {
+            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id);
+        }
 
         /// <summary>
         /// The lessons of the subject in the OU's study plans of the current year.
         /// </summary>
         public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
         {
-            return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
+            return YearLessons().Where(p => p.Value.Subject.Id == subjectId)
                 .Select(p =>
                     {
                         var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
@@ -354,6 +364,8 @@ namespace Server.Services
             if (record == null)
                 Data.Ukps.Add(record = new ServerData.ClassComplectRecord {Id = Data.NewId(), OuId = Data.OuId});
             record.Name = dto.Text;
+            record.ShortName = dto.ShortName;
+            record.Phone = dto.Phone;
             record.ClassIds = dto.Classes.Select(c => c.Id).ToList();
         }
         public IList<OuPropertyTypeEx> GetPropertyTypesForFolder(OuPropertyFolder key) { throw new NotSupportedException(); }
