@@ -18,10 +18,12 @@ using GUI.Core.Controls;
 using GUI.Core.Views.LessonsPad;
 using GUI.Core.Views.Marks;
 using GUI.Core.Views.SchoolClass;
+using GUI.Core.Views.SchoolClass.EditClassComplectFilial;
 using GUI.Core.Views.SchoolClass.Groups;
 using GUI.Core.Views.SchoolClass.Lesson;
 using GUI.Core.Views.SchoolClass.MoveStructure;
 using GUI.Core.Views.StudyPlan.StudyPlanPad;
+using GUI.Core.Views.StudyPlan.StudyPlanView;
 using VelneLin;
 using VelneLin.BODataGridView;
 using Spring.WinForms;
@@ -49,7 +51,7 @@ namespace Tests.GUI
 
         private static Control ShowClass(long id)
         {
-            var show = StartTests.Command<ShowSchoolClassViewCommand>();
+            var show = StartTests.Service<ShowSchoolClassViewCommand>("ShowSchoolClassViewCommand");
             show.SchoolClassId = id;
             show.Run();
             return (Control)ViewService.ActiveDocumentView;
@@ -145,7 +147,7 @@ namespace Tests.GUI
         }
 
         [Fact]
-        public void AddedSubjectIsInTheDictionaryAndTheLessonsPadAndOneWithLessonsStays()
+        public void AddedSubjectIsInTheDictionaryButNotInTheLessonsPadAndOneWithLessonsStays()
         {
             var viewService = ViewService;
             StartTests.Command<AddNewSubjectCommand>().Run();
@@ -180,15 +182,48 @@ namespace Tests.GUI
             Assert.Contains(dictionary.GetSubjectList(GroupSubject.Info), s => s.Subject == "Информатика");
             StartTests.Command<ShowLessonsPadCommand>().Run();
             var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
-            Assert.Contains("Информатика", Texts(StartTests.Find<BODataGridView>(pad)));
+            pad.Document.ReloadDocument();
+            var used = Texts(StartTests.Find<BODataGridView>(pad));
+            Assert.Contains("Математика", used);
+            Assert.DoesNotContain("Информатика", used);
+            Assert.DoesNotContain("Литература", used);
         }
 
         /// <summary>A double-click on the grid's row, as BaseGridView passes it on.</summary>
         private static void DoubleClickRow(Control gridView, int row)
         {
-            typeof(BaseGridView<DtoSchoolClassLesson, LessonSchoolClassViewPresenter>)
-                .GetMethod("DataGrid_OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            var type = gridView.GetType();
+            while (!type.IsGenericType || type.GetGenericTypeDefinition() != typeof(BaseGridView<,>))
+                type = type.BaseType;
+            type.GetMethod("DataGrid_OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(gridView, new object[] {null, new DataGridViewCellEventArgs(0, row)});
+        }
+
+        [Fact]
+        public void LessonOfTheLessonsPadOpensWithItsHoursAndSavesItsTeacher()
+        {
+            StartTests.Command<ShowLessonsPadCommand>().Run();
+            var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
+            pad.Document.ReloadDocument();
+            DoubleClickRow(pad, Texts(StartTests.Find<BODataGridView>(pad)).IndexOf("Английский язык"));
+            var lessons = (Control)ViewService.ActiveDocumentView;
+            try
+            {
+                string hours = null;
+                StartTests.WithDialogs(() => { DoubleClickRow(lessons, 0); return 0; }, form =>
+                    {
+                        hours = StartTests.Find<ComboBox>(form, c => c.SelectedItem is DtoSubjectHours).Text;
+                        Choose(form, "Петрова Ольга Николаевна");
+                        Ok(form);
+                    });
+
+                Assert.Equal("Иностранный язык /3/0/0", hours);
+                Assert.Equal("Петрова О.Н.", StartTests.Find<BODataGridView>(lessons)[1, 0].FormattedValue);
+            }
+            finally
+            {
+                CloseActive();
+            }
         }
 
         [Fact]
@@ -284,6 +319,60 @@ namespace Tests.GUI
             Assert.Contains(SchoolClassService.GetDtoSchoolClassView(1003).Lessons, l => l.LessonName == "Математика" && l.Fio.ShortFio == "Петрова О.Н.");
         }
 
+        [Fact]
+        public void FilledLessonsOpenInTheLessonEditorGetATeacherAndOpenTheirMarks()
+        {
+            ViewService.ShowDocument("StudyPlanView", 501L);
+            var planView = (Control)ViewService.ActiveDocumentView;
+            bool lessonEditor = false;
+            try
+            {
+                var tools = StartTests.Find<ToolStrip>(planView, t => t.Items.Cast<ToolStripItem>().Any(i => i.Text == "Заполнить занятия"))
+                    .Items.Cast<ToolStripItem>().ToList();
+                StartTests.WithDialogs(() => { tools.Single(i => i.Text == "Заполнить занятия").PerformClick(); return 0; },
+                                       form => form.DialogResult = DialogResult.No, form =>
+                    {
+                        var classes = StartTests.Find<BODataGridView>(form);
+                        classes.SetCheckState(classes.DataSource.Cast<DtoSchoolClass>().Where(c => c.Title == "1 Г").ToList(), ButtonState.Checked);
+                        Ok(form);
+                    });
+                var lessons = StartTests.Find<BODataGridView>(planView, g => g.ReadOnly);
+                var planLessons = lessons.DataSource.Cast<DtoLessonInStudyPlan>().ToList();
+                int row = planLessons.FindIndex(l => l.GroupsText == "1Г.весь класс" && l.Subject.Subject == "Русский язык");
+                Assert.Equal(LessonType.ExternBase, planLessons[row].LessonType);
+                lessons.CurrentCell = lessons[0, row];
+                lessons.Rows[row].Selected = true;
+                StartTests.WithDialogs(() => { tools.Single(i => i.Text == "Изменить занятие").PerformClick(); return 0; }, form =>
+                    {
+                        lessonEditor = StartTests.Find<EditLessonView>(form) != null;
+                        Choose(form, "Сидоров Михаил Иванович");
+                        Ok(form);
+                    });
+                StartTests.Command<SaveActiveViewCommand>().Run();
+            }
+            finally
+            {
+                CloseActive();
+            }
+
+            Assert.True(lessonEditor);
+            var card = ShowClass(1011);
+            try
+            {
+                var classLessons = StartTests.Find<LessonSchoolClassView>(card);
+                var grid = StartTests.Find<BODataGridView>(classLessons);
+                int russian = Texts(grid).IndexOf("Русский язык");
+                Assert.Equal("Сидоров М.И.", grid[1, russian].FormattedValue);
+                DoubleClickRow(classLessons, russian);
+                Assert.IsType<SchoolClassMarksView>(ViewService.ActiveDocumentView);
+                CloseActive();
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
         /// <summary>The class pad, shown, with its tree refreshed.</summary>
         private static SchoolClassListView ClassPad()
         {
@@ -304,6 +393,61 @@ namespace Tests.GUI
             StartTests.Find<SchoolClassesTreeView>(pad).SelectedNode = node;
             var item = StartTests.Find<ToolStrip>(pad).Items.Cast<ToolStripItem>().Single(i => i.Text == button);
             StartTests.WithDialogs(() => { item.PerformClick(); return 0; }, dialog);
+        }
+
+        /// <summary>A double-click on the pad's node, playing the dialog that opens.</summary>
+        private static void DoubleClickNode(SchoolClassListView pad, TreeNode node, params Action<Form>[] dialog)
+        {
+            var doubleClick = typeof(SchoolClassListView).GetMethod("nodeDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            StartTests.WithDialogs(() => doubleClick.Invoke(pad, new object[] {node}), dialog);
+        }
+
+        [Fact]
+        public void ClassMenuHoldsAddSubjectAloneAndThePadOpensTheClassCardAndTheExternLessons()
+        {
+            var pad = ClassPad();
+            var classMenu = (ToolStripMenuItem)((Form)App.Instance.Form).MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Класс");
+            Assert.Equal(new[] {"Добавить предмет..."}, classMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
+            DoubleClickNode(pad, Node(pad, 0, "1 А"));
+            try
+            {
+                var card = (Control)ViewService.ActiveDocumentView;
+                Assert.Equal("1 А^1001", ((IDocumentView)card).Document.Title);
+                Assert.Equal("русский", StartTests.Find<ComboBox>(card, c => Texts(c).Contains("татарский")).Text);
+                CloseActive();
+
+                DoubleClickNode(pad, Node(pad, 4, "Экстернат 9"));
+                Assert.Equal("Экстернат 9-й класс", ((IDocumentView)ViewService.ActiveDocumentView).Document.Title);
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
+        public void UkpKeepsItsShortNameAndPhone()
+        {
+            var pad = ClassPad();
+            DoubleClickNode(pad, Node(pad, 2, "УКП \"Посёлок"), form =>
+                {
+                    var edit = (IEditUkpView)StartTests.Find<EditUkpView>(form);
+                    edit.ShortName = "Заречный";
+                    edit.Phone = "8-800-100-20-30";
+                    Ok(form);
+                });
+            string shortName = null, phone = null;
+            DoubleClickNode(pad, Node(pad, 2, "УКП \"Посёлок"), form =>
+                {
+                    var edit = (IEditUkpView)StartTests.Find<EditUkpView>(form);
+                    shortName = edit.ShortName;
+                    phone = edit.Phone;
+                    form.Close();
+                });
+
+            Assert.Equal("Заречный", shortName);
+            Assert.Equal("8-800-100-20-30", phone);
         }
 
         [Fact]
@@ -380,12 +524,21 @@ namespace Tests.GUI
                 StartTests.Find<ListBox>(view).SelectedIndex = 6;
                 Assert.Equal(new[] {"Б"}, view.DataList.Select(c => c.Letter));
                 view.AddRecordToolStripItem.PerformClick();
-                view.DataList[1].Letter = "Б";
+                var grid = StartTests.Find<BODataGridView>(view);
+                // Typed into the new row's letter cell as a user does.
+                Action<string> type = letter =>
+                    {
+                        grid.CurrentCell = grid[1, 1];
+                        Assert.True(grid.BeginEdit(true));
+                        grid.EditingControl.Text = letter;
+                        grid.EndEdit();
+                    };
+                type("Б");
                 StartTests.Command<SaveActiveViewCommand>().Run();
                 Assert.True(view.Document.IsDirty);
-                Assert.NotEqual("", StartTests.Find<BODataGridView>(view)[1, 1].ErrorText);
+                Assert.NotEqual("", grid[1, 1].ErrorText);
 
-                view.DataList[1].Letter = "В";
+                type("В");
                 StartTests.Command<SaveActiveViewCommand>().Run();
                 Assert.False(view.Document.IsDirty);
             }
@@ -400,7 +553,7 @@ namespace Tests.GUI
         [Fact]
         public void ExternLessonsOfAParallelAreListed()
         {
-            var command = StartTests.Command<ShowExternLessonsViewCommand>();
+            var command = StartTests.Service<ShowExternLessonsViewCommand>("ShowExternLessonsViewCommand");
             command.ClassType = ClassType._9;
             command.Run();
             var view = (Control)ViewService.ActiveDocumentView;
