@@ -103,20 +103,31 @@ namespace GUI.Core.Views.Reports
                 return;
             if (type == ReportType.StudentsInClass && !StudentInClassParams().Any(t => t))
                 return;
-            // The generator is wrapped in a delegate and handed to the report form. View values
-            // read inside the lambdas are taken when the form calls it, not when the button is
-            // pressed.
+            // The generator is wrapped in a delegate and handed to the report form, which calls it
+            // again on each refresh: it takes the view's values as they are when the button is
+            // pressed, not the ones the view shows by then.
+            var ous = view.OuSelectedList;
+            var date = view.Date;
+            var beginDate = view.BeginDate;
+            var endDate = view.EndDate;
+            var schoolClass = view.SelectedClass;
+            var markType = view.SelectedStandardMarkType;
+            var egeBySubjects = view.EgeBySubjects;
             Func<DtoReport> dtoReportFunc = null;
             switch (type.Value)
             {
                 case ReportType.SubjectTeacher:
-                    dtoReportFunc = () => ReportService.GenerateSubjectTeacherReport(view.SelectedTeacher.Value, view.SelectedStandardMarkType.Value, ContextService.Now);
+                    var teacher = view.SelectedTeacher.Value;
+                    dtoReportFunc = () => ReportService.GenerateSubjectTeacherReport(teacher, markType.Value, ContextService.Now);
                     break;
                 case ReportType.ClassRuk:
-                    dtoReportFunc = () => ReportService.GenerateClassRukReport(view.Group, view.Signer, view.Date);
+                    bool group = view.Group;
+                    var signer = view.Signer;
+                    dtoReportFunc = () => ReportService.GenerateClassRukReport(group, signer, date);
                     break;
                 case ReportType.Movement:
-                    dtoReportFunc = () => ReportService.GenerateMovementReport(view.CorClass, view.DayClass, view.EvnClass, view.BeginDate, view.EndDate, view.OuSelectedList);
+                    bool cor = view.CorClass, day = view.DayClass, evn = view.EvnClass;
+                    dtoReportFunc = () => ReportService.GenerateMovementReport(cor, day, evn, beginDate, endDate, ous);
                     break;
                 case ReportType.StudentsInClass:
                     Sex? sex;
@@ -125,19 +136,23 @@ namespace GUI.Core.Views.Reports
                         sex = null;
                     else
                         sex = view.Male ? Sex.Male : Sex.Female;
-                    dtoReportFunc = () => ReportService.GenerateStudentInClassReport(view.SelectedClass, sex, view.ByBirthDate, new Period(view.FromBirthDate, view.ToBirthDate), GenerateMaskForStudentInClassReport());
+                    bool byBirthDate = view.ByBirthDate;
+                    var birthPeriod = new Period(view.FromBirthDate, view.ToBirthDate);
+                    var mask = GenerateMaskForStudentInClassReport();
+                    dtoReportFunc = () => ReportService.GenerateStudentInClassReport(schoolClass, sex, byBirthDate, birthPeriod, mask);
                     break;
                 case ReportType.ClassMaster:
-                    dtoReportFunc = () => ReportService.GenerateClassMasterReport(view.SelectedClass.Value, view.SelectedStandardMarkType.Value);
+                    dtoReportFunc = () => ReportService.GenerateClassMasterReport(schoolClass.Value, markType.Value);
                     break;
                 case ReportType.StudyPeriodResult:
-                    dtoReportFunc = () => ReportService.GenerateStudyPeriodResultReport(view.OuSelectedList, view.Date, view.SelectedStandardMarkType.Value);
+                    dtoReportFunc = () => ReportService.GenerateStudyPeriodResultReport(ous, date, markType.Value);
                     break;
                 case ReportType.EgeReport:
-                    dtoReportFunc = () => ReportService.GenerateEgeReport(view.OuSelectedList, view.EgeBySubjects);
+                    dtoReportFunc = () => ReportService.GenerateEgeReport(ous, egeBySubjects);
                     break;
                 case ReportType.OtherTestReport:
-                    dtoReportFunc = () => ReportService.GenerateOtherTestReport(view.OuSelectedList, view.EgeBySubjects, view.SelectedTestId.Value);
+                    var testId = view.SelectedTestId.Value;
+                    dtoReportFunc = () => ReportService.GenerateOtherTestReport(ous, egeBySubjects, testId);
                     break;
             }
             // Report types with no dedicated generator fall back to a call chosen by their
@@ -147,13 +162,13 @@ namespace GUI.Core.Views.Reports
                 switch (type.Value.ParamType())
                 {
                     case ReportParamType.Date:
-                        dtoReportFunc = () => ReportService.GenerateDateReport(type.Value, view.OuSelectedList, view.Date);
+                        dtoReportFunc = () => ReportService.GenerateDateReport(type.Value, ous, date);
                         break;
                     case ReportParamType.Period:
-                        dtoReportFunc = () => ReportService.GeneratePeriodReport(type.Value, view.OuSelectedList, view.BeginDate, view.EndDate);
+                        dtoReportFunc = () => ReportService.GeneratePeriodReport(type.Value, ous, beginDate, endDate);
                         break;
                     default:
-                        dtoReportFunc = () => ReportService.GenerateOtherReport(type.Value, view.OuSelectedList, ContextService.StudyYearId);
+                        dtoReportFunc = () => ReportService.GenerateOtherReport(type.Value, ous, ContextService.StudyYearId);
                         break;
                 }
             }
