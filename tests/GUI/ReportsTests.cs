@@ -10,6 +10,8 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
 using Contracts.DTO.Reports;
 using Contracts.DTO.Reports2009;
+using Contracts.DTO.StudentCard;
+using Contracts.DTO.Test;
 using Contracts.Exceptions;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
@@ -204,27 +206,215 @@ namespace Tests.GUI
             Assert.Contains(Find<ListBox>(valid).Items.Cast<string>(), l => l.StartsWith("Проверка завершена"));
         }
 
+        /// <summary>The other reports' view with the report of the type chosen, and the current OU checked.</summary>
+        private static IOtherReportView OtherReport(ReportType type)
+        {
+            // A new view: one that another test left open keeps that test's choices.
+            Command<ShowOtherReportViewCommand>().Run();
+            Command<CloseActiveDocumentCommand>().Run();
+            Command<ShowOtherReportViewCommand>().Run();
+            var view = (OtherReportView)ViewService.ActiveDocumentView;
+            var reports = Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is KeyValuePair<string, ReportType>);
+            reports.SelectedItem = reports.Items.Cast<KeyValuePair<string, ReportType>>().Single(p => p.Value == type);
+            view.OuSelectedList = Data.Ous.Where(o => o.Id == ContextService.OuId).ToList();
+            return view;
+        }
+
+        private static string[] Generate(IOtherReportView view)
+        {
+            Find<Button>((Control)view, b => b.Text == "Сформировать").PerformClick();
+            return ReportLines();
+        }
+
+        /// <summary>The first item of its kind that matches, chosen in its combo box as a user chooses it.</summary>
+        private static void Choose<T>(IOtherReportView view, Func<T, bool> match)
+        {
+            var combo = Find<ComboBox>((Control)view, c => c.Items.OfType<T>().Any(match));
+            combo.SelectedItem = combo.Items.OfType<T>().First(match);
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
+        }
+
+        private static string[] Words(string line)
+        {
+            return line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
         [Fact]
         public void OtherReportsShowTheInputsOfTheChosenReport()
         {
-            Command<ShowOtherReportViewCommand>().Run();
-            IOtherReportView view = (OtherReportView)ViewService.ActiveDocumentView;
-            var reports = Find<ComboBox>((Control)view, c => c.Items.Count > 0 && c.Items[0] is KeyValuePair<string, ReportType>);
-            reports.SelectedItem = reports.Items.Cast<KeyValuePair<string, ReportType>>().Single(p => p.Value == ReportType.StudentsInClass);
-            var generate = Find<Button>((Control)view, b => b.Text == "Сформировать");
+            var view = OtherReport(ReportType.StudentsInClass);
 
             view.AddBirthDate = false;
-            generate.PerformClick();
+            Find<Button>((Control)view, b => b.Text == "Сформировать").PerformClick();
             Assert.Same(view, ViewService.ActiveDocumentView);
 
             view.ByBirthDate = false;
             view.AddBirthDate = true;
-            generate.PerformClick();
-            var lines = ReportLines();
+            var lines = Generate(view);
             var pupils = Data.Students.Where(s => s.OuId == ContextService.OuId && s.SchoolClassId.HasValue
                 && Data.SchoolClasses.Any(c => c.SchoolClass.Id == s.SchoolClassId && c.StudyYearId == ContextService.StudyYearId)).ToList();
             Assert.All(pupils, p => Assert.Contains(lines, l => l.Contains(p.Student.Fio) && l.Contains(p.Student.BirthDate.Value.ToString("dd.MM.yyyy"))));
             Assert.Equal(pupils.Count, lines.Count(l => pupils.Any(p => l.Contains(p.Student.Fio))));
+        }
+
+        private static int Marks(long lessonId, MarkValue value)
+        {
+            return Data.Marks.Count(m => m.LessonId == lessonId && m.Key == (long)StandardMarkType.SecondQuarter && m.Value == value);
+        }
+
+        /// <summary>The teacher's mark types follow his classes; his pupils' marks by group, the not attested listed.</summary>
+        [Fact]
+        public void SubjectTeacherReportCountsTheTeachersMarksOfThePeriod()
+        {
+            var view = OtherReport(ReportType.SubjectTeacher);
+            Choose<DtoWorker>(view, w => w.WorkerId == 7001);
+            Choose<StandardMarkTypeEx>(view, t => t.Key == StandardMarkType.SecondQuarter);
+            var lines = Generate(view);
+
+            var math = Words(lines.Single(l => l.StartsWith("1 А") && l.Contains("Математика")));
+            Assert.Equal(new[] { Data.ClassStudents(1001).Count(), Marks(702, MarkValue.Five), Marks(702, MarkValue.Four) }.Select(n => n.ToString()), math.Skip(3).Take(3));
+            Assert.Contains(lines, l => l.Contains("Иванов Иван Петрович") && l.EndsWith("не аттестован по болезни"));
+        }
+
+        [Fact]
+        public void ClassRukReportListsTheClassMastersGroupedAndSigned()
+        {
+            var view = OtherReport(ReportType.ClassRuk);
+            view.Group = true;
+            Choose<DtoSigner>(view, s => s.StavkaId == 7001);
+            var lines = Generate(view);
+
+            var masters = Data.SchoolClasses.Where(c => c.OuId == ContextService.OuId && c.StudyYearId == ContextService.StudyYearId && c.Properties.ClassMaster != null)
+                .OrderBy(c => c.SchoolClass.ClassType).ThenBy(c => c.SchoolClass.Letter).GroupBy(c => c.Properties.ClassMaster.WorkerId).ToList();
+            Assert.NotEmpty(masters);
+            Assert.All(masters, g => Assert.Contains(lines, l => l.Contains(g.First().Properties.ClassMaster.Fio.LongFio)
+                && l.Contains(string.Join(", ", g.Select(c => c.SchoolClass.Title))) && Words(l).Last() == g.Sum(c => Data.ClassStudents(c.SchoolClass.Id).Count()).ToString()));
+            var signer = Data.Workers.Single(w => w.Worker.WorkerId == 7001);
+            Assert.Contains("Ответственный за заполнение: " + signer.JobTitle + " " + signer.Worker.Fio.LongFio, lines);
+        }
+
+        [Fact]
+        public void ClassMasterReportShowsEachPupilsMarksOfThePeriod()
+        {
+            var view = OtherReport(ReportType.ClassMaster);
+            Choose<DtoSchoolClass>(view, c => c.SchoolClassId == 1001);
+            Choose<StandardMarkTypeEx>(view, t => t.Key == StandardMarkType.SecondQuarter);
+            var lines = Generate(view);
+
+            var lessons = Data.ClassLessons(1001).ToList();
+            var pupils = Data.ClassStudents(1001).ToList();
+            Assert.All(Data.Marks.Where(m => m.Key == (long)StandardMarkType.SecondQuarter && lessons.Any(l => l.Id == m.LessonId) && pupils.Any(p => p.Student.Id == m.StudentId)), m =>
+                {
+                    int at = Array.FindIndex(lines, l => l.EndsWith(". " + pupils.Single(p => p.Student.Id == m.StudentId).Student.Fio));
+                    Assert.Contains(lines.Skip(at + 1).Take(lessons.Count), l => l.Trim().StartsWith(lessons.Single(x => x.Id == m.LessonId).Subject.Subject)
+                        && l.EndsWith(" " + m.Value.ToStringValue()));
+                });
+        }
+
+        /// <summary>A report form refreshed (as publishing an order refreshes them all) is made again of the choices it was made of.</summary>
+        [Fact]
+        public void AnOtherReportRefreshedAfterTheChoicesChangedStaysTheReportItWasMadeFor()
+        {
+            var view = OtherReport(ReportType.ClassMaster);
+            Choose<DtoSchoolClass>(view, c => c.SchoolClassId == 1001);
+            Choose<StandardMarkTypeEx>(view, t => t.Key == StandardMarkType.SecondQuarter);
+            Generate(view);
+
+            Choose<DtoSchoolClass>(view, c => c.SchoolClassId == 1003);
+            Command<RefreshActiveViewCommand>().Run();
+            Assert.StartsWith("Класс: 1 А ", ReportLines()[1]);
+        }
+
+        [Fact]
+        public void StudyPeriodResultCountsThePupilsByGrade()
+        {
+            var view = OtherReport(ReportType.StudyPeriodResult);
+            Choose<StandardMarkTypeEx>(view, t => t.Key == StandardMarkType.SecondQuarter);
+            var lines = Generate(view);
+
+            var first = Words(lines.Single(l => l.StartsWith("1 класс")));
+            var grade1 = Data.SchoolClasses.Where(c => c.OuId == ContextService.OuId && c.StudyYearId == ContextService.StudyYearId && c.SchoolClass.Number == 1);
+            // Of 1 А, Smirnova has grades only, Ivanov is not attested by sickness.
+            Assert.Equal(new[] { grade1.Sum(c => Data.ClassStudents(c.SchoolClass.Id).Count()).ToString(), "1", "1" }, first.Skip(2).Take(3));
+            Assert.Equal(Pupils(new[] { ContextService.OuId }).ToString(), Words(lines.Single(l => l.StartsWith("Всего")))[1]);
+        }
+
+        /// <summary>The participants of the tests, each under his subjects' headings with the count.</summary>
+        private static void AssertParticipants(string[] lines, IEnumerable<ServerData.TestParticipantRecord> participants)
+        {
+            Func<long, string> subject = id => Data.EgeSubjects.Single(s => s.Id == id).Text;
+            var ours = participants.Where(p => Data.Students.Single(s => s.Student.Id == p.StudentId).OuId == ContextService.OuId).ToList();
+            Assert.NotEmpty(ours);
+            Assert.All(ours.GroupBy(p => p.SubjectId), g => Assert.Contains(string.Format("{0} (всего: {1})", subject(g.Key), g.Count()), lines));
+            Assert.All(ours, p => Assert.Contains(lines, l => l.Contains(Data.Students.Single(s => s.Student.Id == p.StudentId).Student.Fio)
+                && l.Contains(subject(p.SubjectId) + (p.Mark5 > 0 ? string.Format(" {0} ({1})", p.Mark5, p.Mark100) : ""))));
+        }
+
+        [Fact]
+        public void EgeReportListsTheGraduatesTestsParticipantsBySubject()
+        {
+            var lines = Generate(OtherReport(ReportType.EgeReport));
+
+            var tests = Data.Tests.Where(t => t.Test.ParticipantsType.Key == TestParticipantsType.GraduateFullSchool).Select(t => t.Test.Id).ToList();
+            AssertParticipants(lines, Data.TestParticipants.Where(p => tests.Contains(p.TestId)));
+        }
+
+        [Fact]
+        public void OtherTestReportListsTheChosenTestsParticipantsWithTheirMarks()
+        {
+            var view = OtherReport(ReportType.OtherTestReport);
+            Choose<DtoTest>(view, t => t.Id == 3);
+            var lines = Generate(view);
+
+            AssertParticipants(lines, Data.TestParticipants.Where(p => p.TestId == 3));
+        }
+
+        [Fact]
+        public void WorkerAgeReportCountsTheWorkingStaffAtTheDate()
+        {
+            var view = OtherReport(ReportType.WorkerAge);
+            var lines = Generate(view);
+
+            var staff = Data.Workers.Where(w => w.OuId == ContextService.OuId && !w.IsNew && !w.Dismissed && w.BirthDate.HasValue).ToList();
+            var totals = lines.Where(l => l.StartsWith("1.")).Select(l => Words(l)[3]).ToArray();
+            Assert.Equal(new[] { staff.Count, staff.Count(w => w.Sex == Sex.Female) }.Select(n => n.ToString()), totals);
+        }
+
+        /// <summary>Only the entering orders of the period list their pupils.</summary>
+        [Fact]
+        public void EnteredListShowsThePupilsOfThePeriodsEnteringOrders()
+        {
+            var view = OtherReport(ReportType.EnteredList);
+            Func<DateTime, string, DtoBaseOrder> order = (date, fio) => new DtoAssignClassOrder
+                {
+                    OrderInfo = new DtoOrderInfo { OuId = ContextService.OuId, Date = date, OrderType = new OrderTypeEx { Key = OrderType.AssignClassOrder }, NumberWithoutPrefix = "7" },
+                    SchoolClass = Data.SchoolClass(1001).SchoolClass,
+                    Students = new List<DtoOrderStudent> { new DtoOrderStudent("1", fio) { Id = Data.NewId() } }
+                };
+            var orders = new[] { order(view.BeginDate, "Орлов Пётр Ильич"), order(view.BeginDate.AddDays(-1), "Белов Юрий Ильич") };
+            Data.Orders.AddRange(orders);
+            try
+            {
+                var lines = Generate(view);
+                Assert.Contains(lines, l => l.StartsWith("Орлов Пётр Ильич") && l.Contains("1 А") && l.Contains(view.BeginDate.ToString("dd.MM.yyyy")));
+                Assert.DoesNotContain(lines, l => l.Contains("Белов Юрий Ильич"));
+            }
+            finally
+            {
+                foreach (var o in orders) Data.Orders.Remove(o);
+            }
+        }
+
+        [Fact]
+        public void InvalidsListShowsThePupilsWithADisability()
+        {
+            var lines = Generate(OtherReport(ReportType.InvalidsList));
+
+            Func<ServerData.StudentRecord, string> invalid = s => (s.Card != null ? s.Card.Deviation : s.Deviation ?? new DtoDeviation()).InvalidType?.Text;
+            var disabled = Data.Students.Where(s => s.OuId == ContextService.OuId && !new[] { null, "", "нет" }.Contains(invalid(s))).ToList();
+            Assert.NotEmpty(disabled);
+            Assert.All(disabled, s => Assert.Contains(lines, l => l.Contains(s.Student.Fio) && l.EndsWith(invalid(s))));
+            Assert.DoesNotContain(lines, l => l.Contains("Иванов Иван Петрович"));
         }
 
         [Fact]

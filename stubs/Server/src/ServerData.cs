@@ -318,6 +318,11 @@ namespace Server
                             StudyYearId = long.Parse(f[3])
                         });
                         break;
+                    case "classmaster":
+                        var classProperties = data.SchoolClasses.Single(c => c.SchoolClass.Id == long.Parse(f[1])).Properties;
+                        classProperties.ClassMaster = Copy(data.Workers.Single(w => w.Worker.Id == long.Parse(f[2])).Worker);
+                        classProperties.ClassMasterType = ClassMasterType.Exist;
+                        break;
                     case "student":
                         data.Students.Add(new StudentRecord
                         {

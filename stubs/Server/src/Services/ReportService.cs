@@ -22,7 +22,7 @@ using System;
 
 namespace Server.Services
 {
-    public class ReportService : ServiceBase, IReportService
+    public partial class ReportService : ServiceBase, IReportService
     {
         /// <summary>The reports of the group that the stand-in computes, named as the dictionary names them.</summary>
         public IList<ReportTypeEx> GetReportList(ReportGroupType reportGroupType)
@@ -37,9 +37,6 @@ namespace Server.Services
         {
             return Compute(reportType, ouList, YearOf(date), date);
         }
-        public DtoReport GenerateOtherReport(ReportType reportType, IList<DtoOu> dtoOuList, long studyYearId) { throw new NotSupportedException(); }
-        public DtoReport GeneratePeriodReport(ReportType reportType, IList<DtoOu> ouList, DateTime beginDate, DateTime endDate) { throw new NotSupportedException(); }
-        public DtoReport GenerateDateReport(ReportType reportType, IList<DtoOu> ouList, DateTime date) { throw new NotSupportedException(); }
         /// <summary>
         /// The pupils of the chosen kinds of classes by grade. The data file holds no arrivals or
         /// departures, so the period begins and ends with the pupils the classes hold.
@@ -57,8 +54,6 @@ namespace Server.Services
                     Period = new Period(beginDate, endDate)
                 };
         }
-        public DtoReport GenerateSubjectTeacherReport(long workerId, StandardMarkType standardMarkType, DateTime date) { throw new NotSupportedException(); }
-        public DtoReport GenerateClassRukReport(bool group, long? signerStavkaId, DateTime date) { throw new NotSupportedException(); }
         public DtoReport GeneratePrintValvalixCardReport(long studentId)
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
@@ -140,8 +135,6 @@ namespace Server.Services
             }
             return new StudentsInClassReportData {ReportType = ReportType.StudentsInClass, Table = table};
         }
-        public DtoReport GenerateClassMasterReport(long schoolClassId, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
-        public DtoReport GenerateStudyPeriodResultReport(IList<DtoOu> ouList, DateTime date, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
         /// <summary>The pupil's marks of this year's class by quarter, from the marks history of the card as last saved.</summary>
         public DtoReport GenerateStudentTabelReport(long studentId)
         {
@@ -165,8 +158,6 @@ namespace Server.Services
                     Info = lines
                 };
         }
-        public DtoReport GenerateEgeReport(IList<DtoOu> ouList, bool bySubject) { throw new NotSupportedException(); }
-        public DtoReport GenerateOtherTestReport(IList<DtoOu> ouList, bool bySubject, long testId) { throw new NotSupportedException(); }
         /// <summary>The current OU's workers in this study year, as last saved.</summary>
         public IList<DtoRik83DataHelper> GetRik83DataHelpers()
         {
@@ -207,7 +198,9 @@ namespace Server.Services
             {
                 {ReportGroupType.GosReports, new[] {ReportType.Rik76}},
                 {ReportGroupType.GosReports2009, new[] {ReportType.Rik76_2009}},
-                {ReportGroupType.OtherReports, new[] {ReportType.Movement, ReportType.StudentsInClass}}
+                {ReportGroupType.OtherReports, new[] {ReportType.Movement, ReportType.StudentsInClass, ReportType.SubjectTeacher, ReportType.ClassRuk,
+                    ReportType.ClassMaster, ReportType.StudyPeriodResult, ReportType.EgeReport, ReportType.OtherTestReport,
+                    ReportType.WorkerAge, ReportType.EnteredList, ReportType.InvalidsList}}
             };
 
         /// <summary>A state report of the OUs in the study year (at the date, for the 2009 ones).</summary>
@@ -220,7 +213,7 @@ namespace Server.Services
                 case ReportType.Rik76_2009:
                     return Rik76For2009(ouList, year, date);
             }
-            throw new IxmenexException(string.Format("Отчет '{0}' сервер-заглушка не рассчитывает", Data.EnumText("ReportType", reportType.ToString())));
+            throw NotComputed(reportType);
         }
 
         /// <summary>Section 5: classes, pupils and girls by grade, and the total.</summary>
@@ -254,13 +247,7 @@ namespace Server.Services
             var classes = Classes(ouList, year);
             var all = Pupils(classes);
             var pupils = all.Where(s => s.Student.BirthDate.HasValue).ToList();
-            Func<ServerData.StudentRecord, int> age = s =>
-                {
-                    var birth = s.Student.BirthDate.Value.Date;
-                    int years = date.Year - birth.Year;
-                    if (birth > date.Date.AddYears(-years)) years--;
-                    return Math.Min(18, Math.Max(5, years));
-                };
+            Func<ServerData.StudentRecord, int> age = s => Math.Min(18, Math.Max(5, Age(s.Student.BirthDate.Value, date)));
             var high = new HashSet<long>(classes.Where(c => c.SchoolClass.Number >= 10).Select(c => c.SchoolClass.Id));
             var rows = new List<Rik76Razdel5Data>();
             for (int years = 5; years <= 18; years++)

@@ -288,7 +288,12 @@ namespace Server.Services
             return OpenStavks(workerId, now).Where(s => s.JobPosition == stavka).Select(s => ServerData.Copy(s)).FirstOrDefault();
         }
         public IList<DtoStavka> GetStavka(long workerId) { throw new NotSupportedException(); }
-        public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId) { throw new NotSupportedException(); }
+        /// <summary>The kinds of study period of the classes whose groups the teacher's lessons of this study year teach.</summary>
+        public IList<StudyPeriodType> GetTeacherLessonsStudyPeriodTypes(long workerId)
+        {
+            return ReportService.TeacherLessons(workerId, Data.StudyYear).SelectMany(l => l.Groups)
+                .Select(g => Data.SchoolClass(Data.StudentGroup(g.Id).SchoolClassId).Properties.StudyPeriodType).Distinct().ToList();
+        }
         public DtoAttestation GetLastAttestation(long workerId) { throw new NotSupportedException(); }
         public void SaveStavka(DtoStavka s) { throw new NotSupportedException(); }
         public void SaveAttestation(DtoAttestation dtoAtt) { throw new NotSupportedException(); }
