@@ -322,6 +322,11 @@ namespace Server
                         if (f.Length > 6 && f[6].Length > 0)
                             data.SchoolClasses.Last().Properties.Language = new LanguageType(f[6]);
                         break;
+                    case "classmaster":
+                        var classProperties = data.SchoolClasses.Single(c => c.SchoolClass.Id == long.Parse(f[1])).Properties;
+                        classProperties.ClassMaster = Copy(data.Workers.Single(w => w.Worker.Id == long.Parse(f[2])).Worker);
+                        classProperties.ClassMasterType = ClassMasterType.Exist;
+                        break;
                     case "student":
                         data.Students.Add(new StudentRecord
                         {
