@@ -13,6 +13,7 @@ using GUI.Core.Views;
 using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.Orders;
 using GUI.Core.Views.Orders.OrderList;
+using GUI.Core.Views.Orders.Student;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
 using GUI.Core.Documents;
 using GUI.Core.Views.Orders.Student.ChangeToDefaultSTOrder;
@@ -173,6 +174,36 @@ namespace Tests.GUI
             WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Аннулировать").PerformClick(); return 0; },
                 form => form.DialogResult = DialogResult.Yes);
             Assert.DoesNotContain(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue), o => o.Id == leave.Id);
+        }
+
+        /// <summary>
+        /// The pupil's order that takes a council decision: its number box lies within the decision's
+        /// view; the decision filled, the order signed and published.
+        /// </summary>
+        private static void PublishWithCouncilDecision(string family, string orderText)
+        {
+            var view = NewStudentOrder(family, orderText);
+            var council = Find<CouncilDecisionView>(view);
+            var number = Find<TextBox>(council);
+            Assert.True(council.ClientRectangle.Contains(number.Bounds));
+            Sign(view);
+            ((ICouncilDecisionView)council).DecisionDate = new DateTime(2027, 5, 25);
+            number.Text = "7";
+            Publish(view);
+        }
+
+        [Fact]
+        public void MoveToNextClassOrderTakesTheCouncilDecisionAndPutsThePupilInTheNextGradesClass()
+        {
+            PublishWithCouncilDecision("Яковлев", "О переводе в следующий класс");
+            Assert.Equal("4 В", Pupil("Яковлев").ClassOrYear);
+        }
+
+        [Fact]
+        public void TrialMoveToNextClassOrderTakesTheCouncilDecisionAndPutsThePupilInTheNextGradesClass()
+        {
+            PublishWithCouncilDecision("Миронова", "Об условном переводе");
+            Assert.Equal("4 В", Pupil("Миронова").ClassOrYear);
         }
 
         [Fact]

@@ -18,14 +18,14 @@ namespace GUI.Core.Views.Orders.Student
         public CouncilDecisionView()
         {
             Controls.Add(new Label { Text = "Решение педсовета от", Location = new Point(3, 6), AutoSize = true });
-            dateTimePicker.SetBounds(140, 3, 110, 20);
+            dateTimePicker.SetBounds(3, 26, 100, 20);
             dateTimePicker.Format = DateTimePickerFormat.Short;
             dateTimePicker.ShowCheckBox = true;
-            Controls.Add(new Label { Text = "№", Location = new Point(255, 6), AutoSize = true });
-            numberTextBox.SetBounds(275, 3, 70, 20);
+            Controls.Add(new Label { Text = "№", Location = new Point(128, 29), AutoSize = true });
+            numberTextBox.SetBounds(145, 26, 70, 20);
             Controls.Add(dateTimePicker);
             Controls.Add(numberTextBox);
-            Size = new Size(350, 28);
+            Size = new Size(240, 50);
             Presenter = new CouncilDecisionViewPresenter(this);
             errorProvider.BindControl("DecisionDate", dateTimePicker);
             errorProvider.BindControl("DecisionNumber", numberTextBox);
