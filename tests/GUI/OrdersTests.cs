@@ -13,6 +13,7 @@ using GUI.Core.Views;
 using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.Orders;
 using GUI.Core.Views.Orders.OrderList;
+using GUI.Core.Views.Orders.Other.ArbitraryOrder;
 using GUI.Core.Views.Orders.Student;
 using GUI.Core.Views.Orders.Student.AssignClassOrder;
 using GUI.Core.Documents;
@@ -92,9 +93,16 @@ namespace Tests.GUI
             Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
         }
 
-        private static void Publish(BaseOrderView view)
+        /// <summary>"Издать" clicked and the print form accepted; its lines.</summary>
+        private static string[] Publish(BaseOrderView view)
         {
-            WithDialogs(() => { Click(view, "Издать"); return 0; }, form => form.DialogResult = DialogResult.OK);
+            string[] lines = null;
+            WithDialogs(() => { Click(view, "Издать"); return 0; }, form =>
+                {
+                    lines = Find<OrderPrintFormView>(form).Lines;
+                    form.DialogResult = DialogResult.OK;
+                });
+            return lines;
         }
 
         [Fact]
@@ -153,6 +161,7 @@ namespace Tests.GUI
             var list = Active;
             var grid = Find<BODataGridView>(list);
             var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).OrderType.Key == OrderType.LeaveOuOrder);
+            var leaveInfo = (DtoOrderInfo)row.DataBoundItem;
             grid.ClearSelection();
             row.Selected = true;
             grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Отменить").PerformClick();
@@ -161,7 +170,7 @@ namespace Tests.GUI
             Sign(cancel);
             ((IOrderCancelOrderView)cancellor).CancellorFamily = "Петрова";
             ((IOrderCancelOrderView)cancellor).CancellorName = "Ольга";
-            Publish(cancel);
+            Assert.Contains(string.Format("Отменить приказ № {0} от {1:dd.MM.yyyy} «О выбытии из ОУ»", leaveInfo.Number, leaveInfo.Date), Publish(cancel));
 
             var orders = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue);
             var leave = orders.Single(o => o.OrderType.Key == OrderType.LeaveOuOrder);
@@ -174,6 +183,50 @@ namespace Tests.GUI
             WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Аннулировать").PerformClick(); return 0; },
                 form => form.DialogResult = DialogResult.Yes);
             Assert.DoesNotContain(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue), o => o.Id == leave.Id);
+        }
+
+        [Fact]
+        public void OrdersPadWithNoOneChosenMakesAnArbitraryOrderThatPrintsTheOuItsTitleTextAndSigner()
+        {
+            Command<ShowOrdersPadViewCommand>().Run();
+            var pad = Find<OrdersPadView>((Form)App.Instance.Form);
+            Click(pad, "Очистить");
+            var groups = Find<ComboBox>(pad, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.DtoOrderGroup);
+            groups.SelectedItem = groups.Items.Cast<global::Contracts.DTO.DtoOrderGroup>().Single(g => g.Text == "Остальные");
+            var types = Find<ComboBox>(pad, c => c.Items.Count > 0 && c.Items[0] is OrderTypeEx);
+            Assert.Equal(new[] { "Произвольный приказ" }, types.Items.Cast<OrderTypeEx>().Select(t => t.Text));
+            types.SelectedIndex = 0;
+            Assert.True(Find<Button>(pad, b => b.Text == "Создать приказ").Enabled);
+            Click(pad, "Создать приказ");
+
+            var view = (BaseOrderView)Active;
+            var signers = Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner);
+            Assert.Equal(new[] { "Директор Петрова", "Учитель Сидоров", "Учитель Волкова" },
+                signers.Items.Cast<global::Contracts.DTO.Orders.DtoSigner>().Select(s => s.JobName + " " + s.Fio.Family));
+            Sign(view);
+            ((IArbitraryOrderView)Find<ArbitraryOrderView>(view)).Title = "Об экскурсии";
+            Find<RichTextBox>(view).Text = "Провести экскурсию в музей.\nОтветственный Сидоров М.И.";
+            var lines = Publish(view);
+
+            Assert.Equal(new[] { "Муниципальное общеобразовательное учреждение \"Средняя общеобразовательная школа № 1\"", "Об экскурсии",
+                "Провести экскурсию в музей.", "Ответственный Сидоров М.И.", "Подписывает: Директор Петрова О.Н." },
+                lines.Where(l => l.Length > 0 && !l.StartsWith(" ")));
+            Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
+                o => o.OrderType.Key == OrderType.ArbitraryOrder);
+        }
+
+        [Fact]
+        public void ArbitraryWorkerOrderFromTheWorkersMenuIsPublished()
+        {
+            var view = WorkerOrder("Учитель", "Волкова", "Произвольный приказ по сотрудникам");
+            Sign(view);
+            ((IArbitraryOrderView)Find<ArbitraryOrderView>(view)).Title = "О тарификации";
+            var lines = Publish(view);
+
+            Assert.Contains("О тарификации", lines);
+            Assert.Contains(lines, l => l.Contains("Волкова Татьяна Павловна"));
+            Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
+                o => o.OrderType.Key == OrderType.ArbitraryWorkerOrder);
         }
 
         /// <summary>

@@ -55,7 +55,9 @@ namespace NineRays.Reporting.Components
                 var loop = Foreach.Match(template[i]);
                 if (!loop.Success)
                 {
-                    lines.Add(Field.Replace(template[i], m => Format(Resolve(m.Groups[1].Value, sources), m.Groups[2].Value)));
+                    // A value of several lines (an order's text) gives lines of their own.
+                    foreach (var line in Field.Replace(template[i], m => Format(Resolve(m.Groups[1].Value, sources), m.Groups[2].Value)).Split('\n'))
+                        lines.Add(line.TrimEnd('\r'));
                     continue;
                 }
                 int end = FindEnd(i);

@@ -148,7 +148,9 @@ namespace GUI.Core.Views.OrdersPad
                              ? OrderService.CanDoWorkerOrder(view.OrderType, list)
                              : OrderService.CanDoStudentOrder(view.OrderType, list);
             view.SetErrors(errors);
-            view.CanPublishOrder = view.OrderType != null && items.Count > 0 && !errors.HasErrors;
+            // The other orders (an arbitrary order) are for no pupils or workers.
+            var forNone = view.OrderGroup != null && view.OrderGroup.OrderGroupType == OrderGroupType.OtherOrders;
+            view.CanPublishOrder = view.OrderType != null && (items.Count > 0 || forNone) && !errors.HasErrors;
         }
 
         private void publish()

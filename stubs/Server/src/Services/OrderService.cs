@@ -32,6 +32,8 @@ namespace Server.Services
             { OrderType.ChangeToDefaultStudyTypeOrder, typeof(DtoChangeToDefaultSTOrder) },
             { OrderType.StudentBonusOrder, typeof(DtoStudentBonusOrder) },
             { OrderType.ArbitraryStudentOrder, typeof(DtoArbitraryStudentOrder) },
+            { OrderType.ArbitraryWorkerOrder, typeof(DtoArbitraryWorkerOrder) },
+            { OrderType.ArbitraryOrder, typeof(DtoArbitraryOrder) },
             { OrderType.OrderCancelOrder, typeof(DtoOrderCancelOrder) },
             { OrderType.BusinessTripOrder, typeof(DtoWorkerBusinessTripOrder) },
             // The orders that put a worker on a post (stavka): a director is granted his post as any other.
@@ -80,7 +82,9 @@ namespace Server.Services
             if (!OrderClasses.TryGetValue(orderType, out orderClass))
                 throw new NotSupportedException(string.Format("Приказ {0} не поддерживается", orderType));
             var order = (DtoBaseOrder)Activator.CreateInstance(orderClass);
-            var info = new DtoOrderInfo { OuId = Data.OuId, OrderType = TypeEx(orderType), Date = Data.Now.Date, StudyYear = Data.StudyYear.ToString() };
+            var ou = Data.Ous.Single(o => o.Id == Data.OuId);
+            var info = new DtoOrderInfo { OuId = Data.OuId, OrderType = TypeEx(orderType), Date = Data.Now.Date, StudyYear = Data.StudyYear.ToString(),
+                OuName = ou.Name, OuShortName = ou.ShortName };
             info.Prefix = info.OrderType.Prefix;
             info.NumberWithoutPrefix = GetNextOrderNumber(info.Prefix, info.Date);
             order.OrderInfo = info;
@@ -397,16 +401,19 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The pad's groups: student, worker and other orders, each with its types.
+        /// The pad's groups: student, worker and other orders, each with the types the stand-in makes
+        /// (a cancel order is made from the order list, for the order it cancels).
         /// </summary>
         public IList<DtoOrderGroup> GetOrderGroups()
         {
             var types = new DictionaryService().GetEnum<OrderType, OrderTypeEx>();
-            Func<IList<OrderType>, IList<OrderTypeEx>> texts = list => list.Where(types.ContainsKey).Select(t => types[t]).ToList();
+            Func<IList<OrderType>, IList<OrderTypeEx>> texts = list => list.Where(types.ContainsKey).Where(OrderClasses.ContainsKey)
+                .Where(t => t != OrderType.OrderCancelOrder).Select(t => types[t]).ToList();
             return new List<DtoOrderGroup>
             {
                 new DtoOrderGroup("Приказы по ученикам", OrderGroupType.StudentOrders) { OrderTypes = texts(OrderCategory.StudentOrders) },
                 new DtoOrderGroup("Приказы по сотрудникам", OrderGroupType.WorkerOrders) { OrderTypes = texts(OrderCategory.WorkerOrders) },
+                new DtoOrderGroup("Остальные", OrderGroupType.OtherOrders) { OrderTypes = texts(OrderCategory.OtherOrders) },
             };
         }
 

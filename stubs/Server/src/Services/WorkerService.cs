@@ -247,10 +247,11 @@ namespace Server.Services
             return Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker).ToList();
         }
 
-        /// <summary>The current OU's workers, each on the post (stavka) of its own id; the data file names no posts.</summary>
+        /// <summary>The current OU's working workers (neither new nor dismissed), each on his post, the stavka of his own id.</summary>
         public IList<DtoSigner> GetSigners()
         {
-            return GetTeachers().Select(w => new DtoSigner(w.WorkerId, string.Empty, w.Fio)).ToList();
+            return Data.Workers.Where(w => w.OuId == Data.OuId && !w.IsNew && !w.Dismissed)
+                .Select(w => new DtoSigner(w.Worker.Id, w.JobTitle, w.Worker.Fio)).ToList();
         }
 
         /// <summary>
