@@ -229,6 +229,25 @@ namespace Tests.GUI
                 o => o.OrderType.Key == OrderType.ArbitraryWorkerOrder);
         }
 
+        [Fact]
+        public void OrderListChangesAnOrdersNumberToTheTypedOne()
+        {
+            var orders = (IOrderService)Start()["OrderService"];
+            var order = orders.PublishOrder(orders.GetEmptyOrder(OrderType.ArbitraryOrder, new List<IHasId>()));
+            ViewService.ShowDocument("OrderListView", null);
+            var grid = Find<BODataGridView>(Active);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).Id == order.Id).Selected = true;
+            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Изменить номер приказа").PerformClick(); return 0; },
+                form =>
+                {
+                    ((IEditOrderNumberView)Find<EditOrderNumberView>(form)).Number = "15";
+                    Click(form, "OK");
+                });
+
+            Assert.Equal("П-15", orders.Get(order.Id).OrderInfo.Number);
+        }
+
         /// <summary>
         /// The pupil's order that takes a council decision: its number box lies within the decision's
         /// view; the decision filled, the order signed and published.

@@ -69,7 +69,7 @@ namespace GUI.Core.Views.Orders
         {
             Validate(true);
 
-            dto.Number = view.Number;
+            dto.NumberWithoutPrefix = view.Number;
             dto.Signer = view.Signer;
             // Sent to the server on save. The updated dto is returned to the caller.
             OrderService.ChangeOrderInfo(dto);
