@@ -266,6 +266,29 @@ namespace Tests.GUI
             Command<CloseActiveDocumentCommand>().Run();
         }
 
+        /// <summary>
+        /// Numbers typed over a box's text in one change, as a user types over the selected text.
+        /// </summary>
+        [Fact]
+        public void TypedVacancyNumbersAreKept()
+        {
+            Command<ShowOuVacancyCommand>().Run();
+            var view = (OuVacancyView)ViewService.ActiveDocumentView;
+
+            WithDialogs(() => { view.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    var editor = Find<EditVacancyView>(form);
+                    ((IEditVacancyView)editor).VacancyType = "Физика";
+                    Find<TextBox>(Find<NumericUpDown>(editor, b => b.Name == "advHoursNumericUpDown")).Text = "3";
+                    Find<TextBox>(Find<NumericUpDown>(editor, b => b.Name == "roomsNumericUpDown")).Text = "10";
+                    OkButton(form).PerformClick();
+                });
+
+            var vacancy = view.DataList.Last();
+            Assert.Equal(new[] {3.0, 10}, new[] {vacancy.AdvHours, vacancy.Rooms});
+            WithDialogs(() => { Command<CloseActiveDocumentCommand>().Run(); return 0; }, form => form.DialogResult = DialogResult.No);
+        }
+
         [Fact]
         public void NewVacancyWithoutItsSubjectIsRefused()
         {

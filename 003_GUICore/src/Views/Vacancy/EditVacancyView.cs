@@ -299,13 +299,6 @@ namespace GUI.Core.Views.Vacancy
             // 
             // roomsNumericUpDown
             // 
-            roomsNumericUpDown.DecimalPlaces = 1;
-            roomsNumericUpDown.Hexadecimal = true;
-            roomsNumericUpDown.Increment = new decimal(new int[] {
-            5,
-            0,
-            0,
-            65536});
             roomsNumericUpDown.Location = new System.Drawing.Point(203, 125);
             roomsNumericUpDown.Maximum = new decimal(new int[] {
             250,

@@ -34,16 +34,21 @@ namespace VelneLin.NullableControls.Windows
 
         protected override void UpdateEditText()
         {
+            // The text set here is the program's change, not the user's. Mono keeps ChangingText
+            // set when the text stays the same, and would then drop the next typed change as its own.
+            ChangingText = true;
             if (isNull)
                 Text = string.Empty;
             else
                 base.UpdateEditText();
+            ChangingText = false;
         }
 
         protected override void ValidateEditText()
         {
             if (string.IsNullOrEmpty(Text))
             {
+                UserEdit = false;
                 Value = null;
                 return;
             }
