@@ -145,6 +145,7 @@ namespace Tests.GUI
             Sign(view);
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
             Find<ComboBox>(data, c => c.SelectedIndex < 0).SelectedIndex = 0;
+            Assert.Equal(new[] {"Смена места жительства", "Муниципальное ОУ"}, data.Controls.OfType<ComboBox>().Select(c => c.Text));
             Publish(view);
             Assert.Null(Pupil("Григорьев"));
 
