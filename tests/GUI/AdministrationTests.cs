@@ -191,7 +191,7 @@ namespace Tests.GUI
             var view = (RoleManagerView)viewService.ActiveDocumentView;
             int users = roles.GetUserList().Count;
             bool keptOpen = false;
-            string caption = null;
+            string caption = null, message = null;
             try
             {
                 Play(() => Click(((SplitContainer)view.Controls[0]).Panel1, "Добавить"),
@@ -215,9 +215,11 @@ namespace Tests.GUI
                     OnMessage(form =>
                     {
                         caption = form.Text;
+                        message = MessageText(form);
                         Ok(form);
                     }));
                 Assert.Equal("Роли и пользователи", caption);
+                Assert.StartsWith("роль Учитель : ", message);
                 Assert.Contains(roles.GetRoleList(), r => r.Id == teacher.Id);
             }
             finally

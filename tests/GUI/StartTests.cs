@@ -164,6 +164,13 @@ namespace Tests.GUI
             Find<Button>(parent, b => b.Text == text).PerformClick();
         }
 
+        /// <summary>The text of a message box (Mono draws it, it is no control).</summary>
+        internal static string MessageText(Form form)
+        {
+            var field = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            return field != null ? (string)field.GetValue(form) : form.Text;
+        }
+
         [Fact]
         public void MainWindowHasEveryCommandInItsMenuAndToolbars()
         {

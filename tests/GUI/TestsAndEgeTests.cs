@@ -94,13 +94,6 @@ namespace Tests.GUI
             return result;
         }
 
-        /// <summary>The text of a message box (Mono draws it, it is no control).</summary>
-        private static string MessageText(Form form)
-        {
-            var field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            return field != null ? (string)field.GetValue(form) : form.Text;
-        }
-
         [Fact]
         public void TestsListAndTheTestDialogSaveAChangedTest()
         {

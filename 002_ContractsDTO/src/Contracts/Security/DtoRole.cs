@@ -25,5 +25,10 @@ namespace Contracts
         public string Description { get; set; }
 
         public Privilege[] Privileges { get; set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }
