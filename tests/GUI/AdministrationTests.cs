@@ -372,6 +372,46 @@ namespace Tests.GUI
             }
         }
 
+        /// <summary>
+        /// A group of a server not extracted, then of one server, is refused with the reason.
+        /// </summary>
+        [Fact]
+        public void MigrationRefusesAGroupOfAServerNotExtractedOrOfOneServer()
+        {
+            var viewService = Service<IViewService>("ViewService");
+            Command<ShowMigrationViewCommand>().Run();
+            var view = (IMigrationView)viewService.ActiveDocumentView;
+            var errors = new System.Collections.Generic.List<string[]>();
+            try
+            {
+                view.CreateContextMenu();
+                var grid = Find<BODataGridView>((Control)view, g => g.DataSource is global::VelneLin.Generic.BODataSource<DtoAppServerForMigration>);
+                grid.Rows[0].Selected = grid.Rows[2].Selected = true;
+
+                Play(() => grid.ContextMenuStrip.Items[0].PerformClick(),
+                    On<ICreateGroupOuView>(Ok),
+                    On<ICreateGroupOuView>(form =>
+                    {
+                        errors.Add(WorkersTests.Errors(Find<CreateGroupOuView>(form)));
+                        var servers = Find<BODataGridView>(form);
+                        servers.SetCheckState(Find<ICreateGroupOuView>(form).CheckedServers.Where(s => s.Code == "0103").ToList(), ButtonState.Normal);
+                        Ok(form);
+                    }),
+                    On<ICreateGroupOuView>(form =>
+                    {
+                        errors.Add(WorkersTests.Errors(Find<CreateGroupOuView>(form)));
+                        form.DialogResult = DialogResult.Cancel;
+                    }));
+
+                Assert.Equal(new[] {"Отмечены ОУ, не прошедшие проверку", "Отметьте не меньше двух ОУ"}, errors.Select(e => e[0]));
+                Assert.DoesNotContain(Service<IReplicationService>("ReplicationService").GetMigrationAppServerList(), s => s.GroupMaster);
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
         [Fact]
         public void MigrationAcceptsAnUpdateFromAServerBelow()
         {

@@ -211,18 +211,18 @@ namespace Tests.GUI
         public void AMarkOutOfItsScaleKeepsTheMarksDialogOpen()
         {
             var before = TestService.GetTestMarks(TrialMaths.TestId, TrialMaths.SubjectId).Marks.Select(m => m.Mark5).ToList();
-            bool refused = false;
+            string refused = null;
 
             ShowModal("TestMarksView", TrialMaths, form =>
                 {
                     var grid = Find<DataGridView>(form);
                     grid.Rows[0].Cells["Mark5"].Value = 6;
                     Ok(form);
-                    refused = form.Visible && grid.Rows[0].Cells["Mark5"].ErrorText.Length > 0;
+                    refused = form.Visible ? grid.Rows[0].Cells["Mark5"].ErrorText : null;
                     form.DialogResult = DialogResult.Cancel;
                 });
 
-            Assert.True(refused);
+            Assert.Equal("Оценка вне шкалы", refused);
             Assert.Equal(before, TestService.GetTestMarks(TrialMaths.TestId, TrialMaths.SubjectId).Marks.Select(m => m.Mark5));
         }
 

@@ -304,6 +304,24 @@ namespace Tests.GUI
             Assert.Equal(new[] {true, false}, occupations.DataList.Select(o => o.IsMain));
         }
 
+        [Fact]
+        public void ALanguageGivenTwiceIsMarked()
+        {
+            ViewService.ShowWorker(7003);
+            var languages = StartTests.Find<WorkerEnlightenmentView>(Active).ForeignLanguageView;
+            int count = languages.DataList.Count;
+
+            languages.AddRecordToolStripItem.PerformClick();
+            languages.AddRecordToolStripItem.PerformClick();
+            foreach (var language in languages.DataList.Skip(count))
+                language.Language = new LanguageType("английский");
+            var grid = StartTests.Find<DataGridView>((Control)languages);
+            typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] {new DataGridViewCellEventArgs(0, count + 1)});
+
+            Assert.Contains("Этот язык уже указан", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].ErrorText));
+        }
+
         /// <summary>The texts the view's error marks show.</summary>
         internal static string[] Errors(EditableDocumentView view)
         {
