@@ -104,6 +104,7 @@ namespace Tests.GUI
             button("Добавить").PerformClick();
             Assert.Empty(Errors(view));
             button("Сохранить").PerformClick();
+            Assert.False(view.Document.IsDirty);
 
             var saved = StudentService.GetKinderListByGroup("Старшая").Single();
             Assert.Equal("Зайцев Егор ", saved.Fio);

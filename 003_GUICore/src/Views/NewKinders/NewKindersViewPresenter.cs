@@ -109,13 +109,15 @@ namespace GUI.Core.Views.NewKinders
 
         /// <summary>
         /// After saving, open child pad and list documents are refreshed so they show the new
-        /// children, and the batch is emptied so a second save does not resend it.
+        /// children, and the batch is emptied so a second save does not resend it and nothing is
+        /// left unsaved.
         /// </summary>
         private void SaveNewStudents(object sender, EventArgs e)
         {
             StudentService.SaveNewKinders(newStudents);
             ViewService.RefreshByFilters(new DocTypeFilter<KinderPadViewPresenter>(), new DocTypeFilter<KinderListViewPresenter>());
             newStudents.Clear();
+            IsDirty = false;
         }
 
         /// <summary>

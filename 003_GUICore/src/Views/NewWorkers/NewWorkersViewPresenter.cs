@@ -48,6 +48,7 @@ namespace GUI.Core.Views.NewWorkers
       workerService.SaveNewWorkers(newWorkers);
       ViewService.RefreshByFilters(RefreshFilterExtensions.NewWorkerFilters);
       newWorkers.Clear();
+      IsDirty = false;
     }
 
     private void SaveEditedWorker(object sender, EventArgs e)
