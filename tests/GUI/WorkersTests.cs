@@ -173,13 +173,27 @@ namespace Tests.GUI
             Assert.Equal(new[] {"Поле должно быть заполнено"}, Errors(view));
 
             view.Name = "Егор";
+            view.Birthplace = "Казань";
+            view.CitizenshipType = new CitizenshipType("иное");
+            view.MaritalStatusType = new MaritalStatusType("женат (замужем)");
+            view.EducationType = EducationType.High;
+            view.YoungWorker = true;
+            view.DocumentType = DocumentType.PassportRF;
+            view.DocumentSeria = "4512";
+            view.DocumentNumber = "654321";
             Button(view, "Добавить").PerformClick();
             Assert.Empty(Errors(view));
             Button(view, "Сохранить").PerformClick();
+            Assert.False(view.Document.IsDirty);
 
             var saved = WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Орлов");
             Assert.Equal("Егор", saved.Fio.Name);
             Assert.Equal(2, WorkerService.GetWorkersSummary().NewWorkersCount);
+            // The card shows what the list took.
+            var general = WorkerService.GetWorkerCard(saved.Id, DateTime.Now).GeneralData;
+            Assert.Equal(new object[] {"Казань", "иное", "женат (замужем)", EducationType.High, true, "4512", "654321"},
+                new object[] {general.BirthPlace, general.Citizenship.Text, general.MaritalStatus.Text, general.Education, general.YoungSpecialist,
+                    general.Passport.Seria, general.Passport.Number});
             WorkerService.DeleteNewWorker(saved.Id);
         }
 

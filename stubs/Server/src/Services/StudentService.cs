@@ -162,14 +162,23 @@ namespace Server.Services
                 {
                     var document = new DtoDocument {DocumentType = newStudent.DocumentType.Value, Number = newStudent.DocumentNumber,
                         Seria = newStudent.DocumentSeria, GivenBy = newStudent.DocumentGivenBy, GivenDate = newStudent.DocumentGivenDate};
-                    if (document.DocumentType == DocumentType.PassportRF) card.Passport = document;
-                    else if (document.DocumentType == DocumentType.BirthCertificate) card.BirthCertificate = document;
-                    else if (document.DocumentType == DocumentType.RegistrationCertificate) card.ResidencePermit = document;
-                    else if (document.DocumentType == DocumentType.TempIdentityCard) card.TempIdDocument = document;
-                    else card.OtherDocument = document;
+                    PutDocument(card, document);
                 }
                 Data.Students.Add(record);
             }
+        }
+
+        /// <summary>
+        /// Puts a new person's document on his card (a pupil's, or a worker's general data) under
+        /// the property of its kind.
+        /// </summary>
+        internal static void PutDocument(object card, DtoDocument document)
+        {
+            var kind = document.DocumentType == DocumentType.PassportRF ? "Passport"
+                : document.DocumentType == DocumentType.BirthCertificate ? "BirthCertificate"
+                : document.DocumentType == DocumentType.RegistrationCertificate ? "ResidencePermit"
+                : document.DocumentType == DocumentType.TempIdentityCard ? "TempIdDocument" : "OtherDocument";
+            card.GetType().GetProperty(kind).SetValue(card, document, null);
         }
 
         public void DeleteNewStudent(long studentId)

@@ -45,14 +45,28 @@ namespace Server.Services
             foreach (var newWorker in newWorkers)
             {
                 long id = Data.Workers.Max(w => w.Worker.Id) + 1;
-                Data.Workers.Add(new ServerData.WorkerRecord
+                var record = new ServerData.WorkerRecord
                 {
                     Worker = new DtoWorker(id, new Fio(newWorker.Family, newWorker.Name, newWorker.Surname), newWorker.RegistryNumber),
                     OuId = Data.OuId,
                     BirthDate = newWorker.Birthdate,
                     Sex = newWorker.Sex,
                     IsNew = true
-                });
+                };
+                // The card takes the rest of what the list took, its document by the document's kind.
+                var general = CardOf(record).GeneralData;
+                general.BirthPlace = newWorker.Birthplace ?? "";
+                general.Citizenship = newWorker.Citizenship ?? general.Citizenship;
+                general.MaritalStatus = newWorker.MaritalStatusType ?? general.MaritalStatus;
+                general.Education = newWorker.EducationType;
+                general.YoungSpecialist = newWorker.YoungWorker;
+                if (newWorker.DocumentType.HasValue)
+                {
+                    var document = new DtoDocument {DocumentType = newWorker.DocumentType.Value, Number = newWorker.DocumentNumber,
+                        Seria = newWorker.DocumentSeria, GivenBy = newWorker.DocumentGivenBy, GivenDate = newWorker.DocumentGivenDate};
+                    StudentService.PutDocument(general, document);
+                }
+                Data.Workers.Add(record);
             }
         }
 
