@@ -20,6 +20,7 @@ using GUI.Core.Views.NewWorkers;
 using GUI.Core.Views.StazhCalculate;
 using GUI.Core.Views.Worker.Enlightenment;
 using GUI.Core.Views.Worker.GeneralData;
+using GUI.Core.Views.Worker.Lesson;
 using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
@@ -158,6 +159,16 @@ namespace Tests.GUI
             StartTests.Command<RefreshActiveViewCommand>().Run();
             Assert.Equal("Казань", general.BirthPlace);
             Assert.Equal("165000000001", general.InnNumber);
+        }
+
+        [Fact]
+        public void CardListsTheLessonsTheWorkerTeaches()
+        {
+            ViewService.ShowWorker(7003);
+            var lessons = StartTests.Find<BaseGridView<DtoLesson, LessonViewPresenter>>(Active);
+
+            Assert.Contains(lessons.DataList, l => l.Subject == "Английский язык" && l.HoursToDisplay == "3 (3/0/0)" && l.GroupToDisplay.Contains("5Б"));
+            Assert.DoesNotContain(lessons.DataList, l => l.Subject == "Математика");
         }
 
         [Fact]

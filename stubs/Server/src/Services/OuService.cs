@@ -226,23 +226,28 @@ namespace Server.Services
         public IList<DtoLessonBySubject> GetLessonsForSubject(long subjectId)
         {
             return Data.AllLessons().Where(p => p.Key.OuId == Data.OuId && p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Subject.Id == subjectId)
-                .Select(p =>
+                .Select(p => new DtoLessonBySubject
                     {
-                        var groups = p.Value.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
-                        var lesson = new Contracts.DTO.WorkerCard.DtoLesson
-                            {
-                                Subject = p.Value.Subject.Subject, HoursFederal = p.Value.SubjectHours.HoursFederal,
-                                HoursRegional = p.Value.SubjectHours.HoursRegional, HoursSchool = p.Value.SubjectHours.HoursOu,
-                                TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
-                            };
-                        foreach (var group in groups)
-                            lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
-                        return new DtoLessonBySubject
-                            {
-                                LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = lesson, Teacher = p.Value.Teacher,
-                                LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
-                            };
+                        LessonId = p.Value.Id, Subject = p.Value.Subject, Lesson = LessonOf(p.Value), Teacher = p.Value.Teacher,
+                        LessonType = p.Value.LessonType, DeepStudy = p.Value.AdvancedLearning
                     }).ToList();
+        }
+
+        /// <summary>
+        /// A lesson as the lists show it: its subject, hours and the pupils of each of its groups.
+        /// </summary>
+        internal static Contracts.DTO.WorkerCard.DtoLesson LessonOf(Contracts.DTO.StudyPlan.DtoLessonInStudyPlan planLesson)
+        {
+            var groups = planLesson.Groups.Select(g => Data.StudentGroup(g.Id)).ToList();
+            var lesson = new Contracts.DTO.WorkerCard.DtoLesson
+                {
+                    Subject = planLesson.Subject.Subject, HoursFederal = planLesson.SubjectHours.HoursFederal,
+                    HoursRegional = planLesson.SubjectHours.HoursRegional, HoursSchool = planLesson.SubjectHours.HoursOu,
+                    TotalStudents = groups.Sum(g => Data.GroupStudents(g).Count())
+                };
+            foreach (var group in groups)
+                lesson.StudentsByGroups[SchoolClassService.ToGroup(group).GroupName] = Data.GroupStudents(group).Count();
+            return lesson;
         }
 
         public IList<DtoSubject> GetSubjectsForGroup(GroupSubject group) { return Data.Subjects.Where(x => x.GroupSubject == group).ToList(); }

@@ -100,7 +100,13 @@ namespace Server.Services
         public DtoWorkerCard GetWorkerCard(long workerId, DateTime now)
         {
             var record = Data.Workers.SingleOrDefault(w => w.Worker.Id == workerId);
-            return record == null ? null : ServerData.Copy(CardOf(record));
+            if (record == null)
+                return null;
+            // The lessons are the study plans' of the current year that the worker teaches.
+            var card = ServerData.Copy(CardOf(record));
+            card.Lessons = Data.AllLessons().Where(p => p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Teacher != null && p.Value.Teacher.Id == workerId)
+                .Select(p => OuService.LessonOf(p.Value)).ToList();
+            return card;
         }
 
         /// <summary>
