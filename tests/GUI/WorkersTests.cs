@@ -21,6 +21,7 @@ using GUI.Core.Views.StazhCalculate;
 using GUI.Core.Views.Worker.Enlightenment;
 using GUI.Core.Views.Worker.GeneralData;
 using GUI.Core.Views.Worker.Lesson;
+using GUI.Core.Views.Worker.MilitaryRegistration;
 using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
@@ -169,6 +170,24 @@ namespace Tests.GUI
 
             Assert.Contains(lessons.DataList, l => l.Subject == "Английский язык" && l.HoursToDisplay == "3 (3/0/0)" && l.GroupToDisplay.Contains("5Б"));
             Assert.DoesNotContain(lessons.DataList, l => l.Subject == "Математика");
+        }
+
+        [Fact]
+        public void CardWithAConscriptWithoutHisMilitaryOfficeIsNotSaved()
+        {
+            ViewService.ShowWorker(Sidorov);
+            var card = (WorkerCardView)ViewService.ActiveDocumentView;
+            var page = StartTests.Find<MilitaryRegistrationView>(card);
+            IMilitaryRegistrationView military = page;
+            military.AttitudeToMilitary = new AttitudeToMilitary("Военнообязанный");
+
+            Answering(() => Assert.Throws<IxmenexValidationException>(() => card.Document.SaveDocument()), Ok);
+
+            Assert.Equal(new[] {"Поле должно быть заполнено"}, Errors(page));
+            Assert.Null(WorkerService.GetWorkerCard(Sidorov, DateTime.Now).MilitaryRegistration.AttitudeToMilitary);
+            military.Voenkomat = "Военный комиссариат г. Казани";
+            card.Document.SaveDocument();
+            Assert.Equal("Военный комиссариат г. Казани", WorkerService.GetWorkerCard(Sidorov, DateTime.Now).MilitaryRegistration.Voenkomat);
         }
 
         [Fact]

@@ -44,9 +44,7 @@ namespace GUI.Core.Views.Worker.MilitaryRegistration
         {
             if (isSettingData == false)
             {
-                // ReallySaveDocument resets IsDirty, so dirtiness has to be computed after this
-                // call, not before.
-                DtoMilitaryRegistration m = (DtoMilitaryRegistration)ReallySaveDocument();
+                DtoMilitaryRegistration m = Collected();
                 // Other attitudes pass with no field checks.
                 if (IsToBeValidated(m))
                 {
@@ -85,10 +83,27 @@ namespace GUI.Core.Views.Worker.MilitaryRegistration
         #region protected
 
         /// <summary>
-        /// Returns null when no attitude is chosen. Detail fields are copied only for the two
-        /// attitudes that unlock them and are otherwise saved as null. This also clears IsDirty.
+        /// Validates first, so a bad record throws and the card that saves it is told. Returns null
+        /// when no attitude is chosen; otherwise this also clears IsDirty.
         /// </summary>
         public override object ReallySaveDocument()
+        {
+            Validate(true);
+            DtoMilitaryRegistration dto = Collected();
+            if (dto != null)
+                IsDirty = false;
+            return dto;
+        }
+
+        #endregion // protected
+
+        #region private
+
+        /// <summary>
+        /// The view's record, null when no attitude is chosen. Detail fields are copied only for
+        /// the two attitudes that unlock them and are otherwise saved as null.
+        /// </summary>
+        private DtoMilitaryRegistration Collected()
         {
             DtoMilitaryRegistration dto = new DtoMilitaryRegistration
             {
@@ -105,17 +120,8 @@ namespace GUI.Core.Views.Worker.MilitaryRegistration
                 dto.Voenkomat = GetTrimmed(view.Voenkomat);
                 dto.VusCode = GetTrimmed(view.VusCode);
             }
-            if (dto.AttitudeToMilitary != null)
-            {
-                IsDirty = false;
-                return dto;
-            }
-            return null;
+            return dto.AttitudeToMilitary != null ? dto : null;
         }
-
-        #endregion // protected
-
-        #region private
 
         private static bool IsToBeValidated(DtoMilitaryRegistration dto)
         {
