@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.StazhCalculate;
 using Contracts.DTO.WorkerCard;
@@ -22,6 +23,7 @@ using GUI.Core.Views.Worker.Enlightenment;
 using GUI.Core.Views.Worker.GeneralData;
 using GUI.Core.Views.Worker.Lesson;
 using GUI.Core.Views.Worker.MilitaryRegistration;
+using GUI.Core.Views.Worker.Qualification;
 using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
@@ -170,6 +172,21 @@ namespace Tests.GUI
 
             Assert.Contains(lessons.DataList, l => l.Subject == "Английский язык" && l.HoursToDisplay == "3 (3/0/0)" && l.GroupToDisplay.Contains("5Б"));
             Assert.DoesNotContain(lessons.DataList, l => l.Subject == "Математика");
+        }
+
+        [Fact]
+        public void QualificationUpgradeShowsItsReasonDocument()
+        {
+            WorkerService.SaveNewWorkers(new[] {new DtoNewWorker {Family = "Зуев", Name = "Олег", Sex = Sex.Male}});
+            var card = WorkerService.GetWorkerCard(WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Зуев").Id, DateTime.Now);
+            card.QualificationUpgrades.Add(new DtoQualificationUpgrade
+                {Reason = new QualificationUpgradeReason("15-к", new DateTime(2026, 2, 1), new ReasonDocumentType("приказ"))});
+            WorkerService.SaveWorkerCard(card);
+            ViewService.ShowWorker(card.Id);
+
+            var grid = StartTests.Find<DataGridView>((Control)StartTests.Find<WorkerQualificationView>(Active).QualificationUpgradeView);
+            Assert.Equal("приказ №15-к от " + new DateTime(2026, 2, 1).ToShortDateString(), grid.Rows[0].Cells["Reason"].FormattedValue);
+            WorkerService.DeleteNewWorker(card.Id);
         }
 
         [Fact]

@@ -49,6 +49,15 @@ namespace Contracts.DTO.Components
             return Values.Aggregate(0, (hash, value) => 29 * hash + (value != null ? value.GetHashCode() : 0));
         }
 
+        /// <summary>
+        /// The document as the grids show it: "№12 от 01.02.2026", a missing part left out.
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Join(" ", new[] { string.IsNullOrEmpty(Number) ? null : "№" + Number,
+                Date.HasValue ? "от " + Date.Value.ToShortDateString() : null }.Where(part => part != null));
+        }
+
         public static bool operator ==(NumberedDocument left, NumberedDocument right)
         {
             return ReferenceEquals(left, null) ? ReferenceEquals(right, null) : left.Equals(right);
@@ -80,6 +89,14 @@ namespace Contracts.DTO.Components
         protected override IEnumerable<object> Values
         {
             get { return base.Values.Concat(new object[] { DocumentType }); }
+        }
+
+        /// <summary>
+        /// The kind first: "приказ №12 от 01.02.2026".
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Format("{0} {1}", DocumentType, base.ToString()).Trim();
         }
     }
 
