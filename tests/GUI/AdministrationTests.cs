@@ -531,9 +531,16 @@ namespace Tests.GUI
                     Assert.Equal("на внутришкольном учете", incoming);
 
                     Assert.True(messages.Get(3).Read);
-                    var deviation = students.GetStudentCard(5001).Deviation;
+                    var card = students.GetStudentCard(5001);
+                    var deviation = card.Deviation;
                     Assert.Equal(new object[] { "нарушение зрения", "нет", DevelopmentDeviationType.Physical },
                         new object[] { deviation.HealthDeviationType.Text, deviation.BehaviorDeviationType.Text, deviation.DevelopmentDeviationType });
+                    // The rest the message carries reaches the card too.
+                    Assert.Contains(card.Awards, a => a.Name == "Похвальный лист" && a.GivenBy == "Гимназия № 2");
+                    Assert.Contains(card.Achievements, a => a.ActionType.Text == "олимпиада" && a.LevelType.Text == "муниципальный");
+                    Assert.Contains(card.PhysicalData, p => p.Height == 122 && p.Vision.Text == "0.8");
+                    Assert.Contains(card.MarkHistory, m => m.ClassType == ClassType._1 && m.Subject == "Математика"
+                        && new[] { m.Ch1, m.Ch2, m.Year }.SequenceEqual(new[] { "4", "5", "5" }));
                 });
         }
 

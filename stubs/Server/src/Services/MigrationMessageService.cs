@@ -1,5 +1,6 @@
 // Stand-in for the application server: MigrationMessageService.
 using Contracts;
+using Contracts.DTO.Dictionaries;
 using Contracts.DTO.MigrationMessages.Xml;
 using Contracts.DTO.StudentCard;
 using Contracts.DTO;
@@ -58,18 +59,38 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// Marks the message read and saves the deviations, as merged by the client, on the card of
-        /// the pupil it is about; null (the message brought none) leaves the card's.
+        /// Marks the message read and puts what it carries on the card of the pupil it is about: the
+        /// deviations as merged by the client (null, the message brought none, leaves the card's),
+        /// its awards, achievements and physical data, and its marks, a row of the marks history
+        /// for each class and subject of a year and school.
         /// </summary>
         public void AcceptStudentInformationMessage(long id, DtoDeviation dtoDeviation)
         {
             var message = (Contracts.DTO.MigrationMessages.StudentInformationMessage) Get(id).Message;
             AcceptMessage(id);
-            if (dtoDeviation == null)
-                return;
             var students = new StudentService();
             var card = students.GetStudentCard(message.StudentId);
-            card.Deviation = dtoDeviation;
+            if (dtoDeviation != null)
+                card.Deviation = dtoDeviation;
+            foreach (var award in XmlClassInfo.GetData<XmlAwardInfo>(message.XmlAwards).Awards ?? new List<XmlAward>())
+                card.Awards.Add(new DtoAward(-1, award.Name, award.AwardDate, award.GivenBy, award.Reason, false));
+            foreach (var a in XmlClassInfo.GetData<XmlAchievementInfo>(message.XmlAchievement).Achievements ?? new List<XmlAchievement>())
+                card.Achievements.Add(new DtoAchievment(a.ActionDate, a.Subject, a.Level, a.Result, a.Action));
+            foreach (var p in XmlClassInfo.GetData<XmlPhysicalDataInfo>(message.XmlPhysicalData).XmlPhysicalDatas ?? new List<XmlPhysicalData>())
+                card.PhysicalData.Add(new DtoPhysicalData(-1, p.InspectionDate ?? p.Date, p.Height, p.Weight, p.Vision, p.HasChronicalDecease,
+                    p.HealthGroup, p.PtLessonGroup, p.Hearing, p.Bearing, p.SpeechDefect));
+            var years = XmlClassInfo.GetData<StudentXmlMarkWrapper>(message.XmlMarks).Years ?? new List<StudentXmlMarkYear>();
+            foreach (var row in years.SelectMany(y => y.OUs).SelectMany(ou => ou.Marks.GroupBy(m => new {m.Parallel, m.Subject})))
+            {
+                // A period's mark: of the quarter, else of the semester or trimester of that number.
+                Func<StandardMarkType[], string> mark = types =>
+                    row.Where(m => types.Contains(m.StandartMarkType)).Select(m => m.Mark.ToStringValue()).LastOrDefault();
+                card.MarkHistory.Add(new DtoMarkHistory((ClassType)row.Key.Parallel, row.Key.Subject,
+                    mark(new[] {StandardMarkType.FirstQuarter, StandardMarkType.FirstSemestr, StandardMarkType.FirstTrimestr}),
+                    mark(new[] {StandardMarkType.SecondQuarter, StandardMarkType.SecondSemestr, StandardMarkType.SecondTrimestr}),
+                    mark(new[] {StandardMarkType.ThirdQuarter, StandardMarkType.ThirdTrimestr}), mark(new[] {StandardMarkType.FourthQuarter}),
+                    mark(new[] {StandardMarkType.Year}), mark(new[] {StandardMarkType.Exam}), mark(new[] {StandardMarkType.Final})));
+            }
             students.SaveStudentCard(card);
         }
 
