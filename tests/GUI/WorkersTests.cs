@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.StazhCalculate;
 using Contracts.DTO.WorkerCard;
@@ -20,6 +21,9 @@ using GUI.Core.Views.NewWorkers;
 using GUI.Core.Views.StazhCalculate;
 using GUI.Core.Views.Worker.Enlightenment;
 using GUI.Core.Views.Worker.GeneralData;
+using GUI.Core.Views.Worker.Lesson;
+using GUI.Core.Views.Worker.MilitaryRegistration;
+using GUI.Core.Views.Worker.Qualification;
 using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
@@ -161,6 +165,49 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void CardListsTheLessonsTheWorkerTeaches()
+        {
+            ViewService.ShowWorker(7003);
+            var lessons = StartTests.Find<BaseGridView<DtoLesson, LessonViewPresenter>>(Active);
+
+            Assert.Contains(lessons.DataList, l => l.Subject == "Английский язык" && l.HoursToDisplay == "3 (3/0/0)" && l.GroupToDisplay.Contains("5Б"));
+            Assert.DoesNotContain(lessons.DataList, l => l.Subject == "Математика");
+        }
+
+        [Fact]
+        public void QualificationUpgradeShowsItsReasonDocument()
+        {
+            WorkerService.SaveNewWorkers(new[] {new DtoNewWorker {Family = "Зуев", Name = "Олег", Sex = Sex.Male}});
+            var card = WorkerService.GetWorkerCard(WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Зуев").Id, DateTime.Now);
+            card.QualificationUpgrades.Add(new DtoQualificationUpgrade
+                {Reason = new QualificationUpgradeReason("15-к", new DateTime(2026, 2, 1), new ReasonDocumentType("приказ"))});
+            WorkerService.SaveWorkerCard(card);
+            ViewService.ShowWorker(card.Id);
+
+            var grid = StartTests.Find<DataGridView>((Control)StartTests.Find<WorkerQualificationView>(Active).QualificationUpgradeView);
+            Assert.Equal("приказ №15-к от " + new DateTime(2026, 2, 1).ToShortDateString(), grid.Rows[0].Cells["Reason"].FormattedValue);
+            WorkerService.DeleteNewWorker(card.Id);
+        }
+
+        [Fact]
+        public void CardWithAConscriptWithoutHisMilitaryOfficeIsNotSaved()
+        {
+            ViewService.ShowWorker(Sidorov);
+            var card = (WorkerCardView)ViewService.ActiveDocumentView;
+            var page = StartTests.Find<MilitaryRegistrationView>(card);
+            IMilitaryRegistrationView military = page;
+            military.AttitudeToMilitary = new AttitudeToMilitary("Военнообязанный");
+
+            Answering(() => Assert.Throws<IxmenexValidationException>(() => card.Document.SaveDocument()), Ok);
+
+            Assert.Equal(new[] {"Поле должно быть заполнено"}, Errors(page));
+            Assert.Null(WorkerService.GetWorkerCard(Sidorov, DateTime.Now).MilitaryRegistration.AttitudeToMilitary);
+            military.Voenkomat = "Военный комиссариат г. Казани";
+            card.Document.SaveDocument();
+            Assert.Equal("Военный комиссариат г. Казани", WorkerService.GetWorkerCard(Sidorov, DateTime.Now).MilitaryRegistration.Voenkomat);
+        }
+
+        [Fact]
         public void NewWorkerIsSavedAndAnEmptyNameIsRefused()
         {
             StartTests.Command<ShowNewWorkersViewCommand>().Run();
@@ -173,13 +220,27 @@ namespace Tests.GUI
             Assert.Equal(new[] {"Поле должно быть заполнено"}, Errors(view));
 
             view.Name = "Егор";
+            view.Birthplace = "Казань";
+            view.CitizenshipType = new CitizenshipType("иное");
+            view.MaritalStatusType = new MaritalStatusType("женат (замужем)");
+            view.EducationType = EducationType.High;
+            view.YoungWorker = true;
+            view.DocumentType = DocumentType.PassportRF;
+            view.DocumentSeria = "4512";
+            view.DocumentNumber = "654321";
             Button(view, "Добавить").PerformClick();
             Assert.Empty(Errors(view));
             Button(view, "Сохранить").PerformClick();
+            Assert.False(view.Document.IsDirty);
 
             var saved = WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Орлов");
             Assert.Equal("Егор", saved.Fio.Name);
             Assert.Equal(2, WorkerService.GetWorkersSummary().NewWorkersCount);
+            // The card shows what the list took.
+            var general = WorkerService.GetWorkerCard(saved.Id, DateTime.Now).GeneralData;
+            Assert.Equal(new object[] {"Казань", "иное", "женат (замужем)", EducationType.High, true, "4512", "654321"},
+                new object[] {general.BirthPlace, general.Citizenship.Text, general.MaritalStatus.Text, general.Education, general.YoungSpecialist,
+                    general.Passport.Seria, general.Passport.Number});
             WorkerService.DeleteNewWorker(saved.Id);
         }
 
