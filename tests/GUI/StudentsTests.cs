@@ -14,6 +14,7 @@ using GUI.Core.Services;
 using GUI.Core.Views;
 using GUI.Core.Views.AlphabetBook;
 using GUI.Core.Views.FindStudentOrWorker;
+using GUI.Core.Views.Lkarta.Achievment;
 using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.NewStudents;
 using GUI.Core.Views.SelectClassType;
@@ -72,6 +73,31 @@ namespace Tests.GUI
         private static void Ok(Form form)
         {
             form.DialogResult = DialogResult.OK;
+        }
+
+        private const long Morozova = 5008;
+
+        /// <summary>The achievements page of the pupil's card, with an achievement of each subject added through its editor (no level chosen).</summary>
+        private static BaseGridView<DtoAchievment, AchievementViewPresenter> NewAchievements(long pupilId, params string[] subjects)
+        {
+            ViewService.ShowLKarta(pupilId);
+            var page = Find<BaseGridView<DtoAchievment, AchievementViewPresenter>>(Active);
+            foreach (var subject in subjects)
+                WithDialogs(() => { page.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                    {
+                        var editor = Find<EditAchievementView>(form);
+                        editor.ActionDate = new DateTime(2026, 3, 1);
+                        editor.Subject = subject;
+                        Click(form, "OK");
+                    });
+            return page;
+        }
+
+        /// <summary>Closes the active card, dropping what is left unsaved.</summary>
+        private static void CloseCard()
+        {
+            ((IEditableDocumentView)Active).Document.IsDirty = false;
+            ViewService.CloseActiveDocument();
         }
 
         [Fact]
@@ -178,6 +204,20 @@ namespace Tests.GUI
                     },
                 form => form.Close());
             Assert.Equal(before + 1, StudentService.GetStudentCountByType()[StudentType.ClassType3]);
+        }
+
+        [Fact]
+        public void TheChosenNewAchievementIsTheOneRemovedAndSaved()
+        {
+            var page = NewAchievements(Morozova, "Математика", "Физика");
+            var grid = Find<BODataGridView>(page);
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
+            page.RemoveRecordToolStripItem.PerformClick();
+            Assert.Equal(new[] { "Математика" }, page.DataList.Select(a => a.Subject));
+            Command<SaveActiveViewCommand>().Run();
+            Assert.Equal(new[] { "Математика" }, StudentService.GetStudentCard(Morozova).Achievements.Select(a => a.Subject));
+            CloseCard();
         }
 
         [Fact]

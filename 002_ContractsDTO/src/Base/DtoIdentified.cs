@@ -4,6 +4,7 @@ namespace Contracts.DTO
 {
     /// <summary>
     /// Base of the DTOs that carry a record id; two of them are equal when their type and id match.
+    /// A record not yet given an id (0 or less, as new rows are) is equal to itself alone.
     /// </summary>
     [Serializable]
     public class DtoIdentified : IHasId
@@ -23,12 +24,12 @@ namespace Contracts.DTO
         {
             if (ReferenceEquals(this, obj)) return true;
             var other = obj as DtoIdentified;
-            return other != null && other.GetType() == GetType() && other.Id == Id;
+            return other != null && other.GetType() == GetType() && other.Id == Id && Id > 0;
         }
 
         public override int GetHashCode()
         {
-            return Id.GetHashCode();
+            return Id > 0 ? Id.GetHashCode() : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
     }
 }

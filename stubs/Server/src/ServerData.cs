@@ -681,6 +681,16 @@ namespace Server
 
         private long lastId = 100000;
 
+        /// <summary>
+        /// Gives each row of a saved card's lists that has no id yet (0 or less) an id of its own, as a server does.
+        /// </summary>
+        public void GiveIds(object card)
+        {
+            foreach (var property in card.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
+                foreach (var row in (property.GetValue(card, null) as IEnumerable<DtoIdentified> ?? new DtoIdentified[0]).Where(r => r.Id <= 0))
+                    row.Id = NewId();
+        }
+
         public SchoolClassRecord SchoolClass(long id)
         {
             return SchoolClasses.Single(c => c.SchoolClass.Id == id);

@@ -116,6 +116,7 @@ namespace Server.Services
         {
             var record = Record(studentCard.StudentId);
             var card = ServerData.Copy(studentCard);
+            Data.GiveIds(card);
             card.Version = CardOf(record).Version + 1;
             record.Card = card;
             record.Student.Fio = card.Fio.LongFio;

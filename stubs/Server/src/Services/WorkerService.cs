@@ -149,6 +149,7 @@ namespace Server.Services
         {
             var record = Record(workerCard.Id);
             var card = ServerData.Copy(workerCard);
+            Data.GiveIds(card);
             card.Version++;
             card.GeneralData.Version = card.Version;
             // A card saved with no attitude to military service holds an empty registration.
