@@ -221,6 +221,23 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void AchievementWithoutLevelOpensItsEditorOnDoubleClick()
+        {
+            var page = NewAchievements(Morozova, "Химия");
+            var grid = Find<BODataGridView>(page);
+            Assert.Null(page.DataList.Last().LevelType);
+            string subject = null;
+            WithDialogs(() =>
+                {
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.Rows.Count - 1) });
+                    return 0;
+                }, form => { subject = Find<EditAchievementView>(form).Subject; form.Close(); });
+            Assert.Equal("Химия", subject);
+            CloseCard();
+        }
+
+        [Fact]
         public void NewStudentAlreadyInTheListIsNotAddedTwice()
         {
             Command<ShowNewStudentsViewCommand>().Run();

@@ -20,6 +20,7 @@ using GUI.Core.Views.NewWorkers;
 using GUI.Core.Views.StazhCalculate;
 using GUI.Core.Views.Worker.Enlightenment;
 using GUI.Core.Views.Worker.GeneralData;
+using GUI.Core.Views.Worker.Qualification;
 using GUI.Core.Views.Worker.WorkerCard;
 using GUI.Core.Views.WorkersPad;
 using Spring.WinForms;
@@ -38,6 +39,7 @@ namespace Tests.GUI
     {
         private const long School = 101;
         private const long Sidorov = 7002;
+        private const long Lebedeva = 7005;
         private readonly long startOu;
 
         public WorkersTests()
@@ -302,6 +304,40 @@ namespace Tests.GUI
 
             Assert.True(warned);
             Assert.Equal(new[] {true, false}, occupations.DataList.Select(o => o.IsMain));
+        }
+
+        [Fact]
+        public void UpgradeAndRetrainingWithoutADocumentKindOpenTheirEditorOnDoubleClick()
+        {
+            ViewService.ShowWorker(Lebedeva);
+            IWorkerQualificationView page = StartTests.Find<WorkerQualificationView>(Active);
+            Answering(() => { page.QualificationUpgradeView.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    var editor = StartTests.Find<EditQualificationUpgradeView>(form);
+                    editor.UpgradeType = new UpgradeType("курсы повышения квалификации");
+                    editor.Institution = null;
+                    editor.DocumentType = null;
+                    return Ok(form);
+                });
+            Answering(() => { page.RetrainingView.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    var editor = StartTests.Find<EditRetrainingView>(form);
+                    editor.Specialization = "Логопедия";
+                    editor.RetrainingDocumentType = null;
+                    return Ok(form);
+                });
+            Assert.Null(page.QualificationUpgradeView.DataList.Single().DocumentType);
+            Assert.Null(page.RetrainingView.DataList.Single().RetrainingDocumentType);
+
+            var opened = new List<string>();
+            foreach (var view in new[] {(Control)page.QualificationUpgradeView, (Control)page.RetrainingView})
+                Answering(() => { DoubleClickRow(StartTests.Find<DataGridView>(view), 0); return 0; }, form =>
+                    {
+                        opened.Add(StartTests.Find<EditQualificationDocumentView>(form).GetType().Name);
+                        form.Close();
+                        return true;
+                    });
+            Assert.Equal(new[] {"EditQualificationUpgradeView", "EditRetrainingView"}, opened);
         }
 
         /// <summary>The texts the view's error marks show.</summary>

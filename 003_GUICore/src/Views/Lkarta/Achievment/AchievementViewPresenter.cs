@@ -70,15 +70,15 @@ namespace GUI.Core.Views.Lkarta.Achievment
         protected override void ViewDoubleClickReactionNeeded(object sender, EventArgs<DtoAchievment> e)
         {
             // Snapshot taken before editing, because the dialog edits e.Data in place. Dictionary
-            // fields are compared by Text, so picking an item with the same Text counts as no
-            // change.
+            // fields (each may be empty) are compared by Text, so picking an item with the same
+            // Text counts as no change.
             DtoAchievment clone = new DtoAchievment(-1, e.Data.ActionDate, e.Data.Subject, e.Data.LevelType,
                 e.Data.ResultType, e.Data.ActionType);
             if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.LkartaAchievements, Privilege.LkartaForUchViewAchievements))
             {
                 ViewService.ShowModal("EditAchievementView", e.Data, "Редактирование достижения");
-                if (e.Data.ActionDate != clone.ActionDate || e.Data.ActionType.Text != clone.ActionType.Text || e.Data.LevelType.Text != clone.LevelType.Text
-                    || e.Data.ResultType.Text != clone.ResultType.Text || e.Data.Subject != clone.Subject)
+                if (e.Data.ActionDate != clone.ActionDate || !Equals(e.Data.ActionType, clone.ActionType) || !Equals(e.Data.LevelType, clone.LevelType)
+                    || !Equals(e.Data.ResultType, clone.ResultType) || e.Data.Subject != clone.Subject)
                     IsDirty = true;
             }
             // The base reaction still runs after the custom editing.

@@ -140,11 +140,10 @@ namespace GUI.Core.Views.Worker.Qualification
                 // The dialog result is ignored because e.Data is edited in place; dirtiness comes
                 // only from the field comparison.
                 ViewService.ShowModal("EditQualificationUpgradeView", e.Data, "Редактирование повышения квалификации");
-                // DocumentType, Institution and UpgradeType are compared by Text and must not be
-                // null.
-                if (olddto.Document != e.Data.Document || olddto.DocumentType.Text != e.Data.DocumentType.Text ||
-                    olddto.Institution.Text != e.Data.Institution.Text || olddto.Period != e.Data.Period || 
-                    olddto.Reason != e.Data.Reason || olddto.UpgradeType.Text != e.Data.UpgradeType.Text)
+                // DocumentType, Institution and UpgradeType are compared by Text; each may be empty.
+                if (olddto.Document != e.Data.Document || !Equals(olddto.DocumentType, e.Data.DocumentType) ||
+                    !Equals(olddto.Institution, e.Data.Institution) || olddto.Period != e.Data.Period || 
+                    olddto.Reason != e.Data.Reason || !Equals(olddto.UpgradeType, e.Data.UpgradeType))
                     IsDirty = true;
 
                 base.ViewDoubleClickReactionNeeded(sender, e);

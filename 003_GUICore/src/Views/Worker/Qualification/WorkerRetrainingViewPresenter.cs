@@ -130,7 +130,7 @@ namespace GUI.Core.Views.Worker.Qualification
                 // Specialization is compared as an object, not by Text as the other combo field
                 // is.
                 if (olddto.Document != e.Data.Document || olddto.Period != e.Data.Period ||
-                    olddto.Reason != e.Data.Reason || olddto.RetrainingDocumentType.Text != e.Data.RetrainingDocumentType.Text ||
+                    olddto.Reason != e.Data.Reason || !Equals(olddto.RetrainingDocumentType, e.Data.RetrainingDocumentType) ||
                     olddto.Specialization != e.Data.Specialization)
                     IsDirty = true;
 
