@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -98,6 +99,15 @@ namespace Tests.GUI
         {
             ((IEditableDocumentView)Active).Document.IsDirty = false;
             ViewService.CloseActiveDocument();
+        }
+
+        /// <summary>The pad list's context menu as it opens on the pupil's row.</summary>
+        private static ToolStripItemCollection MenuOn(BODataGridView grid, long pupilId)
+        {
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupilId).Selected = true;
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new CancelEventArgs() });
+            return grid.ContextMenuStrip.Items;
         }
 
         [Fact]
@@ -235,6 +245,28 @@ namespace Tests.GUI
                 }, form => { subject = Find<EditAchievementView>(form).Subject; form.Close(); });
             Assert.Equal("Химия", subject);
             CloseCard();
+        }
+
+        [Fact]
+        public void ContextMenuEnablesChangeClassTypeAndDeleteForThePupilChosenAtEachOpening()
+        {
+            var card = StudentService.GetStudentCard(Morozova);
+            card.Orders.Add(new DtoOrderInfo { Date = new DateTime(2026, 9, 1) });
+            StudentService.SaveStudentCard(card);
+            try
+            {
+                var grid = Find<BODataGridView>((Control)OpenPadList());
+                Func<ToolStripItemCollection, bool[]> enabled = items =>
+                    items.Cast<ToolStripItem>().Where(i => i.Text == "Изменить параллель" || i.Text == "Удалить").Select(i => i.Enabled).ToArray();
+                Assert.Equal(new[] { false, false }, enabled(MenuOn(grid, Morozova)));
+                Assert.Equal(new[] { true, true }, enabled(MenuOn(grid, Pupils().First(p => p.Fio.Family == "Кузнецов").Id)));
+            }
+            finally
+            {
+                card = StudentService.GetStudentCard(Morozova);
+                card.Orders.Clear();
+                StudentService.SaveStudentCard(card);
+            }
         }
 
         [Fact]

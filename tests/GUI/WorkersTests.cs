@@ -307,6 +307,35 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void DeleteIsEnabledForTheNewWorkerChosenAtEachOpening()
+        {
+            WorkerService.SaveNewWorkers(new[] {new DtoNewWorker {Family = "Гусев", Name = "Илья", Sex = Sex.Male}});
+            long gusev = WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Гусев").Id;
+            var card = WorkerService.GetWorkerCard(gusev, DateTime.Now);
+            card.Orders.Add(new DtoOrderInfo {Date = new DateTime(2026, 9, 1)});
+            WorkerService.SaveWorkerCard(card);
+            try
+            {
+                ViewService.ShowDocument(new WorkerListView("Новые работники"), () => WorkerService.GetNewWorkers());
+                var grid = StartTests.Find<DataGridView>(Active);
+                Func<string, bool> deleteEnabledOn = family =>
+                    {
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().Single(r => family.Equals(r.Cells[0].Value)).Selected = true;
+                        Raise(grid.ContextMenuStrip, "OnOpening", new CancelEventArgs());
+                        return grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Удалить").Enabled;
+                    };
+
+                Assert.False(deleteEnabledOn("Гусев"));
+                Assert.True(deleteEnabledOn("Лебедева"));
+            }
+            finally
+            {
+                WorkerService.DeleteNewWorker(gusev);
+            }
+        }
+
+        [Fact]
         public void UpgradeAndRetrainingWithoutADocumentKindOpenTheirEditorOnDoubleClick()
         {
             ViewService.ShowWorker(Lebedeva);

@@ -24,9 +24,9 @@ namespace GUI.Core.Controls.ContextMenu
 
         public override void OnMenuOpening()
         {
-            // ANDed with the current Enabled value, so this never turns the item back on. It stays
-            // on only while every selected student has zero orders, and an empty selection passes.
-            MenuItem.Enabled = MenuItem.Enabled && CanDo(controller.SelectedItems);
+            // Re-evaluated on every opening: on while every selected student has zero orders, and
+            // an empty selection passes.
+            MenuItem.Enabled = CanDo(controller.SelectedItems);
         }
 
         private bool CanDo(IList<IHasId> items)

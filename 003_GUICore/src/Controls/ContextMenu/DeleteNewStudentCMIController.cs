@@ -46,9 +46,9 @@ namespace GUI.Core.Controls.ContextMenu
 
         public override void OnMenuOpening()
         {
-            // Enabled only while every selected student has no orders. It is ANDed with the
-            // current state, so it never switches the item back on.
-            MenuItem.Enabled = MenuItem.Enabled && CanDo(controller.SelectedItems);
+            // Enabled only while every selected student has no orders, re-evaluated on every
+            // opening.
+            MenuItem.Enabled = CanDo(controller.SelectedItems);
         }
 
         private bool CanDo(IList<IHasId> items)
