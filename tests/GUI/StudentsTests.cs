@@ -6,7 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudentCard;
 using Contracts.DTO.StudersPad;
 using Contracts.Services;
 using GUI.Core.Commands;
@@ -320,6 +322,19 @@ namespace Tests.GUI
         {
             string path = Path.Combine(Path.GetTempPath(), "students-test.kcard");
             File.Delete(path);
+            var smirnova = Pupils().First(p => p.Fio.Family == "Смирнова").Id;
+            var card = StudentService.GetStudentCard(smirnova);
+            var original = StudentService.GetStudentCard(smirnova);
+            card.BirthCertificate = new DtoDocument("123456", "II-АБ", DocumentType.BirthCertificate, new DateTime(2019, 7, 10), "ЗАГС г. Твери", null);
+            card.FaktAddress = new DtoAddress("170000", "Тверская", "Тверь", "г", "Тверь", "ул", "Советская", "5", null, "12", null);
+            card.Family.Mother = new DtoParent(new Fio("Смирнова", "Ольга", "Ивановна"), new DateTime(1990, 1, 2), null, Sex.Female);
+            card.Family.TotalChildren = 2;
+            card.Deviation = new DtoDeviation { HealthDeviationType = new HealthDeviationType("нарушения зрения") };
+            card.Awards.Add(new DtoAward(-1, "Грамота", new DateTime(2025, 5, 20), "Школа № 1", "за учебу", false));
+            card.Achievements.Add(new DtoAchievment(new DateTime(2025, 4, 1), "Математика", null, null, null));
+            card.Contacts.Add(new DtoContact(-1, "8-900-000-00-00", "мать", ContactType.Phone, null));
+            card.PhysicalData.Add(new DtoPhysicalData { Date = new DateTime(2025, 9, 1), Height = 120, Weight = 23 });
+            StudentService.SaveStudentCard(card);
             var grid = Find<BODataGridView>((Control)OpenPadList());
             grid.ClearSelection();
             grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == "Смирнова").Selected = true;
@@ -332,6 +347,19 @@ namespace Tests.GUI
             var loaded = Pupils().Where(p => p.Fio.Family == "Смирнова").ToList();
             Assert.Equal(before + 1, loaded.Count);
             Assert.Contains(loaded, p => p.IsYellow && p.Fio.Name == "Анна");
+            StudentService.SaveStudentCard(original);
+
+            var copy = StudentService.GetStudentCard(loaded.Single(p => p.Id != smirnova).Id);
+            Assert.Equal(card.BirthCertificate, copy.BirthCertificate);
+            Assert.Null(copy.Passport);
+            Assert.Equal(card.FaktAddress, copy.FaktAddress);
+            Assert.Equal(card.Family.Mother, copy.Family.Mother);
+            Assert.Equal(2, copy.Family.TotalChildren);
+            Assert.Equal("нарушения зрения", copy.Deviation.HealthDeviationType.Text);
+            Assert.Equal(new[] { "Грамота" }, copy.Awards.Select(a => a.Name));
+            Assert.Equal(new[] { "Математика" }, copy.Achievements.Select(a => a.Subject));
+            Assert.Equal(new[] { "8-900-000-00-00" }, copy.Contacts.Select(c => c.ContactResource));
+            Assert.Equal(new[] { 120 }, copy.PhysicalData.Select(d => d.Height));
         }
 
         [Fact]

@@ -14,6 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using Contracts.DTO.Components;
+using Contracts.DTO.MigrationMessages.Xml;
 using Contracts.Exceptions;
 
 namespace Server.Services
@@ -238,16 +239,45 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The card file: the pupil's personal data as an XmlStudentCard in plain XML (the server's own
-        /// format is not rebuilt), named after the pupil.
+        /// The card file: the pupil's card as an XmlStudentCard in plain XML (the server's own format is not
+        /// rebuilt), named after the pupil; the document type is that of his first document.
         /// </summary>
         public KeyValuePair<string, byte[]> SaveXmlStudentCard(long studentId)
         {
             var card = CardOf(Record(studentId));
+            var family = card.Family ?? new DtoFamily();
             var xml = new XmlStudentCard
             {
                 Fio = card.Fio, BirthDate = card.BirthDate, BirthPlace = card.BirthPlace, Sex = card.Sex, Citizenship = card.Citizenship,
-                Language = card.NativeLanguage, IsNewbie = card.Newbie, ClassType = card.TempClassType
+                Language = card.NativeLanguage, IsNewbie = card.Newbie, ClassType = card.TempClassType,
+                DocumentType = new[] {card.Passport, card.BirthCertificate, card.ResidencePermit, card.TempIdDocument, card.OtherDocument}
+                    .Where(d => d != null).Select(d => d.DocumentType).FirstOrDefault(),
+                Passport = ToXml(card.Passport), BirthCertificate = ToXml(card.BirthCertificate), ResidencePermit = ToXml(card.ResidencePermit),
+                TempIdDocument = ToXml(card.TempIdDocument), OtherDocument = ToXml(card.OtherDocument),
+                HomeAddress = ToXml(card.RegistrationAddress), FactAddress = ToXml(card.FaktAddress),
+                Mother = ToXml(family.Mother), Father = ToXml(family.Father), Trustee = ToXml(family.Trustee),
+                CountChildren = family.TotalChildren, CountLittleChildren = family.UnderAgeChildren, FamilyFeature1 = family.FamilyFeature,
+                FamilyFeature2 = family.FamilyFeature2, FamilyIncome = family.FamilyIncome, PoliceControl = family.PoliceControl,
+                Orphan = family.IsOrphan, OrphanPlace = family.OrphanPlace,
+                OrphanDocument = family.IsOrphan ? new XmlDocument {DocumentTitle = family.OrphanHomeDocumentName, DocumentNumber = family.OrphanHomeDocumentNumber,
+                    DocumentDate = family.OrphanHomeDocumentDate, DocumentType = DocumentType.Other, DocType = DocumentType.Other} : null,
+                Deviation = new XmlDeviation(card.Deviation),
+                AwardList = card.Awards.Select(a => new XmlAward {AwardDate = a.AwardDate, GivenBy = a.GivenBy, Name = a.Name, Reason = a.Reason}).ToList(),
+                AchievementList = card.Achievements.Select(a => new XmlAchievement
+                    {ActionDate = a.ActionDate, Action = a.ActionType, Level = a.LevelType, Result = a.ResultType, Subject = a.Subject}).ToList(),
+                ContactList = card.Contacts.Select(c => new XmlContact
+                    {ContactResource = c.ContactResource, Description = c.Description, ContactType = c.ContactType, ContactLocationType = c.ContactLocationType}).ToList(),
+                PDList = card.PhysicalData.Select(p => new XmlPhysicalData
+                    {
+                        InspectionDate = p.Date, Height = p.Height, Weight = p.Weight, Vision = (string)p.Vision, HasChronicalDecease = p.HasChronicalDecease,
+                        HealthGroup = p.HealthGroupType, PtLessonGroup = p.PtLessonGroupType, Hearing = p.HearingType, Bearing = p.BearingType,
+                        SpeechDefect = p.SpeechDefectType
+                    }).ToList(),
+                MedicalInsurance = card.MedicalInsurance == null ? null : new XmlMedicalInsurance
+                    {
+                        Number = card.MedicalInsurance.Number, Seria = card.MedicalInsurance.Seria, Company = card.MedicalInsurance.Company,
+                        DateOfIssue = card.MedicalInsurance.DateOfIssue, ExpiryDate = card.MedicalInsurance.ExpiryDate
+                    }
             };
             using (var stream = new MemoryStream())
             {
@@ -257,7 +287,8 @@ namespace Server.Services
         }
 
         /// <summary>
-        /// The pupil of the card file comes into the current OU as a new pupil without a class.
+        /// The pupil of the card file comes into the current OU as a new pupil without a class, with
+        /// all that the file holds on his card.
         /// </summary>
         public long LoadXmlStudentCard(byte[] encryptedCard)
         {
@@ -272,7 +303,75 @@ namespace Server.Services
                     Birthplace = xml.BirthPlace, Sex = xml.Sex, Citizenship = xml.Citizenship, LanguageType = xml.Language, ClassType = xml.ClassType
                 }
             });
-            return Data.Students.Last().Student.Id;
+            var card = CardOf(Data.Students.Last());
+            card.Passport = FromXml(xml.Passport);
+            card.BirthCertificate = FromXml(xml.BirthCertificate);
+            card.ResidencePermit = FromXml(xml.ResidencePermit);
+            card.TempIdDocument = FromXml(xml.TempIdDocument);
+            card.OtherDocument = FromXml(xml.OtherDocument);
+            card.RegistrationAddress = FromXml(xml.HomeAddress);
+            card.FaktAddress = FromXml(xml.FactAddress);
+            card.Family = new DtoFamily(xml.CountChildren, xml.CountLittleChildren, xml.FamilyFeature1, xml.FamilyFeature2, xml.FamilyIncome, xml.PoliceControl)
+            {
+                Mother = FromXml(xml.Mother), Father = FromXml(xml.Father), Trustee = FromXml(xml.Trustee), IsOrphan = xml.Orphan, OrphanPlace = xml.OrphanPlace,
+                OrphanHomeDocumentName = xml.OrphanDocument == null ? null : xml.OrphanDocument.DocumentTitle,
+                OrphanHomeDocumentNumber = xml.OrphanDocument == null ? null : xml.OrphanDocument.DocumentNumber,
+                OrphanHomeDocumentDate = xml.OrphanDocument == null ? null : xml.OrphanDocument.DocumentDate
+            };
+            if (xml.Deviation != null && !xml.Deviation.Empty)
+                card.Deviation = new DtoDeviation(xml.Deviation);
+            card.Awards = (xml.AwardList ?? new List<XmlAward>()).Select(a => new DtoAward(Data.NewId(), a.Name, a.AwardDate, a.GivenBy, a.Reason, false)).ToList();
+            card.Achievements = (xml.AchievementList ?? new List<XmlAchievement>())
+                .Select(a => new DtoAchievment(Data.NewId(), a.ActionDate, a.Subject, a.Level, a.Result, a.Action)).ToList();
+            card.Contacts = (xml.ContactList ?? new List<XmlContact>())
+                .Select(c => new DtoContact(Data.NewId(), c.ContactResource, c.Description, c.ContactType, c.ContactLocationType)).ToList();
+            card.PhysicalData = (xml.PDList ?? new List<XmlPhysicalData>()).Select(p => new DtoPhysicalData(Data.NewId(), p.InspectionDate, p.Height, p.Weight,
+                p.Vision, p.HasChronicalDecease, p.HealthGroup, p.PtLessonGroup, p.Hearing, p.Bearing, p.SpeechDefect)).ToList();
+            if (xml.MedicalInsurance != null)
+                card.MedicalInsurance = new DtoMedicalInsurance(xml.MedicalInsurance.Number, xml.MedicalInsurance.Seria, xml.MedicalInsurance.Company,
+                    xml.MedicalInsurance.DateOfIssue, xml.MedicalInsurance.ExpiryDate);
+            return card.StudentId;
+        }
+
+        private static XmlDocument ToXml(DtoDocument document)
+        {
+            return document == null ? null : new XmlDocument
+            {
+                DocumentNumber = document.Number, DocumentSeria = document.Seria, DocumentDate = document.GivenDate, GivenBy = document.GivenBy,
+                DocumentTitle = document.OtherDocumentName, DocumentType = document.DocumentType, DocType = document.DocumentType
+            };
+        }
+
+        private static DtoDocument FromXml(XmlDocument document)
+        {
+            return document == null ? null : new DtoDocument(document.DocumentNumber, document.DocumentSeria, document.DocumentType,
+                document.DocumentDate, document.GivenBy, document.DocumentTitle);
+        }
+
+        private static XmlAddress ToXml(DtoAddress address)
+        {
+            return address == null ? null : new XmlAddress
+            {
+                PostIndex = address.PostIndex, Region = address.Region, District = address.District, SettlementType = address.SettlementType,
+                Settlement = address.Settlement, StreetType = address.StreetType, Street = address.Street, House = address.House,
+                Building = address.Building, Flat = address.Flat, AdditionalInfo = address.AdditionalInfo
+            };
+        }
+
+        private static DtoAddress FromXml(XmlAddress address)
+        {
+            return address == null ? null : new DtoAddress(address.PostIndex, address.Region, address.District, address.SettlementType,
+                address.Settlement, address.StreetType, address.Street, address.House, address.Building, address.Flat, address.AdditionalInfo);
+        }
+
+        private static XmlParent ToXml(DtoParent parent)
+        {
+            return parent == null ? null : new XmlParent {Fio = parent.Fio, BirthDate = parent.BirthDate, EducationType = parent.EducationType, Sex = parent.Sex};
+        }
+
+        private static DtoParent FromXml(XmlParent parent)
+        {
+            return parent == null ? null : new DtoParent(parent.Fio, parent.BirthDate, parent.EducationType, parent.Sex);
         }
 
         /// <summary>
