@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Contracts.DTO;
+using Contracts.DTO.Components;
 using Contracts.DTO.Dictionaries;
+using Contracts.DTO.StudentCard;
 using Contracts.DTO.StudersPad;
 using Contracts.Services;
 using GUI.Core.Commands;
@@ -14,6 +17,7 @@ using GUI.Core.Services;
 using GUI.Core.Views;
 using GUI.Core.Views.AlphabetBook;
 using GUI.Core.Views.FindStudentOrWorker;
+using GUI.Core.Views.Lkarta.Achievment;
 using GUI.Core.Views.Lkarta.GeneralData;
 using GUI.Core.Views.NewStudents;
 using GUI.Core.Views.SelectClassType;
@@ -72,6 +76,40 @@ namespace Tests.GUI
         private static void Ok(Form form)
         {
             form.DialogResult = DialogResult.OK;
+        }
+
+        private const long Morozova = 5008;
+
+        /// <summary>The achievements page of the pupil's card, with an achievement of each subject added through its editor (no level chosen).</summary>
+        private static BaseGridView<DtoAchievment, AchievementViewPresenter> NewAchievements(long pupilId, params string[] subjects)
+        {
+            ViewService.ShowLKarta(pupilId);
+            var page = Find<BaseGridView<DtoAchievment, AchievementViewPresenter>>(Active);
+            foreach (var subject in subjects)
+                WithDialogs(() => { page.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                    {
+                        var editor = Find<EditAchievementView>(form);
+                        editor.ActionDate = new DateTime(2026, 3, 1);
+                        editor.Subject = subject;
+                        Click(form, "OK");
+                    });
+            return page;
+        }
+
+        /// <summary>Closes the active card, dropping what is left unsaved.</summary>
+        private static void CloseCard()
+        {
+            ((IEditableDocumentView)Active).Document.IsDirty = false;
+            ViewService.CloseActiveDocument();
+        }
+
+        /// <summary>The pad list's context menu as it opens on the pupil's row.</summary>
+        private static ToolStripItemCollection MenuOn(BODataGridView grid, long pupilId)
+        {
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Id == pupilId).Selected = true;
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new CancelEventArgs() });
+            return grid.ContextMenuStrip.Items;
         }
 
         [Fact]
@@ -181,6 +219,59 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void TheChosenNewAchievementIsTheOneRemovedAndSaved()
+        {
+            var page = NewAchievements(Morozova, "Математика", "Физика");
+            var grid = Find<BODataGridView>(page);
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
+            page.RemoveRecordToolStripItem.PerformClick();
+            Assert.Equal(new[] { "Математика" }, page.DataList.Select(a => a.Subject));
+            Command<SaveActiveViewCommand>().Run();
+            Assert.Equal(new[] { "Математика" }, StudentService.GetStudentCard(Morozova).Achievements.Select(a => a.Subject));
+            CloseCard();
+        }
+
+        [Fact]
+        public void AchievementWithoutLevelOpensItsEditorOnDoubleClick()
+        {
+            var page = NewAchievements(Morozova, "Химия");
+            var grid = Find<BODataGridView>(page);
+            Assert.Null(page.DataList.Last().LevelType);
+            string subject = null;
+            WithDialogs(() =>
+                {
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.Rows.Count - 1) });
+                    return 0;
+                }, form => { subject = Find<EditAchievementView>(form).Subject; form.Close(); });
+            Assert.Equal("Химия", subject);
+            CloseCard();
+        }
+
+        [Fact]
+        public void ContextMenuEnablesChangeClassTypeAndDeleteForThePupilChosenAtEachOpening()
+        {
+            var card = StudentService.GetStudentCard(Morozova);
+            card.Orders.Add(new DtoOrderInfo { Date = new DateTime(2026, 9, 1) });
+            StudentService.SaveStudentCard(card);
+            try
+            {
+                var grid = Find<BODataGridView>((Control)OpenPadList());
+                Func<ToolStripItemCollection, bool[]> enabled = items =>
+                    items.Cast<ToolStripItem>().Where(i => i.Text == "Изменить параллель" || i.Text == "Удалить").Select(i => i.Enabled).ToArray();
+                Assert.Equal(new[] { false, false }, enabled(MenuOn(grid, Morozova)));
+                Assert.Equal(new[] { true, true }, enabled(MenuOn(grid, Pupils().First(p => p.Fio.Family == "Кузнецов").Id)));
+            }
+            finally
+            {
+                card = StudentService.GetStudentCard(Morozova);
+                card.Orders.Clear();
+                StudentService.SaveStudentCard(card);
+            }
+        }
+
+        [Fact]
         public void NewStudentAlreadyInTheListIsNotAddedTwice()
         {
             Command<ShowNewStudentsViewCommand>().Run();
@@ -231,6 +322,19 @@ namespace Tests.GUI
         {
             string path = Path.Combine(Path.GetTempPath(), "students-test.kcard");
             File.Delete(path);
+            var smirnova = Pupils().First(p => p.Fio.Family == "Смирнова").Id;
+            var card = StudentService.GetStudentCard(smirnova);
+            var original = StudentService.GetStudentCard(smirnova);
+            card.BirthCertificate = new DtoDocument("123456", "II-АБ", DocumentType.BirthCertificate, new DateTime(2019, 7, 10), "ЗАГС г. Твери", null);
+            card.FaktAddress = new DtoAddress("170000", "Тверская", "Тверь", "г", "Тверь", "ул", "Советская", "5", null, "12", null);
+            card.Family.Mother = new DtoParent(new Fio("Смирнова", "Ольга", "Ивановна"), new DateTime(1990, 1, 2), null, Sex.Female);
+            card.Family.TotalChildren = 2;
+            card.Deviation = new DtoDeviation { HealthDeviationType = new HealthDeviationType("нарушения зрения") };
+            card.Awards.Add(new DtoAward(-1, "Грамота", new DateTime(2025, 5, 20), "Школа № 1", "за учебу", false));
+            card.Achievements.Add(new DtoAchievment(new DateTime(2025, 4, 1), "Математика", null, null, null));
+            card.Contacts.Add(new DtoContact(-1, "8-900-000-00-00", "мать", ContactType.Phone, null));
+            card.PhysicalData.Add(new DtoPhysicalData { Date = new DateTime(2025, 9, 1), Height = 120, Weight = 23 });
+            StudentService.SaveStudentCard(card);
             var grid = Find<BODataGridView>((Control)OpenPadList());
             grid.ClearSelection();
             grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == "Смирнова").Selected = true;
@@ -243,6 +347,19 @@ namespace Tests.GUI
             var loaded = Pupils().Where(p => p.Fio.Family == "Смирнова").ToList();
             Assert.Equal(before + 1, loaded.Count);
             Assert.Contains(loaded, p => p.IsYellow && p.Fio.Name == "Анна");
+            StudentService.SaveStudentCard(original);
+
+            var copy = StudentService.GetStudentCard(loaded.Single(p => p.Id != smirnova).Id);
+            Assert.Equal(card.BirthCertificate, copy.BirthCertificate);
+            Assert.Null(copy.Passport);
+            Assert.Equal(card.FaktAddress, copy.FaktAddress);
+            Assert.Equal(card.Family.Mother, copy.Family.Mother);
+            Assert.Equal(2, copy.Family.TotalChildren);
+            Assert.Equal("нарушения зрения", copy.Deviation.HealthDeviationType.Text);
+            Assert.Equal(new[] { "Грамота" }, copy.Awards.Select(a => a.Name));
+            Assert.Equal(new[] { "Математика" }, copy.Achievements.Select(a => a.Subject));
+            Assert.Equal(new[] { "8-900-000-00-00" }, copy.Contacts.Select(c => c.ContactResource));
+            Assert.Equal(new[] { 120 }, copy.PhysicalData.Select(d => d.Height));
         }
 
         [Fact]

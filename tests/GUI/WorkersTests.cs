@@ -42,6 +42,7 @@ namespace Tests.GUI
     {
         private const long School = 101;
         private const long Sidorov = 7002;
+        private const long Lebedeva = 7005;
         private readonly long startOu;
 
         public WorkersTests()
@@ -381,6 +382,69 @@ namespace Tests.GUI
                 .Invoke(grid, new object[] {new DataGridViewCellEventArgs(0, count + 1)});
 
             Assert.Contains("Этот язык уже указан", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].ErrorText));
+        }
+
+        [Fact]
+        public void DeleteIsEnabledForTheNewWorkerChosenAtEachOpening()
+        {
+            WorkerService.SaveNewWorkers(new[] {new DtoNewWorker {Family = "Гусев", Name = "Илья", Sex = Sex.Male}});
+            long gusev = WorkerService.GetNewWorkers().Single(w => w.Fio.Family == "Гусев").Id;
+            var card = WorkerService.GetWorkerCard(gusev, DateTime.Now);
+            card.Orders.Add(new DtoOrderInfo {Date = new DateTime(2026, 9, 1)});
+            WorkerService.SaveWorkerCard(card);
+            try
+            {
+                ViewService.ShowDocument(new WorkerListView("Новые работники"), () => WorkerService.GetNewWorkers());
+                var grid = StartTests.Find<DataGridView>(Active);
+                Func<string, bool> deleteEnabledOn = family =>
+                    {
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().Single(r => family.Equals(r.Cells[0].Value)).Selected = true;
+                        Raise(grid.ContextMenuStrip, "OnOpening", new CancelEventArgs());
+                        return grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Удалить").Enabled;
+                    };
+
+                Assert.False(deleteEnabledOn("Гусев"));
+                Assert.True(deleteEnabledOn("Лебедева"));
+            }
+            finally
+            {
+                WorkerService.DeleteNewWorker(gusev);
+            }
+        }
+
+        [Fact]
+        public void UpgradeAndRetrainingWithoutADocumentKindOpenTheirEditorOnDoubleClick()
+        {
+            ViewService.ShowWorker(Lebedeva);
+            IWorkerQualificationView page = StartTests.Find<WorkerQualificationView>(Active);
+            Answering(() => { page.QualificationUpgradeView.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    var editor = StartTests.Find<EditQualificationUpgradeView>(form);
+                    editor.UpgradeType = new UpgradeType("курсы повышения квалификации");
+                    editor.Institution = null;
+                    editor.DocumentType = null;
+                    return Ok(form);
+                });
+            Answering(() => { page.RetrainingView.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    var editor = StartTests.Find<EditRetrainingView>(form);
+                    editor.Specialization = "Логопедия";
+                    editor.RetrainingDocumentType = null;
+                    return Ok(form);
+                });
+            Assert.Null(page.QualificationUpgradeView.DataList.Single().DocumentType);
+            Assert.Null(page.RetrainingView.DataList.Single().RetrainingDocumentType);
+
+            var opened = new List<string>();
+            foreach (var view in new[] {(Control)page.QualificationUpgradeView, (Control)page.RetrainingView})
+                Answering(() => { DoubleClickRow(StartTests.Find<DataGridView>(view), 0); return 0; }, form =>
+                    {
+                        opened.Add(StartTests.Find<EditQualificationDocumentView>(form).GetType().Name);
+                        form.Close();
+                        return true;
+                    });
+            Assert.Equal(new[] {"EditQualificationUpgradeView", "EditRetrainingView"}, opened);
         }
 
         /// <summary>The texts the view's error marks show.</summary>
