@@ -73,12 +73,11 @@ namespace Server.Services
             if (dtoDeviation != null)
                 card.Deviation = dtoDeviation;
             foreach (var award in XmlClassInfo.GetData<XmlAwardInfo>(message.XmlAwards).Awards ?? new List<XmlAward>())
-                card.Awards.Add(new DtoAward(-1, award.Name, award.AwardDate, award.GivenBy, award.Reason, false));
+                card.Awards.Add(StudentService.FromXml(award));
             foreach (var a in XmlClassInfo.GetData<XmlAchievementInfo>(message.XmlAchievement).Achievements ?? new List<XmlAchievement>())
-                card.Achievements.Add(new DtoAchievment(a.ActionDate, a.Subject, a.Level, a.Result, a.Action));
+                card.Achievements.Add(StudentService.FromXml(a));
             foreach (var p in XmlClassInfo.GetData<XmlPhysicalDataInfo>(message.XmlPhysicalData).XmlPhysicalDatas ?? new List<XmlPhysicalData>())
-                card.PhysicalData.Add(new DtoPhysicalData(-1, p.InspectionDate ?? p.Date, p.Height, p.Weight, p.Vision, p.HasChronicalDecease,
-                    p.HealthGroup, p.PtLessonGroup, p.Hearing, p.Bearing, p.SpeechDefect));
+                card.PhysicalData.Add(StudentService.FromXml(p));
             var years = XmlClassInfo.GetData<StudentXmlMarkWrapper>(message.XmlMarks).Years ?? new List<StudentXmlMarkYear>();
             foreach (var row in years.SelectMany(y => y.OUs).SelectMany(ou => ou.Marks.GroupBy(m => new {m.Parallel, m.Subject})))
             {

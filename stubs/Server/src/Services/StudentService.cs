@@ -329,13 +329,11 @@ namespace Server.Services
             };
             if (xml.Deviation != null && !xml.Deviation.Empty)
                 card.Deviation = new DtoDeviation(xml.Deviation);
-            card.Awards = (xml.AwardList ?? new List<XmlAward>()).Select(a => new DtoAward(Data.NewId(), a.Name, a.AwardDate, a.GivenBy, a.Reason, false)).ToList();
-            card.Achievements = (xml.AchievementList ?? new List<XmlAchievement>())
-                .Select(a => new DtoAchievment(Data.NewId(), a.ActionDate, a.Subject, a.Level, a.Result, a.Action)).ToList();
+            card.Awards = (xml.AwardList ?? new List<XmlAward>()).Select(FromXml).ToList();
+            card.Achievements = (xml.AchievementList ?? new List<XmlAchievement>()).Select(FromXml).ToList();
             card.Contacts = (xml.ContactList ?? new List<XmlContact>())
                 .Select(c => new DtoContact(Data.NewId(), c.ContactResource, c.Description, c.ContactType, c.ContactLocationType)).ToList();
-            card.PhysicalData = (xml.PDList ?? new List<XmlPhysicalData>()).Select(p => new DtoPhysicalData(Data.NewId(), p.InspectionDate, p.Height, p.Weight,
-                p.Vision, p.HasChronicalDecease, p.HealthGroup, p.PtLessonGroup, p.Hearing, p.Bearing, p.SpeechDefect)).ToList();
+            card.PhysicalData = (xml.PDList ?? new List<XmlPhysicalData>()).Select(FromXml).ToList();
             if (xml.MedicalInsurance != null)
                 card.MedicalInsurance = new DtoMedicalInsurance(xml.MedicalInsurance.Number, xml.MedicalInsurance.Seria, xml.MedicalInsurance.Company,
                     xml.MedicalInsurance.DateOfIssue, xml.MedicalInsurance.ExpiryDate);
@@ -349,6 +347,23 @@ namespace Server.Services
                 DocumentNumber = document.Number, DocumentSeria = document.Seria, DocumentDate = document.GivenDate, GivenBy = document.GivenBy,
                 DocumentTitle = document.OtherDocumentName, DocumentType = document.DocumentType, DocType = document.DocumentType
             };
+        }
+
+        // A pupil's award, achievement and physical data as a card file or an information message carries them, as new rows of his card.
+        internal static DtoAward FromXml(XmlAward a)
+        {
+            return new DtoAward(Data.NewId(), a.Name, a.AwardDate, a.GivenBy, a.Reason, false);
+        }
+
+        internal static DtoAchievment FromXml(XmlAchievement a)
+        {
+            return new DtoAchievment(Data.NewId(), a.ActionDate, a.Subject, a.Level, a.Result, a.Action);
+        }
+
+        internal static DtoPhysicalData FromXml(XmlPhysicalData p)
+        {
+            return new DtoPhysicalData(Data.NewId(), p.InspectionDate ?? p.Date, p.Height, p.Weight, p.Vision, p.HasChronicalDecease,
+                p.HealthGroup, p.PtLessonGroup, p.Hearing, p.Bearing, p.SpeechDefect);
         }
 
         private static DtoDocument FromXml(XmlDocument document)
