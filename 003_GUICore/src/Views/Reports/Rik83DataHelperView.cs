@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Contracts.DTO.Reports2009.Rik83;
 using GUI.Core.Documents;
+using VelneLin.BODataGridView;
 
 namespace GUI.Core.Views.Reports
 {
@@ -13,7 +14,8 @@ namespace GUI.Core.Views.Reports
     public class Rik83DataHelperView : DocumentViewBase, IRik83DataHelperView
     {
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
-        private readonly DataGridViewComboBoxColumn subject = new DataGridViewComboBoxColumn
+        // VelneLin's cell takes the chosen text back as the subject (Mono's own hands the text on).
+        private readonly ComboBoxColumn subject = new ComboBoxColumn(ComboBoxStyle.DropDownList)
             {
                 DataPropertyName = "ProfileSubject", HeaderText = "Профильный предмет", Width = 200, DisplayMember = "Text", ValueMember = "Key"
             };
