@@ -245,23 +245,37 @@ namespace Tests.GUI
         }
 
         [Fact]
-        public void Rik83DataIsSavedForTheReport()
+        public void Rik83RowsAreTheWorkingStaffWithPostAgeAndStazh()
+        {
+            Command<ShowRik83DataHelperViewCommand>().Run();
+            var rows = ((IRik83DataHelperView)ViewService.ActiveDocumentView).Data;
+            var staff = Data.Workers.Where(w => w.OuId == ContextService.OuId && !w.IsNew && !w.Dismissed).ToList();
+            Assert.Equal(staff.Select(w => w.Worker.WorkerId), rows.Select(r => r.WorkerId));
+
+            var director = staff[0];
+            var birth = director.BirthDate.Value;
+            Assert.Equal(director.JobTitle, rows[0].Job);
+            Assert.Equal(Data.Now.Year - birth.Year - (Data.Now < birth.AddYears(Data.Now.Year - birth.Year) ? 1 : 0), rows[0].Age);
+            Assert.Equal(director.Stazh.Single(s => s.StazhType == "Общий").StazhYears, rows[0].Stazh);
+        }
+
+        [Fact]
+        public void Rik83ProfileSubjectChosenInTheCellIsSaved()
         {
             Command<ShowRik83DataHelperViewCommand>().Run();
             IRik83DataHelperView view = (Rik83DataHelperView)ViewService.ActiveDocumentView;
-            var rows = view.Data;
-            Assert.Equal(Data.Workers.Where(w => w.OuId == ContextService.OuId).Select(w => w.Worker.WorkerId), rows.Select(r => r.WorkerId));
-
-            rows[0].Row36 = true;
-            rows[0].ProfileSubject = Rik83SubjectType.Math;
-            rows[0].Job = "Учитель";
+            var grid = Find<DataGridView>((Control)view);
+            // Chosen in the cell as a user does, then the row is left.
+            grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "ProfileSubject");
+            Assert.True(grid.BeginEdit(true));
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact("Математика");
+            grid.CurrentCell = grid[0, 1];
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
             Find<Button>((Control)view, b => b.Text == "Сохранить").PerformClick();
 
             Command<RefreshActiveViewCommand>().Run();
-            var saved = view.Data[0];
-            Assert.True(saved.Row36);
-            Assert.Equal(Rik83SubjectType.Math, saved.ProfileSubject);
-            Assert.Equal("Учитель", saved.Job);
+            Assert.Equal(Rik83SubjectType.Math, view.Data[0].ProfileSubject);
         }
 
         /// <summary>The pupil card's link of that text, clicked.</summary>

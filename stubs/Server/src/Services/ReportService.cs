@@ -167,10 +167,10 @@ namespace Server.Services
         }
         public DtoReport GenerateEgeReport(IList<DtoOu> ouList, bool bySubject) { throw new NotSupportedException(); }
         public DtoReport GenerateOtherTestReport(IList<DtoOu> ouList, bool bySubject, long testId) { throw new NotSupportedException(); }
-        /// <summary>The current OU's workers in this study year, as last saved.</summary>
+        /// <summary>The current OU's working staff (neither new nor dismissed) in this study year, as last saved.</summary>
         public IList<DtoRik83DataHelper> GetRik83DataHelpers()
         {
-            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker.WorkerId).ToList());
+            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId && !w.IsNew && !w.Dismissed).Select(w => w.Worker.WorkerId).ToList());
         }
         public IList<DtoRik83DataHelper> GetRik83DataHelpers(IList<long> workerIds)
         {
@@ -181,8 +181,11 @@ namespace Server.Services
             foreach (var workerId in workerIds)
             {
                 var saved = Data.Rik83DataHelpers.SingleOrDefault(h => h.WorkerId == workerId && h.StudyYearId == year);
-                var worker = Data.Workers.Single(w => w.Worker.WorkerId == workerId).Worker;
-                var helper = new DtoRik83DataHelper {Id = workerId, WorkerId = workerId, StudyYearId = year, Fio = worker.Fio};
+                var record = Data.Workers.Single(w => w.Worker.WorkerId == workerId);
+                // The post, the age at the server's date and the general stazh's years, unless saved otherwise.
+                var stazh = record.Stazh.FirstOrDefault(s => s.StazhType == WorkerService.GeneralStazh);
+                var helper = new DtoRik83DataHelper {Id = workerId, WorkerId = workerId, StudyYearId = year, Fio = record.Worker.Fio, Job = record.JobTitle,
+                    Age = record.BirthDate.HasValue ? Age(record.BirthDate.Value, Data.Now) : 0, Stazh = stazh != null ? stazh.StazhYears : 0};
                 if (saved != null) helper.UpdateFrom(saved);
                 helper.AvailableProfileSubjects = subjects;
                 result.Add(helper);
@@ -254,13 +257,7 @@ namespace Server.Services
             var classes = Classes(ouList, year);
             var all = Pupils(classes);
             var pupils = all.Where(s => s.Student.BirthDate.HasValue).ToList();
-            Func<ServerData.StudentRecord, int> age = s =>
-                {
-                    var birth = s.Student.BirthDate.Value.Date;
-                    int years = date.Year - birth.Year;
-                    if (birth > date.Date.AddYears(-years)) years--;
-                    return Math.Min(18, Math.Max(5, years));
-                };
+            Func<ServerData.StudentRecord, int> age = s => Math.Min(18, Math.Max(5, Age(s.Student.BirthDate.Value, date)));
             var high = new HashSet<long>(classes.Where(c => c.SchoolClass.Number >= 10).Select(c => c.SchoolClass.Id));
             var rows = new List<Rik76Razdel5Data>();
             for (int years = 5; years <= 18; years++)
@@ -306,6 +303,13 @@ namespace Server.Services
                     StudentCountClass11 = count(11, 11), StudentCountClass12 = count(12, 12), StudentCountClass10_12 = count(10, 12),
                     StudentCountClass1_12 = count(1, 12)
                 };
+        }
+
+        /// <summary>The full years from the birth date to the date.</summary>
+        private static int Age(DateTime birth, DateTime date)
+        {
+            int years = date.Year - birth.Year;
+            return birth.Date > date.Date.AddYears(-years) ? years - 1 : years;
         }
 
         /// <summary>The study year the date falls in; before the first one, the first.</summary>
