@@ -299,22 +299,16 @@ namespace Tests.GUI
         }
 
         [Fact]
-        public void PupilMarksArePrintedFromTheCardsHistory()
+        public void PupilMarksArePrintedFromTheMarksOfTheYear()
         {
-            var record = Data.Students.Last(s => s.SchoolClassId.HasValue);
-            var classType = Data.SchoolClasses.Single(c => c.SchoolClass.Id == record.SchoolClassId).SchoolClass.ClassType;
+            // Кузнецов's class 1002 takes Russian, mathematics and English; he has a 5 in Russian's first quarter (data file).
+            var record = Data.Students.Single(s => s.Student.StudentId == 5003);
             ClickCardLink(record, "Оценки");
-            record.Card.MarkHistory = new List<DtoMarkHistory>
-                {
-                    new DtoMarkHistory(classType, "Математика", "5", "4", "5", "5", "5", null, "5"),
-                    new DtoMarkHistory(classType == ClassType._1 ? ClassType._2 : ClassType._1, "Пение", "3", "3", "3", "3", "3", null, "3")
-                };
 
-            Command<RefreshActiveViewCommand>().Run();
             var lines = ReportLines();
             Assert.Contains(lines, l => l.StartsWith("Учащийся: " + record.Card.Fio.LongFio));
-            Assert.Contains(lines, l => l.Contains("Математика") && l.Contains("5    4    5    5    5"));
-            Assert.DoesNotContain(lines, l => l.Contains("Пение"));
+            Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^ 1  Русский язык\s+5 "));
+            Assert.Contains(lines, l => l.StartsWith(" 3  Английский язык"));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ using Contracts.DTO.StudentCard;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.DTO.Reports;
+using Contracts.DTO.StudyPlan;
 using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
@@ -142,17 +143,21 @@ namespace Server.Services
         }
         public DtoReport GenerateClassMasterReport(long schoolClassId, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
         public DtoReport GenerateStudyPeriodResultReport(IList<DtoOu> ouList, DateTime date, StandardMarkType standardMarkType) { throw new NotSupportedException(); }
-        /// <summary>The pupil's marks of this year's class by quarter, from the marks history of the card as last saved.</summary>
+        /// <summary>The pupil's marks of this year by subject and quarter: those of the lessons his groups take, as the marks screen shows them.</summary>
         public DtoReport GenerateStudentTabelReport(long studentId)
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
-            var history = record.Card != null && record.Card.MarkHistory != null ? record.Card.MarkHistory : new List<DtoMarkHistory>();
-            var lines = history.Where(m => schoolClass == null || m.ClassType == schoolClass.SchoolClass.ClassType)
-                .Select((m, i) => new StudentTabelLine
+            var lessons = schoolClass == null ? new List<DtoLessonInStudyPlan>() : Data.ClassLessons(schoolClass.SchoolClass.Id)
+                .Where(l => l.Groups.Any(g => Data.GroupStudents(Data.StudentGroup(g.Id)).Contains(record))).ToList();
+            Func<DtoLessonInStudyPlan, StandardMarkType, string> mark = (l, t) => Data.Marks
+                .Where(m => m.LessonId == l.Id && m.StudentId == record.Student.Id && m.Key == (long)t).Select(m => m.Value.ToStringValue()).FirstOrDefault();
+            var lines = lessons.Select((l, i) => new StudentTabelLine
                     {
-                        Number = (i + 1).ToString(), Subject = m.Subject, FirstQuarter = m.Ch1, SecondQuarter = m.Ch2,
-                        ThirdQuarter = m.Ch3, FourthQuarter = m.Ch4, Year = m.Year, Exam = m.Exam, Final = m.Final
+                        Number = (i + 1).ToString(), Subject = l.Subject.Subject, FirstQuarter = mark(l, StandardMarkType.FirstQuarter),
+                        SecondQuarter = mark(l, StandardMarkType.SecondQuarter), ThirdQuarter = mark(l, StandardMarkType.ThirdQuarter),
+                        FourthQuarter = mark(l, StandardMarkType.FourthQuarter), Year = mark(l, StandardMarkType.Year),
+                        Exam = mark(l, StandardMarkType.Exam), Final = mark(l, StandardMarkType.Final)
                     }).ToList();
             return new StudentTabelReport
                 {
