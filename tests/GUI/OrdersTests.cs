@@ -69,7 +69,7 @@ namespace Tests.GUI
         }
 
         /// <summary>The pupil chosen in the pad's list of the OU's pupils, his "Приказы" item opened, the order type's item clicked.</summary>
-        private static BaseOrderView NewStudentOrder(string family, string orderText, StudentType list = StudentType.InOu)
+        internal static BaseOrderView NewStudentOrder(string family, string orderText, StudentType list = StudentType.InOu)
         {
             Command<ShowStudentPadCommand>().Run();
             var tree = Find<TreeView>(Find<StudersPadView>((Form)App.Instance.Form));
@@ -86,12 +86,12 @@ namespace Tests.GUI
             return (BaseOrderView)Active;
         }
 
-        private static void Sign(BaseOrderView view)
+        internal static void Sign(BaseOrderView view)
         {
             Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
         }
 
-        private static void Publish(BaseOrderView view)
+        internal static void Publish(BaseOrderView view)
         {
             WithDialogs(() => { Click(view, "Издать"); return 0; }, form => form.DialogResult = DialogResult.OK);
         }

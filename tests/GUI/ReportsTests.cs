@@ -16,6 +16,7 @@ using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views.Lkarta.PrintStudentCard;
 using GUI.Core.Views.Orders;
+using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Reports;
 using GUI.Core.Views.Worker.T2;
 using Server;
@@ -242,6 +243,35 @@ namespace Tests.GUI
             generate.PerformClick();
             var row = ReportLines().Single(l => l.StartsWith("Состоит на конец периода")).Split(' ').Last();
             Assert.Equal(Pupils(view.OuSelectedList.Select(o => o.Id)).ToString(), row);
+        }
+
+        private static ServerData.StudentRecord left;
+
+        /// <summary>Морозова of 11 А leaves the OU by a published order of today ("Перемена места жительства"), once.</summary>
+        private static ServerData.StudentRecord LeftPupil()
+        {
+            if (left == null)
+            {
+                var view = OrdersTests.NewStudentOrder("Морозова", "О выбытии из ОУ");
+                OrdersTests.Sign(view);
+                Find<ComboBox>(Find<LeaveOuOrderView>(view), c => c.SelectedIndex < 0).SelectedIndex = 0;
+                OrdersTests.Publish(view);
+                left = Data.Students.Single(s => s.Student.Fio == "Морозова Ксения Олеговна");
+            }
+            return left;
+        }
+
+        [Fact]
+        public void MovementReportTakesTheStartFromThePeriodsOrders()
+        {
+            LeftPupil();
+            Command<ShowMovementReportCommand>().Run();
+            Find<Button>(Active, b => b.Text == "Сформировать").PerformClick();
+            var lines = ReportLines();
+            Func<string, int> total = reason => lines.Where(l => l.StartsWith(reason)).Sum(l => int.Parse(l.Split(' ').Last()));
+
+            Assert.Contains(lines, l => l.StartsWith("Выбыло: Перемена места жительства В муниципальное ОУ"));
+            Assert.Equal(total("Состоит на конец периода") - total("Прибыло: ") + total("Выбыло: "), total("Состояло на начало периода"));
         }
 
         [Fact]

@@ -109,6 +109,8 @@ namespace Server
         public readonly List<KeyValuePair<long, DtoMigrationMessage>> MigrationMessages = new List<KeyValuePair<long, DtoMigrationMessage>>();
         // The published orders (OrderService), each with its OrderInfo's OuId.
         public readonly List<Contracts.DTO.Orders.DtoBaseOrder> Orders = new List<Contracts.DTO.Orders.DtoBaseOrder>();
+        // The pupils' class changes that the published orders made (the movement of pupils).
+        public readonly List<ClassMoveRecord> ClassMoves = new List<ClassMoveRecord>();
         // The posts a worker may hold (DictionaryService.GetJobs); DtoJob.DirectorJobId is the director's.
         public readonly List<DtoJob> Jobs = new List<DtoJob>();
 
@@ -255,6 +257,19 @@ namespace Server
             public long StudentId;
             public long Key;
             public MarkValue Value;
+        }
+
+        /// <summary>
+        /// A pupil put in a class (To) or taken out of one (From) by a published order: its date and type, or the
+        /// leaving reason and place of a leaving order.
+        /// </summary>
+        public class ClassMoveRecord
+        {
+            public DateTime Date;
+            public long? From;
+            public long? To;
+            public string Reason;
+            public string Place;
         }
 
         /// <summary>

@@ -175,7 +175,10 @@ namespace Server.Services
                 foreach (var student in studentOrder.Students)
                 {
                     var record = Data.Students.Single(s => s.Student.Id == student.Id);
+                    var schoolClassId = record.SchoolClassId;
                     Apply(dto, record);
+                    if (record.SchoolClassId != schoolClassId)
+                        Data.ClassMoves.Add(ClassMove(dto, schoolClassId, record.SchoolClassId));
                     if (record.Card != null)
                         record.Card.Orders.Add(ServerData.Copy(dto.OrderInfo));
                 }
@@ -190,6 +193,17 @@ namespace Server.Services
                 Data.Orders.Single(o => o.Id == cancel.CancelledOrderInfo.Id).OrderInfo.CanceledBy = ServerData.Copy(dto.OrderInfo);
             Data.Orders.Add(ServerData.Copy(dto));
             return dto;
+        }
+
+        private static ServerData.ClassMoveRecord ClassMove(DtoBaseOrder dto, long? from, long? to)
+        {
+            var leave = dto as DtoLeaveOuOrder;
+            return new ServerData.ClassMoveRecord
+                {
+                    Date = dto.OrderInfo.Date.Date, From = from, To = to,
+                    Reason = leave != null && leave.LeavingReason != null ? leave.LeavingReason.Text : dto.OrderInfo.OrderType.Text,
+                    Place = leave != null && leave.LeavingPlace != null ? leave.LeavingPlace.Text : string.Empty
+                };
         }
 
         private static void Apply(DtoBaseOrder dto, ServerData.StudentRecord record)

@@ -42,8 +42,9 @@ namespace Server.Services
         public DtoReport GeneratePeriodReport(ReportType reportType, IList<DtoOu> ouList, DateTime beginDate, DateTime endDate) { throw new NotSupportedException(); }
         public DtoReport GenerateDateReport(ReportType reportType, IList<DtoOu> ouList, DateTime date) { throw new NotSupportedException(); }
         /// <summary>
-        /// The pupils of the chosen kinds of classes by grade. The data file holds no arrivals or
-        /// departures, so the period begins and ends with the pupils the classes hold.
+        /// The pupils of the chosen kinds of classes by grade: those the classes hold at the end (today's less those
+        /// the published orders put in one of them after it plus those they took out), at the start (the end's less
+        /// those put in in the period plus those taken out), and those put in and taken out in the period, by reason.
         /// </summary>
         public DtoReport GenerateMovementReport(bool corClass, bool dayClass, bool evnClass, DateTime beginDate, DateTime endDate, IList<DtoOu> ouList)
         {
@@ -51,10 +52,26 @@ namespace Server.Services
                 : c.EducationFormType == EducationFormType.Day ? dayClass : evnClass;
             var year = YearOf(endDate);
             var classes = Classes(ouList, year).Where(r => kind(r.SchoolClass)).ToList();
+            var grades = classes.ToDictionary(c => c.SchoolClass.Id, c => c.SchoolClass.Number);
+            var moves = Data.ClassMoves.SelectMany(m => new[] {new {m, Id = m.To, Sign = 1}, new {m, Id = m.From, Sign = -1}})
+                .Where(x => x.Id.HasValue && grades.ContainsKey(x.Id.Value))
+                .Select(x => new {x.m.Date, Grade = grades[x.Id.Value], x.Sign, Reason = (x.Sign > 0 ? "Прибыло: " : "Выбыло: ") + x.m.Reason, x.m.Place}).ToList();
+            var period = moves.Where(m => m.Date >= beginDate.Date && m.Date <= endDate.Date).ToList();
+            Func<int, int> end = grade => Pupils(classes.Where(c => c.SchoolClass.Number == grade)).Count
+                - moves.Where(m => m.Date > endDate.Date && m.Grade == grade).Sum(m => m.Sign);
             return new DtoMovementSerializableDate
                 {
-                    Table1 = new List<DtoMovement> {MovementRow("Состояло на начало периода", classes), MovementRow("Состоит на конец периода", classes)},
-                    Table2 = new List<DtoMovement>(),
+                    Table1 = new List<DtoMovement>
+                        {
+                            MovementRow("Состояло на начало периода", grade => end(grade) - period.Where(m => m.Grade == grade).Sum(m => m.Sign)),
+                            MovementRow("Состоит на конец периода", end)
+                        },
+                    Table2 = period.GroupBy(m => new {m.Reason, m.Place}).Select(g =>
+                        {
+                            var row = MovementRow(g.Key.Reason, grade => g.Count(m => m.Grade == grade));
+                            row.Place = g.Key.Place;
+                            return row;
+                        }).ToList(),
                     Period = new Period(beginDate, endDate)
                 };
         }
@@ -295,9 +312,9 @@ namespace Server.Services
             return Data.Students.Where(s => s.SchoolClassId.HasValue && ids.Contains(s.SchoolClassId.Value)).ToList();
         }
 
-        private static DtoMovement MovementRow(string reason, IList<ServerData.SchoolClassRecord> classes)
+        private static DtoMovement MovementRow(string reason, Func<int, int> ofGrade)
         {
-            Func<int, int, int> count = (from, to) => Pupils(classes.Where(c => c.SchoolClass.Number >= from && c.SchoolClass.Number <= to)).Count;
+            Func<int, int, int> count = (from, to) => Enumerable.Range(from, to - from + 1).Sum(ofGrade);
             return new DtoMovement
                 {
                     Reason = reason,
