@@ -10,7 +10,9 @@ using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Orders;
 using Contracts.DTO.Reports;
 using Contracts.DTO.Reports2009;
+using Contracts.DTO.StudentCard;
 using Contracts.Exceptions;
+using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
 using GUI.Core.Services;
@@ -326,6 +328,27 @@ namespace Tests.GUI
             Assert.IsType<PrintStudentCardView>(ViewService.ActiveDocumentView);
             Assert.Contains(ReportLines(), l => l.StartsWith("Фамилия:") && l.EndsWith(record.Student.Fio.Split(' ')[0]));
             Assert.Contains(ReportLines(), l => l.EndsWith(record.Student.BirthDate.Value.ToString("dd.MM.yyyy")));
+        }
+
+        [Fact]
+        public void PupilCardPrintsTheParentsAddressesOuEnrolmentAndLeaving()
+        {
+            var record = LeftPupil();
+            var ous = (IOuService)Start()["OuService"];
+            var passport = ous.GetPassport(Data.Ous[0].Id);
+            passport.GeneralData.Address = new DtoAddress("620000", "Свердловская", "Свердловская", "г.", "Екатеринбург", "ул.", "Ленина", "1", null, null, null);
+            ous.SavePassport(passport);
+            ClickCardLink(record, "Личная карта");
+            record.Card.Family.Mother = new DtoParent(new Fio("Морозова", "Ольга", "Ивановна"), null, null, Sex.Female);
+            record.Card.FaktAddress = new DtoAddress("620001", "Свердловская", "Свердловская", "г.", "Екатеринбург", "ул.", "Мира", "5", null, "7", null);
+
+            Command<RefreshActiveViewCommand>().Run();
+            var lines = ReportLines();
+            Assert.Contains(lines, l => l.Trim() == "Мать         Морозова Ольга Ивановна");
+            Assert.Contains(lines, l => l.Trim() == "Проживание: " + record.Card.FaktAddress);
+            Assert.Contains(lines, l => l == "Адрес ОУ:          " + passport.GeneralData.Address);
+            Assert.Contains(lines, l => l == "Дата зачисления:   " + Data.StudyYears.Min(y => y.BeginDate).ToString("dd.MM.yyyy"));
+            Assert.Contains(lines, l => l.StartsWith("Сведения о выбытии: приказ № ") && l.EndsWith(", Перемена места жительства, В муниципальное ОУ"));
         }
 
         [Fact]

@@ -15,6 +15,8 @@ using Contracts.DTO.StudentCard;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.DTO.Reports;
+using Contracts.DTO.Orders;
+using Contracts.DTO.OuPassport;
 using Contracts.DTO.StudyPlan;
 using Contracts.DTO;
 using Contracts.Services;
@@ -77,28 +79,40 @@ namespace Server.Services
         }
         public DtoReport GenerateSubjectTeacherReport(long workerId, StandardMarkType standardMarkType, DateTime date) { throw new NotSupportedException(); }
         public DtoReport GenerateClassRukReport(bool group, long? signerStavkaId, DateTime date) { throw new NotSupportedException(); }
+        /// <summary>
+        /// The pupil's card as last saved (else as the data file's line makes it), his OU and, for a pupil who left,
+        /// the order he left by, its OU his.
+        /// </summary>
         public DtoReport GeneratePrintValvalixCardReport(long studentId)
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
-            var student = record.Student;
-            var ou = Data.Ous.Single(o => o.Id == record.OuId);
+            var leave = record.OuId != 0 ? null : Data.Orders.OfType<DtoLeaveOuOrder>()
+                .LastOrDefault(o => !o.OrderInfo.IsCanceled && o.Students.Any(s => s.Id == studentId));
+            var ou = Data.Ous.Single(o => o.Id == (leave != null ? leave.OrderInfo.OuId : record.OuId));
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
-            // The card's general data as the client last saved it, else the data file's line.
-            var card = record.Card;
-            var sex = card != null ? card.Sex : student.Sex;
-            var birthDate = card != null ? card.BirthDate : student.BirthDate;
+            var card = StudentService.CardOf(record);
+            DtoOuPassport passport;
+            var parents = new[] {"Мать", "Отец", "Опекун"}.Zip(new[] {card.Family.Mother, card.Family.Father, card.Family.Trustee},
+                (type, parent) => parent == null || parent.Fio == null ? null : new DtoParentLight {Type = type, LongFio = parent.Fio.LongFio});
+            var addresses = new[] {"Регистрация", "Проживание"}.Zip(new[] {card.RegistrationAddress, card.FaktAddress},
+                (type, address) => address == null ? null : type + ": " + address);
             return new PrintStudentCardReport
                 {
-                    Fio = card != null ? card.Fio : ToFio(student.Fio),
-                    BirthCertificate = card != null ? card.BirthCertificate : null,
-                    Sex = sex.HasValue ? Data.EnumText("Sex", sex.ToString()) : string.Empty,
-                    LkNumber = card != null ? card.LkNumber : student.LkNumber,
-                    BirthDate = birthDate.HasValue ? birthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                    Fio = card.Fio,
+                    BirthCertificate = card.BirthCertificate,
+                    Sex = card.Sex.HasValue ? Data.EnumText("Sex", card.Sex.ToString()) : string.Empty,
+                    LkNumber = card.LkNumber,
+                    BirthDate = card.BirthDate.HasValue ? card.BirthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
                     OuName = ou.Name,
+                    OuAddress = Data.OuPassports.TryGetValue(ou.Id, out passport) && passport.GeneralData.Address != null ? passport.GeneralData.Address.ToString() : string.Empty,
                     ClassText = schoolClass != null ? schoolClass.SchoolClass.Title : string.Empty,
-                    Parents = new List<DtoParentLight>(),
-                    Addresses = new List<string>(),
-                    Awards = card != null ? card.Awards : null,
+                    // As the alphabet book: a pupil of the data file came at the start of its first study year.
+                    ClassInDate = (record.InDate ?? Data.StudyYears.Min(y => y.BeginDate)).ToString("dd.MM.yyyy"),
+                    Parents = parents.Where(p => p != null).ToList(),
+                    Addresses = addresses.Where(a => a != null).ToList(),
+                    Awards = card.Awards,
+                    OutInfo = leave == null ? string.Empty : string.Format("приказ № {0} от {1:dd.MM.yyyy}, {2}{3}", leave.OrderInfo.Number, leave.OrderInfo.Date,
+                        leave.LeavingReason != null ? leave.LeavingReason.Text : string.Empty, leave.LeavingPlace != null ? ", " + leave.LeavingPlace.Text : string.Empty),
                     Marks = new List<DtoStudentCardMark>(),
                     Absence = new List<DtoStudentCardMark>()
                 };
@@ -338,12 +352,6 @@ namespace Server.Services
         private static DtoStudyYear YearOf(DateTime date)
         {
             return Data.StudyYears.Where(y => y.BeginDate <= date).OrderBy(y => y.BeginDate).LastOrDefault() ?? Data.StudyYears[0];
-        }
-
-        private static Fio ToFio(string fio)
-        {
-            var parts = fio.Split(' ');
-            return new Fio(parts[0], parts.Length > 1 ? parts[1] : string.Empty, parts.Length > 2 ? parts[2] : string.Empty);
         }
     }
 }
