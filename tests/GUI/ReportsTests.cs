@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -362,6 +363,25 @@ namespace Tests.GUI
             Assert.Contains(lines, l => l.StartsWith("Учащийся: " + record.Card.Fio.LongFio));
             Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^ 1  Русский язык\s+5 "));
             Assert.Contains(lines, l => l.StartsWith(" 3  Английский язык"));
+        }
+
+        [Fact]
+        public void ReportIsPrintedFromItsPreview()
+        {
+            ClickCardLink(Data.Students.Single(s => s.Student.StudentId == 5003), "Оценки");
+            bool printed = false;
+            WithDialogs(() => { Find<Button>(Active, b => b.Text == "Печать").PerformClick(); return 0; }, form =>
+                {
+                    // Sent to the printer, not to the preview; stopped there, as the tests' machine may have no printer
+                    // (then the preview says so in a message box over it).
+                    var preview = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
+                    preview.Document.BeginPrint += (sender, e) => { if (preview.Document.PrintController is StandardPrintController) e.Cancel = printed = true; };
+                    var toolBar = Find<ToolBar>(preview);
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(toolBar.Buttons[0]) });
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToList()) open.Close();
+                });
+            Assert.True(printed);
         }
 
         [Fact]
