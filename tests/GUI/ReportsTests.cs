@@ -136,6 +136,30 @@ namespace Tests.GUI
             Assert.Throws<IxmenexException>(() => Click(CellMenu(view, 1, "ReportD8"), "Просмотр отчета"));
         }
 
+        /// <summary>Regions chosen together (with Shift or Ctrl) stay chosen on the right click that opens their menu, whose action takes them all.</summary>
+        [Fact]
+        public void CalculatedReportsOfSeveralRegionsAreMarkedTogether()
+        {
+            Command<ShowCalculatedReportViewCommand>().Run();
+            var view = (CalculatedReportView<DtoCalculatedReportsInfo>)ViewService.ActiveDocumentView;
+            var grid = Find<BODataGridView>(view);
+            int col = grid.Columns["ReportRik76Filials"].Index;
+            grid.ClearSelection();
+            grid[col, 0].Selected = grid[col, 1].Selected = true;
+            ContextMenuStrip menu = null;
+            Action<DtoCalculatedReportsInfo, DataGridViewCellContextMenuStripNeededEventArgs> opened = (row, e) => menu = e.ContextMenuStrip;
+            view.CellContextMenuStripNeeded += opened;
+            var cell = grid.GetCellDisplayRectangle(col, 1, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0) });
+            view.CellContextMenuStripNeeded -= opened;
+            menu.Close();
+            Click(menu.Items, "Отметить отчет как ненужный");
+
+            Assert.Equal(StatusType.Useless, Status(Data.Muos[0].Id, ReportType.Rik76Filials));
+            Assert.Equal(StatusType.Useless, Status(Data.Muos[1].Id, ReportType.Rik76Filials));
+        }
+
         /// <summary>The validation runs as a task on the server: its view is followed until the task ends.</summary>
         private static void WaitForTheEnd(Control validation)
         {

@@ -182,6 +182,29 @@ namespace VelneLin.BODataGridView
             base.OnCellClick(e);
         }
 
+        /// <summary>
+        /// As .NET's grid: a right click on a selected cell or row keeps the selection for its menu, and a click
+        /// with Ctrl adds the cell (or row) to it or takes it away. Mono's bound grid first selects the clicked one
+        /// alone. The cell's mouse down is raised as ever.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            DataGridViewCell cell = hit.RowIndex >= 0 && hit.ColumnIndex >= 0 ? this[hit.ColumnIndex, hit.RowIndex] : null;
+            bool toggle = e.Button == MouseButtons.Left && ModifierKeys == Keys.Control && MultiSelect;
+            if (cell == null || !toggle && (e.Button != MouseButtons.Right || !cell.Selected))
+            {
+                base.OnMouseDown(e);
+                return;
+            }
+            if (toggle && SelectionMode == DataGridViewSelectionMode.FullRowSelect)
+                cell.OwningRow.Selected = !cell.OwningRow.Selected;
+            else if (toggle)
+                cell.Selected = !cell.Selected;
+            var bounds = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+            OnCellMouseDown(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - bounds.X, e.Y - bounds.Y, e));
+        }
+
         #region Check boxes
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
