@@ -147,11 +147,14 @@ namespace Tests.GUI
             Find<ComboBox>(data, c => c.SelectedIndex < 0).SelectedIndex = 0;
             Publish(view);
             Assert.Null(Pupil("Григорьев"));
+            // His is the last leaving order: the reports' tests publish one too.
+            long id = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue)
+                .Where(o => o.OrderType.Key == OrderType.LeaveOuOrder).Max(o => o.Id);
 
             Command<OrderListCommand>().Run();
             var list = Active;
             var grid = Find<BODataGridView>(list);
-            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).OrderType.Key == OrderType.LeaveOuOrder);
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).Id == id);
             grid.ClearSelection();
             row.Selected = true;
             grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Отменить").PerformClick();
@@ -163,7 +166,7 @@ namespace Tests.GUI
             Publish(cancel);
 
             var orders = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue);
-            var leave = orders.Single(o => o.OrderType.Key == OrderType.LeaveOuOrder);
+            var leave = orders.Single(o => o.Id == id);
             Assert.True(leave.IsCanceled);
 
             ViewService.ShowDocument("OrderListView", null);
