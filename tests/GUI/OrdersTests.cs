@@ -71,7 +71,7 @@ namespace Tests.GUI
         }
 
         /// <summary>The pupil chosen in the pad's list of the OU's pupils, his "Приказы" item opened, the order type's item clicked.</summary>
-        private static BaseOrderView NewStudentOrder(string family, string orderText, StudentType list = StudentType.InOu)
+        internal static BaseOrderView NewStudentOrder(string family, string orderText, StudentType list = StudentType.InOu)
         {
             Command<ShowStudentPadCommand>().Run();
             var tree = Find<TreeView>(Find<StudersPadView>((Form)App.Instance.Form));
@@ -88,13 +88,13 @@ namespace Tests.GUI
             return (BaseOrderView)Active;
         }
 
-        private static void Sign(BaseOrderView view)
+        internal static void Sign(BaseOrderView view)
         {
             Find<ComboBox>(view, c => c.Items.Count > 0 && c.Items[0] is global::Contracts.DTO.Orders.DtoSigner).SelectedIndex = 0;
         }
 
         /// <summary>"Издать" clicked and the print form accepted; its lines.</summary>
-        private static string[] Publish(BaseOrderView view)
+        internal static string[] Publish(BaseOrderView view)
         {
             string[] lines = null;
             WithDialogs(() => { Click(view, "Издать"); return 0; }, form =>
@@ -157,11 +157,14 @@ namespace Tests.GUI
             Assert.Equal(new[] {"Смена места жительства", "Муниципальное ОУ"}, data.Controls.OfType<ComboBox>().Select(c => c.Text));
             Publish(view);
             Assert.Null(Pupil("Григорьев"));
+            // His is the last leaving order: the reports' tests publish one too.
+            long id = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue)
+                .Where(o => o.OrderType.Key == OrderType.LeaveOuOrder).Max(o => o.Id);
 
             Command<OrderListCommand>().Run();
             var list = Active;
             var grid = Find<BODataGridView>(list);
-            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).OrderType.Key == OrderType.LeaveOuOrder);
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DtoOrderInfo)r.DataBoundItem).Id == id);
             var leaveInfo = (DtoOrderInfo)row.DataBoundItem;
             grid.ClearSelection();
             row.Selected = true;
@@ -174,7 +177,7 @@ namespace Tests.GUI
             Assert.Contains(string.Format("Отменить приказ № {0} от {1:dd.MM.yyyy} «О выбытии из ОУ»", leaveInfo.Number, leaveInfo.Date), Publish(cancel));
 
             var orders = ((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue);
-            var leave = orders.Single(o => o.OrderType.Key == OrderType.LeaveOuOrder);
+            var leave = orders.Single(o => o.Id == id);
             Assert.True(leave.IsCanceled);
 
             ViewService.ShowDocument("OrderListView", null);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,11 +14,13 @@ using Contracts.DTO.Reports2009;
 using Contracts.DTO.StudentCard;
 using Contracts.DTO.Test;
 using Contracts.Exceptions;
+using Contracts.Services;
 using GUI.Core.Commands;
 using GUI.Core.Documents;
 using GUI.Core.Services;
 using GUI.Core.Views.Lkarta.PrintStudentCard;
 using GUI.Core.Views.Orders;
+using GUI.Core.Views.Orders.Student.LeaveOuOrder;
 using GUI.Core.Views.Reports;
 using GUI.Core.Views.Worker.T2;
 using Server;
@@ -132,6 +135,30 @@ namespace Tests.GUI
             Assert.Contains("Д-4", Data.JobLogs.Last().Message);
             Assert.Equal(new[] { "Просмотр отчета", "Генерация отчета" }, CellMenu(view, total, "ReportD4").Cast<ToolStripItem>().Select(i => i.Text));
             Assert.Throws<IxmenexException>(() => Click(CellMenu(view, 1, "ReportD8"), "Просмотр отчета"));
+        }
+
+        /// <summary>Regions chosen together (with Shift or Ctrl) stay chosen on the right click that opens their menu, whose action takes them all.</summary>
+        [Fact]
+        public void CalculatedReportsOfSeveralRegionsAreMarkedTogether()
+        {
+            Command<ShowCalculatedReportViewCommand>().Run();
+            var view = (CalculatedReportView<DtoCalculatedReportsInfo>)ViewService.ActiveDocumentView;
+            var grid = Find<BODataGridView>(view);
+            int col = grid.Columns["ReportRik76Filials"].Index;
+            grid.ClearSelection();
+            grid[col, 0].Selected = grid[col, 1].Selected = true;
+            ContextMenuStrip menu = null;
+            Action<DtoCalculatedReportsInfo, DataGridViewCellContextMenuStripNeededEventArgs> opened = (row, e) => menu = e.ContextMenuStrip;
+            view.CellContextMenuStripNeeded += opened;
+            var cell = grid.GetCellDisplayRectangle(col, 1, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0) });
+            view.CellContextMenuStripNeeded -= opened;
+            menu.Close();
+            Click(menu.Items, "Отметить отчет как ненужный");
+
+            Assert.Equal(StatusType.Useless, Status(Data.Muos[0].Id, ReportType.Rik76Filials));
+            Assert.Equal(StatusType.Useless, Status(Data.Muos[1].Id, ReportType.Rik76Filials));
         }
 
         /// <summary>The validation runs as a task on the server: its view is followed until the task ends.</summary>
@@ -434,24 +461,67 @@ namespace Tests.GUI
             Assert.Equal(Pupils(view.OuSelectedList.Select(o => o.Id)).ToString(), row);
         }
 
+        private static ServerData.StudentRecord left;
+
+        /// <summary>Морозова of 11 А leaves the OU by a published order of today ("Смена места жительства"), once.</summary>
+        private static ServerData.StudentRecord LeftPupil()
+        {
+            if (left == null)
+            {
+                var view = OrdersTests.NewStudentOrder("Морозова", "О выбытии из ОУ");
+                OrdersTests.Sign(view);
+                Find<ComboBox>(Find<LeaveOuOrderView>(view), c => c.SelectedIndex < 0).SelectedIndex = 0;
+                OrdersTests.Publish(view);
+                left = Data.Students.Single(s => s.Student.Fio == "Морозова Ксения Олеговна");
+            }
+            return left;
+        }
+
         [Fact]
-        public void Rik83DataIsSavedForTheReport()
+        public void MovementReportTakesTheStartFromThePeriodsOrders()
+        {
+            LeftPupil();
+            Command<ShowMovementReportCommand>().Run();
+            Find<Button>(Active, b => b.Text == "Сформировать").PerformClick();
+            var lines = ReportLines();
+            Func<string, int> total = reason => lines.Where(l => l.StartsWith(reason)).Sum(l => int.Parse(l.Split(' ').Last()));
+
+            Assert.Contains(lines, l => l.StartsWith("Выбыло: Смена места жительства Муниципальное ОУ"));
+            Assert.Equal(total("Состоит на конец периода") - total("Прибыло: ") + total("Выбыло: "), total("Состояло на начало периода"));
+        }
+
+        [Fact]
+        public void Rik83RowsAreTheWorkingStaffWithPostAgeAndStazh()
+        {
+            Command<ShowRik83DataHelperViewCommand>().Run();
+            var rows = ((IRik83DataHelperView)ViewService.ActiveDocumentView).Data;
+            var staff = Data.Workers.Where(w => w.OuId == ContextService.OuId && !w.IsNew && !w.Dismissed).ToList();
+            Assert.Equal(staff.Select(w => w.Worker.WorkerId), rows.Select(r => r.WorkerId));
+
+            var director = staff[0];
+            var birth = director.BirthDate.Value;
+            Assert.Equal(director.JobTitle, rows[0].Job);
+            Assert.Equal(Data.Now.Year - birth.Year - (Data.Now < birth.AddYears(Data.Now.Year - birth.Year) ? 1 : 0), rows[0].Age);
+            Assert.Equal(director.Stazh.Single(s => s.StazhType == "Общий").StazhYears, rows[0].Stazh);
+        }
+
+        [Fact]
+        public void Rik83ProfileSubjectChosenInTheCellIsSaved()
         {
             Command<ShowRik83DataHelperViewCommand>().Run();
             IRik83DataHelperView view = (Rik83DataHelperView)ViewService.ActiveDocumentView;
-            var rows = view.Data;
-            Assert.Equal(Data.Workers.Where(w => w.OuId == ContextService.OuId).Select(w => w.Worker.WorkerId), rows.Select(r => r.WorkerId));
-
-            rows[0].Row36 = true;
-            rows[0].ProfileSubject = Rik83SubjectType.Math;
-            rows[0].Job = "Учитель";
+            var grid = Find<DataGridView>((Control)view);
+            // Chosen in the cell as a user does, then the row is left.
+            grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "ProfileSubject");
+            Assert.True(grid.BeginEdit(true));
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact("Математика");
+            grid.CurrentCell = grid[0, 1];
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
             Find<Button>((Control)view, b => b.Text == "Сохранить").PerformClick();
 
             Command<RefreshActiveViewCommand>().Run();
-            var saved = view.Data[0];
-            Assert.True(saved.Row36);
-            Assert.Equal(Rik83SubjectType.Math, saved.ProfileSubject);
-            Assert.Equal("Учитель", saved.Job);
+            Assert.Equal(Rik83SubjectType.Math, view.Data[0].ProfileSubject);
         }
 
         /// <summary>The pupil card's link of that text, clicked.</summary>
@@ -475,22 +545,56 @@ namespace Tests.GUI
         }
 
         [Fact]
-        public void PupilMarksArePrintedFromTheCardsHistory()
+        public void PupilCardPrintsTheParentsAddressesOuEnrolmentAndLeaving()
         {
-            var record = Data.Students.Last(s => s.SchoolClassId.HasValue);
-            var classType = Data.SchoolClasses.Single(c => c.SchoolClass.Id == record.SchoolClassId).SchoolClass.ClassType;
-            ClickCardLink(record, "Оценки");
-            record.Card.MarkHistory = new List<DtoMarkHistory>
-                {
-                    new DtoMarkHistory(classType, "Математика", "5", "4", "5", "5", "5", null, "5"),
-                    new DtoMarkHistory(classType == ClassType._1 ? ClassType._2 : ClassType._1, "Пение", "3", "3", "3", "3", "3", null, "3")
-                };
+            var record = LeftPupil();
+            var ous = (IOuService)Start()["OuService"];
+            var passport = ous.GetPassport(Data.Ous[0].Id);
+            passport.GeneralData.Address = new DtoAddress("620000", "Свердловская", "Свердловская", "г.", "Екатеринбург", "ул.", "Ленина", "1", null, null, null);
+            ous.SavePassport(passport);
+            ClickCardLink(record, "Личная карта");
+            record.Card.Family.Mother = new DtoParent(new Fio("Морозова", "Ольга", "Ивановна"), null, null, Sex.Female);
+            record.Card.FaktAddress = new DtoAddress("620001", "Свердловская", "Свердловская", "г.", "Екатеринбург", "ул.", "Мира", "5", null, "7", null);
 
             Command<RefreshActiveViewCommand>().Run();
             var lines = ReportLines();
+            Assert.Contains(lines, l => l.Trim() == "Мать         Морозова Ольга Ивановна");
+            Assert.Contains(lines, l => l.Trim() == "Проживание: " + record.Card.FaktAddress);
+            Assert.Contains(lines, l => l == "Адрес ОУ:          " + passport.GeneralData.Address);
+            Assert.Contains(lines, l => l == "Дата зачисления:   " + Data.StudyYears.Min(y => y.BeginDate).ToString("dd.MM.yyyy"));
+            Assert.Contains(lines, l => l.StartsWith("Сведения о выбытии: приказ № ") && l.EndsWith(", Смена места жительства, Муниципальное ОУ"));
+        }
+
+        [Fact]
+        public void PupilMarksArePrintedFromTheMarksOfTheYear()
+        {
+            // Кузнецов's class 1002 takes Russian, mathematics and English; he has a 5 in Russian's first quarter (data file).
+            var record = Data.Students.Single(s => s.Student.StudentId == 5003);
+            ClickCardLink(record, "Оценки");
+
+            var lines = ReportLines();
             Assert.Contains(lines, l => l.StartsWith("Учащийся: " + record.Card.Fio.LongFio));
-            Assert.Contains(lines, l => l.Contains("Математика") && l.Contains("5    4    5    5    5"));
-            Assert.DoesNotContain(lines, l => l.Contains("Пение"));
+            Assert.Contains(lines, l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^ 1  Русский язык\s+5 "));
+            Assert.Contains(lines, l => l.StartsWith(" 3  Английский язык"));
+        }
+
+        [Fact]
+        public void ReportIsPrintedFromItsPreview()
+        {
+            ClickCardLink(Data.Students.Single(s => s.Student.StudentId == 5003), "Оценки");
+            bool printed = false;
+            WithDialogs(() => { Find<Button>(Active, b => b.Text == "Печать").PerformClick(); return 0; }, form =>
+                {
+                    // Sent to the printer, not to the preview; stopped there, as the tests' machine may have no printer
+                    // (then the preview says so in a message box over it).
+                    var preview = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
+                    preview.Document.BeginPrint += (sender, e) => { if (preview.Document.PrintController is StandardPrintController) e.Cancel = printed = true; };
+                    var toolBar = Find<ToolBar>(preview);
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(toolBar.Buttons[0]) });
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToList()) open.Close();
+                });
+            Assert.True(printed);
         }
 
         [Fact]

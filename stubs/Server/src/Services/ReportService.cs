@@ -15,6 +15,9 @@ using Contracts.DTO.StudentCard;
 using Contracts.DTO.Dictionaries;
 using Contracts.DTO.Reports2009.Rik83;
 using Contracts.DTO.Reports;
+using Contracts.DTO.Orders;
+using Contracts.DTO.OuPassport;
+using Contracts.DTO.StudyPlan;
 using Contracts.DTO;
 using Contracts.Services;
 using System.Collections.Generic;
@@ -38,8 +41,9 @@ namespace Server.Services
             return Compute(reportType, ouList, YearOf(date), date);
         }
         /// <summary>
-        /// The pupils of the chosen kinds of classes by grade. The data file holds no arrivals or
-        /// departures, so the period begins and ends with the pupils the classes hold.
+        /// The pupils of the chosen kinds of classes by grade: those the classes hold at the end (today's less those
+        /// the published orders put in one of them after it plus those they took out), at the start (the end's less
+        /// those put in in the period plus those taken out), and those put in and taken out in the period, by reason.
         /// </summary>
         public DtoReport GenerateMovementReport(bool corClass, bool dayClass, bool evnClass, DateTime beginDate, DateTime endDate, IList<DtoOu> ouList)
         {
@@ -47,35 +51,63 @@ namespace Server.Services
                 : c.EducationFormType == EducationFormType.Day ? dayClass : evnClass;
             var year = YearOf(endDate);
             var classes = Classes(ouList, year).Where(r => kind(r.SchoolClass)).ToList();
+            var grades = classes.ToDictionary(c => c.SchoolClass.Id, c => c.SchoolClass.Number);
+            var moves = Data.ClassMoves.SelectMany(m => new[] {new {m, Id = m.To, Sign = 1}, new {m, Id = m.From, Sign = -1}})
+                .Where(x => x.Id.HasValue && grades.ContainsKey(x.Id.Value))
+                .Select(x => new {x.m.Date, Grade = grades[x.Id.Value], x.Sign, Reason = (x.Sign > 0 ? "Прибыло: " : "Выбыло: ") + x.m.Reason, x.m.Place}).ToList();
+            var period = moves.Where(m => m.Date >= beginDate.Date && m.Date <= endDate.Date).ToList();
+            Func<int, int> end = grade => Pupils(classes.Where(c => c.SchoolClass.Number == grade)).Count
+                - moves.Where(m => m.Date > endDate.Date && m.Grade == grade).Sum(m => m.Sign);
             return new DtoMovementSerializableDate
                 {
-                    Table1 = new List<DtoMovement> {MovementRow("Состояло на начало периода", classes), MovementRow("Состоит на конец периода", classes)},
-                    Table2 = new List<DtoMovement>(),
+                    Table1 = new List<DtoMovement>
+                        {
+                            MovementRow("Состояло на начало периода", grade => end(grade) - period.Where(m => m.Grade == grade).Sum(m => m.Sign)),
+                            MovementRow("Состоит на конец периода", end)
+                        },
+                    Table2 = period.GroupBy(m => new {m.Reason, m.Place}).Select(g =>
+                        {
+                            var row = MovementRow(g.Key.Reason, grade => g.Count(m => m.Grade == grade));
+                            row.Place = g.Key.Place;
+                            return row;
+                        }).ToList(),
                     Period = new Period(beginDate, endDate)
                 };
         }
+        /// <summary>
+        /// The pupil's card as last saved (else as the data file's line makes it), his OU and, for a pupil who left,
+        /// the order he left by, its OU his.
+        /// </summary>
         public DtoReport GeneratePrintValvalixCardReport(long studentId)
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
-            var student = record.Student;
-            var ou = Data.Ous.Single(o => o.Id == record.OuId);
+            var leave = record.OuId != 0 ? null : Data.Orders.OfType<DtoLeaveOuOrder>()
+                .LastOrDefault(o => !o.OrderInfo.IsCanceled && o.Students.Any(s => s.Id == studentId));
+            var ou = Data.Ous.Single(o => o.Id == (leave != null ? leave.OrderInfo.OuId : record.OuId));
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
-            // The card's general data as the client last saved it, else the data file's line.
-            var card = record.Card;
-            var sex = card != null ? card.Sex : student.Sex;
-            var birthDate = card != null ? card.BirthDate : student.BirthDate;
+            var card = StudentService.CardOf(record);
+            DtoOuPassport passport;
+            var parents = new[] {"Мать", "Отец", "Опекун"}.Zip(new[] {card.Family.Mother, card.Family.Father, card.Family.Trustee},
+                (type, parent) => parent == null || parent.Fio == null ? null : new DtoParentLight {Type = type, LongFio = parent.Fio.LongFio});
+            var addresses = new[] {"Регистрация", "Проживание"}.Zip(new[] {card.RegistrationAddress, card.FaktAddress},
+                (type, address) => address == null ? null : type + ": " + address);
             return new PrintStudentCardReport
                 {
-                    Fio = card != null ? card.Fio : ToFio(student.Fio),
-                    BirthCertificate = card != null ? card.BirthCertificate : null,
-                    Sex = sex.HasValue ? Data.EnumText("Sex", sex.ToString()) : string.Empty,
-                    LkNumber = card != null ? card.LkNumber : student.LkNumber,
-                    BirthDate = birthDate.HasValue ? birthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                    Fio = card.Fio,
+                    BirthCertificate = card.BirthCertificate,
+                    Sex = card.Sex.HasValue ? Data.EnumText("Sex", card.Sex.ToString()) : string.Empty,
+                    LkNumber = card.LkNumber,
+                    BirthDate = card.BirthDate.HasValue ? card.BirthDate.Value.ToString("dd.MM.yyyy") : string.Empty,
                     OuName = ou.Name,
+                    OuAddress = Data.OuPassports.TryGetValue(ou.Id, out passport) && passport.GeneralData.Address != null ? passport.GeneralData.Address.ToString() : string.Empty,
                     ClassText = schoolClass != null ? schoolClass.SchoolClass.Title : string.Empty,
-                    Parents = new List<DtoParentLight>(),
-                    Addresses = new List<string>(),
-                    Awards = card != null ? card.Awards : null,
+                    // As the alphabet book: a pupil of the data file came at the start of its first study year.
+                    ClassInDate = (record.InDate ?? Data.StudyYears.Min(y => y.BeginDate)).ToString("dd.MM.yyyy"),
+                    Parents = parents.Where(p => p != null).ToList(),
+                    Addresses = addresses.Where(a => a != null).ToList(),
+                    Awards = card.Awards,
+                    OutInfo = leave == null ? string.Empty : string.Format("приказ № {0} от {1:dd.MM.yyyy}, {2}{3}", leave.OrderInfo.Number, leave.OrderInfo.Date,
+                        leave.LeavingReason != null ? leave.LeavingReason.Text : string.Empty, leave.LeavingPlace != null ? ", " + leave.LeavingPlace.Text : string.Empty),
                     Marks = new List<DtoStudentCardMark>(),
                     Absence = new List<DtoStudentCardMark>()
                 };
@@ -135,17 +167,21 @@ namespace Server.Services
             }
             return new StudentsInClassReportData {ReportType = ReportType.StudentsInClass, Table = table};
         }
-        /// <summary>The pupil's marks of this year's class by quarter, from the marks history of the card as last saved.</summary>
+        /// <summary>The pupil's marks of this year by subject and quarter: those of the lessons his groups take, as the marks screen shows them.</summary>
         public DtoReport GenerateStudentTabelReport(long studentId)
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
-            var history = record.Card != null && record.Card.MarkHistory != null ? record.Card.MarkHistory : new List<DtoMarkHistory>();
-            var lines = history.Where(m => schoolClass == null || m.ClassType == schoolClass.SchoolClass.ClassType)
-                .Select((m, i) => new StudentTabelLine
+            var lessons = schoolClass == null ? new List<DtoLessonInStudyPlan>() : Data.ClassLessons(schoolClass.SchoolClass.Id)
+                .Where(l => l.Groups.Any(g => Data.GroupStudents(Data.StudentGroup(g.Id)).Contains(record))).ToList();
+            Func<DtoLessonInStudyPlan, StandardMarkType, string> mark = (l, t) => Data.Marks
+                .Where(m => m.LessonId == l.Id && m.StudentId == record.Student.Id && m.Key == (long)t).Select(m => m.Value.ToStringValue()).FirstOrDefault();
+            var lines = lessons.Select((l, i) => new StudentTabelLine
                     {
-                        Number = (i + 1).ToString(), Subject = m.Subject, FirstQuarter = m.Ch1, SecondQuarter = m.Ch2,
-                        ThirdQuarter = m.Ch3, FourthQuarter = m.Ch4, Year = m.Year, Exam = m.Exam, Final = m.Final
+                        Number = (i + 1).ToString(), Subject = l.Subject.Subject, FirstQuarter = mark(l, StandardMarkType.FirstQuarter),
+                        SecondQuarter = mark(l, StandardMarkType.SecondQuarter), ThirdQuarter = mark(l, StandardMarkType.ThirdQuarter),
+                        FourthQuarter = mark(l, StandardMarkType.FourthQuarter), Year = mark(l, StandardMarkType.Year),
+                        Exam = mark(l, StandardMarkType.Exam), Final = mark(l, StandardMarkType.Final)
                     }).ToList();
             return new StudentTabelReport
                 {
@@ -158,10 +194,10 @@ namespace Server.Services
                     Info = lines
                 };
         }
-        /// <summary>The current OU's workers in this study year, as last saved.</summary>
+        /// <summary>The current OU's working staff (neither new nor dismissed) in this study year, as last saved.</summary>
         public IList<DtoRik83DataHelper> GetRik83DataHelpers()
         {
-            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId).Select(w => w.Worker.WorkerId).ToList());
+            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId && !w.IsNew && !w.Dismissed).Select(w => w.Worker.WorkerId).ToList());
         }
         public IList<DtoRik83DataHelper> GetRik83DataHelpers(IList<long> workerIds)
         {
@@ -172,8 +208,11 @@ namespace Server.Services
             foreach (var workerId in workerIds)
             {
                 var saved = Data.Rik83DataHelpers.SingleOrDefault(h => h.WorkerId == workerId && h.StudyYearId == year);
-                var worker = Data.Workers.Single(w => w.Worker.WorkerId == workerId).Worker;
-                var helper = new DtoRik83DataHelper {Id = workerId, WorkerId = workerId, StudyYearId = year, Fio = worker.Fio};
+                var record = Data.Workers.Single(w => w.Worker.WorkerId == workerId);
+                // The post, the age at the server's date and the general stazh's years, unless saved otherwise.
+                var stazh = record.Stazh.FirstOrDefault(s => s.StazhType == WorkerService.GeneralStazh);
+                var helper = new DtoRik83DataHelper {Id = workerId, WorkerId = workerId, StudyYearId = year, Fio = record.Worker.Fio, Job = record.JobTitle,
+                    Age = record.BirthDate.HasValue ? Age(record.BirthDate.Value, Data.Now) : 0, Stazh = stazh != null ? stazh.StazhYears : 0};
                 if (saved != null) helper.UpdateFrom(saved);
                 helper.AvailableProfileSubjects = subjects;
                 result.Add(helper);
@@ -280,9 +319,9 @@ namespace Server.Services
             return Data.Students.Where(s => s.SchoolClassId.HasValue && ids.Contains(s.SchoolClassId.Value)).ToList();
         }
 
-        private static DtoMovement MovementRow(string reason, IList<ServerData.SchoolClassRecord> classes)
+        private static DtoMovement MovementRow(string reason, Func<int, int> ofGrade)
         {
-            Func<int, int, int> count = (from, to) => Pupils(classes.Where(c => c.SchoolClass.Number >= from && c.SchoolClass.Number <= to)).Count;
+            Func<int, int, int> count = (from, to) => Enumerable.Range(from, to - from + 1).Sum(ofGrade);
             return new DtoMovement
                 {
                     Reason = reason,
@@ -299,12 +338,6 @@ namespace Server.Services
         private static DtoStudyYear YearOf(DateTime date)
         {
             return Data.StudyYears.Where(y => y.BeginDate <= date).OrderBy(y => y.BeginDate).LastOrDefault() ?? Data.StudyYears[0];
-        }
-
-        private static Fio ToFio(string fio)
-        {
-            var parts = fio.Split(' ');
-            return new Fio(parts[0], parts.Length > 1 ? parts[1] : string.Empty, parts.Length > 2 ? parts[2] : string.Empty);
         }
     }
 }
