@@ -91,6 +91,12 @@ namespace Server.Services
                 .Select(p => p.Value);
         }
 
+        /// <summary>The lessons of the class that the pupil's groups take.</summary>
+        private static IEnumerable<DtoLessonInStudyPlan> PupilLessons(long schoolClassId, long studentId)
+        {
+            return Data.ClassLessons(schoolClassId).Where(l => l.Groups.Any(g => Data.GroupStudents(Data.StudentGroup(g.Id)).Any(s => s.Student.Id == studentId)));
+        }
+
         private static MarkValue Mark(long lessonId, long studentId, StandardMarkType type)
         {
             return Data.Marks.Where(m => m.LessonId == lessonId && m.StudentId == studentId && m.Key == (long)type)
@@ -188,8 +194,7 @@ namespace Server.Services
                     foreach (var pupil in Data.ClassStudents(schoolClass.SchoolClass.Id))
                     {
                         var id = pupil.Student.Id;
-                        var marks = Data.ClassLessons(schoolClass.SchoolClass.Id)
-                            .Where(l => l.Groups.Any(g => Data.GroupStudents(Data.StudentGroup(g.Id)).Any(s => s.Student.Id == id)))
+                        var marks = PupilLessons(schoolClass.SchoolClass.Id, id)
                             .Select(l => Mark(l.Id, id, standardMarkType)).Where(m => m != MarkValue.EmptyMark).ToList();
                         var grades = marks.Where(m => m >= MarkValue.One && m <= MarkValue.Five).ToList();
                         row.Total++;

@@ -172,10 +172,8 @@ namespace Server.Services
         {
             var record = Data.Students.Single(s => s.Student.StudentId == studentId);
             var schoolClass = Data.SchoolClasses.SingleOrDefault(c => c.SchoolClass.Id == record.SchoolClassId);
-            var lessons = schoolClass == null ? new List<DtoLessonInStudyPlan>() : Data.ClassLessons(schoolClass.SchoolClass.Id)
-                .Where(l => l.Groups.Any(g => Data.GroupStudents(Data.StudentGroup(g.Id)).Contains(record))).ToList();
-            Func<DtoLessonInStudyPlan, StandardMarkType, string> mark = (l, t) => Data.Marks
-                .Where(m => m.LessonId == l.Id && m.StudentId == record.Student.Id && m.Key == (long)t).Select(m => m.Value.ToStringValue()).FirstOrDefault();
+            var lessons = schoolClass == null ? new List<DtoLessonInStudyPlan>() : PupilLessons(schoolClass.SchoolClass.Id, record.Student.Id).ToList();
+            Func<DtoLessonInStudyPlan, StandardMarkType, string> mark = (l, t) => Mark(l.Id, record.Student.Id, t).ToStringValue();
             var lines = lessons.Select((l, i) => new StudentTabelLine
                     {
                         Number = (i + 1).ToString(), Subject = l.Subject.Subject, FirstQuarter = mark(l, StandardMarkType.FirstQuarter),
@@ -197,7 +195,7 @@ namespace Server.Services
         /// <summary>The current OU's working staff (neither new nor dismissed) in this study year, as last saved.</summary>
         public IList<DtoRik83DataHelper> GetRik83DataHelpers()
         {
-            return GetRik83DataHelpers(Data.Workers.Where(w => w.OuId == Data.OuId && !w.IsNew && !w.Dismissed).Select(w => w.Worker.WorkerId).ToList());
+            return GetRik83DataHelpers(WorkerService.OuStaff.Select(w => w.Worker.WorkerId).ToList());
         }
         public IList<DtoRik83DataHelper> GetRik83DataHelpers(IList<long> workerIds)
         {

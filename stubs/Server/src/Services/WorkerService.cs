@@ -30,6 +30,12 @@ namespace Server.Services
             get { return Data.Workers.Where(w => w.OuId == Data.OuId); }
         }
 
+        /// <summary>The current OU's working staff: neither new nor dismissed.</summary>
+        internal static IEnumerable<ServerData.WorkerRecord> OuStaff
+        {
+            get { return OuWorkers.Where(w => !w.IsNew && !w.Dismissed); }
+        }
+
         private static IList<DtoWorkerGridItem> GridItems(IEnumerable<ServerData.WorkerRecord> workers)
         {
             return workers.OrderBy(w => w.Worker.Fio.LongFio).Select(w => new DtoWorkerGridItem(w.Worker.Id, w.Worker.Fio)).ToList();
@@ -75,7 +81,7 @@ namespace Server.Services
         /// </summary>
         public DtoWorkersPad GetWorkersSummary()
         {
-            var jobs = OuWorkers.Where(w => !w.IsNew && !w.Dismissed && w.JobId != null)
+            var jobs = OuStaff.Where(w => w.JobId != null)
                 .GroupBy(w => w.JobId.Value)
                 .Select(g => new DtoJobsTreeItem(JobType.Primary, g.First().JobGroup, g.Key, g.First().JobTitle, g.Count()))
                 .OrderBy(j => j.JobGroupType).ThenBy(j => j.JobTitle).ToList();
@@ -84,7 +90,7 @@ namespace Server.Services
 
         public IList<DtoWorkerGridItem> GetWorkersByJob(JobType jobType, long jobId)
         {
-            return GridItems(OuWorkers.Where(w => !w.IsNew && !w.Dismissed && w.JobId == jobId && jobType == JobType.Primary));
+            return GridItems(OuStaff.Where(w => w.JobId == jobId && jobType == JobType.Primary));
         }
 
         public IList<DtoWorkerGridItem> GetOldWorkers()
@@ -104,8 +110,7 @@ namespace Server.Services
                 return null;
             // The lessons are the study plans' of the current year that the worker teaches.
             var card = ServerData.Copy(CardOf(record));
-            card.Lessons = Data.AllLessons().Where(p => p.Key.StudyYearId == Data.StudyYear.Id && p.Value.Teacher != null && p.Value.Teacher.Id == workerId)
-                .Select(p => OuService.LessonOf(p.Value)).ToList();
+            card.Lessons = ReportService.TeacherLessons(workerId, Data.StudyYear).Select(OuService.LessonOf).ToList();
             return card;
         }
 
@@ -271,8 +276,7 @@ namespace Server.Services
         /// <summary>The current OU's working workers (neither new nor dismissed), each on his post, the stavka of his own id.</summary>
         public IList<DtoSigner> GetSigners()
         {
-            return Data.Workers.Where(w => w.OuId == Data.OuId && !w.IsNew && !w.Dismissed)
-                .Select(w => new DtoSigner(w.Worker.Id, w.JobTitle, w.Worker.Fio)).ToList();
+            return OuStaff.Select(w => new DtoSigner(w.Worker.Id, w.JobTitle, w.Worker.Fio)).ToList();
         }
 
         /// <summary>
