@@ -238,8 +238,9 @@ namespace Netron.GraphLib.UI
             }
             var shape = ShapeAt(p);
             var connection = shape == null ? Connections.LastOrDefault(c => c.Hit(p)) : null;
-            // A right click keeps what is selected, for the menu's items to act on.
-            if (e.Button != MouseButtons.Right)
+            // A right click on the canvas or on what is selected keeps what is selected, for the menu's
+            // items to act on; on a shape or connection not selected it selects that one alone.
+            if (e.Button != MouseButtons.Right || (shape != null && !shape.IsSelected) || (connection != null && !connection.IsSelected))
             {
                 foreach (var other in Shapes.Where(s => s != shape && s.IsSelected).ToList())
                     other.IsSelected = false;

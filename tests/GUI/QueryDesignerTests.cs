@@ -145,6 +145,39 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void RightClickOnAJoinNotChosenChoosesItAloneAndDeleteRemovesOnlyIt()
+        {
+            var view = NewDesigner("Ученик", "ОУ");
+            var ou = Shape(view, "О1");
+            ou.X = Shape(view, "У1").Rectangle.Right + 300;
+            ou.Y = Shape(view, "У1").Rectangle.Bottom + 300;
+            var join = view.GraphControl.AddConnection(Row(Shape(view, "У1"), "ОУ").Connector, ou.BottomConnector);
+            ou.IsSelected = true;
+            RightClick(view, (join.From.Point.X + join.To.Point.X) / 2, (join.From.Point.Y + join.To.Point.Y) / 2).Close();
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view.GraphControl, new object[] {new KeyEventArgs(Keys.Delete)});
+
+            Assert.Equal(2, view.GraphControl.Shapes.Count);
+            Assert.Empty(view.GraphControl.Connections);
+        }
+
+        [Fact]
+        public void OnTheCurrentDateKeepsThePostsWithoutDatesAndThePupilsWhosePeriodHasNoEnd()
+        {
+            var texts = new[] {"Ставка", "Ученик в ОУ"}.Select(name =>
+                {
+                    var shape = (ValvalixObjectShape)NewDesigner(name).GraphControl.Shapes[0];
+                    var predefined = (ToolStripMenuItem)shape.ShapeMenu().Single(i => i.Text == "Предопределенные фильтры");
+                    predefined.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "На текущую дату").PerformClick();
+                    var query = ((IQueryDesignerView)ViewService.ActiveDocumentView).Query;
+                    return Run("выбрать " + shape.Alias + ".Текст" + query).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
+                }).ToList();
+
+            Assert.Contains("Директор", texts[0]);
+            Assert.Contains("Кузнецов Алексей Дмитриевич", texts[1]);
+        }
+
+        [Fact]
         public void PredefinedFiltersListEachTimeTheShapesMenuOpens()
         {
             var view = NewDesigner("Класс");

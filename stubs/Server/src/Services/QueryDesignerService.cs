@@ -499,7 +499,10 @@ namespace Server.Services
             {
                 var bounds = SplitTop(condition.Substring(between + 7), " и ");
                 var value = Operand(b, condition.Substring(0, between));
-                return Compare(value, ">=", Operand(b, bounds[0])) && Compare(value, "<=", Operand(b, bounds[1]));
+                var low = Operand(b, bounds[0]);
+                var high = Operand(b, bounds[1]);
+                // A missing bound is an open one.
+                return (low == null ? value != null : Compare(value, ">=", low)) && (high == null ? value != null : Compare(value, "<=", high));
             }
             foreach (var op in Operators)
             {
