@@ -127,6 +127,24 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void ClassCardOfTheDataFileSavesAChangedShift()
+        {
+            var card = ShowClass(1011);
+            try
+            {
+                Choose(StartTests.Find<SchoolClassPropertiesView>(card), "вторая");
+                StartTests.WithDialogs(() => { StartTests.Command<SaveActiveViewCommand>().Run(); return 0; }, form => form.DialogResult = DialogResult.OK);
+
+                Assert.False(((ISchoolClassView)card).Document.IsDirty);
+                Assert.Equal(SmenaType.Second, SchoolClassService.GetDtoSchoolClassView(1011).Properties.SmenaType);
+            }
+            finally
+            {
+                CloseActive();
+            }
+        }
+
+        [Fact]
         public void NewClassWithoutParallelShowsTheMessageAndOnceFilledJoinsThePad()
         {
             string error = null;
@@ -288,6 +306,40 @@ namespace Tests.GUI
                 });
             var plansOfTheYear = ((IStudyPlanService)StartTests.Start()["StudyPlanService"]).GetStudyPlansForClasses(StartTests.ContextService.StudyYear.Id);
             Assert.Contains(plansOfTheYear, p => p.Name == "Учебный план 11 классов");
+        }
+
+        [Fact]
+        public void LessonsFilledInANewPlanForAClassOfTheDataFileGoToItsWholeClassGroup()
+        {
+            StartTests.Command<ShowStudyPlanPadCommand>().Run();
+            var pad = StartTests.Find<StudyPlanPadView>((Form)App.Instance.Form);
+            StartTests.WithDialogs(() => { pad.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
+                {
+                    Choose(form, "4");
+                    Ok(form);
+                });
+            var plan = ((IStudyPlanService)StartTests.Start()["StudyPlanService"]).GetStudyPlansForClasses(StartTests.ContextService.StudyYear.Id)
+                .Last(p => p.ClassNumber == 4);
+            ViewService.ShowDocument("StudyPlanView", plan.StudyPlanForClassId);
+            var planView = (Control)ViewService.ActiveDocumentView;
+            try
+            {
+                var fill = StartTests.Find<ToolStrip>(planView, t => t.Items.Cast<ToolStripItem>().Any(i => i.Text == "Заполнить занятия"))
+                    .Items.Cast<ToolStripItem>().Single(i => i.Text == "Заполнить занятия");
+                StartTests.WithDialogs(() => { fill.PerformClick(); return 0; }, form =>
+                    {
+                        var classes = StartTests.Find<BODataGridView>(form);
+                        classes.SetCheckState(classes.DataSource.Cast<DtoSchoolClass>().Where(c => c.Title == "4 В").ToList(), ButtonState.Checked);
+                        Ok(form);
+                    }, form => form.Close());
+
+                var lessons = StartTests.Find<BODataGridView>(planView, g => g.ReadOnly).DataSource.Cast<DtoLessonInStudyPlan>();
+                Assert.Contains(lessons, l => l.GroupsText == "4В.весь класс");
+            }
+            finally
+            {
+                CloseActive();
+            }
         }
 
         [Fact]
