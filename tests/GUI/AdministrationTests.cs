@@ -230,6 +230,37 @@ namespace Tests.GUI
         }
 
         [Fact]
+        public void RoleManagerKeepsTheBuiltInAdministratorsRolesAndSkipsHisEditing()
+        {
+            var roles = Service<IRoleManagerService>("RoleManagerService");
+            Command<ShowRoleManagerCommand>().Run();
+            var view = (RoleManagerView)Service<IViewService>("ViewService").ActiveDocumentView;
+            bool edited = false;
+            try
+            {
+                var usersList = Find<ListBox>(view, l => !(l is CheckedListBox));
+                usersList.SelectedItem = usersList.Items.Cast<DtoUser>().Single(u => u.Name == "Администратор");
+                var rolesList = Find<CheckedListBox>(view);
+                int admin = rolesList.Items.Cast<DtoRole>().ToList().FindIndex(r => r.Name == "Администратор");
+                rolesList.SetItemChecked(admin, false);
+                Play(() => Click(((SplitContainer)view.Controls[0]).Panel1, "Изменить"), form =>
+                    {
+                        edited = true;
+                        form.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+
+                Assert.True(rolesList.GetItemChecked(admin));
+                Assert.Contains(roles.GetUserList().Single(u => u.Name == "Администратор").Roles, r => r.Name == "Администратор");
+                Assert.False(edited);
+            }
+            finally
+            {
+                Command<CloseActiveDocumentCommand>().Run();
+            }
+        }
+
+        [Fact]
         public void ChangePasswordRefusesAWrongOldOneThenTheNextSignInNeedsTheNewOne()
         {
             var logon = Service<ILogonService>("LogonService");

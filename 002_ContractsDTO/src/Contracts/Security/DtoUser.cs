@@ -15,7 +15,7 @@ namespace Contracts
         /// <summary>
         /// The built-in administrator, whose roles are not edited.
         /// </summary>
-        public const string AdminName = "admin";
+        public const string AdminName = "Администратор";
 
         public DtoUser()
         {
