@@ -231,6 +231,8 @@ namespace Tests.GUI
             Assert.Contains(lines, l => l.Contains("Волкова Татьяна Павловна"));
             Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),
                 o => o.OrderType.Key == OrderType.ArbitraryWorkerOrder);
+            Assert.Contains(((IWorkerService)Start()["WorkerService"]).GetWorkerCard(7003, DateTime.Now).Orders,
+                o => o.OrderType.Key == OrderType.ArbitraryWorkerOrder);
         }
 
         [Fact]

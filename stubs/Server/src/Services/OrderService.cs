@@ -272,7 +272,7 @@ namespace Server.Services
         /// <summary>
         /// A job granted, director granted or job switch order: each worker holds the order's post
         /// (stavka) from its start, a switch ends the old one the day before; the post becomes the
-        /// worker's (a new worker is new no more) and the order is on his card.
+        /// worker's (a new worker is new no more).
         /// </summary>
         private static void PutOnPost(DtoJobSuggestedOrder order)
         {
@@ -290,7 +290,6 @@ namespace Server.Services
                 record.JobTitle = stavka.Job.Position;
                 record.JobGroup = stavka.Job.JobGroup;
                 record.IsNew = false;
-                card.Orders.Add(ServerData.Copy(order.OrderInfo));
             }
         }
 
@@ -379,8 +378,7 @@ namespace Server.Services
                         stavka.Qualification = attestation.QualificationType;
                     }
                 }
-                if (cancelled != null || vacation != null || bonus != null || attestation != null)
-                    card.Orders.Add(ServerData.Copy(order.OrderInfo));
+                card.Orders.Add(ServerData.Copy(order.OrderInfo));
             }
         }
 
