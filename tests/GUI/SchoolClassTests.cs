@@ -175,10 +175,10 @@ namespace Tests.GUI
                 var subjects = StartTests.Find<BODataGridView>(view);
                 var adding = (IAddNewSubjectView)view;
                 adding.GroupSubject = GroupSubject.Info;
-                adding.ShortText = "Инф";
-                adding.SubjectName = "Информатика";
+                adding.ShortText = "Прог";
+                adding.SubjectName = "Программирование";
                 StartTests.Find<Button>(view, b => b.Text == "Добавить").PerformClick();
-                Assert.Contains("Информатика", Texts(subjects));
+                Assert.Contains("Программирование", Texts(subjects));
 
                 adding.GroupSubject = GroupSubject.Math;
                 subjects.Rows[Texts(subjects).IndexOf("Математика")].Selected = true;
@@ -197,13 +197,13 @@ namespace Tests.GUI
             }
 
             var dictionary = (IDictionaryService)StartTests.Start()["DictionaryService"];
-            Assert.Contains(dictionary.GetSubjectList(GroupSubject.Info), s => s.Subject == "Информатика");
+            Assert.Contains(dictionary.GetSubjectList(GroupSubject.Info), s => s.Subject == "Программирование");
             StartTests.Command<ShowLessonsPadCommand>().Run();
             var pad = StartTests.Find<BaseGridView<DtoSubject, LessonsPadPresenter>>((Form)App.Instance.Form);
             pad.Document.ReloadDocument();
             var used = Texts(StartTests.Find<BODataGridView>(pad));
             Assert.Contains("Математика", used);
-            Assert.DoesNotContain("Информатика", used);
+            Assert.DoesNotContain("Программирование", used);
             Assert.DoesNotContain("Литература", used);
         }
 
@@ -315,11 +315,11 @@ namespace Tests.GUI
             var pad = StartTests.Find<StudyPlanPadView>((Form)App.Instance.Form);
             StartTests.WithDialogs(() => { pad.AddRecordToolStripItem.PerformClick(); return 0; }, form =>
                 {
-                    Choose(form, "4");
+                    Choose(form, "11");
                     Ok(form);
                 });
             var plan = ((IStudyPlanService)StartTests.Start()["StudyPlanService"]).GetStudyPlansForClasses(StartTests.ContextService.StudyYear.Id)
-                .Last(p => p.ClassNumber == 4);
+                .Last(p => p.ClassNumber == 11);
             ViewService.ShowDocument("StudyPlanView", plan.StudyPlanForClassId);
             var planView = (Control)ViewService.ActiveDocumentView;
             try
@@ -329,12 +329,13 @@ namespace Tests.GUI
                 StartTests.WithDialogs(() => { fill.PerformClick(); return 0; }, form =>
                     {
                         var classes = StartTests.Find<BODataGridView>(form);
-                        classes.SetCheckState(classes.DataSource.Cast<DtoSchoolClass>().Where(c => c.Title == "4 В").ToList(), ButtonState.Checked);
+                        classes.SetCheckState(classes.DataSource.Cast<DtoSchoolClass>().Where(c => c.Title == "11 А").ToList(), ButtonState.Checked);
                         Ok(form);
                     }, form => form.Close());
 
                 var lessons = StartTests.Find<BODataGridView>(planView, g => g.ReadOnly).DataSource.Cast<DtoLessonInStudyPlan>();
-                Assert.Contains(lessons, l => l.GroupsText == "4В.весь класс");
+                Assert.Equal(new[] { "Русский язык", "Алгебра", "Геометрия", "Физика" },
+                             lessons.Where(l => l.GroupsText == "11А.весь класс").Select(l => l.Subject.Subject));
             }
             finally
             {
