@@ -122,6 +122,17 @@ namespace Tests.GUI
                 };
         }
 
+        /// <summary>
+        /// A left click on the role's box, or on its name.
+        /// </summary>
+        private static void ClickRole(CheckedListBox roles, string name, bool onBox)
+        {
+            var item = roles.GetItemRectangle(roles.Items.Cast<DtoRole>().ToList().FindIndex(r => r.Name == name));
+            var args = new MouseEventArgs(MouseButtons.Left, 1, onBox ? item.X + 5 : item.X + 40, item.Y + item.Height / 2, 0);
+            foreach (var method in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(roles, new object[] { args });
+        }
+
         private static void Ok(Form form)
         {
             Post(form, "OK");
@@ -156,8 +167,7 @@ namespace Tests.GUI
                 var user = roles.GetUserList().Single(u => u.Name == "Учитель1");
                 var usersList = Find<ListBox>(view, l => !(l is CheckedListBox));
                 usersList.SelectedItem = usersList.Items.Cast<DtoUser>().Single(u => u.Id == user.Id);
-                var rolesList = Find<CheckedListBox>(view);
-                rolesList.SetItemChecked(rolesList.Items.Cast<DtoRole>().ToList().FindIndex(r => r.Name == "Учитель"), true);
+                ClickRole(Find<CheckedListBox>(view), "Учитель", true);
                 Assert.Contains(roles.GetUserList().Single(u => u.Id == user.Id).Roles, r => r.Name == "Учитель");
 
                 var signedIn = Service<ILogonService>("LogonService").Login("Учитель1", "p1");
@@ -177,8 +187,8 @@ namespace Tests.GUI
         }
 
         /// <summary>
-        /// A password unlike its repeat keeps the user dialog open; a role that a user holds is
-        /// not deleted, and the role manager says so.
+        /// A password unlike its repeat keeps the user dialog open; a click on a role's name picks it
+        /// without taking it from the chosen user, and a role that a user holds is not deleted.
         /// </summary>
         [Fact]
         public void RoleManagerKeepsAUserWithoutMatchingPasswordsAndARoleInUse()
@@ -209,8 +219,9 @@ namespace Tests.GUI
                 Assert.True(keptOpen);
                 Assert.Equal(users, roles.GetUserList().Count);
 
-                var rolesList = Find<CheckedListBox>(view);
-                rolesList.SelectedItem = rolesList.Items.Cast<DtoRole>().Single(r => r.Id == teacher.Id);
+                var usersList = Find<ListBox>(view, l => !(l is CheckedListBox));
+                usersList.SelectedItem = usersList.Items.Cast<DtoUser>().Single(u => u.Id == holder.Id);
+                ClickRole(Find<CheckedListBox>(view), "Учитель", false);
                 Play(() => Click(((SplitContainer)view.Controls[0]).Panel2, "Удалить"),
                     OnMessage(form =>
                     {

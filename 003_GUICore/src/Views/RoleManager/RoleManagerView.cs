@@ -26,6 +26,8 @@ namespace GUI.Core.Views.RoleManager
         private bool rolesMarkable;
         // Set while the lists are filled by the presenter, so that no change is reported back.
         private bool filling;
+        // Set while a click on a role's name picks the role, so that the click leaves its box as it is.
+        private bool namePicked;
 
         public RoleManagerView()
         {
@@ -51,10 +53,12 @@ namespace GUI.Core.Views.RoleManager
                 Raise(UserSelected);
             };
             usersListBox.DoubleClick += (sender, e) => Raise(EditUser);
+            rolesListBox.MouseDown += (sender, e) => namePicked = e.X >= rolesListBox.ItemHeight;
+            rolesListBox.MouseUp += (sender, e) => namePicked = false;
             rolesListBox.ItemCheck += (sender, e) =>
             {
                 if (filling) return;
-                if (!rolesMarkable)
+                if (!rolesMarkable || namePicked)
                     e.NewValue = e.CurrentValue;
                 else if (MarkedRoleChangedStatus != null)
                     MarkedRoleChangedStatus(this, (DtoRole) rolesListBox.Items[e.Index], e.NewValue == CheckState.Checked);
