@@ -128,9 +128,7 @@ namespace Tests.GUI
         private static void ClickRole(CheckedListBox roles, string name, bool onBox)
         {
             var item = roles.GetItemRectangle(roles.Items.Cast<DtoRole>().ToList().FindIndex(r => r.Name == name));
-            var args = new MouseEventArgs(MouseButtons.Left, 1, onBox ? item.X + 5 : item.X + 40, item.Y + item.Height / 2, 0);
-            foreach (var method in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(roles, new object[] { args });
+            ClickAt(roles, MouseButtons.Left, onBox ? item.X + 5 : item.X + 40, item.Y + item.Height / 2);
         }
 
         private static void Ok(Form form)

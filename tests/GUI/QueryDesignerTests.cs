@@ -342,9 +342,7 @@ namespace Tests.GUI
         /// <summary>Right-clicks the canvas at a point as the mouse does; gives the menu that shows.</summary>
         private static ContextMenuStrip RightClick(IQueryDesignerView view, float x, float y)
         {
-            var args = new MouseEventArgs(MouseButtons.Right, 1, (int)x, (int)y, 0);
-            foreach (var name in new[] {"OnMouseDown", "OnMouseUp"})
-                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view.GraphControl, new object[] {args});
+            StartTests.ClickAt(view.GraphControl, MouseButtons.Right, (int)x, (int)y);
             return (ContextMenuStrip)typeof(Netron.GraphLib.UI.GraphControl).GetField("contextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .GetValue(view.GraphControl);
         }

@@ -164,6 +164,14 @@ namespace Tests.GUI
             Find<Button>(parent, b => b.Text == text).PerformClick();
         }
 
+        /// <summary>A click at a point of the control, as the mouse gives it: its button pressed, then let go.</summary>
+        internal static void ClickAt(Control control, MouseButtons button, int x, int y)
+        {
+            var args = new MouseEventArgs(button, 1, x, y, 0);
+            foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { args });
+        }
+
         /// <summary>The text of a message box (Mono draws it, it is no control).</summary>
         internal static string MessageText(Form form)
         {
