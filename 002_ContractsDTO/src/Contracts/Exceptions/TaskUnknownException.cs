@@ -14,7 +14,10 @@ namespace Contracts.Exceptions
             : base(message, innerException){}
 
         public TaskUnknownException(SerializationInfo info, StreamingContext context)
-            : base(info, context){}
+            : base(info, context)
+        {
+            TaskId = info.GetInt64("TaskId");
+        }
 
         public TaskUnknownException(string message) : base(message){}
 
@@ -28,5 +31,11 @@ namespace Contracts.Exceptions
         }
 
         public long TaskId { get; private set; }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("TaskId", TaskId);
+        }
     }
 }
