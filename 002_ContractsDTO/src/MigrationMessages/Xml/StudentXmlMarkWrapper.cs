@@ -98,11 +98,11 @@ namespace Contracts.DTO.MigrationMessages.Xml
 
 				// хак, очищающий первую строку за заголовком ?xml и символом перевода строки
 				var index = xmlString.IndexOf("<?xml");
-				// Drops everything up to the first CRLF, which is the XML declaration line; output
-				// without CRLF would lose nothing but the index arithmetic would start from 1.
+				// Drops everything up to and including the first line feed, which ends the XML
+				// declaration line; output with no line break is returned whole.
 				if (index > -1)
 				{
-					xmlString = xmlString.Substring(xmlString.IndexOf("\r\n") + 2);
+					xmlString = xmlString.Substring(xmlString.IndexOf('\n') + 1);
 				}
 
 				return xmlString;
