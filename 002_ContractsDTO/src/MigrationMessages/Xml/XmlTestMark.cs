@@ -79,9 +79,8 @@ namespace Contracts.DTO.MigrationMessages.Xml
 				this.Surname = (string)dataRow["Отчество"];
 			}
 
-			// The mark cells are cast to string without a DBNull check, so a null cell throws; an
-			// empty cell means no mark and stores 0.
-			if ((string)dataRow["Оценка 5б."] == "")
+			// A DBNull or empty mark cell means no mark and stores 0.
+			if (dataRow["Оценка 5б."].ToString() == "")
 			{
 				this.Mark5 = 0;
 			}
@@ -91,7 +90,7 @@ namespace Contracts.DTO.MigrationMessages.Xml
 				this.Mark5 = int.Parse((string)dataRow["Оценка 5б."]);
 			}
 
-			if ((string)dataRow["Оценка 100б."] == "")
+			if (dataRow["Оценка 100б."].ToString() == "")
 			{
 				this.Mark100 = 0;
 			}
