@@ -42,9 +42,7 @@ namespace Contracts.DTO.OuPassport {
 
 
 		/// <summary>
-		/// Compares every field except DirectorFio and FoundingDocDate... FoundingDocDate is
-		/// compared; DirectorFio and Founders are the fields to note: DirectorFio is not compared,
-		/// and Founders is compared twice.
+		/// Compares every field.
 		/// </summary>
 		public bool Equals(DtoGeneralData data) {
 			if (data == null)
@@ -53,7 +51,8 @@ namespace Contracts.DTO.OuPassport {
 			if (!((Address == null ? data.Address == null : Address.Equals(data.Address))
 				&& (EmployeeManager == null ? data.EmployeeManager == null : EmployeeManager.Equals(data.EmployeeManager))
 				&& EGEResponsible == data.EGEResponsible && EmployeeManagerPosition == data.EmployeeManagerPosition &&
-				Founders == data.Founders && Name == data.Name && FoundingDocDate == data.FoundingDocDate && Founders == data.Founders &&
+				Founders == data.Founders && Name == data.Name && FoundingDocDate == data.FoundingDocDate &&
+				(DirectorFio == null ? data.DirectorFio == null : DirectorFio.Equals(data.DirectorFio)) &&
 				FoundingDocNumber == data.FoundingDocNumber && IxmenexCode == data.IxmenexCode && SettlementType == data.SettlementType &&
 				ShortName == data.ShortName)) {
 				return false;
