@@ -12,7 +12,7 @@ namespace Contracts.DTO.Reports2009.D7
         /// The only real figure in this row is the count of organisations whose short name is not
         /// in Russian; its text cell is this number formatted as a string.
         /// </summary>
-        public long NoRusTotalLong { get; set; }
+        public override long NoRusTotalLong { get; set; }
         public override string NoRusTotal { get { return NoRusTotalLong.ToString(); } }
         /// <summary>
         /// Every per-language and per-class cell is marked "X" because this row reports only the

@@ -102,9 +102,14 @@ namespace Contracts.DTO.Reports2009.D7 {
 			}
 		}
 
+		/// <summary>
+		/// The sum of the class counts; the setter is there for line 87, which stores its own total.
+		/// </summary>
 		public virtual long NoRusTotalLong {
 			get {
 				return NoRusClass1011Long + NoRusClass14Long + NoRusClass59Long;
+			}
+			set {
 			}
 		}
 
