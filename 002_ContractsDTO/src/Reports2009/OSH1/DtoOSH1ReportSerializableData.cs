@@ -179,7 +179,9 @@ namespace Contracts.DTO.Reports2009.OSH1
                         return table10Getter[column - 3](OuCharsT12[row - 1]);
                     break;
                 case "13":
-                // Parts 13 and 14 both read OuCharsT14. OuCharsT13 is never used here.
+                    if (column >= 3)
+                        return table10Getter[column - 3](OuCharsT13[row - 1]);
+                    break;
                 case "14":
                     if (column >= 3)
                         return table14Getter[column - 3](OuCharsT14[row - 1]);
