@@ -200,10 +200,10 @@ namespace Contracts.DTO.Reports2009.Rik76
                                                                                        t => t.VillageStudents,
                                                                                        t => t.VillageEntered,
                                                                                        t => t.VillageStayAnotherYear,
-                                                                                       t => t.VillageClasses,
-                                                                                       t => t.VillageStudents,
-                                                                                       t => t.VillageEntered,
-                                                                                       t => t.VillageStayAnotherYear,
+                                                                                       t => t.CityClasses + t.VillageClasses,
+                                                                                       t => t.CityStudents + t.VillageStudents,
+                                                                                       t => t.CityEntered + t.VillageEntered,
+                                                                                       t => t.CityStayAnotherYear + t.VillageStayAnotherYear,
                                                                                        t => t.Girls,
                                                                                    };
 
