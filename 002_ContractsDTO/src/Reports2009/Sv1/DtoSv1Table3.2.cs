@@ -110,7 +110,7 @@ namespace Contracts.DTO.Reports2009.Sv1
             if (ReferenceEquals(this, obj)) return true;
             // Exact type match, so a total line never equals a plain line with the same figures,
             // and a plain line never equals a total line.
-            if (obj.GetType() != typeof (DtoSv1Table3Line)) return false;
+            if (obj.GetType() != GetType()) return false;
             return Equals((DtoSv1Table3Line) obj);
         }
 
