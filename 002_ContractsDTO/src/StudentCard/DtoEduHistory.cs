@@ -35,7 +35,7 @@ namespace Contracts.DTO.StudentCard
         /// Информация об обучении в классе
         /// </summary>
         [XmlArray("DtoStudentInClasses")]
-        [XmlArrayItem(typeof(DtoStudentInClass))]
+        [XmlArrayItem("DtoStudentInClass", typeof(DtoStudentInClassHistory))]
         public List<DtoStudentInClassHistory> SchoolClassHistory { get; set; }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Contracts.DTO.StudentCard
         /// Список отметок
         /// </summary>
         [XmlArray("Marks")]
-        [XmlArrayItem("Mark", typeof(KeyValuePair<StandardMarkType, int>))]
+        [XmlArrayItem("Mark", typeof(KeyValuePair<StandardMarkType, MarkValue>))]
         public List<KeyValuePair<StandardMarkType, MarkValue>> Marks { get; set; }
 
         /// <summary>
