@@ -167,9 +167,8 @@ namespace Contracts.DTO.StudentCard
         }
 
         /// <summary>
-        /// Unlike Equals, the hash always includes the orphan fields. Two families that are equal
-        /// but not orphans, with different orphan fields, can get different hashes, which breaks
-        /// the Equals/GetHashCode contract for hashed collections.
+        /// Like Equals, the hash includes the orphan fields only when IsOrphan is set, so equal
+        /// families always get the same hash.
         /// </summary>
         public override int GetHashCode()
         {
@@ -185,11 +184,14 @@ namespace Contracts.DTO.StudentCard
             result = 29 * result + (FamilyIncome != null ? FamilyIncome.GetHashCode() : 0);
             result = 29 * result + PoliceControl.GetHashCode();
             result = 29 * result + IsOrphan.GetHashCode();
-            result = 29 * result + (OrphanPlace != null ? OrphanPlace.GetHashCode() : 0);
-            result = 29 * result + (OrphanHomeDocumentName != null ? OrphanHomeDocumentName.GetHashCode() : 0);
-            result = 29 * result + (OrphanHomeDocumentNumber != null ? OrphanHomeDocumentNumber.GetHashCode() : 0);
-            // A null date gives 0 through Nullable.GetHashCode.
-            result = 29 * result + OrphanHomeDocumentDate.GetHashCode();
+            if (IsOrphan)
+            {
+                result = 29 * result + (OrphanPlace != null ? OrphanPlace.GetHashCode() : 0);
+                result = 29 * result + (OrphanHomeDocumentName != null ? OrphanHomeDocumentName.GetHashCode() : 0);
+                result = 29 * result + (OrphanHomeDocumentNumber != null ? OrphanHomeDocumentNumber.GetHashCode() : 0);
+                // A null date gives 0 through Nullable.GetHashCode.
+                result = 29 * result + OrphanHomeDocumentDate.GetHashCode();
+            }
             return result;
         }
     }
