@@ -84,8 +84,8 @@ namespace Contracts.DTO
 		}
 
 		/// <summary>
-		/// AsReadOnly wraps the live list rather than copying it, so the returned view keeps
-		/// changing after the lock is released.
+		/// A copy of the list is taken under the lock and wrapped, so the returned view does not
+		/// change after the lock is released.
 		/// </summary>
 		public ReadOnlyCollection<object> Results
 		{
@@ -95,7 +95,7 @@ namespace Contracts.DTO
 
 				lock (results)
 				{
-					result = results.AsReadOnly();
+					result = new List<object>(results).AsReadOnly();
 				}
 
 				return result;
