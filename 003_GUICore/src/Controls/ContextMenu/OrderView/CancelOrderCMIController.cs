@@ -27,6 +27,10 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
         protected override void Do()
         {
             IList<IHasId> items = controller.GetSelectedItems<IHasId>();
+            if (items.Count == 0)
+            {
+                return;
+            }
             // Only the first selected row is checked with CanCancel, but the whole selection is
             // passed to the new cancel order.
             DtoOrderInfo order = items[0] as DtoOrderInfo;
