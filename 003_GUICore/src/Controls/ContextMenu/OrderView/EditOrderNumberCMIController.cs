@@ -22,7 +22,11 @@ namespace GUI.Core.Controls.ContextMenu.OrderView
         protected override void Do()
         {
             IList<IHasId> items = controller.GetSelectedItems<IHasId>();
-            DtoOrderInfo dtoOrderInfo = (DtoOrderInfo)(items[0]);
+            DtoOrderInfo dtoOrderInfo = items.Count > 0 ? items[0] as DtoOrderInfo : null;
+            if (dtoOrderInfo == null)
+            {
+                return;
+            }
             // Reloads the full order and checks the edit privilege again before the dialog opens.
             // The refresh runs only when the dialog returns OK.
             var order = controller.OrderService.Get(dtoOrderInfo.Id);
