@@ -337,8 +337,11 @@ namespace Tests.GUI
             StudentService.SaveStudentCard(card);
             var grid = Find<BODataGridView>((Control)OpenPadList());
             grid.ClearSelection();
+            var save = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Сохранить личную карту"));
+            // With no pupil chosen the item does nothing.
+            save.PerformClick();
             grid.Rows.Cast<DataGridViewRow>().First(r => ((DtoStudentBaseGridItem)r.DataBoundItem).Fio.Family == "Смирнова").Selected = true;
-            WithDialogs(() => { grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Сохранить личную карту")).PerformClick(); return 0; },
+            WithDialogs(() => { save.PerformClick(); return 0; },
                 FileDialog(path, "Save"), form => form.Close());
             Assert.True(File.Exists(path));
 

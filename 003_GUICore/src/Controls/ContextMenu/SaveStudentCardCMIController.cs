@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using Contracts.DTO;
@@ -19,6 +20,8 @@ namespace GUI.Core.Controls.ContextMenu
         {
             // Only the first selected student is saved. The key becomes the suggested file name,
             // and the value holds the bytes written.
+            if (!controller.SelectedItems.Any())
+                return;
             var xml = controller.StudentService.SaveXmlStudentCard(controller.SelectedItems[0].Id);
 
             var saveFileDialog1 = new SaveFileDialog
