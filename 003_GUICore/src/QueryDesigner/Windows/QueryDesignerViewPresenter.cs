@@ -112,6 +112,9 @@ namespace GUI.Core.QueryDesigner.Windows
                                     MessageBoxDefaultButton.Button2) == DialogResult.OK)
                 {
                     SaveDiagram(askDto);
+                    dto.Name = askDto.Name;
+                    dto.Description = askDto.Description;
+                    title = askDto.Name;
                 }
         }
 
@@ -426,10 +429,10 @@ namespace GUI.Core.QueryDesigner.Windows
                     var str = String.Format(" соединить с {0}.{1} {2}", shape.Alias,
                                             propertyConnected.Property.Property.Name, classConnected.Shape.Alias);
                     connStringBuilder.Append(str);
-                    // The target's own joins are emitted before it is removed, so a chain A→B→C
+                    // The target is removed and then its own joins are emitted, so a chain A→B→C
                     // becomes one continuous join sequence.
-                    processShape(connStringBuilder, objectShapes, classConnected.Shape);
                     objectShapes.Remove(classConnected.Shape);
+                    processShape(connStringBuilder, objectShapes, classConnected.Shape);
                 }
             }
             foreach (QDConnection clause in subclasses)
@@ -440,8 +443,8 @@ namespace GUI.Core.QueryDesigner.Windows
                     && !classConnected.Shape.ClassMetadata.IsComponent)
                 {
                     var connString = new StringBuilder();
-                    processShape(connString, objectShapes, classConnected.Shape);
                     objectShapes.Remove(classConnected.Shape);
+                    processShape(connString, objectShapes, classConnected.Shape);
                     connStringBuilder.Append(", ");
                     connStringBuilder.Append(classConnected.Shape.MakeFullClassName());
                     connStringBuilder.Append(connString);
