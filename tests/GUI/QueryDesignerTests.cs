@@ -129,6 +129,11 @@ namespace Tests.GUI
 
             Assert.Equal(" из Класс К1, ОУ О1, Ставка С1 где К1.Параллель >= 5 и О1.Действует = Нет и О1.Id = %%Текущее ОУ%% и С1.Размер < 0,5",
                          view.Query);
+            // A key other than Delete leaves the chosen filter in the query.
+            Shape(view, "К1").FilterCollection.Cast<QDClassFilter>().Single().Selected = true;
+            Shape(view, "К1").IsSelected = true;
+            Press(view, Keys.A);
+            Assert.Contains("К1.Параллель >= 5", view.Query);
         }
 
         [Fact]
@@ -154,8 +159,7 @@ namespace Tests.GUI
             var join = view.GraphControl.AddConnection(Row(Shape(view, "У1"), "ОУ").Connector, ou.BottomConnector);
             ou.IsSelected = true;
             RightClick(view, (join.From.Point.X + join.To.Point.X) / 2, (join.From.Point.Y + join.To.Point.Y) / 2).Close();
-            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(view.GraphControl, new object[] {new KeyEventArgs(Keys.Delete)});
+            Press(view, Keys.Delete);
 
             Assert.Equal(2, view.GraphControl.Shapes.Count);
             Assert.Empty(view.GraphControl.Connections);
@@ -337,6 +341,13 @@ namespace Tests.GUI
         {
             var handler = (Action)typeof(QueryDesignerView).GetField(toolbarEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
             handler();
+        }
+
+        /// <summary>Presses a key on the canvas.</summary>
+        private static void Press(IQueryDesignerView view, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view.GraphControl, new object[] {new KeyEventArgs(key)});
         }
 
         /// <summary>Right-clicks the canvas at a point as the mouse does; gives the menu that shows.</summary>

@@ -83,8 +83,8 @@ namespace GUI.Core.QueryDesigner.Windows.UI
 
 		public override void OnKeyDown(KeyEventArgs e)
 		{
-			// Delete is handled whenever any filter is selected, whatever key was pressed.
-			if (deleteSelectedFilter())
+			// The Delete key removes the selected filter, if any.
+			if (e.KeyCode == Keys.Delete && deleteSelectedFilter())
 				e.Handled = true;
 		}
 
@@ -268,13 +268,15 @@ namespace GUI.Core.QueryDesigner.Windows.UI
 
 		public void Collapse()
 		{
-			CollapseState |= CollapseStates.Main;
+			CollapseState &= ~CollapseStates.Main;
+			needUpdate = true;
 			Invalidate();
 		}
 
 		public void Expand()
 		{
-			CollapseState &= ~CollapseStates.Main;
+			CollapseState |= CollapseStates.Main;
+			needUpdate = true;
 			Invalidate();
 		}
 
