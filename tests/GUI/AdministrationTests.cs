@@ -184,6 +184,29 @@ namespace Tests.GUI
             }
         }
 
+        /// <summary>A user whose role gives the students' privilege opens the students' pad but not the kindergarten's.</summary>
+        [Fact]
+        public void PadsOpenForTheUsersOfTheirPrivilege()
+        {
+            var roles = Service<IRoleManagerService>("RoleManagerService");
+            var role = new DtoRole("Учёт учеников", "", new[] { Privilege.SryUser });
+            role.Id = roles.SaveNewRole(role);
+            var user = roles.AddRole(roles.AddUser(new DtoUser("Секретарь", ""), "p"), role);
+            var pads = Service<IPadService>("PadService");
+            try
+            {
+                RemoteHostInfo.Instance.User = Service<ILogonService>("LogonService").Login("Секретарь", "p");
+                Assert.NotNull(pads.GetPad("StudersPadView"));
+                Assert.Throws<InsufficientPrivilegeException>(() => pads.GetPad("KinderPadView"));
+            }
+            finally
+            {
+                RemoteHostInfo.Instance.User = Service<ILogonService>("LogonService").Login("Администратор", "admin");
+                roles.DeleteUser(user.Id);
+                roles.DeleteRole(role.Id);
+            }
+        }
+
         /// <summary>
         /// A password unlike its repeat keeps the user dialog open; a click on a role's name picks it
         /// without taking it from the chosen user, and a role that a user holds is not deleted.

@@ -42,8 +42,8 @@ namespace GUI.Core.Services {
             // Holding any one of the listed privileges is enough. An id must appear in both
             // dictionaries, otherwise it is reported as unknown.
             padPrivileges = new Dictionary<string, Privilege[]>() {
-                {"StudersPadView", new[] {Privilege.KinderUser, Privilege.KinderAdmin}},
-                {"KinderPadView", new[] {Privilege.SryUser}},
+                {"StudersPadView", new[] {Privilege.SryUser}},
+                {"KinderPadView", new[] {Privilege.KinderUser, Privilege.KinderAdmin}},
                 {"WorkersPadView", new[] {Privilege.BryUser}},
                 {"SchoolClassListView", new[] {Privilege.SryUser, Privilege.SchoolClassUser}},
                 {"QueryDesignerPadView", new[] {Privilege.QueryDesignerUser}},
