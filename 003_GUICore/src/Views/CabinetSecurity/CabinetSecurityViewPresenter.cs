@@ -23,8 +23,8 @@ namespace GUI.Core.Views.CabinetSecurity
         public IContextService ContextService { private get; set; }
         public IOuService OuService { private get; set; }
         /// <summary>
-        /// Accumulates every removed row until save. It is never cleared here, so later saves
-        /// resend earlier deletions.
+        /// Accumulates every removed row until save. It is cleared once a save has sent the
+        /// deletions.
         /// </summary>
         private readonly List<DtoCabinetSecurity> deleted = new List<DtoCabinetSecurity>();
 
@@ -115,6 +115,7 @@ namespace GUI.Core.Views.CabinetSecurity
         {
             // Saving sends both the current rows and the accumulated deletions in a single call.
             OuService.UpdateCabinetSecurityList(view.DataList, deleted);
+            deleted.Clear();
             IsDirty = false;
             return view.DataList;
         }
