@@ -31,12 +31,13 @@ namespace GUI.Core.Views.FilialHierarchy
                 {
                     var data = (DtoFilialsHierarchy) e.Data.GetData(typeof (DtoFilialsHierarchy));
                     // Throws if TryDrop has no subscribers. That exception, and a failed cast of
-                    // the dragged data, are swallowed by the empty catch.
+                    // the dragged data, are passed to the program's exception handler by the catch below.
                     TryDrop(data, node.Filial);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.Application.OnThreadException(ex);
             }
         }
 
