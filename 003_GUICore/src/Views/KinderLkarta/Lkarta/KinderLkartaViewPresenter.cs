@@ -27,25 +27,37 @@ namespace GUI.Core.Views.KinderLkarta.Lkarta
         
         private string title = "Дошкольник";
         private DtoStudentCard studentCard = new DtoStudentCard();
+        private readonly bool hasCardTabs;
+        private readonly bool hasDeviationTabs;
 
         public KinderLkartaViewPresenter(IKinderLkartaView view) : base(view)
         {
             this.view = view;
-            // Every tab reports dirty changes here, so that an edit in any tab marks the whole
-            // card as dirty.
-            this.view.Addreses.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
-            this.view.Contacts.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
-            this.view.Deviations.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
-            this.view.Family.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
-            this.view.GeneralData.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
-            this.view.PhysicalData.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+            // The view makes the card's and the deviations' tabs only under these privileges.
+            hasCardTabs = RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.LKARTA_READ, Privilege.LKARTA_WRITE);
+            hasDeviationTabs = RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.DEVIATION_READ, Privilege.DEVIATION_WRITE);
+            // Every tab the user may see reports dirty changes here, so that an edit in any tab
+            // marks the whole card as dirty.
+            if (hasCardTabs)
+            {
+                this.view.Addreses.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+                this.view.Contacts.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+                this.view.Family.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+                this.view.GeneralData.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+            }
+            if (hasDeviationTabs)
+            {
+                this.view.Deviations.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+                this.view.PhysicalData.IsDirtyChanged += new EventHandler<EventArgs>(childViewsIsDirtyChanged);
+            }
         }
 
         private void childViewsIsDirtyChanged(object sender, EventArgs e)
         {
-            // This is recomputed from all six tabs on every change, so a tab going clean leaves
-            // the card dirty while any other tab still has edits.
-            IsDirty = view.Addreses.IsDirty || view.Contacts.IsDirty || view.Deviations.IsDirty || view.Family.IsDirty || view.GeneralData.IsDirty || view.PhysicalData.IsDirty;
+            // This is recomputed from all the tabs shown on every change, so a tab going clean
+            // leaves the card dirty while any other tab still has edits.
+            IsDirty = hasCardTabs && (view.Addreses.IsDirty || view.Contacts.IsDirty || view.Family.IsDirty || view.GeneralData.IsDirty) ||
+                      hasDeviationTabs && (view.Deviations.IsDirty || view.PhysicalData.IsDirty);
         }
 
         public override string Title
@@ -72,7 +84,7 @@ namespace GUI.Core.Views.KinderLkarta.Lkarta
             // Holding the edit privilege also allows viewing. A user with neither privilege gets
             // these four tabs unloaded, and with only view rights they are read-only.
             bool isLkartaEditable = RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersLkartaEdit);
-            if (isLkartaEditable || RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersLkartaView))
+            if (hasCardTabs && (isLkartaEditable || RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersLkartaView)))
             {
                 view.GeneralData.LoadDocument(studentCard);
                 view.GeneralData.IsReadOnly = !isLkartaEditable;
@@ -87,7 +99,7 @@ namespace GUI.Core.Views.KinderLkarta.Lkarta
             // The deviation and physical-data tabs follow the same rule, but under their own pair
             // of privileges.
             bool isDevEditable = RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersDeviationEdit);
-            if (isDevEditable || RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersDeviationView))
+            if (hasDeviationTabs && (isDevEditable || RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersDeviationView)))
             {
                 view.Deviations.LoadDocument(studentCard.Deviation);
                 view.Deviations.IsReadOnly = !isDevEditable;
@@ -124,14 +136,14 @@ namespace GUI.Core.Views.KinderLkarta.Lkarta
             // Reset on every save so that errors from a previous attempt are not reported again.
             saveErrors = new StringBuilder();
 
-            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersLkartaEdit))
+            if (hasCardTabs && RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersLkartaEdit))
             {
                 CheckForError(() => view.GeneralData.SaveDocument(), KinderLkartaView.GeneralDataTabName);
                 CheckForError(() => view.Addreses.SaveDocument(), KinderLkartaView.AddressesTabName);
                 studentCard.Family = CheckForError(() => (DtoFamily)view.Family.SaveDocument(), KinderLkartaView.FamilyTabName);
             }
             
-            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersDeviationEdit))
+            if (hasDeviationTabs && RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.KindersDeviationEdit))
             {
                 studentCard.Deviation = CheckForError(() => (DtoDeviation)view.Deviations.SaveDocument(), KinderLkartaView.DeviationsTabName);
                 studentCard.PhysicalData = CheckForError(() => (System.Collections.Generic.IList<Contracts.DTO.DtoPhysicalData>)view.PhysicalData.SaveDocument(), KinderLkartaView.DeviationsTabName + ": физические данные");
@@ -159,10 +171,16 @@ namespace GUI.Core.Views.KinderLkarta.Lkarta
                     // The version returned by the server is kept, so the next save carries it.
                     studentCard.Version = StudentService.SaveKinderCard(studentCard);
                     IsDirty = false;
-                    view.Addreses.IsDirty = false;
-                    view.Deviations.IsDirty = false;
-                    view.PhysicalData.IsDirty = false;
-                    view.Contacts.IsDirty = false;
+                    if (hasCardTabs)
+                    {
+                        view.Addreses.IsDirty = false;
+                        view.Contacts.IsDirty = false;
+                    }
+                    if (hasDeviationTabs)
+                    {
+                        view.Deviations.IsDirty = false;
+                        view.PhysicalData.IsDirty = false;
+                    }
 
                     // After enrolment the child belongs to the pupil lists. The card is closed and
                     // the preschool and pupil views are refreshed to show the move.
