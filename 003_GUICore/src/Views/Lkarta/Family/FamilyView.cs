@@ -405,6 +405,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             familyFeatureСomboBox.TabIndex = 4;
             familyFeatureСomboBox.ValueMember = "ValueMember";
             familyFeatureСomboBox.SelectedIndexChanged += EditFamilyFeature;
+            familyFeatureСomboBox.SelectedIndexChanged += ChangeDirty;
             // 
             // familyIncomeComboBox
             // 
