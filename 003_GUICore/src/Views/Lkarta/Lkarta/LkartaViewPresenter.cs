@@ -240,9 +240,9 @@ namespace GUI.Core.Views.Lkarta.Lkarta
                     loadedDocuments.Add(AchievmentsTabName, achievView.Document);
                     ((ITabbedView) view).AddTab(AchievmentsTabName, achievView);
 
-                    // The additional tab exists only if the pupil was graduated at the first load;
-                    // on reload this same check guards the LoadDocument below so a missing key is
-                    // never read.
+                    // The additional tab is created here if the pupil is graduated at the first
+                    // load; otherwise it is created below on the first load that finds the pupil
+                    // graduated.
                     if (card.AfterSchoolActivities.IsGraduated)
                     {
                         var addInfoView = new AdditionalInfoView();
@@ -262,6 +262,12 @@ namespace GUI.Core.Views.Lkarta.Lkarta
 
                 if (card.AfterSchoolActivities.IsGraduated)
                 {
+                    if (!loadedDocuments.ContainsKey(AfterSchoolTabName))
+                    {
+                        var addInfoView = new AdditionalInfoView();
+                        loadedDocuments.Add(AfterSchoolTabName, addInfoView.Document);
+                        ((ITabbedView)view).AddTab(AfterSchoolTabName, addInfoView);
+                    }
                     loadedDocuments[AfterSchoolTabName].LoadDocument(card.AfterSchoolActivities);
                 }
 
@@ -329,7 +335,7 @@ namespace GUI.Core.Views.Lkarta.Lkarta
                     ()=>(IList<DtoOutClassActivity>)loadedEditableDocuments[OutClassActivityTabName].SaveDocument(), OutClassActivityTabName);
                 card.Achievements = CheckForError(
                     () => (IList<DtoAchievment>) loadedEditableDocuments[AchievmentsTabName].SaveDocument(), AchievmentsTabName);
-                // Present only when the additional tab was created at the first load.
+                // Present only once the additional tab has been created.
                 if (loadedDocuments.ContainsKey(AfterSchoolTabName))
                 {
                     card.AfterSchoolActivities =
