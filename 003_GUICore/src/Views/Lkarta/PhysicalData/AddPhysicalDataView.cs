@@ -85,7 +85,7 @@ namespace GUI.Core.Views.Lkarta.PhysicalData
             this.bearingComboBox.Size = new System.Drawing.Size(181, 21);
             this.bearingComboBox.TabIndex = 8;
             this.bearingComboBox.ValueMember = "ValueMember";
-            this.bearingComboBox.ValueMemberChanged += new System.EventHandler(this.Validate);
+            this.bearingComboBox.SelectedIndexChanged += new System.EventHandler(this.Validate);
             // 
             // labelBearing
             // 
@@ -113,7 +113,7 @@ namespace GUI.Core.Views.Lkarta.PhysicalData
             this.speechDefectComboBox.Size = new System.Drawing.Size(181, 21);
             this.speechDefectComboBox.TabIndex = 7;
             this.speechDefectComboBox.ValueMember = "ValueMember";
-            this.speechDefectComboBox.ValueMemberChanged += new System.EventHandler(this.Validate);
+            this.speechDefectComboBox.SelectedIndexChanged += new System.EventHandler(this.Validate);
             // 
             // labelSpeechDefect
             // 
@@ -141,7 +141,7 @@ namespace GUI.Core.Views.Lkarta.PhysicalData
             this.hearingComboBox.Size = new System.Drawing.Size(181, 21);
             this.hearingComboBox.TabIndex = 6;
             this.hearingComboBox.ValueMember = "ValueMember";
-            this.hearingComboBox.ValueMemberChanged += new System.EventHandler(this.Validate);
+            this.hearingComboBox.SelectedIndexChanged += new System.EventHandler(this.Validate);
             // 
             // labelHearing
             // 
@@ -169,7 +169,7 @@ namespace GUI.Core.Views.Lkarta.PhysicalData
             this.pTLessonGroupComboBox.Size = new System.Drawing.Size(181, 21);
             this.pTLessonGroupComboBox.TabIndex = 5;
             this.pTLessonGroupComboBox.ValueMember = "ValueMember";
-            this.pTLessonGroupComboBox.ValueMemberChanged += new System.EventHandler(this.Validate);
+            this.pTLessonGroupComboBox.SelectedIndexChanged += new System.EventHandler(this.Validate);
             // 
             // labelPTLessonGroup
             // 
@@ -252,7 +252,7 @@ namespace GUI.Core.Views.Lkarta.PhysicalData
             this.healthGroupComboBox.Size = new System.Drawing.Size(181, 21);
             this.healthGroupComboBox.TabIndex = 4;
             this.healthGroupComboBox.ValueMember = "ValueMember";
-            this.healthGroupComboBox.ValueMemberChanged += new System.EventHandler(this.Validate);
+            this.healthGroupComboBox.SelectedIndexChanged += new System.EventHandler(this.Validate);
             // 
             // inspectionDatePicker
             // 
