@@ -353,8 +353,21 @@ namespace GUI.Core.Views.Migration
 						// Checked before Invoke because Invoke on a disposed control throws.
 						if (Disposing || IsDisposed)
 							return;
-						if (NeedUpdateQueueRefresh != null)
-							Invoke(NeedUpdateQueueRefresh);
+						try
+						{
+							if (NeedUpdateQueueRefresh != null)
+								Invoke(NeedUpdateQueueRefresh);
+						}
+						catch (InvalidOperationException)
+						{
+							// Disposed meanwhile: the thread ends. Without a handle for now: it tries
+							// again on the next round.
+							if (Disposing || IsDisposed)
+								return;
+							if (!IsHandleCreated)
+								continue;
+							throw;
+						}
 					}
 				});
 
