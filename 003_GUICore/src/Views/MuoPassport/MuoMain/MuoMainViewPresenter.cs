@@ -102,9 +102,12 @@ namespace GUI.Core.Views.MuoPassport.MuoMain
             // dto is a snapshot of the loaded values that DoValidation compares against to compute
             // IsDirty. It must be taken before the view is filled.
             dto = new DtoMuoMainPassport();
-            // The snapshot shares the same address object as generalData. The address is therefore
-            // compared by reference, and only replacing the object marks the document dirty.
-            dto.Address = generalData.Address;
+            // The dialog edits generalData's address in place, so the snapshot keeps a copy of it,
+            // compared by value.
+            var address = generalData.Address;
+            dto.Address = new DtoAddress(address.PostIndex, address.Region, address.District, address.SettlementType,
+                address.Settlement, address.StreetType, address.Street, address.House, address.Building, address.Flat,
+                address.AdditionalInfo);
             dto.AssistentJobName = generalData.AssistentJobName;
             dto.AssistentFio = generalData.AssistentFio;
             dto.AssistentPhone = generalData.AssistentPhone;
@@ -146,7 +149,7 @@ namespace GUI.Core.Views.MuoPassport.MuoMain
             // Copies the view into generalData before comparing, so IsDirty and the validator see
             // the current input.
             collectInfo();
-            IsDirty = dto.Address != generalData.Address || dto.AssistentFio != generalData.AssistentFio ||
+            IsDirty = !dto.Address.Equals(generalData.Address) || dto.AssistentFio != generalData.AssistentFio ||
                       dto.AssistentJobName != generalData.AssistentJobName ||
                       dto.AssistentPhone != generalData.AssistentPhone || dto.BossEmail != generalData.BossEmail ||
                       dto.BossFio != generalData.BossFio || dto.BossJobName != generalData.BossJobName ||
