@@ -46,9 +46,9 @@ namespace GUI.Core.Views.Orders.Student.ChangeToDefaultSTOrder
 
 		protected override bool DoValidation(ValidationErrors errors)
 		{
-			// The dirty flag is only ever raised here, so changing the date back to its loaded
-			// value still leaves the form dirty.
-			IsDirty |= view.Date != dto.Date;
+			// The dirty flag is only ever raised here, so changing the date or class back to its
+			// loaded value still leaves the form dirty.
+			IsDirty |= view.Date != dto.Date || !Equals(view.SchoolClass, dto.SchoolClass);
 			// Unlike the class-assignment editor, validation writes straight into the loaded
 			// order.
 			dto.Date = view.Date;
