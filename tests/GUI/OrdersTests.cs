@@ -293,6 +293,10 @@ namespace Tests.GUI
             Assert.False(Find<Button>(view, b => b.Text == "Издать").Enabled);
             data.Destination = "Тверь";
             data.StartDate = new DateTime(2026, 12, 14);
+            // An end before the start makes a trip of one day on the end's date.
+            data.EndDate = new DateTime(2026, 12, 12);
+            Assert.Equal(new DateTime(2026, 12, 12), data.StartDate);
+            Assert.Equal(1, data.Length);
             Publish(view);
 
             Assert.Contains(((IOrderService)Start()["OrderService"]).GetOrderListByPeriod(DateTime.MinValue, DateTime.MaxValue),

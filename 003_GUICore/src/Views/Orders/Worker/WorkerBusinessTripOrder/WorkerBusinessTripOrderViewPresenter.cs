@@ -44,7 +44,10 @@ namespace GUI.Core.Views.Orders.Worker.WorkerBusinessTripOrder
       if (newLength > 0)
         view.Length = newLength;
       else
-        view.StartDate = view.StartDate.Value.AddDays(newLength);
+      {
+        view.StartDate = view.StartDate.Value.AddDays(newLength - 1);
+        view.Length = 1;
+      }
       eventsDisabled = false;
     }
 
