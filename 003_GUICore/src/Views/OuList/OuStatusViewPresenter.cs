@@ -121,8 +121,10 @@ namespace GUI.Core.Views.OuList
         // Every row is checked and its errors marked in the grid, not just the first bad one.
         foreach (DtoOuStatus status in view.DataList)
         {
-          valid |= !DtoOuStatusValidator.Validate(status, errors);
-          view.SetGridErrors(status, errors);
+          ValidationErrors rowErrors = new ValidationErrors();
+          valid |= !DtoOuStatusValidator.Validate(status, rowErrors);
+          errors.MergeErrors(rowErrors);
+          view.SetGridErrors(status, rowErrors);
         }
       }
       return !valid;
