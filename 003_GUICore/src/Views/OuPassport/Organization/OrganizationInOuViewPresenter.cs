@@ -83,16 +83,19 @@ namespace GUI.Core.Views.OuPassport.Organization
                                                  e.Data.OrganizationName,
                                                  e.Data.Notes, e.Data.BossFio)
                              {
-                                 BossFio = new Fio(e.Data.BossFio.Family, e.Data.BossFio.Name,
-                                                   e.Data.BossFio.Surname),
-                                 JuridicalFormType =
-                                     new JuridicalFormType(e.Data.JuridicalFormType.Text,
-                                                           e.Data.JuridicalFormType.Okopf)
+                                 BossFio = e.Data.BossFio == null
+                                               ? null
+                                               : new Fio(e.Data.BossFio.Family, e.Data.BossFio.Name,
+                                                         e.Data.BossFio.Surname),
+                                 JuridicalFormType = e.Data.JuridicalFormType == null
+                                     ? null
+                                     : new JuridicalFormType(e.Data.JuridicalFormType.Text,
+                                                             e.Data.JuridicalFormType.Okopf)
                              };
             // The dialog result is not checked. Whether anything changed is decided only by
             // comparing the snapshot with e.Data afterwards.
             ViewService.ShowModal("EditOrganizationView", e.Data, "Редактирование организации");
-            IsDirty = (oldDto.BossFio != e.Data.BossFio) || (oldDto.ControlOrgan != e.Data.ControlOrgan) ||
+            IsDirty = IsDirty || (oldDto.BossFio != e.Data.BossFio) || (oldDto.ControlOrgan != e.Data.ControlOrgan) ||
                       (oldDto.JuridicalFormType != e.Data.JuridicalFormType) || (oldDto.Notes != e.Data.Notes) ||
                       (oldDto.OrganizationName != e.Data.OrganizationName);
             // Redraws the rows, since the grid holds the same edited object and gets no other
