@@ -154,7 +154,7 @@ namespace GUI.Core.Views.OuPassport.OuMain
         {
             get
             {
-                return (SettlementType)cityTypeComboBox.SelectedValue;
+                return (SettlementType?)cityTypeComboBox.SelectedValue;
             }
             set
             {
