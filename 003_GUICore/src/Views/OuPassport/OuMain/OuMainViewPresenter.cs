@@ -104,11 +104,12 @@ namespace GUI.Core.Views.OuPassport.OuMain
             // Copies the view into generalData first, so the comparison below sees the current
             // input.
             collectInfo();
-            IsDirty = (dto.Address != generalData.Address
+            IsDirty = (!Equals(dto.Address, generalData.Address)
                 || dto.EGEResponsible != generalData.EGEResponsible
                 || dto.EmployeeManager.Family != generalData.EmployeeManager.Family
                 || dto.EmployeeManager.Name != generalData.EmployeeManager.Name
                 || dto.EmployeeManager.Surname != generalData.EmployeeManager.Surname
+                || dto.EmployeeManagerPosition != generalData.EmployeeManagerPosition
                 || dto.Founders != generalData.Founders
                 || dto.FoundingDocDate != generalData.FoundingDocDate
                 || dto.FoundingDocNumber != generalData.FoundingDocNumber
@@ -160,7 +161,17 @@ namespace GUI.Core.Views.OuPassport.OuMain
 
         public IOuMainView View
         {
-            set { view = value; }
+            set
+            {
+                if (view != null)
+                    view.AddressOuAdvancedTextBox.OnEdit -= new EventHandler(OnEditAddress);
+                view = value;
+                if (view == null)
+                    return;
+                view.AddressOuAdvancedTextBox.AllowEdit = true;
+                view.AddressOuAdvancedTextBox.AllowRemove = false;
+                view.AddressOuAdvancedTextBox.OnEdit += new EventHandler(OnEditAddress);
+            }
         }
 
         private bool settingData;
@@ -173,11 +184,14 @@ namespace GUI.Core.Views.OuPassport.OuMain
             generalData = obj as DtoGeneralData;
             KAssert.IsNotNull(generalData);
 
-            // EmployeeManager is copied into a new Fio, so later edits to generalData do not
-            // change the snapshot. A null becomes empty strings so its fields can be compared.
+            // The address and EmployeeManager are copied, so later edits to generalData do not
+            // change the snapshot. A null manager becomes empty strings so its fields can be compared.
+            var address = generalData.Address;
             dto = new DtoGeneralData
             {
-                Address = generalData.Address,
+                Address = address == null ? null : new DtoAddress(address.PostIndex, address.Region, address.District,
+                    address.SettlementType, address.Settlement, address.StreetType, address.Street, address.House,
+                    address.Building, address.Flat, address.AdditionalInfo),
                 EGEResponsible = generalData.EGEResponsible,
                 EmployeeManager = (generalData.EmployeeManager == null) ? new Fio("", "", "")
                     : new Fio(generalData.EmployeeManager.Family,
