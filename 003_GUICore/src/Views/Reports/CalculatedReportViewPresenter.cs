@@ -208,10 +208,10 @@ namespace GUI.Core.Views.Reports
                         catch(Exception ex)
                         {
                             // The worker thread cannot raise errors to the user itself, so the
-                            // exception is marshalled and rethrown on the UI thread. There it goes
+                            // exception is marshalled to the UI thread and reported there. There it goes
                             // through the form's normal exception handling instead of ending the
                             // pool thread.
-                            view.Invoke(new Action(() => { throw ex; }));
+                            view.Invoke(new Action(() => Application.OnThreadException(ex)));
                         }
                     };
                 ThreadPool.QueueUserWorkItem(act);
