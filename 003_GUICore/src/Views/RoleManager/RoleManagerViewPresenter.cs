@@ -113,6 +113,8 @@ namespace GUI.Core.Views.RoleManager
 
 		private void DeleteUser(object sender, EventArgs arg)
 		{
+			if (view.SelectedUser == null)
+				return;
 			try
 			{
 				RoleManagerService.DeleteUser(((DtoUser)view.SelectedUser).Id);
