@@ -680,6 +680,15 @@ namespace Tests.GUI
                     });
                 Assert.Equal("Группа с таким названием уже есть", error);
                 Assert.Contains("1А.3 группа", Texts(groups));
+                // No group is chosen after the new one shows: no complement is made.
+                StartTests.WithDialogs(() => { buttons.Single(b => b.Text == "Создать дополнение").PerformClick(); return 0; }, form =>
+                    {
+                        var edit = StartTests.Find<EditGroupView>(form);
+                        Choose(edit, "1 А");
+                        ((IEditGroupView)edit).GroupName = "4 группа";
+                        Ok(form);
+                    });
+                Assert.DoesNotContain("1А.4 группа", Texts(groups));
             }
             finally
             {

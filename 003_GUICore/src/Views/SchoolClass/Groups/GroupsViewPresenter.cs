@@ -110,8 +110,11 @@ namespace GUI.Core.Views.SchoolClass.Groups
 				var data = new DtoEditStudentGroupWithStudents(group, schoolClasses, dtoGroups.Groups);
 				// Properties of the default group never mark the document dirty, even when the
 				// dialog returns OK.
-				IsDirty = ViewService.ShowModal("EditGroupView", data, "Редактирование группы") == DialogResult.OK &&
-				          !group.IsDefault;
+				if (ViewService.ShowModal("EditGroupView", data, "Редактирование группы") == DialogResult.OK &&
+				    !group.IsDefault)
+				{
+					IsDirty = true;
+				}
 			}
 		}
 
@@ -246,13 +249,18 @@ namespace GUI.Core.Views.SchoolClass.Groups
 			{
 				return;
 			}
+			var selectedGroup = view.SelectedGroup;
+			if (selectedGroup == null)
+			{
+				return;
+			}
 			var data = new DtoEditStudentGroupWithStudents(new DtoStudentGroupWithStudents(), schoolClasses, dtoGroups.Groups);
 			if (ViewService.ShowModal("EditGroupView", data, "Создание группы") == DialogResult.OK)
 			{
 				DtoStudentGroupWithStudents newGroup = data.Group;
-				// Uses the group selected before the dialog opened; the complement button is
-				// disabled until a group is selected.
-				newGroup.Students = MakeComplementStudents(view.SelectedGroup);
+				// Uses the group selected before the dialog opened; nothing happens when no
+				// group is selected.
+				newGroup.Students = MakeComplementStudents(selectedGroup);
 				dtoGroups.Groups.Add(newGroup);
 				view.Groups = dtoGroups.Groups;
 				view.AllowCreateComplementGroup = true;
