@@ -2,6 +2,7 @@ using Client;
 using GUI.Core.Documents;
 using Spring.WinForms.Events;
 using Contracts;
+using Contracts.DTO.Dictionaries;
 using Contracts.DTO.SchoolClass;
 using Contracts.Services;
 using GUI.Core.Services;
@@ -76,8 +77,8 @@ namespace GUI.Core.Views.SchoolClass.Lesson
                 (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.MarkViewClassMasterClass)
                     && SchoolClassService.IsCurrentUserClassMaster(e.Data.SchoolClassId)))
             {
-                // LessonType.Value throws if the lesson has no type set.
-                ViewService.ShowDocument(new GUI.Core.Views.Marks.SchoolClassMarksView(), new MarkInfo { LessonId = e.Data.Id, LessonType = e.Data.LessonType.Value, SchoolClassId = e.Data.SchoolClassId , LessonName = e.Data.LessonName, SchoolClassName = e.Data.SchoolClassName});
+                // A lesson with no type set opens as an ordinary lesson.
+                ViewService.ShowDocument(new GUI.Core.Views.Marks.SchoolClassMarksView(), new MarkInfo { LessonId = e.Data.Id, LessonType = e.Data.LessonType ?? LessonType.Lesson, SchoolClassId = e.Data.SchoolClassId , LessonName = e.Data.LessonName, SchoolClassName = e.Data.SchoolClassName});
             }
         }
 
