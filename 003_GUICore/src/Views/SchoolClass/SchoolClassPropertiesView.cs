@@ -200,7 +200,7 @@ namespace GUI.Core.Views.SchoolClass
             studyPeriodTypeСomboBox.Enabled = !readOnly;
             languageComboBox.Enabled = !readOnly;
             classMasterComboBox.Enabled = !readOnly;
-            correctionTypeComboBox.Enabled = !readOnly;
+            correctionTypeComboBox.Enabled = !readOnly && isCorrectionClassCheckBox.Checked;
             educationFormComboBox.Enabled = !readOnly;
             isCompensatoryCheckBox.Enabled = !readOnly;
             isCorrectionClassCheckBox.Enabled = !readOnly;
