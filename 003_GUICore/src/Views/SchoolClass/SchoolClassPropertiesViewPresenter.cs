@@ -22,6 +22,7 @@ namespace GUI.Core.Views.SchoolClass
         private const string title = "Свойства";
         private readonly ISchoolClassPropertiesView view;
         private OuClass ouClass;
+        private DtoSchoolClassProperties loaded;
         private bool isSettingData;
         private ClassMasterWrapper oldClassMaster;
         private List<ClassMasterWrapper> classMasterWrappers;
@@ -53,11 +54,13 @@ namespace GUI.Core.Views.SchoolClass
             {
                 IsDirty = true;
 
-                IList<DtoSchoolClass> existingSchoolClasses = SchoolClassService.GetClassesByClassMaster(view.ClassMaster.Id, ContextService.StudyPlanId);
+                IList<DtoSchoolClass> existingSchoolClasses = view.ClassMaster == null
+                    ? new List<DtoSchoolClass>()
+                    : SchoolClassService.GetClassesByClassMaster(view.ClassMaster.Id, ContextService.StudyPlanId);
                 string classes = string.Join(" ",  existingSchoolClasses.Select(sc=>sc.Title).ToArray());
                 // The prompt appears only when the selection differs from oldClassMaster, so a
                 // teacher already confirmed is not asked about again.
-                if(existingSchoolClasses.Count() > 0 && oldClassMaster.Id != view.ClassMaster.Id)
+                if(existingSchoolClasses.Count() > 0 && (oldClassMaster == null || oldClassMaster.Id != view.ClassMaster.Id))
                     if (view.ShowMessageBox(string.Format("'{0}'уже является классным руководителем в {1}", view.ClassMaster.Text, classes), "Установить классным руководителем?") == System.Windows.Forms.DialogResult.Cancel)
                     {
                         // Cancel puts back the previous choice; OK makes the new choice the
@@ -105,6 +108,9 @@ namespace GUI.Core.Views.SchoolClass
         /// </summary>
         private ClassMasterType GetClassMasterTypeForDto()
         {
+            // With no teacher among the choices, the loaded one is kept.
+            if (view.ClassMaster == null)
+                return loaded.ClassMasterType;
             var classMasterType = ClassMasterType.Exist;
             if (view.ClassMaster.Id <= 0)
             {
@@ -123,6 +129,8 @@ namespace GUI.Core.Views.SchoolClass
         private DtoWorker GetClassMasterForDto()
         {
             // Non-positive ids stand for class master types, not people, so they carry no worker.
+            if (view.ClassMaster == null)
+                return loaded.ClassMaster;
             if (view.ClassMaster.Id > 0)
             {
                 return workers.FirstOrDefault(w => w.Id == view.ClassMaster.Id);
@@ -143,6 +151,7 @@ namespace GUI.Core.Views.SchoolClass
             isSettingData = true;
 
             var dto = (DtoSchoolClassProperties)obj;
+            loaded = dto;
             view.ClassMasterList = GetClassMastersList(dto);
             view.ClassMaster = GetClassMasterForView(dto);
 
