@@ -42,6 +42,8 @@ namespace GUI.Core.Views.StazhCalculate
         private void Calculate(Object sender, EventArgs e)
         {
             
+            if (!view.DateCalculate.HasValue)
+                return;
             foreach (Contracts.DTO.StazhCalculate.DtoStazhCalculate item in view.AllWorkerList)
             {
                 if (!item.GeneralStazh.IsEmpty && view.Total)
