@@ -111,10 +111,9 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
         //при выделении часов внизу отобразить информацию
         private void view_HoursSelectedEvent(object sender, EventArgs<DtoSubjectHours> e)
         {
-            // Needs a row with a subject area set, because GroupSubject.Value throws when it is
-            // null.
+            // A row with no subject area set shows an empty area name.
             string hoursInfo = String.Format("Предметная область {0}, Общая нагрузка: Федеральный компонент {1}/{2}, Региональный компонент {3}/{4}, Школьный компонент {5}",
-                groupSubjects[e.Data.GroupSubject.Value].Text, e.Data.HoursFederal, e.Data.MaxFederalHours, e.Data.HoursRegional, e.Data.MaxRegionalHours, e.Data.HoursOu);
+                e.Data.GroupSubject != null ? groupSubjects[e.Data.GroupSubject.Value].Text : string.Empty, e.Data.HoursFederal, e.Data.MaxFederalHours, e.Data.HoursRegional, e.Data.MaxRegionalHours, e.Data.HoursOu);
             view.HoursInfo = hoursInfo;
         }
 
@@ -417,7 +416,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanView
                         view.SetLessonsError(lesson, validationErrors);
                     }
                 }
-                return hoursIsNotValid || lessonIsNotValid;
+                return !(hoursIsNotValid || lessonIsNotValid);
             }
             
             return errors.IsEmpty;
