@@ -88,7 +88,10 @@ namespace GUI.Core.Views.Vacancy
                 ((IOuVacancyView) view).ShowCloseVacancyButton.Image = IconService.GetBitmap("TaskIcon");
                 includeClosedVacancy = true;
             }
-            view.DataList = OuService.GetVacanctList(ContextService.OuId, includeClosedVacancy, ContextService.Now);
+            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.ViewVacancy))
+            {
+                view.DataList = OuService.GetVacanctList(ContextService.OuId, includeClosedVacancy, ContextService.Now);
+            }
         }
 
         protected override void ViewRemoveRecordClick(object sender, EventArgs<ICollection<DtoVacancy>> e)
@@ -122,6 +125,8 @@ namespace GUI.Core.Views.Vacancy
                 e.Data.Rooms,
                 e.Data.SubjectVacancyType,
                 e.Data.Period);
+            object oldBegin = e.Data.Period != null ? (object)e.Data.Period.BeginDate : null;
+            object oldEnd = e.Data.Period != null ? (object)e.Data.Period.EndDate : null;
             // Without EditVacancy no dialog opens, but the base handler still runs.
             if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.EditVacancy))
             {
@@ -129,7 +134,9 @@ namespace GUI.Core.Views.Vacancy
                 if (e.Data.AdvHours != old.AdvHours || e.Data.BaseHours != old.BaseHours ||
                     e.Data.FlatType != old.FlatType || e.Data.FloorArea != old.FloorArea ||
                     e.Data.OuId != old.OuId || e.Data.Rooms != old.Rooms ||
-                    e.Data.SubjectVacancyType != old.SubjectVacancyType)
+                    e.Data.SubjectVacancyType != old.SubjectVacancyType ||
+                    !Equals(oldBegin, e.Data.Period != null ? (object)e.Data.Period.BeginDate : null) ||
+                    !Equals(oldEnd, e.Data.Period != null ? (object)e.Data.Period.EndDate : null))
                 {
                     IsDirty = true;
                 }
@@ -140,6 +147,7 @@ namespace GUI.Core.Views.Vacancy
         public override object ReallySaveDocument()
         {
             OuService.UpdateVacancyList(view.DataList,deleted);
+            deleted.Clear();
             IsDirty = false;
             return view.DataList;
         }
