@@ -103,10 +103,11 @@ namespace GUI.Core.Views.Worker.Education
 				{
 					// The |= keeps invalid true once a row fails while the loop still validates
 					// and marks the remaining rows. An empty list gives true.
-					invalid |= !postGraduateDocumentValidator.Validate(postGraduateDocument, errors);
-					// Errors build up in the shared collection, so a row receives the errors of
-					// earlier rows too.
-					view.SetGridErrors(postGraduateDocument, errors);
+					ValidationErrors rowErrors = new ValidationErrors();
+					invalid |= !postGraduateDocumentValidator.Validate(postGraduateDocument, rowErrors);
+					// Each row receives only its own errors; all errors build up in the shared collection.
+					errors.MergeErrors(rowErrors);
+					view.SetGridErrors(postGraduateDocument, rowErrors);
 				}
 			}
 			return !invalid;
