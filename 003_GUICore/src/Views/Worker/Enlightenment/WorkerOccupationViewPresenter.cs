@@ -127,12 +127,14 @@ namespace GUI.Core.Views.Worker.Enlightenment
 				bool b;
 				foreach (DtoOccupation ro in view.DataList)
 				{
-					// One shared error collection gathers every row's errors, so each row is given
-					// everything found so far, not only its own errors.
-					b = DtoOccupationValidator.Validate(ro, errors);
+					// Each row is validated into its own error collection, which is then merged
+					// into the shared one, so each row is given only its own errors.
+					ValidationErrors rowErrors = new ValidationErrors();
+					b = DtoOccupationValidator.Validate(ro, rowErrors);
+					errors.MergeErrors(rowErrors);
 					if (!isError && !b)
 						isError = true;
-					view.SetGridErrors(ro, errors);
+					view.SetGridErrors(ro, rowErrors);
 				}
 			}
 			return !isError;
