@@ -119,8 +119,7 @@ namespace Migrations.db.migrations
             Database.AddColumn("SCHOOL_PREPARATION_REPAIR", "TOTAL_SPENT", typeof(double));
             // Nullable, so a repair row may exist without a parent record.
             Database.AddColumn("SCHOOL_PREPARATION_REPAIR", "SCHOOL_PREPARATION_ID", typeof(long));
-            // This call names SCHOOL_PREPARATION again, not SCHOOL_PREPARATION_REPAIR.
-            AddVersion("SCHOOL_PREPARATION");
+            AddVersion("SCHOOL_PREPARATION_REPAIR");
             Database.AddForeignKey("SCHOOL_PREPARATION_REPAIR", "SCHOOL_PREPARATION_NAME", "D_SCHOOL_PREPARATION", "TEXT");
             Database.AddForeignKey("SCHOOL_PREPARATION_REPAIR", "SCHOOL_PREPARATION_ID", "SCHOOL_PREPARATION", "ID");
             CommitChanges();
