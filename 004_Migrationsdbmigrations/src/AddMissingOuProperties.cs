@@ -20,6 +20,7 @@ namespace Migrations.db.migrations
 @"insert into  OU_PROPERTY_TYPE (ID,TEXT,PARENT_FOLDER_ID,ORDERBY, PROPERTY_TYPE)
                 values ({0},'{1}',{2},{3}, {4})", 3068, "занимаются в 2 и более платных кружках", 2927, 25, 1);
             }
+            Helpers.EnableTriggers(Database, true);
         }
 
         public override void Down()
