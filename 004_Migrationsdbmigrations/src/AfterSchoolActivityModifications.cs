@@ -47,11 +47,11 @@ namespace Migrations.db.migrations
                         union select s.after_full_school_activity_id from student s WHERE s.after_full_school_activity_id  = a.id
                         union select s.after_corr_school_activity_id from student s WHERE s.after_corr_school_activity_id = a.id)");
 
-            // The NOT NULL flags are added to a table that already has rows, so this depends on
-            // how the database fills bool columns on existing rows.
-            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Basic_School", typeof(bool), ColumnProperties.NotNull));
-            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Full_School", typeof(bool), ColumnProperties.NotNull));
-            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Corr_School", typeof(bool), ColumnProperties.NotNull));
+            // The NOT NULL flags are added to a table that already has rows, so each gets a
+            // default of false for existing rows.
+            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Basic_School", typeof(bool), 1, ColumnProperties.NotNull, 0));
+            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Full_School", typeof(bool), 1, ColumnProperties.NotNull, 0));
+            Database.AddColumn("DX_GRADUATE_DOCUMENT_TYPE", new Column("After_Corr_School", typeof(bool), 1, ColumnProperties.NotNull, 0));
 
             CommitChanges();
 
