@@ -46,7 +46,7 @@ namespace DB.Extract
             // Adds the servers whose APPLICATION_SERVER_ID points at one of the chosen ones, one
             // level down.
             yield return string.Format(
-                "insert into {0} select * from {1} where APPLICATION_SERVER_ID in ({2});",
+                "insert into {0} select * from {1} where APPLICATION_SERVER_ID in ({2}) and ID not in ({2});",
                 Exp("APPLICATION_SERVER"), "APPLICATION_SERVER", appServers);
             // Rows whose APPLICATION_SERVER_ID matches the servers exported so far.
             yield return FillByFK(DTN.USERS, "APPLICATION_SERVER");
@@ -56,7 +56,7 @@ namespace DB.Extract
             // Default roles are copied whatever their server. This runs before ROLE_TO_PRIVILEGE
             // so that their privileges are copied too.
             yield return string.Format(
-                "insert into {0} select * from {1} where is_default=1",
+                "insert into {0} select * from {1} t where t.is_default=1 and not exists (select s.ID from {0} s where s.ID=t.ID)",
                 Exp(DTN.ROLES), DTN.ROLES);
             yield return FillByFK(DTN.ROLE_TO_PRIVILEGE, DTN.ROLES, "ROLE_ID");
             // Schools are chosen by SCHOOL_APP_SERVER_ID against the export server table. At this
@@ -81,12 +81,12 @@ namespace DB.Extract
                     Exp(DTN.TEST), DTN.TEST, Exp("APPLICATION_SERVER"));
                 // Tests of the parents of the chosen servers.
                 yield return string.Format(
-                    "insert into {0} select * from {1} where app_server_id in (select application_server_id from {2} where id in ({3}))",
+                    "insert into {0} select * from {1} t where t.app_server_id in (select application_server_id from {2} where id in ({3})) and not exists (select s.ID from {0} s where s.ID=t.ID)",
                     Exp(DTN.TEST), DTN.TEST, "APPLICATION_SERVER", appServers);
-                // Tests of the grandparents of the chosen servers. These three statements can
-                // select the same test more than once.
+                // Tests of the grandparents of the chosen servers. A test that one of these three
+                // statements copied already is skipped.
                 yield return string.Format(
-                    "insert into {0} select * from {1} where app_server_id in (select a.application_server_id from {2} a, {2} ap where a.id=ap.application_server_id and ap.id in ({3}))",
+                    "insert into {0} select * from {1} t where t.app_server_id in (select a.application_server_id from {2} a, {2} ap where a.id=ap.application_server_id and ap.id in ({3})) and not exists (select s.ID from {0} s where s.ID=t.ID)",
                     Exp(DTN.TEST), DTN.TEST, "APPLICATION_SERVER", appServers);
                 // Copies every server not yet exported, so the export ends up holding the whole
                 // server table. The ID check skips rows copied above and avoids duplicates. This
