@@ -40,6 +40,7 @@ namespace Migrations.db.migrations
                         pensionnoeNotNull.Add(id, result);
                 }
             }
+            reader.Dispose();
 
             var pnnArr = new string[pensionnoeNull.Count];
             pensionnoeNull.CopyTo(pnnArr);
