@@ -19,6 +19,7 @@ namespace Migrations.db.migrations
                 Database.ExecuteNonQuery("delete from  OU_PROPERTY_TYPE opt where opt.ID = 3113");
                 Database.ExecuteNonQuery("delete from  OU_PROPERTY_TYPE opt where opt.ID = 3114");
             }
+            Helpers.EnableTriggers(Database, true);
         }
 
         public override void Down()
