@@ -28,8 +28,8 @@ namespace Migrations.db.migrations
             Database.RemoveColumn("worker", "person_id");
             Database.RemoveColumn("student", "person_id");
 
-            // SEX_ID defaults to 0 so it can be NOT NULL on existing rows. The copy below sets it
-            // to null where a parent has no person, which a NOT NULL column may reject.
+            // SEX_ID defaults to 0 so it can be NOT NULL on existing rows. The copy below keeps
+            // the current value where a parent has no person.
             Database.AddColumn("parent", "SEX_ID", typeof(byte), 2, ColumnProperties.NotNull, 0);
             Database.AddColumn("parent", "BIRTH_DATE", typeof(DateTime));
             Database.AddColumn("parent", "BIRTH_PLACE", typeof(string), 150);
@@ -46,7 +46,7 @@ namespace Migrations.db.migrations
                     s.fio_family=(select p.fio_family from person p where s.person_id is not null and s.person_id=p.id),
                     s.fio_name=(select p.fio_name from person p where s.person_id is not null and s.person_id=p.id),
                     s.fio_surname=(select p.fio_surname from person p where s.person_id is not null and s.person_id=p.id),
-                    s.sex_id=(select p.sex_id from person p where s.person_id is not null and s.person_id=p.id)");
+                    s.sex_id=coalesce((select p.sex_id from person p where s.person_id is not null and s.person_id=p.id), s.sex_id)");
 
             // The key must be dropped before the person rows it protects are deleted.
             Database.RemoveForeignKey("FK_PERSON_ID_IN_PARENT", "parent");
