@@ -262,7 +262,7 @@ namespace Migrations.db.migrations
                     {
                         // This callback advances the reader itself, unlike the other callbacks in
                         // this file, which handle one row per call.
-                        while (reader.Read())
+                        do
                         {
                             var userName = reader.GetString(0);
                             var id = Helpers.GetInt64(reader, 1);
@@ -283,7 +283,7 @@ namespace Migrations.db.migrations
                             // GUID is what links the two rows.
                             Helpers.ExecuteNonQuery(Database,
                                 "update users set user_name = '{0}' where id = {1}", guid.ToString(), id);
-                        }
+                        } while (reader.Read());
                     });
             }
         }
