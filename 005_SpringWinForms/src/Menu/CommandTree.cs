@@ -180,8 +180,8 @@ namespace Spring.WinForms.Menu
         }
 
         /// <summary>
-        /// Applies the callback to leaves only. A separator leaf passes a null command, so
-        /// callbacks receive null there.
+        /// Applies the callback to leaves only. Leaves without a command (separators, empty
+        /// groups) are skipped.
         /// </summary>
         private void forEachCommand(OnCommand onCommand)
         {
@@ -191,7 +191,7 @@ namespace Spring.WinForms.Menu
                     commandTree.Value.forEachCommand(onCommand);
                 }
             else
-                if (onCommand != null) onCommand(command);
+                if (onCommand != null && command != null) onCommand(command);
         }
 
         /// <summary>
