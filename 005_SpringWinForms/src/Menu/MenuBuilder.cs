@@ -95,9 +95,10 @@ namespace Spring.WinForms.Menu
                         App.Instance.Commands.Register(ct.Id, ct.Command);
                     }
 
-                    // The object cast only lets this compile; ToolStripComboBox is not a
-                    // ToolStripDropDownItem, so this throws InvalidCastException at run time.
-                    CreateMenu((ToolStripDropDownItem)(object)newItem, ct, text);
+                    // ToolStripComboBox is not a ToolStripDropDownItem, so no sub-menu is built
+                    // unless the item can hold drop-down items.
+                    if (newItem is ToolStripDropDownItem)
+                        CreateMenu((ToolStripDropDownItem)newItem, ct, text);
                     break;
                 default:
                     throw new NotSupportedException("Not supported CommandType!");
