@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace VelneLin.BODataGridView
@@ -35,7 +36,8 @@ namespace VelneLin.BODataGridView
                     es.ShowUpDown = true;
                     break;
                 case DateTimeFormat.DateTime:
-                    es.Format = DateTimePickerFormat.Long;
+                    es.Format = DateTimePickerFormat.Custom;
+                    es.CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
                     es.ShowUpDown = false;
                     break;
             }
@@ -69,14 +71,14 @@ namespace VelneLin.BODataGridView
                 switch (value)
                 {
                     case DateTimeFormat.Date:
-                        // Standard .NET specifiers: "d" short date, "t" short time, "D" long date.
+                        // Standard .NET specifiers: "d" short date, "t" short time, "g" short date and short time.
                         Style.Format = "d";
                         break;
                     case DateTimeFormat.Time:
                         Style.Format = "t";
                         break;
                     case DateTimeFormat.DateTime:
-                        Style.Format = "D";
+                        Style.Format = "g";
                         break;
                 }
             }
