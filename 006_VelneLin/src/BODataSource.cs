@@ -207,6 +207,10 @@ namespace VelneLin
 
             for (int i = 0; i < objects.Length; i++)
                 list[i] = objects[i];
+
+            sortProperty = property;
+            sortDirection = direction;
+            isSorted = true;
             
             if (ListChanged != null)
                 ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, property));
