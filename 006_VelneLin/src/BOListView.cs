@@ -74,6 +74,7 @@ public IBODataSource DataSource
         if (dataSource != null)
         {
             dataSource.FullDisplayStyleChanged -= new EventHandler(OnDisplayStyleChanged);
+            dataSource.ListChanged -= new ListChangedEventHandler(dataSource_ListChanged);
         }
 
         dataSource = value;
@@ -221,14 +222,16 @@ private bool HitTest(out int row, out int column)
             if (SendMessage(Handle, message, Columns.Count, order) != 0)
             {
                 RECT[] rects = new RECT[Columns.Count];
-                for (int i = 1; i < Columns.Count; i++)
+                for (int i = 0; i < Columns.Count; i++)
                 {
+                    if (order[i] == 0)
+                        continue;
                     // For LVM_GETSUBITEMRECT, top carries the subitem index and left the rectangle
                     // kind (0 for bounds). Subitem 0 reports the whole row, so column 0 is
                     // computed from its width instead.
-                    rects[order[i]].top = i;
-                    rects[order[i]].left = 0;
-                    SendMessage(Handle, LVM_GETSUBITEMRECT, item.Index, ref rects[order[i]]);
+                    rects[i].top = order[i];
+                    rects[i].left = 0;
+                    SendMessage(Handle, LVM_GETSUBITEMRECT, item.Index, ref rects[i]);
                 }
                 int o;
                 for (o = 0; o < order.Length; o++)
