@@ -62,7 +62,8 @@ namespace VelneLin {
                 PropertyDescriptorCollection properties = this.thisPropertyDescriptor.GetChildProperties();
                 this.proxedPropertyDescriptor = new BOPropertyDescriptor(fName, properties, this.style);
             }
-            IsCheckBox = false;
+            if (this.recursed)
+                IsCheckBox = false;
         }
 
 
@@ -153,7 +154,7 @@ namespace VelneLin {
                             Value = false;
                 }
 
-                oldValue = GetValue(component);
+                oldValue = thisPropertyDescriptor.GetValue(component);
                 thisPropertyDescriptor.SetValue(component, Value);
             }
             OnValueChanged(component, new EventArgs());
