@@ -69,7 +69,7 @@ namespace VelneLin
 
         public override bool IsReadOnly
         {
-            get { return false; }
+            get { return true; }
         }
 
         public override Type PropertyType
