@@ -20,8 +20,8 @@ namespace VelneLin
 
         #region IComparer members
         /// <summary>
-        /// Nulls become 0 and both values are compared as culture-sensitive strings, so "10" sorts
-        /// before "9". Descending only negates the result.
+        /// Nulls become 0; values of the same comparable type are compared directly, other values
+        /// as culture-sensitive strings. Descending only negates the result.
         /// </summary>
         public int Compare(object x, object y)
         {
@@ -36,7 +36,11 @@ namespace VelneLin
                 objectY = 0;
             }
 
-            int order = objectX.ToString().CompareTo(objectY.ToString());
+            int order;
+            if (objectX is IComparable && objectX.GetType() == objectY.GetType())
+                order = ((IComparable)objectX).CompareTo(objectY);
+            else
+                order = objectX.ToString().CompareTo(objectY.ToString());
             
             if (direction == ListSortDirection.Descending)
                 order = -order;

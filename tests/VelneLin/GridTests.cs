@@ -21,6 +21,7 @@ namespace Tests.VelneLin
         public string Name { get; set; }
         public DateTime? BirthDate { get; set; }
         public int Grade { get; set; }
+        public double Height { get; set; }
         public bool Active { get; set; }
         public Address Home { get; set; }
 
@@ -28,9 +29,9 @@ namespace Tests.VelneLin
         {
             return new List<Pupil>
             {
-                new Pupil { Name = "Борис", BirthDate = new DateTime(2010, 3, 5), Grade = 10, Active = true, Home = new Address { City = "Томск" } },
-                new Pupil { Name = "Анна", BirthDate = null, Grade = 9, Active = false, Home = new Address { City = "Омск" } },
-                new Pupil { Name = "Вера", BirthDate = new DateTime(2009, 12, 21), Grade = 2, Active = true, Home = new Address { City = "Бийск" } },
+                new Pupil { Name = "Борис", BirthDate = new DateTime(2010, 3, 5), Grade = 10, Height = 150.5, Active = true, Home = new Address { City = "Томск" } },
+                new Pupil { Name = "Анна", BirthDate = null, Grade = 9, Height = 98, Active = false, Home = new Address { City = "Омск" } },
+                new Pupil { Name = "Вера", BirthDate = new DateTime(2009, 12, 21), Grade = 2, Height = 132, Active = true, Home = new Address { City = "Бийск" } },
             };
         }
     }
@@ -128,7 +129,7 @@ namespace Tests.VelneLin
             OnForm(grid, () =>
             {
                 grid.DataSource = new BODataSource<Pupil>(pupils,
-                    new ClassDisplayStyle("Name:Caption=Имя", "Grade:Caption=Класс", "BirthDate:Caption=Дата;Date", "Home.City:Caption=Город"));
+                    new ClassDisplayStyle("Name:Caption=Имя", "Grade:Caption=Класс", "BirthDate:Caption=Дата;Date", "Home.City:Caption=Город", "Height:Caption=Рост"));
                 grid.SetCheckState(new[] { pupils[2] }, ButtonState.Checked);
                 Assert.Equal(pupils[2], changes.Single().Obj);
                 Assert.Equal(ButtonState.Checked, changes.Single().ButtonState);
@@ -146,6 +147,10 @@ namespace Tests.VelneLin
                 Assert.Equal(new[] { "Анна", "Вера", "Борис" }, pupils.Select(p => p.Name));
                 grid.Sort(grid.Columns["BirthDate"], ListSortDirection.Descending);
                 Assert.Equal(new[] { "Борис", "Вера", "Анна" }, pupils.Select(p => p.Name));
+
+                // Other numbers by value too: 98, 132, 150.5.
+                grid.Sort(grid.Columns["Height"], ListSortDirection.Ascending);
+                Assert.Equal(new[] { "Анна", "Вера", "Борис" }, pupils.Select(p => p.Name));
 
                 // Text through a dotted property path.
                 grid.Sort(grid.Columns["Home.City"], ListSortDirection.Ascending);
