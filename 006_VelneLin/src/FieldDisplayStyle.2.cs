@@ -130,6 +130,8 @@ namespace VelneLin
             ProgressCellStyle = fieldDefinition.ProgressCellStyle;
             ProgressSource = fieldDefinition.ProgressSourceName;
             ProgressSourceType = fieldDefinition.ProgressSourceType;
+            if (ProgressSourceType == ProgressSourceType.Class)
+                ParseProgressSourceClass();
             Progress = fieldDefinition.ProgressMaxValue;
             IsCalendar = fieldDefinition.CellStyle == CellStyle.Calendar;
             DateFormat = fieldDefinition.DateTimeFormat;
@@ -448,8 +450,8 @@ namespace VelneLin
                 builder.Append("; ");
                 builder.Append(String.Format("Progress = {0}", Progress.Value));
             }
-            // After ColorerType is set to null this holds an empty string, so "Color = " is
-            // emitted with no value.
+            // After ColorerType is set to null this holds null, so no Color entry is
+            // emitted.
             if (ColorProperty != null)
             {
                 builder.Append("; ");
@@ -630,7 +632,7 @@ namespace VelneLin
             {
                 return colorerType;
             }
-            // Clearing sets colorProperty to an empty string rather than null, and raises no
+            // Clearing sets colorProperty to null, and raises no
             // StyleChanged.
             set
             {
@@ -643,7 +645,7 @@ namespace VelneLin
                 {
                     colorer = null;
                     IsColorerClassExists = false;
-                    colorProperty = string.Empty;
+                    colorProperty = null;
                 }
             }
         }
