@@ -297,7 +297,7 @@ namespace VelneLin.Generic
             if (property.PropertyType == typeof(short) || property.PropertyType == typeof(int) || property.PropertyType == typeof(long))
                 Array.Sort(newList, new IntComparerByProperty(property, direction));
             else
-                if (property.PropertyType == typeof(DateTime) || property.PropertyType == typeof(DateTime?))
+                if (property.PropertyType == typeof(DateTime))
                     Array.Sort(newList, new DateTimeComparer(property, direction));
                 else
                     if (property.PropertyType == typeof(DateTime?))
@@ -309,6 +309,10 @@ namespace VelneLin.Generic
             {
                 list[i] = newList[i];
             }
+
+            isSorted = true;
+            sortProperty = property;
+            sortDirection = direction;
 
             OnListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, property));
         }
