@@ -86,6 +86,10 @@ namespace Tests.VelneLin
             Assert.Equal(CheckState.Unchecked, checkBox.CheckState);
             checkBox.Checked = true;
             Assert.Equal(true, checkBox.Checked);
+            // A click on the empty box ticks it.
+            checkBox.Checked = null;
+            typeof(CheckBox).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(checkBox, new object[] { EventArgs.Empty });
+            Assert.Equal(true, checkBox.Checked);
         }
     }
 }

@@ -33,8 +33,14 @@ namespace VelneLin.NullableControls.Windows
 			this.components = new System.ComponentModel.Container ();
 		}
 
+		protected override void OnClick (System.EventArgs e)
+		{
+			isNull = false;
+			base.OnClick (e);
+		}
+
 		/// <summary>
-		/// Only assignments through this property change isNull. Null shows the base box unchecked.
+		/// Assignments through this property and user clicks change isNull. Null shows the base box unchecked.
 		/// </summary>
 		public new bool? Checked
 		{
