@@ -138,6 +138,7 @@ namespace VelneLin.NullableControls.Windows
         {
             IList _DataSource = new ArrayList();
             items.Clear();
+            objectsType = null;
                         
             if (isNullable)
             {
@@ -154,7 +155,7 @@ namespace VelneLin.NullableControls.Windows
                 PropertyInfo dm = objectsType.GetProperty(DisplayMember);
                 String _dmValue;
                 if (dm != null)
-                    _dmValue = (string)dm.GetValue(item, null);
+                    _dmValue = Convert.ToString(dm.GetValue(item, null));
                 else
                     _dmValue = item.ToString();
 
@@ -247,7 +248,7 @@ namespace VelneLin.NullableControls.Windows
                 {
                     PropertyInfo pi = objectsType.GetProperty(DisplayMember);
                     if (pi != null)
-                        item.Key.DisplayMember = (String)pi.GetValue(item.Value, null);
+                        item.Key.DisplayMember = Convert.ToString(pi.GetValue(item.Value, null));
                 }
                 else
                     item.Key.DisplayMember = NullText;
