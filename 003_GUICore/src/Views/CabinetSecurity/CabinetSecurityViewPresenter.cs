@@ -90,9 +90,11 @@ namespace GUI.Core.Views.CabinetSecurity
                 foreach (DtoCabinetSecurity item in view.DataList)
                 {
                     // Every row is validated, not just the first failing one, so the grid can mark
-                    // all bad rows.
-                    hasErrors |= !CabinetSecurityValidator.Validate(item, errors);
-                    view.SetGridErrors(item, errors);
+                    // all bad rows, each with its own errors.
+                    var rowErrors = new Spring.Validation.ValidationErrors();
+                    hasErrors |= !CabinetSecurityValidator.Validate(item, rowErrors);
+                    errors.MergeErrors(rowErrors);
+                    view.SetGridErrors(item, rowErrors);
                 }
             }
             return !hasErrors;

@@ -91,8 +91,10 @@ namespace GUI.Core.Views.SchoolPreparation
                     // The validator returns false for an invalid row, so the result is negated
                     // before OR-ing; the method returns true only when every row passed, and also
                     // when DataList is null.
-                    IsValidationResult |= !SchoolPreparationRepairValidator.Validate(item, errors);
-                    view.SetGridErrors(item, errors);
+                    var rowErrors = new ValidationErrors();
+                    IsValidationResult |= !SchoolPreparationRepairValidator.Validate(item, rowErrors);
+                    errors.MergeErrors(rowErrors);
+                    view.SetGridErrors(item, rowErrors);
                 }
             return !IsValidationResult;
         }

@@ -78,10 +78,12 @@ namespace GUI.Core.Views.StazhCalculate
                 foreach (DtoStazhCalculate stazhCalc in view.DataList)
                 {
                     // Every row is validated even after a failure, so SetGridErrors marks each
-                    // failing row, not just the first; errors accumulate across rows in the same
-                    // collection.
-                    valid |= !stazhCalculateValidator.Validate(stazhCalc, errors);
-                    view.SetGridErrors(stazhCalc, errors);
+                    // failing row, not just the first, with its own errors; they all build up in the
+                    // shared collection.
+                    var rowErrors = new ValidationErrors();
+                    valid |= !stazhCalculateValidator.Validate(stazhCalc, rowErrors);
+                    errors.MergeErrors(rowErrors);
+                    view.SetGridErrors(stazhCalc, rowErrors);
                 }
 
             // valid is set when any row fails, so the method returns false as soon as one row is

@@ -100,12 +100,13 @@ namespace GUI.Core.Views.Worker.Education
 			{
 				foreach(DtoEducationDocument educationDocument in view.DataList)
 				{
-					var isValidRecord = educationDocumentValidator.Validate(educationDocument, errors);
+					ValidationErrors rowErrors = new ValidationErrors();
+					var isValidRecord = educationDocumentValidator.Validate(educationDocument, rowErrors);
 					if(!invalid && !isValidRecord)
 						invalid = true;
-					// The shared errors collection builds up across rows, so later rows are passed
-					// the errors of earlier ones as well.
-					view.SetGridErrors(educationDocument, errors);
+					// Each row is passed only its own errors; all errors build up in the shared collection.
+					errors.MergeErrors(rowErrors);
+					view.SetGridErrors(educationDocument, rowErrors);
 				}
 			}
 			return !invalid;

@@ -107,12 +107,13 @@ namespace GUI.Core.Views.Worker.Education
 			{
 				foreach(DtoPartTimeStudying partTimeStudying in view.DataList)
 				{
-					var isValidRecord = partTimeStudyingValidator.Validate(partTimeStudying, errors);
+					ValidationErrors rowErrors = new ValidationErrors();
+					var isValidRecord = partTimeStudyingValidator.Validate(partTimeStudying, rowErrors);
 					if(!invalid && !isValidRecord)
 						invalid = true;
-					// The errors collection is shared, so each row is shown the errors gathered so
-					// far.
-					view.SetGridErrors(partTimeStudying, errors);
+					// Each row is shown only its own errors; all errors build up in the shared collection.
+					errors.MergeErrors(rowErrors);
+					view.SetGridErrors(partTimeStudying, rowErrors);
 				}
 			}
 			return !invalid;
