@@ -140,6 +140,7 @@ namespace GUI.Core.Views.ProverimCom
             if (e.Error != null)
             {
                 view.AppendLog("Произошла ошибка:{0}{1}", Environment.NewLine, e.Error);
+                view.ProcessStopped();
                 return;
             }
             view.ProcessStopped();
