@@ -19,7 +19,7 @@ namespace GUI.Core.Views.ProfileGroup
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.nameTextBox = new System.Windows.Forms.TextBox();
-            this.classTypeСomboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
+            this.classTypeComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             this.label3 = new System.Windows.Forms.Label();
             this.profileComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             this.sipSelector = new GUI.Core.Views.ProfileGroup.SipSelector();
@@ -37,7 +37,7 @@ namespace GUI.Core.Views.ProfileGroup
             this.tableLayoutPanel1.Controls.Add(this.label2, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.label1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.nameTextBox, 1, 0);
-            this.tableLayoutPanel1.Controls.Add(this.classTypeСomboBox, 1, 1);
+            this.tableLayoutPanel1.Controls.Add(this.classTypeComboBox, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.label3, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.profileComboBox, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.sipSelector, 0, 3);
@@ -79,24 +79,24 @@ namespace GUI.Core.Views.ProfileGroup
             this.nameTextBox.TabIndex = 3;
             this.nameTextBox.TextChanged += new System.EventHandler(this.nameTextBox_TextChanged);
             // 
-            // classTypeСomboBox
+            // classTypeComboBox
             // 
-            this.classTypeСomboBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
-            this.classTypeСomboBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            this.classTypeСomboBox.AutoDropDownWidth = true;
-            this.classTypeСomboBox.DisplayMember = "DisplayMember";
-            this.classTypeСomboBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.classTypeСomboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.classTypeСomboBox.FormattingEnabled = true;
-            this.classTypeСomboBox.IsNullable = true;
-            this.classTypeСomboBox.Location = new System.Drawing.Point(74, 29);
-            this.classTypeСomboBox.Name = "classTypeСomboBox";
-            this.classTypeСomboBox.NullText = "не задан";
-            this.classTypeСomboBox.ReadOnly = false;
-            this.classTypeСomboBox.Size = new System.Drawing.Size(171, 21);
-            this.classTypeСomboBox.TabIndex = 5;
-            this.classTypeСomboBox.ValueMember = "ValueMember";
-            this.classTypeСomboBox.SelectedValueChanged += new System.EventHandler(this.classTypeСomboBox_SelectedValueChanged);
+            this.classTypeComboBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
+            this.classTypeComboBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            this.classTypeComboBox.AutoDropDownWidth = true;
+            this.classTypeComboBox.DisplayMember = "DisplayMember";
+            this.classTypeComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.classTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.classTypeComboBox.FormattingEnabled = true;
+            this.classTypeComboBox.IsNullable = true;
+            this.classTypeComboBox.Location = new System.Drawing.Point(74, 29);
+            this.classTypeComboBox.Name = "classTypeComboBox";
+            this.classTypeComboBox.NullText = "не задан";
+            this.classTypeComboBox.ReadOnly = false;
+            this.classTypeComboBox.Size = new System.Drawing.Size(171, 21);
+            this.classTypeComboBox.TabIndex = 5;
+            this.classTypeComboBox.ValueMember = "ValueMember";
+            this.classTypeComboBox.SelectedValueChanged += new System.EventHandler(this.classTypeComboBox_SelectedValueChanged);
             // 
             // label3
             // 
@@ -152,7 +152,7 @@ namespace GUI.Core.Views.ProfileGroup
         protected System.Windows.Forms.Label label2;
         protected System.Windows.Forms.Label label1;
         protected System.Windows.Forms.TextBox nameTextBox;
-        private VelneLin.NullableControls.Windows.NullableComboBox classTypeСomboBox;
+        private VelneLin.NullableControls.Windows.NullableComboBox classTypeComboBox;
         protected System.Windows.Forms.Label label3;
         private VelneLin.NullableControls.Windows.NullableComboBox profileComboBox;
         private SipSelector sipSelector;

@@ -27,7 +27,7 @@ namespace GUI.Core.Views.ProfileGroup
             // name.
             sipSelector.Sort = s => s.OrderBy(t => t.Fio.LongFio).ThenBy(t => t.SchoolClass);
 
-            errorProvider.BindControl("ClassType", classTypeСomboBox);
+            errorProvider.BindControl("ClassType", classTypeComboBox);
             errorProvider.BindControl("ProfileType", profileComboBox);
             errorProvider.BindControl("Text", nameTextBox);
 
@@ -48,10 +48,10 @@ namespace GUI.Core.Views.ProfileGroup
         public ClassType? ClassType
         {
             // The value is null while the nullable combo shows its "не задан" item.
-            get { return (ClassType?)classTypeСomboBox.SelectedValue; }
+            get { return (ClassType?)classTypeComboBox.SelectedValue; }
             set
             {
-                classTypeСomboBox.SelectedValue = value;
+                classTypeComboBox.SelectedValue = value;
             }
         }
 
@@ -59,11 +59,11 @@ namespace GUI.Core.Views.ProfileGroup
         {
             set
             {
-                classTypeСomboBox.DataSource = value;
+                classTypeComboBox.DataSource = value;
                 // DisplayMember and ValueMember are set after DataSource, so SelectedValue yields
                 // the Key of the ClassTypeEx item and not the item itself.
-                classTypeСomboBox.DisplayMember = "Text";
-                classTypeСomboBox.ValueMember = "Key";
+                classTypeComboBox.DisplayMember = "Text";
+                classTypeComboBox.ValueMember = "Key";
             }
         }
 
@@ -86,7 +86,7 @@ namespace GUI.Core.Views.ProfileGroup
 
         public bool AllowEditClassType
         {
-            set { classTypeСomboBox.Enabled = value; }
+            set { classTypeComboBox.Enabled = value; }
         }
 
         public event Action ClassTypeChanged
@@ -95,7 +95,7 @@ namespace GUI.Core.Views.ProfileGroup
             remove { classTypeChanged -= value; }
         }
 
-        private void classTypeСomboBox_SelectedValueChanged(object sender, EventArgs e)
+        private void classTypeComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
             // Before the presenter subscribes, a selection change fires neither the handler nor
             // validation, so changes made inside InitializeComponent trigger no student reload.

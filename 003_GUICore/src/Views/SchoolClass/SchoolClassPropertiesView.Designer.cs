@@ -45,7 +45,7 @@ namespace GUI.Core.Views.SchoolClass
             tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             educationFormComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label1 = new System.Windows.Forms.Label();
-            studyPeriodTypeСomboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
+            studyPeriodTypeComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             ((System.ComponentModel.ISupportInitialize)(errorProvider)).BeginInit();
             groupBox1.SuspendLayout();
             tableLayoutPanel1.SuspendLayout();
@@ -212,7 +212,7 @@ namespace GUI.Core.Views.SchoolClass
             tableLayoutPanel1.Controls.Add(educationFormLabel, 0, 4);
             tableLayoutPanel1.Controls.Add(educationFormComboBox, 1, 4);
             tableLayoutPanel1.Controls.Add(label1, 0, 5);
-            tableLayoutPanel1.Controls.Add(studyPeriodTypeСomboBox, 1, 5);
+            tableLayoutPanel1.Controls.Add(studyPeriodTypeComboBox, 1, 5);
             tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -253,23 +253,23 @@ namespace GUI.Core.Views.SchoolClass
             label1.TabIndex = 43;
             label1.Text = "Тип оценивания";
             // 
-            // studyPeriodTypeСomboBox
+            // studyPeriodTypeComboBox
             // 
-            studyPeriodTypeСomboBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
-            studyPeriodTypeСomboBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            studyPeriodTypeСomboBox.AutoDropDownWidth = true;
-            studyPeriodTypeСomboBox.DisplayMember = "DisplayMember";
-            studyPeriodTypeСomboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            studyPeriodTypeСomboBox.IsNullable = false;
-            studyPeriodTypeСomboBox.Location = new System.Drawing.Point(145, 253);
-            studyPeriodTypeСomboBox.Name = "studyPeriodTypeСomboBox";
-            studyPeriodTypeСomboBox.NullText = "не задан";
-            studyPeriodTypeСomboBox.ReadOnly = false;
-            studyPeriodTypeСomboBox.Size = new System.Drawing.Size(232, 21);
-            studyPeriodTypeСomboBox.TabIndex = 4;
-            studyPeriodTypeСomboBox.ValueMember = "ValueMember";
-            studyPeriodTypeСomboBox.SelectedIndexChanged += Validate;
-            studyPeriodTypeСomboBox.ValueMemberChanged += Validate;
+            studyPeriodTypeComboBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
+            studyPeriodTypeComboBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            studyPeriodTypeComboBox.AutoDropDownWidth = true;
+            studyPeriodTypeComboBox.DisplayMember = "DisplayMember";
+            studyPeriodTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            studyPeriodTypeComboBox.IsNullable = false;
+            studyPeriodTypeComboBox.Location = new System.Drawing.Point(145, 253);
+            studyPeriodTypeComboBox.Name = "studyPeriodTypeComboBox";
+            studyPeriodTypeComboBox.NullText = "не задан";
+            studyPeriodTypeComboBox.ReadOnly = false;
+            studyPeriodTypeComboBox.Size = new System.Drawing.Size(232, 21);
+            studyPeriodTypeComboBox.TabIndex = 4;
+            studyPeriodTypeComboBox.ValueMember = "ValueMember";
+            studyPeriodTypeComboBox.SelectedIndexChanged += Validate;
+            studyPeriodTypeComboBox.ValueMemberChanged += Validate;
             // 
             // SchoolClassPropertiesView
             // 
@@ -300,6 +300,6 @@ namespace GUI.Core.Views.SchoolClass
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private VelneLin.NullableControls.Windows.NullableComboBox educationFormComboBox;
         private Label label1;
-        private VelneLin.NullableControls.Windows.NullableComboBox studyPeriodTypeСomboBox;
+        private VelneLin.NullableControls.Windows.NullableComboBox studyPeriodTypeComboBox;
     }
 }

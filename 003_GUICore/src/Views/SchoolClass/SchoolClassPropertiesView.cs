@@ -166,17 +166,17 @@ namespace GUI.Core.Views.SchoolClass
 
         public StudyPeriodType StudyPeriodType
         {
-            get { return (StudyPeriodType) studyPeriodTypeСomboBox.SelectedValue; }
-            set { studyPeriodTypeСomboBox.SelectedValue = value; }
+            get { return (StudyPeriodType) studyPeriodTypeComboBox.SelectedValue; }
+            set { studyPeriodTypeComboBox.SelectedValue = value; }
         }
 
         public IList<StudyPeriodTypeEx> StudyPeriodTypeList
         {
             set
             {
-                studyPeriodTypeСomboBox.DataSource = value;
-                studyPeriodTypeСomboBox.DisplayMember = "Text";
-                studyPeriodTypeСomboBox.ValueMember = "Key";
+                studyPeriodTypeComboBox.DataSource = value;
+                studyPeriodTypeComboBox.DisplayMember = "Text";
+                studyPeriodTypeComboBox.ValueMember = "Key";
             }
         }
 
@@ -197,7 +197,7 @@ namespace GUI.Core.Views.SchoolClass
         protected override void ReadOnlyChanged()
         {
             smenaComboBox.Enabled = !readOnly;
-            studyPeriodTypeСomboBox.Enabled = !readOnly;
+            studyPeriodTypeComboBox.Enabled = !readOnly;
             languageComboBox.Enabled = !readOnly;
             classMasterComboBox.Enabled = !readOnly;
             correctionTypeComboBox.Enabled = !readOnly && isCorrectionClassCheckBox.Checked;

@@ -15,10 +15,10 @@ namespace GUI.Core.Views.Lkarta.Deviation
     {
         private IContainer components;
         private Label label1;
-        private VelneLin.NullableControls.Windows.NullableComboBox healthСomboBox;
+        private VelneLin.NullableControls.Windows.NullableComboBox healthComboBox;
         private VelneLin.NullableControls.Windows.NullableComboBox invalidComboBox;
         private Label label2;
-        private VelneLin.NullableControls.Windows.NullableComboBox behaviorСomboBox;
+        private VelneLin.NullableControls.Windows.NullableComboBox behaviorComboBox;
         private Label label3;
         private VelneLin.NullableControls.Windows.NullableComboBox developmentComboBox;
         private Label label4;
@@ -43,9 +43,9 @@ namespace GUI.Core.Views.Lkarta.Deviation
                 // they are in.
                 if (value)
                 {
-                    healthСomboBox.ReadOnly = value;
+                    healthComboBox.ReadOnly = value;
                     invalidComboBox.ReadOnly = value;
-                    behaviorСomboBox.ReadOnly = value;
+                    behaviorComboBox.ReadOnly = value;
                     developmentComboBox.ReadOnly = value;
                 }
             }
@@ -55,13 +55,13 @@ namespace GUI.Core.Views.Lkarta.Deviation
 
         public HealthDeviationType HealthDeviationType
         {
-            get { return (HealthDeviationType) healthСomboBox.SelectedItem; }
-            set { healthСomboBox.SelectedItem = value; }
+            get { return (HealthDeviationType) healthComboBox.SelectedItem; }
+            set { healthComboBox.SelectedItem = value; }
         }
 
         public IList<HealthDeviationType> HealhDeviationList
         {
-            set { healthСomboBox.DataSource = value; }
+            set { healthComboBox.DataSource = value; }
         }
 
         public InvalidType InvalidType
@@ -83,13 +83,13 @@ namespace GUI.Core.Views.Lkarta.Deviation
 
         public BehaviorDeviationType BehaviorDeviationType
         {
-            get { return (BehaviorDeviationType) behaviorСomboBox.SelectedItem; }
-            set { behaviorСomboBox.SelectedItem = value; }
+            get { return (BehaviorDeviationType) behaviorComboBox.SelectedItem; }
+            set { behaviorComboBox.SelectedItem = value; }
         }
 
         public IList<BehaviorDeviationType> BehaviorDeviationList
         {
-            set { behaviorСomboBox.DataSource = value; }
+            set { behaviorComboBox.DataSource = value; }
         }
 
         public DevelopmentDeviationType? DevelopmentDeviationType
@@ -151,10 +151,10 @@ namespace GUI.Core.Views.Lkarta.Deviation
         private void InitializeComponent()
         {
             label1 = new Label();
-            healthСomboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
+            healthComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             invalidComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label2 = new Label();
-            behaviorСomboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
+            behaviorComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label3 = new Label();
             developmentComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label4 = new Label();
@@ -173,23 +173,23 @@ namespace GUI.Core.Views.Lkarta.Deviation
             label1.TabIndex = 4;
             label1.Text = "Особенности здоровья";
             //
-            // healthСomboBox
+            // healthComboBox
             //
-            healthСomboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            healthСomboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
-            healthСomboBox.AutoDropDownWidth = true;
-            healthСomboBox.DisplayMember = "DisplayMember";
-            healthСomboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            healthСomboBox.FormattingEnabled = true;
-            healthСomboBox.IsNullable = true;
-            healthСomboBox.Location = new System.Drawing.Point(148, 3);
-            healthСomboBox.Name = "healthСomboBox";
-            healthСomboBox.NullText = "не задано";
-            healthСomboBox.ReadOnly = false;
-            healthСomboBox.Size = new System.Drawing.Size(269, 21);
-            healthСomboBox.TabIndex = 0;
-            healthСomboBox.ValueMember = "ValueMember";
-            healthСomboBox.SelectedValueChanged += Validate;
+            healthComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            healthComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            healthComboBox.AutoDropDownWidth = true;
+            healthComboBox.DisplayMember = "DisplayMember";
+            healthComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            healthComboBox.FormattingEnabled = true;
+            healthComboBox.IsNullable = true;
+            healthComboBox.Location = new System.Drawing.Point(148, 3);
+            healthComboBox.Name = "healthComboBox";
+            healthComboBox.NullText = "не задано";
+            healthComboBox.ReadOnly = false;
+            healthComboBox.Size = new System.Drawing.Size(269, 21);
+            healthComboBox.TabIndex = 0;
+            healthComboBox.ValueMember = "ValueMember";
+            healthComboBox.SelectedValueChanged += Validate;
             //
             // invalidComboBox
             //
@@ -219,23 +219,23 @@ namespace GUI.Core.Views.Lkarta.Deviation
             label2.TabIndex = 5;
             label2.Text = "Инвалидность";
             //
-            // behaviorСomboBox
+            // behaviorComboBox
             //
-            behaviorСomboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            behaviorСomboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
-            behaviorСomboBox.AutoDropDownWidth = true;
-            behaviorСomboBox.DisplayMember = "DisplayMember";
-            behaviorСomboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            behaviorСomboBox.FormattingEnabled = true;
-            behaviorСomboBox.IsNullable = true;
-            behaviorСomboBox.Location = new System.Drawing.Point(148, 53);
-            behaviorСomboBox.Name = "behaviorСomboBox";
-            behaviorСomboBox.NullText = "не задано";
-            behaviorСomboBox.ReadOnly = false;
-            behaviorСomboBox.Size = new System.Drawing.Size(269, 21);
-            behaviorСomboBox.TabIndex = 2;
-            behaviorСomboBox.ValueMember = "ValueMember";
-            behaviorСomboBox.SelectedValueChanged += Validate;
+            behaviorComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            behaviorComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            behaviorComboBox.AutoDropDownWidth = true;
+            behaviorComboBox.DisplayMember = "DisplayMember";
+            behaviorComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            behaviorComboBox.FormattingEnabled = true;
+            behaviorComboBox.IsNullable = true;
+            behaviorComboBox.Location = new System.Drawing.Point(148, 53);
+            behaviorComboBox.Name = "behaviorComboBox";
+            behaviorComboBox.NullText = "не задано";
+            behaviorComboBox.ReadOnly = false;
+            behaviorComboBox.Size = new System.Drawing.Size(269, 21);
+            behaviorComboBox.TabIndex = 2;
+            behaviorComboBox.ValueMember = "ValueMember";
+            behaviorComboBox.SelectedValueChanged += Validate;
             //
             // label3
             //
@@ -299,10 +299,10 @@ namespace GUI.Core.Views.Lkarta.Deviation
             tableLayoutPanel1.Controls.Add(label4, 0, 3);
             tableLayoutPanel1.Controls.Add(developmentComboBox, 1, 3);
             tableLayoutPanel1.Controls.Add(label3, 0, 2);
-            tableLayoutPanel1.Controls.Add(healthСomboBox, 1, 0);
+            tableLayoutPanel1.Controls.Add(healthComboBox, 1, 0);
             tableLayoutPanel1.Controls.Add(label2, 0, 1);
             tableLayoutPanel1.Controls.Add(invalidComboBox, 1, 1);
-            tableLayoutPanel1.Controls.Add(behaviorСomboBox, 1, 2);
+            tableLayoutPanel1.Controls.Add(behaviorComboBox, 1, 2);
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             tableLayoutPanel1.Name = "tableLayoutPanel1";

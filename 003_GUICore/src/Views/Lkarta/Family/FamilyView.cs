@@ -45,18 +45,18 @@ namespace GUI.Core.Views.Lkarta.Family {
         }
 
         public FamilyFeatureType FamilyFeature {
-            get { return (FamilyFeatureType)familyFeatureСomboBox.SelectedItem; }
-            set { familyFeatureСomboBox.SelectedItem = value; }
+            get { return (FamilyFeatureType)familyFeatureComboBox.SelectedItem; }
+            set { familyFeatureComboBox.SelectedItem = value; }
         }
         public FamilyFeatureType FamilyFeature2 {
             get {
                 // A disabled second box yields null regardless of its selection.
-                if (familyFeatureСomboBox2.Enabled)
-                    return (FamilyFeatureType)familyFeatureСomboBox2.SelectedItem;
+                if (familyFeatureComboBox2.Enabled)
+                    return (FamilyFeatureType)familyFeatureComboBox2.SelectedItem;
                 else
                     return null;
             }
-            set { familyFeatureСomboBox2.SelectedItem = value; }
+            set { familyFeatureComboBox2.SelectedItem = value; }
         }
 
         public FamilyIncomeType FamilyIncome {
@@ -90,8 +90,8 @@ namespace GUI.Core.Views.Lkarta.Family {
 
         public IList<FamilyFeatureType> FamilyFeatureList {
             set {
-                familyFeatureСomboBox.DataSource = value;
-                familyFeatureСomboBox2.DataSource = value;
+                familyFeatureComboBox.DataSource = value;
+                familyFeatureComboBox2.DataSource = value;
             }
         }
 
@@ -115,8 +115,8 @@ namespace GUI.Core.Views.Lkarta.Family {
                     motherAdvancedTextBox.ReadOnly = value;
                     totalChildrenUpDown.Enabled = !value;
                     underAgeChildrenUpDown.Enabled = !value;
-                    familyFeatureСomboBox.ReadOnly = value;
-                    familyFeatureСomboBox2.ReadOnly = value;
+                    familyFeatureComboBox.ReadOnly = value;
+                    familyFeatureComboBox2.ReadOnly = value;
                     familyIncomeComboBox.ReadOnly = value;
                     policeControlCheckBox.Enabled = !value;
                     orphanCheckBox.Enabled = !value;
@@ -140,8 +140,8 @@ namespace GUI.Core.Views.Lkarta.Family {
             // renaming its key here.
             errorProvider.BindControl("TotalChildren", totalChildrenUpDown);
             errorProvider.BindControl("UnderAgeChildren", underAgeChildrenUpDown);
-            errorProvider.BindControl("FamilyFeature", familyFeatureСomboBox);
-            errorProvider.BindControl("FamilyFeature2", familyFeatureСomboBox2);
+            errorProvider.BindControl("FamilyFeature", familyFeatureComboBox);
+            errorProvider.BindControl("FamilyFeature2", familyFeatureComboBox2);
             errorProvider.BindControl("FamilyIncome", familyIncomeComboBox);
             errorProvider.BindControl("PoliceControl", policeControlCheckBox);
             errorProvider.BindControl("IsOrphan", orphanCheckBox);
@@ -154,7 +154,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             // Both boxes start disabled. ChangeOrphan enables the place box and ChangeDirty
             // enables the second feature box.
             orphanPlaceComboBox.Enabled = false;
-            familyFeatureСomboBox2.Enabled = false;
+            familyFeatureComboBox2.Enabled = false;
 
             // The presenter is created last, after the bindings and initial enabled states are in
             // place.
@@ -166,15 +166,15 @@ namespace GUI.Core.Views.Lkarta.Family {
         private void EditFamilyFeature(object sender,EventArgs e) {
             bool isRemoved = false;
             // If either feature box is empty, the flag and its lock are left exactly as they were.
-            if (familyFeatureСomboBox.SelectedItem != null && familyFeatureСomboBox2.SelectedItem != null)
+            if (familyFeatureComboBox.SelectedItem != null && familyFeatureComboBox2.SelectedItem != null)
             {
                 // The orphan flag is set when the two feature boxes hold "Нет отца" and "Нет
                 // матери" in either order. The match is on each item's ToString text, so renaming
                 // these dictionary entries stops the automatic flag.
-                if (familyFeatureСomboBox.SelectedItem.ToString()=="Нет отца" && 
-                    familyFeatureСomboBox2.SelectedItem.ToString()=="Нет матери" ||
-                    familyFeatureСomboBox2.SelectedItem.ToString()=="Нет отца"&& 
-                    familyFeatureСomboBox.SelectedItem.ToString()=="Нет матери"
+                if (familyFeatureComboBox.SelectedItem.ToString()=="Нет отца" && 
+                    familyFeatureComboBox2.SelectedItem.ToString()=="Нет матери" ||
+                    familyFeatureComboBox2.SelectedItem.ToString()=="Нет отца"&& 
+                    familyFeatureComboBox.SelectedItem.ToString()=="Нет матери"
                     ) {
                     IsOrphan = true;
                     orphanCheckBox.Checked = true;
@@ -240,7 +240,7 @@ namespace GUI.Core.Views.Lkarta.Family {
 
             // The second feature box is usable only while the first has a value. While it is
             // disabled, FamilyFeature2 reads as null even if an item is still selected.
-            familyFeatureСomboBox2.Enabled = (object)FamilyFeature != null;
+            familyFeatureComboBox2.Enabled = (object)FamilyFeature != null;
         }
 
         private void ValidateData(object sender, EventArgs e) {
@@ -271,7 +271,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             label7 = new Label();
             underAgeChildrenUpDown = new NumericUpDown();
             label8 = new Label();
-            familyFeatureСomboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
+            familyFeatureComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             familyIncomeComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label9 = new Label();
             policeControlCheckBox = new CheckBox();
@@ -285,7 +285,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             orphanDocumentDatePicker = new VelneLin.NullableControls.Windows.NullableDateTimePicker();
             orphanPlaceComboBox = new VelneLin.NullableControls.Windows.NullableComboBox();
             label13 = new Label();
-            familyFeatureСomboBox2 = new VelneLin.NullableControls.Windows.NullableComboBox();
+            familyFeatureComboBox2 = new VelneLin.NullableControls.Windows.NullableComboBox();
             motherAdvancedTextBox = new GUI.Core.Controls.AdvancedTextBox();
             fatherAdvancedTextBox = new GUI.Core.Controls.AdvancedTextBox();
             trusteeAdvancedTextBox = new GUI.Core.Controls.AdvancedTextBox();
@@ -388,24 +388,24 @@ namespace GUI.Core.Views.Lkarta.Family {
             label8.Text = "особенности семьи";
             label8.TextAlign = ContentAlignment.MiddleCenter;
             // 
-            // familyFeatureСomboBox
+            // familyFeatureComboBox
             // 
-            familyFeatureСomboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            familyFeatureСomboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
-            familyFeatureСomboBox.AutoDropDownWidth = true;
-            familyFeatureСomboBox.DisplayMember = "DisplayMember";
-            familyFeatureСomboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            familyFeatureСomboBox.FormattingEnabled = true;
-            familyFeatureСomboBox.IsNullable = true;
-            familyFeatureСomboBox.Location = new Point(120, 117);
-            familyFeatureСomboBox.Name = "familyFeatureСomboBox";
-            familyFeatureСomboBox.NullText = "не задано";
-            familyFeatureСomboBox.ReadOnly = false;
-            familyFeatureСomboBox.Size = new Size(164, 21);
-            familyFeatureСomboBox.TabIndex = 4;
-            familyFeatureСomboBox.ValueMember = "ValueMember";
-            familyFeatureСomboBox.SelectedIndexChanged += EditFamilyFeature;
-            familyFeatureСomboBox.SelectedIndexChanged += ChangeDirty;
+            familyFeatureComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            familyFeatureComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            familyFeatureComboBox.AutoDropDownWidth = true;
+            familyFeatureComboBox.DisplayMember = "DisplayMember";
+            familyFeatureComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            familyFeatureComboBox.FormattingEnabled = true;
+            familyFeatureComboBox.IsNullable = true;
+            familyFeatureComboBox.Location = new Point(120, 117);
+            familyFeatureComboBox.Name = "familyFeatureComboBox";
+            familyFeatureComboBox.NullText = "не задано";
+            familyFeatureComboBox.ReadOnly = false;
+            familyFeatureComboBox.Size = new Size(164, 21);
+            familyFeatureComboBox.TabIndex = 4;
+            familyFeatureComboBox.ValueMember = "ValueMember";
+            familyFeatureComboBox.SelectedIndexChanged += EditFamilyFeature;
+            familyFeatureComboBox.SelectedIndexChanged += ChangeDirty;
             // 
             // familyIncomeComboBox
             // 
@@ -557,23 +557,23 @@ namespace GUI.Core.Views.Lkarta.Family {
             label13.Text = "местонахождение ";
             label13.TextAlign = ContentAlignment.MiddleCenter;
             // 
-            // familyFeatureСomboBox2
+            // familyFeatureComboBox2
             // 
-            familyFeatureСomboBox2.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            familyFeatureСomboBox2.AutoCompleteSource = AutoCompleteSource.ListItems;
-            familyFeatureСomboBox2.AutoDropDownWidth = true;
-            familyFeatureСomboBox2.DisplayMember = "DisplayMember";
-            familyFeatureСomboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
-            familyFeatureСomboBox2.FormattingEnabled = true;
-            familyFeatureСomboBox2.IsNullable = true;
-            familyFeatureСomboBox2.Location = new Point(290, 117);
-            familyFeatureСomboBox2.Name = "familyFeatureСomboBox2";
-            familyFeatureСomboBox2.NullText = "не задано";
-            familyFeatureСomboBox2.ReadOnly = false;
-            familyFeatureСomboBox2.Size = new Size(185, 21);
-            familyFeatureСomboBox2.TabIndex = 5;
-            familyFeatureСomboBox2.ValueMember = "ValueMember";
-            familyFeatureСomboBox2.SelectedIndexChanged += EditFamilyFeature;
+            familyFeatureComboBox2.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            familyFeatureComboBox2.AutoCompleteSource = AutoCompleteSource.ListItems;
+            familyFeatureComboBox2.AutoDropDownWidth = true;
+            familyFeatureComboBox2.DisplayMember = "DisplayMember";
+            familyFeatureComboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
+            familyFeatureComboBox2.FormattingEnabled = true;
+            familyFeatureComboBox2.IsNullable = true;
+            familyFeatureComboBox2.Location = new Point(290, 117);
+            familyFeatureComboBox2.Name = "familyFeatureComboBox2";
+            familyFeatureComboBox2.NullText = "не задано";
+            familyFeatureComboBox2.ReadOnly = false;
+            familyFeatureComboBox2.Size = new Size(185, 21);
+            familyFeatureComboBox2.TabIndex = 5;
+            familyFeatureComboBox2.ValueMember = "ValueMember";
+            familyFeatureComboBox2.SelectedIndexChanged += EditFamilyFeature;
             // 
             // motherAdvancedTextBox
             // 
@@ -618,7 +618,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             Controls.Add(trusteeAdvancedTextBox);
             Controls.Add(fatherAdvancedTextBox);
             Controls.Add(motherAdvancedTextBox);
-            Controls.Add(familyFeatureСomboBox2);
+            Controls.Add(familyFeatureComboBox2);
             Controls.Add(orphanPlaceComboBox);
             Controls.Add(label13);
             Controls.Add(orphanDocumentDatePicker);
@@ -632,7 +632,7 @@ namespace GUI.Core.Views.Lkarta.Family {
             Controls.Add(policeControlCheckBox);
             Controls.Add(familyIncomeComboBox);
             Controls.Add(label9);
-            Controls.Add(familyFeatureСomboBox);
+            Controls.Add(familyFeatureComboBox);
             Controls.Add(label8);
             Controls.Add(label7);
             Controls.Add(underAgeChildrenUpDown);
@@ -665,7 +665,7 @@ namespace GUI.Core.Views.Lkarta.Family {
         private Label label7;
         private NumericUpDown underAgeChildrenUpDown;
         private Label label8;
-        private VelneLin.NullableControls.Windows.NullableComboBox familyFeatureСomboBox;
+        private VelneLin.NullableControls.Windows.NullableComboBox familyFeatureComboBox;
         private VelneLin.NullableControls.Windows.NullableComboBox familyIncomeComboBox;
         private Label label9;
         private CheckBox policeControlCheckBox;
@@ -679,7 +679,7 @@ namespace GUI.Core.Views.Lkarta.Family {
         private VelneLin.NullableControls.Windows.NullableDateTimePicker orphanDocumentDatePicker;
         private VelneLin.NullableControls.Windows.NullableComboBox orphanPlaceComboBox;
         private Label label13;
-        private VelneLin.NullableControls.Windows.NullableComboBox familyFeatureСomboBox2;
+        private VelneLin.NullableControls.Windows.NullableComboBox familyFeatureComboBox2;
         private GUI.Core.Controls.AdvancedTextBox motherAdvancedTextBox;
         private GUI.Core.Controls.AdvancedTextBox fatherAdvancedTextBox;
         private GUI.Core.Controls.AdvancedTextBox trusteeAdvancedTextBox;

@@ -23,7 +23,7 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.councilDecisionView = new CouncilDecisionView();
             this.label1 = new Label();
-            this.subjectСomboBox = new NullableComboBox();
+            this.subjectComboBox = new NullableComboBox();
             this.label2 = new Label();
             this.classTypeComboBox = new NullableComboBox();
             this.deadLinePicker = new NullableDateTimePicker();
@@ -40,7 +40,7 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.councilDecisionView, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.label1, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.subjectСomboBox, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.subjectComboBox, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.label2, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.classTypeComboBox, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.deadLinePicker, 1, 2);
@@ -78,24 +78,24 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
             this.label1.TabIndex = 3;
             this.label1.Text = "Задолжность по";
             // 
-            // subjectСomboBox
+            // subjectComboBox
             // 
-            this.subjectСomboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            this.subjectСomboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
-            this.subjectСomboBox.AutoDropDownWidth = true;
-            this.subjectСomboBox.DisplayMember = "DisplayMember";
-            this.subjectСomboBox.Dock = DockStyle.Fill;
-            this.subjectСomboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.subjectСomboBox.FormattingEnabled = true;
-            this.subjectСomboBox.IsNullable = true;
-            this.subjectСomboBox.Location = new Point(113, 3);
-            this.subjectСomboBox.Name = "subjectСomboBox";
-            this.subjectСomboBox.NullText = "не задано";
-            this.subjectСomboBox.ReadOnly = false;
-            this.subjectСomboBox.Size = new Size(194, 21);
-            this.subjectСomboBox.TabIndex = 4;
-            this.subjectСomboBox.ValueMember = "ValueMember";
-            this.subjectСomboBox.SelectedValueChanged += new EventHandler(this.Validate);
+            this.subjectComboBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            this.subjectComboBox.AutoCompleteSource = AutoCompleteSource.ListItems;
+            this.subjectComboBox.AutoDropDownWidth = true;
+            this.subjectComboBox.DisplayMember = "DisplayMember";
+            this.subjectComboBox.Dock = DockStyle.Fill;
+            this.subjectComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.subjectComboBox.FormattingEnabled = true;
+            this.subjectComboBox.IsNullable = true;
+            this.subjectComboBox.Location = new Point(113, 3);
+            this.subjectComboBox.Name = "subjectComboBox";
+            this.subjectComboBox.NullText = "не задано";
+            this.subjectComboBox.ReadOnly = false;
+            this.subjectComboBox.Size = new Size(194, 21);
+            this.subjectComboBox.TabIndex = 4;
+            this.subjectComboBox.ValueMember = "ValueMember";
+            this.subjectComboBox.SelectedValueChanged += new EventHandler(this.Validate);
             // 
             // label2
             // 
@@ -160,7 +160,7 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
 
         private TableLayoutPanel tableLayoutPanel1;
         private Label label1;
-        private NullableComboBox subjectСomboBox;
+        private NullableComboBox subjectComboBox;
         private Label label2;
         private NullableComboBox classTypeComboBox;
         private CouncilDecisionView councilDecisionView;

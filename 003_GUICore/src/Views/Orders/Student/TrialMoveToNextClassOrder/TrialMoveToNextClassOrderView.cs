@@ -35,7 +35,7 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
         /// </summary>
         protected override void ReadOnlyChanged()
         {
-            subjectСomboBox.Enabled = !readOnly;
+            subjectComboBox.Enabled = !readOnly;
             classTypeComboBox.Enabled = !readOnly;
             deadLinePicker.Enabled = !readOnly;
             councilDecisionView.ReadOnly = readOnly;
@@ -97,9 +97,9 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
         {
             set
             {
-                subjectСomboBox.DataSource = value;
-                subjectСomboBox.DisplayMember = "Subject";
-                subjectСomboBox.ValueMember = "Id";
+                subjectComboBox.DataSource = value;
+                subjectComboBox.DisplayMember = "Subject";
+                subjectComboBox.ValueMember = "Id";
             }
         }
 
@@ -107,11 +107,11 @@ namespace GUI.Core.Views.Orders.Student.TrialMoveToNextClassOrder
         {
             get
             {
-                return (Contracts.DTO.DtoSubject)subjectСomboBox.SelectedItem;
+                return (Contracts.DTO.DtoSubject)subjectComboBox.SelectedItem;
             }
             set
             {
-                subjectСomboBox.SelectedItem = value;
+                subjectComboBox.SelectedItem = value;
             }
         }
 
