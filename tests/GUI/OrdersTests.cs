@@ -478,7 +478,7 @@ namespace Tests.GUI
             Assert.Contains("Номер приказа У-" + number + " уже занят", Find<ListBox>(second).Items.Cast<string>());
         }
 
-        // The student orders of issue 14's second part (storders): each on its own pupil of the data file.
+        // The other student orders: each on its own pupil of the data file.
 
         private static string Error(EditableDocumentView view, Control field)
         {

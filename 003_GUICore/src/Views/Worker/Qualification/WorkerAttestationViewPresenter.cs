@@ -160,8 +160,7 @@ namespace GUI.Core.Views.Worker.Qualification
                 // to e.Data's own instances do not show up in the snapshot too.
                 olddto.Reason = new AttestationReason(e.Data.Reason.Number, e.Data.Reason.Date, e.Data.Reason.DocumentType);
 
-                // The dialog edits e.Data in place and its result is ignored, so changes stay even
-                // after Cancel; the comparison below decides dirtiness.
+                // The dialog writes into e.Data only on OK; the comparison below decides dirtiness.
                 ViewService.ShowModal("EditAttestationView", e.Data, "Редактирование аттестации");
                 // The combo fields are compared by Text, while Document and Reason are compared
                 // with !=. OrganType and Rating must not be null on either object.
