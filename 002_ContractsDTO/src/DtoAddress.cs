@@ -187,6 +187,15 @@ namespace Contracts.DTO
         }
 
         /// <summary>
+        /// A new address with the same eleven parts that Equals compares.
+        /// </summary>
+        public DtoAddress Copy()
+        {
+            return new DtoAddress(postIndex, region, district, settlementType, settlement, streetType, street, house,
+                building, flat, additionalInfo);
+        }
+
+        /// <summary>
         /// Возвращает строку с адресом (для отображения в колонке)
         /// </summary>
         /// <returns>строка с адресом для отображения в колонке</returns>

@@ -104,10 +104,7 @@ namespace GUI.Core.Views.MuoPassport.MuoMain
             dto = new DtoMuoMainPassport();
             // The dialog edits generalData's address in place, so the snapshot keeps a copy of it,
             // compared by value.
-            var address = generalData.Address;
-            dto.Address = new DtoAddress(address.PostIndex, address.Region, address.District, address.SettlementType,
-                address.Settlement, address.StreetType, address.Street, address.House, address.Building, address.Flat,
-                address.AdditionalInfo);
+            dto.Address = generalData.Address.Copy();
             dto.AssistentJobName = generalData.AssistentJobName;
             dto.AssistentFio = generalData.AssistentFio;
             dto.AssistentPhone = generalData.AssistentPhone;

@@ -186,12 +186,9 @@ namespace GUI.Core.Views.OuPassport.OuMain
 
             // The address and EmployeeManager are copied, so later edits to generalData do not
             // change the snapshot. A null manager becomes empty strings so its fields can be compared.
-            var address = generalData.Address;
             dto = new DtoGeneralData
             {
-                Address = address == null ? null : new DtoAddress(address.PostIndex, address.Region, address.District,
-                    address.SettlementType, address.Settlement, address.StreetType, address.Street, address.House,
-                    address.Building, address.Flat, address.AdditionalInfo),
+                Address = generalData.Address == null ? null : generalData.Address.Copy(),
                 EGEResponsible = generalData.EGEResponsible,
                 EmployeeManager = (generalData.EmployeeManager == null) ? new Fio("", "", "")
                     : new Fio(generalData.EmployeeManager.Family,
