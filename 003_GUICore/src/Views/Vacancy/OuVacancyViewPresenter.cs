@@ -125,8 +125,6 @@ namespace GUI.Core.Views.Vacancy
                 e.Data.Rooms,
                 e.Data.SubjectVacancyType,
                 e.Data.Period);
-            object oldBegin = e.Data.Period != null ? (object)e.Data.Period.BeginDate : null;
-            object oldEnd = e.Data.Period != null ? (object)e.Data.Period.EndDate : null;
             // Without EditVacancy no dialog opens, but the base handler still runs.
             if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.EditVacancy))
             {
@@ -134,9 +132,7 @@ namespace GUI.Core.Views.Vacancy
                 if (e.Data.AdvHours != old.AdvHours || e.Data.BaseHours != old.BaseHours ||
                     e.Data.FlatType != old.FlatType || e.Data.FloorArea != old.FloorArea ||
                     e.Data.OuId != old.OuId || e.Data.Rooms != old.Rooms ||
-                    e.Data.SubjectVacancyType != old.SubjectVacancyType ||
-                    !Equals(oldBegin, e.Data.Period != null ? (object)e.Data.Period.BeginDate : null) ||
-                    !Equals(oldEnd, e.Data.Period != null ? (object)e.Data.Period.EndDate : null))
+                    e.Data.SubjectVacancyType != old.SubjectVacancyType || !Equals(e.Data.Period, old.Period))
                 {
                     IsDirty = true;
                 }
