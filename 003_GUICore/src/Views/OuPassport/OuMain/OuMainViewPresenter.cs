@@ -47,12 +47,7 @@ namespace GUI.Core.Views.OuPassport.OuMain
         public OuMainViewPresenter(IOuMainView view)
             : base(view)
         {
-            this.view = view;
-            view.AddressOuAdvancedTextBox.AllowEdit = true;
-            // The address can be edited through the dialog but not cleared from the box. This
-            // overrides the designer's AllowRemove.
-            view.AddressOuAdvancedTextBox.AllowRemove = false;
-            view.AddressOuAdvancedTextBox.OnEdit += new EventHandler(OnEditAddress);
+            View = view;
         }
 
         /// <summary>
@@ -169,6 +164,8 @@ namespace GUI.Core.Views.OuPassport.OuMain
                 if (view == null)
                     return;
                 view.AddressOuAdvancedTextBox.AllowEdit = true;
+                // The address can be edited through the dialog but not cleared from the box. This
+                // overrides the designer's AllowRemove.
                 view.AddressOuAdvancedTextBox.AllowRemove = false;
                 view.AddressOuAdvancedTextBox.OnEdit += new EventHandler(OnEditAddress);
             }
