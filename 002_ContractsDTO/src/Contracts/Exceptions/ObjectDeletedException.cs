@@ -1,5 +1,5 @@
 using System;
-
+using System.Runtime.Serialization;
 
 namespace Contracts.Exceptions
 {
@@ -14,6 +14,13 @@ namespace Contracts.Exceptions
 
         public ObjectDeletedException(string message)
             : base(message)
+        { }
+
+        /// <summary>
+        /// The server's exception reaches the client serialized.
+        /// </summary>
+        protected ObjectDeletedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         { }
     }
 }

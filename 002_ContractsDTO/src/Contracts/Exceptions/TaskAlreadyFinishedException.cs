@@ -22,11 +22,18 @@ namespace Contracts.Exceptions
         }
 
         /// <summary>
-        /// The server's exception reaches the client serialized; the task does not come with it.
+        /// The server's exception reaches the client serialized, with its task.
         /// </summary>
         protected TaskAlreadyFinishedException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            Task = (DtoTask)info.GetValue("Task", typeof(DtoTask));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Task", Task);
         }
     }
 }
