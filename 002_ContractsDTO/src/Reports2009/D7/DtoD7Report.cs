@@ -152,8 +152,9 @@ namespace Contracts.DTO.Reports2009.D7 {
 		}
 
 		/// <summary>
-		/// Adds the same line from two reports; the Name and LineNumber must match. Only the stored
-		/// long values are summed, and the totals are recalculated from them.
+		/// Adds the same line from two reports; the Name and LineNumber must match. The sum is a line
+		/// of the same kind, so line 1, the Russian line and line 87 keep their cells. The stored
+		/// long values are summed, and the totals are recalculated from them but for line 87's own.
 		/// </summary>
 		public static DtoD7BasicLine operator +(DtoD7BasicLine first, DtoD7BasicLine second) {
 			if (first == null) {
@@ -165,18 +166,19 @@ namespace Contracts.DTO.Reports2009.D7 {
 			if (first.Name != second.Name || first.LineNumber != second.LineNumber) {
 				throw new ArgumentException("Сложение разных D7BasicLine");
 			}
-			return new DtoD7BasicLine {
-				LineNumber = first.LineNumber,
-				Name = first.Name,
-				Class14byLangLong = first.Class14byLangLong + second.Class14byLangLong,
-				Class59byLangLong = first.Class59byLangLong + second.Class59byLangLong,
-				Class1011byLangLong = first.Class1011byLangLong + second.Class1011byLangLong,
-				NoRusClass14Long = first.NoRusClass14Long + second.NoRusClass14Long,
-				NoRusClass59Long = first.NoRusClass59Long + second.NoRusClass59Long,
-				NoRusClass1011Long = first.NoRusClass1011Long + second.NoRusClass1011Long,
-				OuByLanguageLong = first.OuByLanguageLong + second.OuByLanguageLong,
-				OuNonRussianLong = first.OuNonRussianLong + second.OuNonRussianLong
-			};
+			var sum = (DtoD7BasicLine) Activator.CreateInstance(first.GetType());
+			sum.LineNumber = first.LineNumber;
+			sum.Name = first.Name;
+			sum.Class14byLangLong = first.Class14byLangLong + second.Class14byLangLong;
+			sum.Class59byLangLong = first.Class59byLangLong + second.Class59byLangLong;
+			sum.Class1011byLangLong = first.Class1011byLangLong + second.Class1011byLangLong;
+			sum.NoRusClass14Long = first.NoRusClass14Long + second.NoRusClass14Long;
+			sum.NoRusClass59Long = first.NoRusClass59Long + second.NoRusClass59Long;
+			sum.NoRusClass1011Long = first.NoRusClass1011Long + second.NoRusClass1011Long;
+			sum.OuByLanguageLong = first.OuByLanguageLong + second.OuByLanguageLong;
+			sum.OuNonRussianLong = first.OuNonRussianLong + second.OuNonRussianLong;
+			sum.NoRusTotalLong = first.NoRusTotalLong + second.NoRusTotalLong;
+			return sum;
 		}
 	}
 

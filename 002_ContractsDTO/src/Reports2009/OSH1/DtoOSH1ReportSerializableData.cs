@@ -63,10 +63,10 @@ namespace Contracts.DTO.Reports2009.OSH1
         readonly IList<Func<DtoOSH1T2Info, decimal>> table2Getter = new List<Func<DtoOSH1T2Info, decimal>> { t => t.Osh1T2Data };
         readonly IList<Func<DtoOSH1T4Info, decimal>> table4Getter = new List<Func<DtoOSH1T4Info, decimal>> { t => t.T4_3, t => t.T4_4, t => t.T4_5, t => t.T4_6, t => t.T4_7, t => t.T4_8, t => t.T4_9, t => t.T4_11, t => t.T4_12, t => t.T4_13 };
         /// <summary>
-        /// All three entries read T5_3. Convert.ToDecimal gives 0 for a null string and throws
-        /// FormatException for text that is not a number.
+        /// Convert.ToDecimal gives 0 for a null string and throws FormatException for text that is
+        /// not a number.
         /// </summary>
-        readonly IList<Func<DtoOSH1T5Info, decimal>> table5Getter = new List<Func<DtoOSH1T5Info, decimal>> { t => Convert.ToDecimal(t.T5_3), t => Convert.ToDecimal(t.T5_3), t => Convert.ToDecimal(t.T5_3) };
+        readonly IList<Func<DtoOSH1T5Info, decimal>> table5Getter = new List<Func<DtoOSH1T5Info, decimal>> { t => Convert.ToDecimal(t.T5_3), t => Convert.ToDecimal(t.T5_4), t => Convert.ToDecimal(t.T5_5) };
         readonly IList<Func<DtoOSH1T5EnhInfo, decimal>> table5_2Getter = new List<Func<DtoOSH1T5EnhInfo, decimal>> { t => t.T5_15_3, t => t.T5_15_4, t => t.T5_15_5 };
         readonly IList<Func<DtoOSH1T6Info, decimal>> table6Getter = new List<Func<DtoOSH1T6Info, decimal>> { t => Convert.ToDecimal(t.T6_3) };
         readonly IList<Func<DtoOSH1T7Info, decimal>> table7Getter = new List<Func<DtoOSH1T7Info, decimal>> { t => t.T7_3, t => t.T7_4, t => t.T7_5, t => t.T7_6 };
