@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,8 +16,10 @@ using GUI.Core.Commands;
 using GUI.Core.Documents;
 using GUI.Core.Security;
 using GUI.Core.Services;
+using GUI.Core.Views;
 using GUI.Core.Views.AuditLogView;
 using GUI.Core.Views.GroupOu;
+using GUI.Core.Views.Lkarta.Achievment;
 using GUI.Core.Views.Migration;
 using GUI.Core.Views.MigrationMessages;
 using GUI.Core.Views.RoleManager;
@@ -184,12 +187,16 @@ namespace Tests.GUI
             }
         }
 
-        /// <summary>A user whose role gives the students' privilege opens the students' pad but not the kindergarten's.</summary>
+        /// <summary>
+        /// A user whose role gives the students', achievements' and migration's privileges opens the
+        /// students' pad but not the kindergarten's, loads a pupil's achievements, and reads the
+        /// migration messages without accepting them.
+        /// </summary>
         [Fact]
-        public void PadsOpenForTheUsersOfTheirPrivilege()
+        public void ScreensOpenForTheUsersOfTheirPrivilege()
         {
             var roles = Service<IRoleManagerService>("RoleManagerService");
-            var role = new DtoRole("Учёт учеников", "", new[] { Privilege.SryUser });
+            var role = new DtoRole("Учёт учеников", "", new[] { Privilege.SryUser, Privilege.LkartaAchievements, Privilege.MigrationView });
             role.Id = roles.SaveNewRole(role);
             var user = roles.AddRole(roles.AddUser(new DtoUser("Секретарь", ""), "p"), role);
             var pads = Service<IPadService>("PadService");
@@ -198,6 +205,8 @@ namespace Tests.GUI
                 RemoteHostInfo.Instance.User = Service<ILogonService>("LogonService").Login("Секретарь", "p");
                 Assert.NotNull(pads.GetPad("StudersPadView"));
                 Assert.Throws<InsufficientPrivilegeException>(() => pads.GetPad("KinderPadView"));
+                new BaseGridView<DtoAchievment, AchievementViewPresenter>().Document.LoadDocument(new List<DtoAchievment>());
+                WithUnreadMessage(2, view => Assert.False(Find<Button>(view, b => b.Text == "Принять").Enabled));
             }
             finally
             {

@@ -124,8 +124,9 @@ namespace GUI.Core.Views.MigrationMessages {
             SimpleMessage mes = (SimpleMessage)message.Message;
             view.Message = mes.Message;
             view.Description = mes.Description;
-            // Messages already read cannot be accepted again.
-            view.AcceptButtonEnable = !message.Read;
+            // Messages already read cannot be accepted again, and a reader without the edit right
+            // accepts none.
+            view.AcceptButtonEnable = !message.Read && RemoteHostInfo.Instance.User.HasAnyPrivilege(Contracts.Privilege.MigrationMessageEdit);
         }
 
         protected override void ReallyLoadDocument(object obj) {

@@ -89,7 +89,7 @@ namespace GUI.Core.Views.Lkarta.Achievment
         {
             // Loading needs one of these two privileges. Otherwise it throws
             // InsufficientPrivilegeException and no data reaches the grid.
-            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.LkartaPractice, Privilege.LkartaForUchViewPractice))
+            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.LkartaAchievements, Privilege.LkartaForUchViewAchievements))
             {
                 base.ReallyLoadDocument(obj);
             }

@@ -221,7 +221,9 @@ namespace GUI.Core.Views.Lkarta.GeneralData
         
         private void OnMarkView(object sender, EventArgs e)
         {
-            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.Student_Marks_View))
+            // The same rights as show the button.
+            if (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.Student_Marks_View)
+                || (RemoteHostInfo.Instance.User.HasAnyPrivilege(Privilege.Student_Marks_ClassMaster_View) && StudentService.IsCurrentUserClassMaster(studentCard.StudentId)))
             {
                 ViewService.ShowReportForm(() => ReportService.GenerateStudentTabelReport(studentCard.StudentId));
             }
