@@ -272,6 +272,15 @@ namespace Tests.GUI
                 marks = openMarks();
                 Assert.Equal("4", marks.Rows[0].Cells["2 ч"].FormattedValue);
                 Assert.Equal("4", marks.Rows[0].Cells["К/р"].FormattedValue);
+                // A removed mark type is a change to save.
+                var remove = StartTests.Find<ToolStrip>((Control)ViewService.ActiveDocumentView).Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == "Удалить вид оценки");
+                StartTests.WithDialogs(() => { remove.PerformClick(); return 0; }, form =>
+                    {
+                        var types = StartTests.Find<BODataGridView>(form);
+                        types.SetCheckState(types.DataSource.Cast<DtoMarkType>().ToList(), ButtonState.Checked);
+                        Ok(form);
+                    });
+                Assert.True(((IEditableDocumentView)ViewService.ActiveDocumentView).Document.IsDirty);
                 CloseActive();
             }
             finally

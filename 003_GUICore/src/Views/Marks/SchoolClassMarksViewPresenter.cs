@@ -61,6 +61,7 @@ namespace GUI.Core.Views.Marks {
 							if (studentMark.Value.DtoMarkType == markType)
 								studentWithMarks.Marks.Remove(studentMark.Key);
 					}
+				IsDirty = true;
 				RefreshData();
 			}
 		}
