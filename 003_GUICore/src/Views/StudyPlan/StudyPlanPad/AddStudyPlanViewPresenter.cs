@@ -84,7 +84,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanPad
 			if (studyPlan == null)
 				studyPlan = new DtoAddStudyPlan();
 
-            studyPlan.ClassType = ClassType._0;
+            studyPlan.ClassType = studyPlan.ClassType ?? ClassType._0;
 
 			// Suppresses validation while the view is filled; setting ClassType may raise
 			// ClassTypeChanged and trigger validation before the plan list and name are set.
@@ -107,7 +107,7 @@ namespace GUI.Core.Views.StudyPlan.StudyPlanPad
 			sp.ClassType = view.ClassType;
 			sp.IsFiveDay = view.IsFiveDay;
 			sp.Name = view.NameStudyPlan.Trim();
-			sp.IdFederalPlan = view.federalStudyPlan.Id;
+			sp.IdFederalPlan = view.federalStudyPlan == null ? 0 : view.federalStudyPlan.Id;
 		}
 
 		public static string GetDefaultPlanName(ClassType? type)
