@@ -212,6 +212,8 @@ namespace VelneLin
 
 		protected override void OnPaint (PaintEventArgs pe)
 		{
+			// The grid paints first, so the check boxes drawn below stay on top of it.
+			base.OnPaint (pe);
 			if ((DataSource != null) && (DataSource.DisplayStyle != null))
 			{
 				if (DataSource.DisplayStyle [CurrentCell.ColumnNumber].CellStyle == CellStyle.Dictionary)
@@ -255,7 +257,6 @@ namespace VelneLin
 					}
 				}
 			}
-			base.OnPaint (pe);
 		}
 
 		protected override void OnCurrentCellChanged (EventArgs e)

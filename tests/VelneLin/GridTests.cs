@@ -169,6 +169,26 @@ namespace Tests.VelneLin
             });
         }
 
+        /// <summary>
+        /// Over a BindingList (the new pupils' list), a change through the source or straight to the
+        /// list is told once, and a sort once, as a reset.
+        /// </summary>
+        [Fact]
+        public void ChangesOfABindingListAreToldOnce()
+        {
+            var pupils = new BindingList<Pupil>(Pupil.Three());
+            var source = new BODataSource<Pupil>(pupils, new ClassDisplayStyle("Name:Caption=Имя"));
+            var told = new List<ListChangedType>();
+            source.ListChanged += (s, e) => told.Add(e.ListChangedType);
+
+            source.Add(new Pupil { Name = "Глеб" });
+            pupils.RemoveAt(0);
+            source.ApplySort(TypeDescriptor.GetProperties(typeof(Pupil))["Name"], ListSortDirection.Ascending);
+
+            Assert.Equal(new[] { ListChangedType.ItemAdded, ListChangedType.ItemDeleted, ListChangedType.Reset }, told.ToArray());
+            Assert.Equal(new[] { "Анна", "Вера", "Глеб" }, pupils.Select(p => p.Name));
+        }
+
         [Fact]
         public void SelectedItemsAreTheObjectsOfTheSelectedRowsInGridOrder()
         {

@@ -21,6 +21,7 @@ namespace VelneLin.Generic
         private ClassDisplayStyle displayStyle;
         private bool isSorted;
         private IList<T> list;
+        private readonly bool listTellsChanges;
         private ListSortDirection sortDirection;
         private PropertyDescriptor sortProperty;
         private EventHandler FullDisplayStyleChangedEvent;
@@ -30,9 +31,10 @@ namespace VelneLin.Generic
         public BODataSource(BindingList<T> list, ClassDisplayStyle displayStyle)
             : this((IList<T>) list, displayStyle)
         {
-            // Changes made straight to the BindingList are passed on to this wrapper's listeners
-            // as well.
+            // Changes made to the BindingList, straight or through this wrapper, reach this
+            // wrapper's listeners from it.
             list.ListChanged += OnListChanged;
+            listTellsChanges = true;
         }
 
         public BODataSource(IList<T> list, ClassDisplayStyle displayStyle)
@@ -288,7 +290,8 @@ namespace VelneLin.Generic
         public void ApplySort(PropertyDescriptor property, ListSortDirection direction)
         {
             // The list is sorted through a copy and written back item by item, so the underlying
-            // list keeps its identity and any BindingList raises its own per-item events.
+            // list keeps its identity. A BindingList is kept from telling each item written back
+            // and tells the sort once, as a reset.
             var newList = new T[list.Count];
             list.CopyTo(newList, 0);
 
@@ -305,9 +308,16 @@ namespace VelneLin.Generic
                     else
                         Array.Sort(newList, new ComparerByProperty(property, direction));
 
+            var bindingList = list as BindingList<T>;
+            if (bindingList != null) bindingList.RaiseListChangedEvents = false;
             for (int i = 0; i < newList.Length; i++)
             {
                 list[i] = newList[i];
+            }
+            if (bindingList != null)
+            {
+                bindingList.RaiseListChangedEvents = true;
+                bindingList.ResetBindings();
             }
 
             isSorted = true;
@@ -519,6 +529,9 @@ namespace VelneLin.Generic
         //===========================================================
         protected void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            // A BindingList tells each change made to it, and the constructor passes that on, so
+            // the wrapper's own word would tell the change twice.
+            if (sender == this && listTellsChanges) return;
             if (ListChangedEvent != null)
             {
                 ListChangedEvent(sender, e);
