@@ -370,13 +370,14 @@ namespace DB.Extract
         /// <summary>
         /// Parent from child: an exported row holds joinByField pointing to the source row's ID.
         /// For example, (ADDRESS, STUDENT, "LIVE_ADDRESS_ID") gives "... from ADDRESS s,
-        /// EXP_STUDENT j where s.ID=j.LIVE_ADDRESS_ID;".
+        /// EXP_STUDENT j where s.ID=j.LIVE_ADDRESS_ID and not exists (...);". A row that an
+        /// earlier statement copied, such as one address both live and registration, is skipped.
         /// </summary>
         private string FillByInvFK(string targetTable, string filledTable, string joinByField)
         {
             Check(targetTable, filledTable, joinByField);
             return string.Format(
-                        "insert into {0} select {4} s.* from {1} s, {2} j where s.ID=j.{3};",
+                        "insert into {0} select {4} s.* from {1} s, {2} j where s.ID=j.{3} and not exists (select e.ID from {0} e where e.ID=s.ID);",
                         Exp(targetTable), targetTable, Exp(filledTable), joinByField, Distinct(targetTable));
         }
 
